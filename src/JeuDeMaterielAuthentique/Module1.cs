@@ -1,0 +1,1346 @@
+using System;
+
+namespace JeuDeMaterielAuthentique
+{
+    static partial class Module1
+    {
+        /// <summary>
+        /// Appends the int at _Val and moves last on by one element, growing the storage first when
+        /// it is full.
+        /// </summary>
+        internal static unsafe void drf(std.ff* vector, int* _Val)
+        {
+            // The vector is read as 32-bit words: first at +0, last at +4, end of storage at +8,
+            // with the allocator at +12. Every pointer here is taken as 4 bytes wide.
+            uint last = (uint)(*(int*)((nint)vector + 4));
+            int isInside;
+            // _Val counts as inside only when first <= _Val < last, so a pointer to an existing
+            // element of this same vector takes the first branch.
+            if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vector) > (nuint)(nint)_Val))
+            {
+                isInside = 1;
+            }
+            else
+            {
+                isInside = 0;
+            }
+            if ((byte)isInside != 0)
+            {
+                // The element's position is kept as an index because growing may move the storage
+                // and leave _Val pointing into freed memory. The source is then rebuilt from the
+                // new first. A _Val 8 bytes past first gives index 2.
+                uint index = (uint)(int)((nint)_Val - *(int*)vector >> 2);
+                // Growth is asked for only when last has reached the end of storage, and then by
+                // one element.
+                if ((int)last == *(int*)((nint)vector + 8))
+                {
+                    crm(vector, 1u);
+                }
+                crr((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), (int*)((int)(index * 4u) + *(int*)vector));
+                *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+            }
+            else
+            {
+                // Here _Val lies outside the storage, so it is still valid after growth and is
+                // read directly.
+                if ((int)last == *(int*)((nint)vector + 8))
+                {
+                    crm(vector, 1u);
+                }
+                crs((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), _Val);
+                *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+            }
+        }
+
+        internal static unsafe void cro(std.fg* allocator, int* _Ptr, uint count)
+        {
+            delete(_Ptr);
+        }
+
+        /// <summary>
+        /// Writes *_Src into the int at _Pdest. A null _Pdest writes nothing yet still counts as
+        /// done, so the finally block frees only when the copy itself throws.
+        /// </summary>
+        internal static unsafe void crq(std.fg* _Alval, int* _Pdest, int* _Src)
+        {
+            int* place = _Pdest;
+            bool constructed = false;
+            try
+            {
+                if (_Pdest != null)
+                {
+                    *_Pdest = *_Src;
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    delete(place, _Pdest);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same rule as crq.
+        /// </summary>
+        internal static unsafe void crr(std.fg* _Alval, int* _Pdest, int* _Src)
+        {
+            int* place = _Pdest;
+            bool constructed = false;
+            try
+            {
+                if (_Pdest != null)
+                {
+                    *_Pdest = *_Src;
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    delete(place, _Pdest);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same rule as crq. The release in the finally block passes the saved memory pointer,
+        /// which equals _Pdest.
+        /// </summary>
+        internal static unsafe void crs(std.fg* _Alval, int* _Pdest, int* _Src)
+        {
+            int* place;
+            void* memory = _Pdest;
+            place = _Pdest;
+            bool constructed = false;
+            try
+            {
+                if (_Pdest != null)
+                {
+                    *_Pdest = *_Src;
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    delete(place, memory);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the ints in [_First, _Last) to _Ptr.
+        /// </summary>
+        internal static unsafe int* crt(std.ff* vector, int* _First, int* _Last, int* _Ptr)
+        {
+            // The byte gap is rounded down to whole ints before copying: a gap of 14 bytes gives 3
+            // ints, or 12 bytes.
+            uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
+            // memmove allows the source and destination to overlap. The result points just past
+            // the last int written.
+            return (int*)((nint)memmove(_Ptr, _First, byteCount) + (int)byteCount);
+        }
+
+        /// <summary>
+        /// Shuffles the ints from _First up to _Last in place. Each element from the second onwards
+        /// is swapped with one chosen from itself and the elements before it. distance is not read.
+        /// </summary>
+        internal static unsafe void crv(int* _First, int* _Last, int* distance)
+        {
+            int* current;
+            // count is always the 1-based position of current, so the swap target ranges over
+            // positions 0 to count-1 and may be current itself.
+            uint count = 2u;
+            // Starts at the second element. With exactly one element, current already equals _Last
+            // and nothing moves.
+            current = (int*)((nint)_First + 4);
+            if ((nint)current != (nint)_Last)
+            {
+                do
+                {
+                    uint range = 32767u;
+                    // rand is masked to its low 15 bits, giving values 0 to 32767.
+                    uint random = (uint)(rand() & 32767);
+                    // More bits are needed only once count exceeds 32767. Each round shifts in
+                    // another 15 bits and widens range to match: 32767 becomes 2^30-1, and the
+                    // next round reaches 4294967295, which ends the loop.
+                    if (32767u < count)
+                    {
+                        while (range != 4294967295u)
+                        {
+                            random = (uint)(rand() & 32767) | random << (int)15;
+                            range = range << (int)15 | 32767u;
+                            if (range >= count)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    // Elements are 4 bytes, so the remainder times 4 is the byte offset of the
+                    // target.
+                    int* target = (int*)((int)(random % count * 4u) + (nint)_First);
+                    int swap = *current;
+                    *current = *target;
+                    *target = swap;
+                    count = count + 1u;
+                    current = (int*)((nint)current + 4);
+                } while ((nint)current != (nint)_Last);
+            }
+        }
+
+        /// <summary>
+        /// Stores the model pointer in the controller's first word and returns the same controller.
+        /// </summary>
+        internal static unsafe CMinigame1_6Controller* crw(CMinigame1_6Controller* controller, CModel* model)
+        {
+            *(int*)controller = (int)model;
+            return controller;
+        }
+
+        internal static unsafe void crx(CMinigame1_6Controller* controller)
+        {
+        }
+
+        /// <summary>
+        /// Releases this game's objects. Images at +40 and +44 go to cek and are then deleted. The
+        /// rest go through cmw or cck with 1u and get no separate delete here. The fields are not
+        /// cleared. Instead, the state at +24 returns to 0 and the flag at +12 is set: the hover
+        /// handlers skip their button work while it is set, and cvk calls cuv and cux before
+        /// drawing.
+        /// </summary>
+        internal static unsafe void csd(CMinigame1_7* game)
+        {
+            CClickableImage* foreground;
+            CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 40);
+            if (background != null)
+            {
+                cek(background);
+                delete(background);
+            }
+
+            foreground = (CClickableImage*)*(int*)((nint)game + 44);
+            if (foreground != null)
+            {
+                cek(foreground);
+                delete(foreground);
+            }
+
+            CClickableImage* slotImage3;
+            CClickableImage* slotImage2;
+            CClickableImage* slotImage1;
+            CClickableImage* slotImage4;
+            CCustomButton* nextButton;
+            CClickableImage* panelImage;
+            CClickableImage* checkImage;
+            CClickableImage* titleImage;
+            CCustomButton* answerButton4;
+            CCustomButton* answerButton3;
+            CCustomButton* answerButton2;
+            CCustomButton* answerButton1 = (CCustomButton*)*(int*)((nint)game + 88);
+            if (answerButton1 != null)
+            {
+                cmw(answerButton1, 1u);
+            }
+
+            answerButton2 = (CCustomButton*)*(int*)((nint)game + 92);
+            if (answerButton2 != null)
+            {
+                cmw(answerButton2, 1u);
+            }
+
+            answerButton3 = (CCustomButton*)*(int*)((nint)game + 96);
+            if (answerButton3 != null)
+            {
+                cmw(answerButton3, 1u);
+            }
+
+            answerButton4 = (CCustomButton*)*(int*)((nint)game + 100);
+            if (answerButton4 != null)
+            {
+                cmw(answerButton4, 1u);
+            }
+
+            titleImage = (CClickableImage*)*(int*)((nint)game + 48);
+            if (titleImage != null)
+            {
+                cck(titleImage, 1u);
+            }
+
+            checkImage = (CClickableImage*)*(int*)((nint)game + 164);
+            if (checkImage != null)
+            {
+                cck(checkImage, 1u);
+            }
+
+            panelImage = (CClickableImage*)*(int*)((nint)game + 56);
+            if (panelImage != null)
+            {
+                cck(panelImage, 1u);
+            }
+
+            nextButton = (CCustomButton*)*(int*)((nint)game + 60);
+            if (nextButton != null)
+            {
+                cmw(nextButton, 1u);
+            }
+
+            slotImage4 = (CClickableImage*)*(int*)((nint)game + 84);
+            if (slotImage4 != null)
+            {
+                cck(slotImage4, 1u);
+            }
+
+            slotImage1 = (CClickableImage*)*(int*)((nint)game + 72);
+            if (slotImage1 != null)
+            {
+                cck(slotImage1, 1u);
+            }
+
+            slotImage2 = (CClickableImage*)*(int*)((nint)game + 76);
+            if (slotImage2 != null)
+            {
+                cck(slotImage2, 1u);
+            }
+
+            slotImage3 = (CClickableImage*)*(int*)((nint)game + 80);
+            if (slotImage3 != null)
+            {
+                cck(slotImage3, 1u);
+            }
+
+            *(int*)((nint)game + 24) = 0;
+            *(sbyte*)((nint)game + 12) = 1;
+        }
+
+        /// <summary>
+        /// The button at +60 is hit-tested only in state 1.
+        /// </summary>
+        internal static unsafe void csi(CMinigame1_7* game, CPoint point)
+        {
+            if (*(int*)((nint)game + 24) == 1)
+            {
+                cgt(*(int*)((nint)game + 60), point);
+            }
+        }
+
+        /// <summary>
+        /// Draws the check image at +164 once for each of four items whose two counters sum to at
+        /// least 2. h is not read.
+        /// </summary>
+        internal static unsafe void csl(CMinigame1_7* game, int w, int h)
+        {
+            float scale = cem(*(int*)((nint)game + 164));
+            // The scale shrinks by 0.5 a call while it is above 2: 3.0 goes to 2.5, then 2.0, and
+            // stays there. A start between 2 and 2.5 ends below 2; for example, 2.2 gives 1.7.
+            if (scale > 2f)
+            {
+                scale = scale - 0.5f;
+            }
+
+            ceq(*(int*)((nint)game + 164), scale);
+            // The counter pairs are +108/+112, +116/+120, +124/+128 and +132/+136. Marks sit 50
+            // pixels apart at x = w/2 - 90, -40, +10 and +60, with y = 100. With w = 800, the
+            // first is at x = 310.
+            if (*(int*)((nint)game + 112) + *(int*)((nint)game + 108) >= 2)
+            {
+                // One image is moved and drawn again for each mark, so its cer must come before
+                // each ceu.
+                cer(*(int*)((nint)game + 164), w / 2 - 90, 100);
+                ceu(*(int*)((nint)game + 164));
+            }
+
+            if (*(int*)((nint)game + 120) + *(int*)((nint)game + 116) >= 2)
+            {
+                cer(*(int*)((nint)game + 164), w / 2 - 40, 100);
+                ceu(*(int*)((nint)game + 164));
+            }
+
+            if (*(int*)((nint)game + 128) + *(int*)((nint)game + 124) >= 2)
+            {
+                cer(*(int*)((nint)game + 164), w / 2 + 10, 100);
+                ceu(*(int*)((nint)game + 164));
+            }
+
+            if (*(int*)((nint)game + 136) + *(int*)((nint)game + 132) >= 2)
+            {
+                cer(*(int*)((nint)game + 164), w / 2 + 60, 100);
+                ceu(*(int*)((nint)game + 164));
+            }
+        }
+
+        /// <summary>
+        /// Same as crw.
+        /// </summary>
+        internal static unsafe CMinigame1_7Controller* csn(CMinigame1_7Controller* controller, CModel* model)
+        {
+            *(int*)controller = (int)model;
+            return controller;
+        }
+
+        internal static unsafe void cso(CMinigame1_7Controller* controller)
+        {
+        }
+
+        /// <summary>
+        /// Releases this game's images, buttons and crosshairs, each through its own routine
+        /// followed by delete. Only the flag at +12 is set; the state at +24 is left as it is.
+        /// </summary>
+        internal static unsafe void csu(CMinigame1_8* game)
+        {
+            CClickableImage* overlay;
+            CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 32);
+            if (background != null)
+            {
+                cek(background);
+                delete(background);
+            }
+
+            CClickableImage* frame;
+            frame = (CClickableImage*)*(int*)((nint)game + 36);
+            if (frame != null)
+            {
+                cek(frame);
+                delete(frame);
+            }
+
+            CCustomButton* menuButton;
+            CCustomButton* quitButton;
+            quitButton = (CCustomButton*)*(int*)((nint)game + 52);
+            if (quitButton != null)
+            {
+                cgm(quitButton);
+                delete(quitButton);
+            }
+
+            menuButton = (CCustomButton*)*(int*)((nint)game + 64);
+            if (menuButton != null)
+            {
+                cgm(menuButton);
+                delete(menuButton);
+            }
+
+            CCustomButton* helpButton;
+            CCustomButton* soundButton;
+            soundButton = (CCustomButton*)*(int*)((nint)game + 56);
+            if (soundButton != null)
+            {
+                cgm(soundButton);
+                delete(soundButton);
+            }
+
+            helpButton = (CCustomButton*)*(int*)((nint)game + 60);
+            if (helpButton != null)
+            {
+                cgm(helpButton);
+                delete(helpButton);
+            }
+
+            CClickableImage* panel;
+            panel = (CClickableImage*)*(int*)((nint)game + 40);
+            if (panel != null)
+            {
+                cek(panel);
+                delete(panel);
+            }
+
+            CCrosshairsIcon* crosshairs;
+            crosshairs = (CCrosshairsIcon*)*(int*)((nint)game + 72);
+            if (crosshairs != null)
+            {
+                cgh(crosshairs);
+                delete(crosshairs);
+            }
+
+            overlay = (CClickableImage*)*(int*)((nint)game + 44);
+            if (overlay != null)
+            {
+                cek(overlay);
+                delete(overlay);
+            }
+
+            *(sbyte*)((nint)game + 12) = 1;
+        }
+
+        /// <summary>
+        /// Runs one frame of a fade for img, with alpha at +252 and a frame counter at +256. Alpha
+        /// rises by 0.02 a call until it reaches 1. It then holds at full alpha while the counter
+        /// is at most framesIn, and after that falls by 0.02 a call.
+        /// </summary>
+        internal static unsafe void csy(CMinigame1_8* game, CClickableImage* img, int framesIn)
+        {
+            float raisedAlpha;
+            float loweredAlpha;
+            int framesShown = *(int*)((nint)game + 256);
+            // The fade-out test comes first. Once the counter passes framesIn, the hold branch is
+            // never taken again and the counter stops growing.
+            if (framesShown > framesIn && *(float*)((nint)game + 252) > 0f)
+            {
+                loweredAlpha = *(float*)((nint)game + 252) - 0.02f;
+                *(float*)((nint)game + 252) = loweredAlpha;
+                ceo(img, loweredAlpha);
+                ceu(img);
+                return;
+            }
+
+            // Frames are counted only while holding, so framesIn + 1 calls are spent at full
+            // alpha. From 0, reaching 1 takes about 50 calls, since 50 steps of 0.02 make 1 and
+            // float rounding may need one more.
+            if (*(float*)((nint)game + 252) >= 1f)
+            {
+                *(int*)((nint)game + 256) = framesShown + 1;
+                ceo(img, *(float*)((nint)game + 252));
+                ceu(img);
+                return;
+            }
+
+            // After a full fade-out, alpha sits at or just below 0. Later calls then alternate one
+            // step up and one step down, keeping it within 0.02 of zero. Nothing here resets alpha
+            // or the counter.
+            raisedAlpha = *(float*)((nint)game + 252) + 0.02f;
+            *(float*)((nint)game + 252) = raisedAlpha;
+            ceo(img, raisedAlpha);
+            ceu(img);
+        }
+
+        /// <summary>
+        /// Mouse-move handler. It sets the cursor to a hand over a button or hotspot and highlights
+        /// at most one button.
+        /// </summary>
+        internal static unsafe void ctd(CMinigame1_8* game, CPoint point)
+        {
+            // The cursor goes back to Normal first, so it stays Normal when nothing below is hit.
+            // This reset happens even while the flag at +12 is set.
+            deu(*(int*)((nint)game + 4), CursorState.Normal);
+            // A set flag at +12 means the game's objects were released, so no button is touched.
+            if (*(byte*)((nint)game + 12) == 0)
+            {
+                // Every button is unhighlighted before testing, so only the first hit below keeps
+                // its highlight.
+                cgq(*(int*)((nint)game + 52), false);
+                cgq(*(int*)((nint)game + 64), false);
+                cgq(*(int*)((nint)game + 56), false);
+                cgq(*(int*)((nint)game + 60), false);
+                cgq(*(int*)((nint)game + 68), false);
+                // Buttons are tested in the order +52, +68, +64, +60, +56. The first hit returns,
+                // and the hotspots are then not tested.
+                if (cgt(*(int*)((nint)game + 52), point))
+                {
+                    cgq(*(int*)((nint)game + 52), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 68), point))
+                {
+                    cgq(*(int*)((nint)game + 68), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 64), point))
+                {
+                    cgq(*(int*)((nint)game + 64), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 60), point))
+                {
+                    cgq(*(int*)((nint)game + 60), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 56), point))
+                {
+                    cgq(*(int*)((nint)game + 56), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                int state = *(int*)((nint)game + 24);
+                // States 0 to 2 test the hotspots, and state 4 forwards the point to the object at
+                // +100. State 3, other values and negatives do nothing more.
+                if (state >= 0)
+                {
+                    if (state <= 2)
+                    {
+                        CMinigame1_8* hotspot = (CMinigame1_8*)((nint)game + 104);
+                        // Ten points of 8 bytes start at +104 and end before +184. Every one is
+                        // tested with no early exit, and any hit sets the hand.
+                        uint remaining = 10u;
+                        do
+                        {
+                            if (csw(game, point, *(CPoint*)hotspot))
+                            {
+                                deu(*(int*)((nint)game + 4), CursorState.Hand);
+                            }
+
+                            hotspot = (CMinigame1_8*)((nint)hotspot + 8);
+                            remaining = remaining - 1u;
+                        }
+                        while (remaining != 0u);
+                        return;
+                    }
+
+                    if (state != 4)
+                    {
+                        return;
+                    }
+
+                    din(*(int*)((nint)game + 100), point);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as crw.
+        /// </summary>
+        internal static unsafe CMinigame1_8Controller* ctg(CMinigame1_8Controller* controller, CModel* model)
+        {
+            *(int*)controller = (int)model;
+            return controller;
+        }
+
+        internal static unsafe void cth(CMinigame1_8Controller* controller)
+        {
+        }
+
+        /// <summary>
+        /// Releases this game's images and buttons, each through cek or cgm followed by delete.
+        /// Then the state at +24 is reset and the flag at +12 is set.
+        /// </summary>
+        internal static unsafe void ctm(CMinigame1_9* game)
+        {
+            CClickableImage* overlay;
+            CClickableImage* panel;
+            CCustomButton* menuButton;
+            CCustomButton* helpButton;
+            CCustomButton* soundButton;
+            CCustomButton* quitButton;
+            CClickableImage* frame;
+            CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 36);
+            if (background != null)
+            {
+                cek(background);
+                delete(background);
+            }
+
+            frame = (CClickableImage*)*(int*)((nint)game + 40);
+            if (frame != null)
+            {
+                cek(frame);
+                delete(frame);
+            }
+
+            quitButton = (CCustomButton*)*(int*)((nint)game + 56);
+            if (quitButton != null)
+            {
+                cgm(quitButton);
+                delete(quitButton);
+            }
+
+            soundButton = (CCustomButton*)*(int*)((nint)game + 60);
+            if (soundButton != null)
+            {
+                cgm(soundButton);
+                delete(soundButton);
+            }
+
+            helpButton = (CCustomButton*)*(int*)((nint)game + 64);
+            if (helpButton != null)
+            {
+                cgm(helpButton);
+                delete(helpButton);
+            }
+
+            menuButton = (CCustomButton*)*(int*)((nint)game + 68);
+            if (menuButton != null)
+            {
+                cgm(menuButton);
+                delete(menuButton);
+            }
+
+            panel = (CClickableImage*)*(int*)((nint)game + 44);
+            if (panel != null)
+            {
+                cek(panel);
+                delete(panel);
+            }
+
+            overlay = (CClickableImage*)*(int*)((nint)game + 112);
+            if (overlay != null)
+            {
+                cek(overlay);
+                delete(overlay);
+            }
+
+            *(int*)((nint)game + 24) = 0;
+            *(sbyte*)((nint)game + 12) = 1;
+        }
+
+        /// <summary>
+        /// Same as crw.
+        /// </summary>
+        internal static unsafe CMinigame1_9Controller* ctv(CMinigame1_9Controller* controller, CModel* model)
+        {
+            *(int*)controller = (int)model;
+            return controller;
+        }
+
+        internal static unsafe void ctw(CMinigame1_9Controller* controller)
+        {
+        }
+
+        /// <summary>
+        /// Same pattern as ctm. It also releases the drop-down menu at +84 through cgy before
+        /// deleting it.
+        /// </summary>
+        internal static unsafe void cuc(CMinigame2_1* game)
+        {
+            CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 32);
+            if (background != null)
+            {
+                cek(background);
+                delete(background);
+            }
+
+            CClickableImage* frame;
+            frame = (CClickableImage*)*(int*)((nint)game + 36);
+            if (frame != null)
+            {
+                cek(frame);
+                delete(frame);
+            }
+
+            CCustomButton* soundButton;
+            CCustomButton* quitButton;
+            quitButton = (CCustomButton*)*(int*)((nint)game + 56);
+            if (quitButton != null)
+            {
+                cgm(quitButton);
+                delete(quitButton);
+            }
+
+            soundButton = (CCustomButton*)*(int*)((nint)game + 60);
+            if (soundButton != null)
+            {
+                cgm(soundButton);
+                delete(soundButton);
+            }
+
+            CCustomButton* menuButton;
+            CCustomButton* helpButton;
+            helpButton = (CCustomButton*)*(int*)((nint)game + 64);
+            if (helpButton != null)
+            {
+                cgm(helpButton);
+                delete(helpButton);
+            }
+
+            menuButton = (CCustomButton*)*(int*)((nint)game + 68);
+            if (menuButton != null)
+            {
+                cgm(menuButton);
+                delete(menuButton);
+            }
+
+            CClickableImage* panel;
+            panel = (CClickableImage*)*(int*)((nint)game + 44);
+            if (panel != null)
+            {
+                cek(panel);
+                delete(panel);
+            }
+
+            CCrosshairsIcon* crosshairs;
+            crosshairs = (CCrosshairsIcon*)*(int*)((nint)game + 76);
+            if (crosshairs != null)
+            {
+                cgh(crosshairs);
+                delete(crosshairs);
+            }
+
+            CClickableImage* overlay;
+            overlay = (CClickableImage*)*(int*)((nint)game + 52);
+            if (overlay != null)
+            {
+                cek(overlay);
+                delete(overlay);
+            }
+
+            CDropDownMenu* dropDown;
+            dropDown = (CDropDownMenu*)*(int*)((nint)game + 84);
+            if (dropDown != null)
+            {
+                cgy(dropDown);
+                delete(dropDown);
+            }
+
+            *(int*)((nint)game + 24) = 0;
+            *(sbyte*)((nint)game + 12) = 1;
+        }
+
+        /// <summary>
+        /// Same fade as csy, with alpha at +624 and the counter at +628.
+        /// </summary>
+        internal static unsafe void cuh(CMinigame2_1* game, CClickableImage* img, int framesIn)
+        {
+            float raisedAlpha;
+            float loweredAlpha;
+            int framesShown = *(int*)((nint)game + 628);
+            if (framesShown > framesIn && *(float*)((nint)game + 624) > 0f)
+            {
+                loweredAlpha = *(float*)((nint)game + 624) - 0.02f;
+                *(float*)((nint)game + 624) = loweredAlpha;
+                ceo(img, loweredAlpha);
+                ceu(img);
+                return;
+            }
+
+            if (*(float*)((nint)game + 624) >= 1f)
+            {
+                *(int*)((nint)game + 628) = framesShown + 1;
+                ceo(img, *(float*)((nint)game + 624));
+                ceu(img);
+                return;
+            }
+
+            raisedAlpha = *(float*)((nint)game + 624) + 0.02f;
+            *(float*)((nint)game + 624) = raisedAlpha;
+            ceo(img, raisedAlpha);
+            ceu(img);
+        }
+
+        /// <summary>
+        /// Mouse-move handler in the same pattern as ctd: the cursor is reset to Normal, all five
+        /// buttons are unhighlighted, and the first button hit wins.
+        /// </summary>
+        internal static unsafe void cuk(CMinigame2_1* game, CPoint point)
+        {
+            deu(*(int*)((nint)game + 4), CursorState.Normal);
+            if (*(byte*)((nint)game + 12) == 0)
+            {
+                cgq(*(int*)((nint)game + 56), false);
+                cgq(*(int*)((nint)game + 68), false);
+                cgq(*(int*)((nint)game + 64), false);
+                cgq(*(int*)((nint)game + 60), false);
+                cgq(*(int*)((nint)game + 72), false);
+                // Test order is +56, +72, +68, +64, +60.
+                if (cgt(*(int*)((nint)game + 56), point))
+                {
+                    cgq(*(int*)((nint)game + 56), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 72), point))
+                {
+                    cgq(*(int*)((nint)game + 72), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 68), point))
+                {
+                    cgq(*(int*)((nint)game + 68), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 64), point))
+                {
+                    cgq(*(int*)((nint)game + 64), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 60), point))
+                {
+                    cgq(*(int*)((nint)game + 60), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                // States 0 and 2 test the hotspots only. State 1 tests them and then the menu at
+                // +84, state 3 does nothing, and state 4 forwards to +80.
+                switch (*(int*)((nint)game + 24))
+                {
+                case 0:
+                case 2:
+                    CMinigame2_1* hotspot = (CMinigame2_1*)((nint)game + 156);
+                    // The 58 points of 8 bytes start at +156, cover 464 bytes and end at +620,
+                    // just before the fade alpha at +624.
+                    uint remaining = 58u;
+                    do
+                    {
+                        if (cuf(game, point, *(CPoint*)hotspot))
+                        {
+                            deu(*(int*)((nint)game + 4), CursorState.Hand);
+                        }
+
+                        hotspot = (CMinigame2_1*)((nint)hotspot + 8);
+                        remaining = remaining - 1u;
+                    }
+                    while (remaining != 0u);
+                    return;
+                case 1:
+                    CMinigame2_1* choiceHotspot = (CMinigame2_1*)((nint)game + 156);
+                    uint choicesLeft = 58u;
+                    do
+                    {
+                        if (cuf(game, point, *(CPoint*)choiceHotspot))
+                        {
+                            deu(*(int*)((nint)game + 4), CursorState.Hand);
+                        }
+
+                        choiceHotspot = (CMinigame2_1*)((nint)choiceHotspot + 8);
+                        choicesLeft = choicesLeft - 1u;
+                    }
+                    while (choicesLeft != 0u);
+                    // The menu at +84 gets the point only while the value at +92 is 2.
+                    if (*(int*)((nint)game + 92) == 2)
+                    {
+                        chd(*(int*)((nint)game + 84), point);
+                    }
+
+                    return;
+                case 3:
+                    return;
+                case 4:
+                    din(*(int*)((nint)game + 80), point);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as crw.
+        /// </summary>
+        internal static unsafe CMinigame2_1Controller* cuq(CMinigame2_1Controller* controller, CModel* model)
+        {
+            *(int*)controller = (int)model;
+            return controller;
+        }
+
+        internal static unsafe void cur(CMinigame2_1Controller* controller)
+        {
+        }
+
+        /// <summary>
+        /// Mixes two patterns. The first six objects go through cek or cgm and are then deleted;
+        /// the last four go through cck or cmx with 1u alone. This game keeps its state at +76, so
+        /// that is the field reset.
+        /// </summary>
+        internal static unsafe void cuw(CMinigame2_2* game)
+        {
+            CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 88);
+            if (background != null)
+            {
+                cek(background);
+                delete(background);
+            }
+
+            CClickableImage* frame;
+            frame = (CClickableImage*)*(int*)((nint)game + 92);
+            if (frame != null)
+            {
+                cek(frame);
+                delete(frame);
+            }
+
+            CCustomButton* soundButton;
+            CCustomButton* quitButton;
+            quitButton = (CCustomButton*)*(int*)((nint)game + 112);
+            if (quitButton != null)
+            {
+                cgm(quitButton);
+                delete(quitButton);
+            }
+
+            soundButton = (CCustomButton*)*(int*)((nint)game + 116);
+            if (soundButton != null)
+            {
+                cgm(soundButton);
+                delete(soundButton);
+            }
+
+            CCustomButton* menuButton;
+            CCustomButton* helpButton;
+            helpButton = (CCustomButton*)*(int*)((nint)game + 120);
+            if (helpButton != null)
+            {
+                cgm(helpButton);
+                delete(helpButton);
+            }
+
+            menuButton = (CCustomButton*)*(int*)((nint)game + 124);
+            if (menuButton != null)
+            {
+                cgm(menuButton);
+                delete(menuButton);
+            }
+
+            CClickableImage* panel;
+            panel = (CClickableImage*)*(int*)((nint)game + 96);
+            if (panel != null)
+            {
+                cek(panel);
+                delete(panel);
+            }
+
+            CClickableImage* overlay;
+            overlay = (CClickableImage*)*(int*)((nint)game + 100);
+            if (overlay != null)
+            {
+                cek(overlay);
+                delete(overlay);
+            }
+
+            CClickableImage* checkImage;
+            CClickableImage* hintImage;
+            CCrosshairsIcon* crosshairs;
+            CClickableImage* titleImage;
+            titleImage = (CClickableImage*)*(int*)((nint)game + 104);
+            if (titleImage != null)
+            {
+                cck(titleImage, 1u);
+            }
+
+            crosshairs = (CCrosshairsIcon*)*(int*)((nint)game + 132);
+            if (crosshairs != null)
+            {
+                cmx(crosshairs, 1u);
+            }
+
+            hintImage = (CClickableImage*)*(int*)((nint)game + 108);
+            if (hintImage != null)
+            {
+                cck(hintImage, 1u);
+            }
+
+            checkImage = (CClickableImage*)*(int*)((nint)game + 144);
+            if (checkImage != null)
+            {
+                cck(checkImage, 1u);
+            }
+
+            *(int*)((nint)game + 76) = 0;
+            *(sbyte*)((nint)game + 12) = 1;
+        }
+
+        internal static unsafe void cvg(CMinigame2_2* game, CPoint point)
+        {
+        }
+
+        /// <summary>
+        /// Mouse-move handler. Unlike ctd and cuk, the cursor is reset only while the flag at +12
+        /// is clear, so after release it keeps its last shape.
+        /// </summary>
+        internal static unsafe void cvi(CMinigame2_2* game, CPoint point)
+        {
+            if (*(byte*)((nint)game + 12) == 0)
+            {
+                deu(*(int*)((nint)game + 4), CursorState.Normal);
+                cgq(*(int*)((nint)game + 112), false);
+                cgq(*(int*)((nint)game + 124), false);
+                cgq(*(int*)((nint)game + 120), false);
+                cgq(*(int*)((nint)game + 116), false);
+                cgq(*(int*)((nint)game + 128), false);
+                // Test order is +112, +128, +124, +120, +116. The first hit highlights and
+                // returns.
+                if (cgt(*(int*)((nint)game + 112), point))
+                {
+                    cgq(*(int*)((nint)game + 112), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 128), point))
+                {
+                    cgq(*(int*)((nint)game + 128), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 124), point))
+                {
+                    cgq(*(int*)((nint)game + 124), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 120), point))
+                {
+                    cgq(*(int*)((nint)game + 120), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                if (cgt(*(int*)((nint)game + 116), point))
+                {
+                    cgq(*(int*)((nint)game + 116), true);
+                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    return;
+                }
+
+                // The state here lives at +76. State 4 forwards to +136, the same object cvk draws
+                // in that state.
+                switch (*(int*)((nint)game + 76))
+                {
+                case 0:
+                case 2:
+                    CMinigame2_2* hotspot = (CMinigame2_2*)((nint)game + 156);
+                    // Six points of 8 bytes start at +156.
+                    uint remaining = 6u;
+                    do
+                    {
+                        if (cuy(game, point, *(CPoint*)hotspot))
+                        {
+                            deu(*(int*)((nint)game + 4), CursorState.Hand);
+                        }
+
+                        hotspot = (CMinigame2_2*)((nint)hotspot + 8);
+                        remaining = remaining - 1u;
+                    }
+                    while (remaining != 0u);
+                    return;
+                case 1:
+                    // In state 1, only the panel at +96 is tested, through ces.
+                    if (ces(*(int*)((nint)game + 96), point))
+                    {
+                        deu(*(int*)((nint)game + 4), CursorState.Hand);
+                        return;
+                    }
+
+                    return;
+                case 3:
+                    return;
+                case 4:
+                    din(*(int*)((nint)game + 136), point);
+                    return;
+                }
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Applies the same shrink as csl to the image at +144. It then draws a mark for each of
+        /// five items whose flag byte, +148 to +152, is zero. Marks are 51 pixels apart at x = w/2
+        /// - 105, -54, -3, +48 and +99, with y = 99.
+        /// </summary>
+        internal static unsafe void cvj(CMinigame2_2* game, int w, int h)
+        {
+            float scale = cem(*(int*)((nint)game + 144));
+            if (scale > 2f)
+            {
+                scale = scale - 0.5f;
+            }
+
+            ceq(*(int*)((nint)game + 144), scale);
+            if (*(byte*)((nint)game + 148) == 0)
+            {
+                cer(*(int*)((nint)game + 144), w / 2 - 105, 99);
+                ceu(*(int*)((nint)game + 144));
+            }
+
+            if (*(byte*)((nint)game + 149) == 0)
+            {
+                cer(*(int*)((nint)game + 144), w / 2 - 54, 99);
+                ceu(*(int*)((nint)game + 144));
+            }
+
+            if (*(byte*)((nint)game + 150) == 0)
+            {
+                cer(*(int*)((nint)game + 144), w / 2 - 3, 99);
+                ceu(*(int*)((nint)game + 144));
+            }
+
+            if (*(byte*)((nint)game + 151) == 0)
+            {
+                cer(*(int*)((nint)game + 144), w / 2 + 48, 99);
+                ceu(*(int*)((nint)game + 144));
+            }
+
+            if (*(byte*)((nint)game + 152) == 0)
+            {
+                cer(*(int*)((nint)game + 144), w / 2 + 99, 99);
+                ceu(*(int*)((nint)game + 144));
+            }
+        }
+
+        /// <summary>
+        /// Draws one frame of this game at size w by h. The size is stored at +16 and +20 first.
+        /// </summary>
+        internal static unsafe void cvk(CMinigame2_2* game, int w, int h)
+        {
+            *(int*)((nint)game + 16) = w;
+            *(int*)((nint)game + 20) = h;
+            // While the flag at +12 is set, cuv and cux run before anything is positioned or
+            // drawn.
+            if (*(byte*)((nint)game + 12) != 0)
+            {
+                cuv(game);
+                cux(game, w, h);
+            }
+
+            sbyte* text;
+            int centerY = h / 2;
+            float textX;
+            int centerX = w / 2;
+            // Positions are set on every call, so a new window size takes effect on the next
+            // frame.
+            cer(*(int*)((nint)game + 100), centerX, centerY + 40);
+            ceq(*(int*)((nint)game + 100), 2f);
+            cev(*(int*)((nint)game + 88), w, h);
+            cer(*(int*)((nint)game + 96), centerX, centerY);
+            cgu(*(int*)((nint)game + 112), 80, 52);
+            // The four right-hand buttons sit 96 pixels apart at y 52. With w = 1024, they are at
+            // x 678, 774, 870 and 966.
+            cgu(*(int*)((nint)game + 116), w - 346, 52);
+            cgu(*(int*)((nint)game + 124), w - 250, 52);
+            cgu(*(int*)((nint)game + 120), w - 154, 52);
+            cgu(*(int*)((nint)game + 128), w - 58, 52);
+            cer(*(int*)((nint)game + 104), centerX, 56);
+            ceq(*(int*)((nint)game + 104), 2f);
+            int page;
+            switch (*(int*)((nint)game + 76))
+            {
+            // States 0 and 2 draw the same picture.
+            case 0:
+                ceu(*(int*)((nint)game + 100));
+                dfr(*(int*)((nint)game + 4), w, h);
+                cer(*(int*)((nint)game + 92), centerX - 9, centerY - 120);
+                ceu(*(int*)((nint)game + 92));
+                cgw(*(int*)((nint)game + 124));
+                break;
+            case 1:
+                ceu(*(int*)((nint)game + 96));
+                ceu(*(int*)((nint)game + 84));
+                ceu(*(int*)((nint)game + 140));
+                page = *(int*)((nint)game + 80);
+                // Only pages 3, 4 and 5 draw text. Any other page shows just the panel and
+                // buttons.
+                switch (page)
+                {
+                case 3:
+                    // 3553 is GL_TEXTURE_2D. Texturing is turned off so the lines draw in the
+                    // solid black set next, and it is turned back on after the last line.
+                    glDisable(3553u);
+                    glColor4f(0f, 0f, 0f, 1f);
+                    // Each line's text is taken from its field and drawn, and dmv is called with
+                    // -1 on that same field before the next line is read.
+                    text = dmt((ATL.au*)((nint)game + 24), dmu((ATL.au*)((nint)game + 24)));
+                    textX = centerX - 180;
+                    // Lines sit at x = w/2 - 180 and y = h/2 - 135, -110, -90, -70, -50 and -30,
+                    // so the first gap is 25 pixels and the rest are 20.
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
+                    dmv((ATL.au*)((nint)game + 24), -1);
+                    text = dmt((ATL.au*)((nint)game + 28), dmu((ATL.au*)((nint)game + 28)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
+                    dmv((ATL.au*)((nint)game + 28), -1);
+                    text = dmt((ATL.au*)((nint)game + 32), dmu((ATL.au*)((nint)game + 32)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
+                    dmv((ATL.au*)((nint)game + 32), -1);
+                    text = dmt((ATL.au*)((nint)game + 36), dmu((ATL.au*)((nint)game + 36)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
+                    dmv((ATL.au*)((nint)game + 36), -1);
+                    text = dmt((ATL.au*)((nint)game + 40), dmu((ATL.au*)((nint)game + 40)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
+                    dmv((ATL.au*)((nint)game + 40), -1);
+                    text = dmt((ATL.au*)((nint)game + 44), dmu((ATL.au*)((nint)game + 44)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
+                    dmv((ATL.au*)((nint)game + 44), -1);
+                    glEnable(3553u);
+                    break;
+                case 4:
+                    glDisable(3553u);
+                    glColor4f(0f, 0f, 0f, 1f);
+                    text = dmt((ATL.au*)((nint)game + 48), dmu((ATL.au*)((nint)game + 48)));
+                    textX = centerX - 180;
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
+                    dmv((ATL.au*)((nint)game + 48), -1);
+                    text = dmt((ATL.au*)((nint)game + 52), dmu((ATL.au*)((nint)game + 52)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
+                    dmv((ATL.au*)((nint)game + 52), -1);
+                    text = dmt((ATL.au*)((nint)game + 56), dmu((ATL.au*)((nint)game + 56)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
+                    dmv((ATL.au*)((nint)game + 56), -1);
+                    text = dmt((ATL.au*)((nint)game + 60), dmu((ATL.au*)((nint)game + 60)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
+                    dmv((ATL.au*)((nint)game + 60), -1);
+                    text = dmt((ATL.au*)((nint)game + 64), dmu((ATL.au*)((nint)game + 64)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
+                    dmv((ATL.au*)((nint)game + 64), -1);
+                    text = dmt((ATL.au*)((nint)game + 68), dmu((ATL.au*)((nint)game + 68)));
+                    dfq(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
+                    dmv((ATL.au*)((nint)game + 68), -1);
+                    glEnable(3553u);
+                    break;
+                case 5:
+                    glDisable(3553u);
+                    glColor4f(0f, 0f, 0f, 1f);
+                    text = dmt((ATL.au*)((nint)game + 72), dmu((ATL.au*)((nint)game + 72)));
+                    dfq(*(int*)((nint)game + 4), centerX - 180, centerY - 100, 7, text);
+                    dmv((ATL.au*)((nint)game + 72), -1);
+                    glEnable(3553u);
+                    break;
+                }
+                // In state 1 these three buttons are drawn here, and +112 and +120 are drawn again
+                // below.
+                cgw(*(int*)((nint)game + 112));
+                cgw(*(int*)((nint)game + 116));
+                cgw(*(int*)((nint)game + 120));
+                break;
+            case 2:
+                ceu(*(int*)((nint)game + 100));
+                dfr(*(int*)((nint)game + 4), w, h);
+                cer(*(int*)((nint)game + 92), centerX - 9, centerY - 120);
+                ceu(*(int*)((nint)game + 92));
+                cgw(*(int*)((nint)game + 124));
+                break;
+            case 3:
+                ceu(*(int*)((nint)game + 96));
+                ceu(*(int*)((nint)game + 140));
+                cgw(*(int*)((nint)game + 124));
+                cvj(game, w, h);
+                break;
+            // Passes the size to the object at +136, which also takes the mouse in state 4.
+            case 4:
+                dik(*(int*)((nint)game + 136), 7);
+                dip(*(int*)((nint)game + 136), w, h);
+                break;
+            }
+            // The image at +104 is drawn in every state except 0 and 4.
+            int state = *(int*)((nint)game + 76);
+            if (state != 0 && state != 4)
+            {
+                ceu(*(int*)((nint)game + 104));
+            }
+
+            // These buttons are drawn after each state's own drawing, in every state.
+            cgw(*(int*)((nint)game + 128));
+            cgw(*(int*)((nint)game + 112));
+            cgw(*(int*)((nint)game + 120));
+        }
+
+        /// <summary>
+        /// Same as crw.
+        /// </summary>
+        internal static unsafe CMinigame2_2Controller* cvl(CMinigame2_2Controller* controller, CModel* model)
+        {
+            *(int*)controller = (int)model;
+            return controller;
+        }
+
+        internal static unsafe void cvm(CMinigame2_2Controller* controller)
+        {
+        }
+    }
+
+}

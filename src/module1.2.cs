@@ -1,0 +1,1113 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// A press is routed by game state and, in the minigame state, then by category and minigame
+    /// type. Credits ignore presses and act only on release. A minigame type missing from its
+    /// category's list gets no event.
+    /// </summary>
+    internal static void ControllerOnMouseDown(CController* controller, CPoint point)
+    {
+        switch (dfl(controller->model))
+        {
+            case GameState.GAME_STATE_START_MENU: djx(controller->startMenuController, point); break;
+            case GameState.GAME_STATE_CREDITS: break;
+            case GameState.GAME_STATE_MAIN_MENU: cmr(controller->mainMenuController, point); break;
+            case GameState.GAME_STATE_RESULTS: djj(controller->resultsController, point); break;
+            case GameState.GAME_STATE_MINIGAMES:
+                CCategory* category;
+                category = dfn(controller->model);
+                if (cef(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
+                {
+                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) cod(controller->crosshairsController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cov(controller->cableUnpluggingController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpn(controller->floppyDiskInsertionController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqe(controller->trashingDiskController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqx(controller->upsideDownKeyboardController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) csa(controller->bsodInfoController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csr(controller->bsodOpFailedInfoController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) ctj(controller->bsodFileNotFoundController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_HORN) ctz(controller->hornController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cny(controller->backdoorController, point);
+                }
+                else if (cef(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
+                {
+                    del(controller->bossKeyController, point);
+                }
+                else if (cef(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
+                {
+                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cut(controller->startMenuShutdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvp(controller->afterEffectOnShutdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwh(controller->ledShutdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwz(controller->updateDiskController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxx(controller->restartCountdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyr(controller->fileSearchController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czj(controller->formatCountdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) daf(controller->powerOffButtonController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) daw(controller->afterEffectOffShutdownController, point);
+                }
+                else if (cef(category) == CategoryType.CATEGORY_TYPE_LIES)
+                {
+                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbm(controller->cursorOffsetController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcc(controller->capsLockOffController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcq(controller->cursorMovementController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddg(controller->bsodNeverDateController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddw(controller->windowsSoundController, point);
+                }
+                break;
+        }
+    }
+    /// <summary>
+    /// Only the start menu and the minigames receive moves. Empty branches mark minigames that take
+    /// presses and releases but no moves. Crosshairs, cable unplugging, floppy insertion and start
+    /// menu shutdown are not listed, so they get no moves either.
+    /// </summary>
+    internal static void ControllerOnMouseMove(CController* controller, CPoint point)
+    {
+        if (dfl(controller->model) == GameState.GAME_STATE_START_MENU)
+        {
+            dju(controller->startMenuController, point);
+        }
+        else if (dfl(controller->model) == GameState.GAME_STATE_MINIGAMES)
+        {
+            CCategory* category;
+            category = dfn(controller->model);
+            if (cef(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
+            {
+                if (dga(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK)
+                {
+                    cqc(controller->trashingDiskController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD)
+                {
+                    cqv(controller->upsideDownKeyboardController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO)
+                {
+                    cry(controller->bsodInfoController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO)
+                {
+                    csp(controller->bsodOpFailedInfoController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) { }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_HORN)
+                {
+                    ctx(controller->hornController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR)
+                {
+                    cnw(controller->backdoorController, point);
+                }
+            }
+            else if (cef(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
+            {
+                dej(controller->bossKeyController, point);
+            }
+            else if (cef(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
+            {
+                if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN)
+                {
+                    cvn(controller->afterEffectOnShutdownController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN)
+                {
+                    cwf(controller->ledShutdownController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK)
+                {
+                    cwx(controller->updateDiskController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN)
+                {
+                    cxv(controller->restartCountdownController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) { }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN)
+                {
+                    czh(controller->formatCountdownController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON)
+                {
+                    dad(controller->powerOffButtonController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) { }
+            }
+            else if (cef(category) == CategoryType.CATEGORY_TYPE_LIES)
+            {
+                if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET)
+                {
+                    dbk(controller->cursorOffsetController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF)
+                {
+                    dca(controller->capsLockOffController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT)
+                {
+                    dco(controller->cursorMovementController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE)
+                {
+                    dde(controller->bsodNeverDateController, point);
+                }
+                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND)
+                {
+                    ddu(controller->windowsSoundController, point);
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// Releases follow the same routing as presses, and the credits react here rather than on
+    /// press.
+    /// </summary>
+    internal static void ControllerOnMouseUp(CController* controller, CPoint point)
+    {
+        switch (dfl(controller->model))
+        {
+            case GameState.GAME_STATE_START_MENU: djw(controller->startMenuController, point); break;
+            case GameState.GAME_STATE_CREDITS: CreditsControllerOnMouseUp(controller->creditsController, point); break;
+            case GameState.GAME_STATE_MAIN_MENU: cms(controller->mainMenuController, point); break;
+            case GameState.GAME_STATE_RESULTS: djk(controller->resultsController, point); break;
+            case GameState.GAME_STATE_MINIGAMES:
+                CCategory* category;
+                category = dfn(controller->model);
+                if (cef(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
+                {
+                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) coc(controller->crosshairsController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cou(controller->cableUnpluggingController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpm(controller->floppyDiskInsertionController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqd(controller->trashingDiskController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqw(controller->upsideDownKeyboardController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) crz(controller->bsodInfoController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csq(controller->bsodOpFailedInfoController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) cti(controller->bsodFileNotFoundController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_HORN) cty(controller->hornController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cnx(controller->backdoorController, point);
+                }
+                else if (cef(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
+                {
+                    dek(controller->bossKeyController, point);
+                }
+                else if (cef(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
+                {
+                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cus(controller->startMenuShutdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvo(controller->afterEffectOnShutdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwg(controller->ledShutdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwy(controller->updateDiskController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxw(controller->restartCountdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyq(controller->fileSearchController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czi(controller->formatCountdownController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) dae(controller->powerOffButtonController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) dav(controller->afterEffectOffShutdownController, point);
+                }
+                else if (cef(category) == CategoryType.CATEGORY_TYPE_LIES)
+                {
+                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbl(controller->cursorOffsetController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcb(controller->capsLockOffController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcp(controller->cursorMovementController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddf(controller->bsodNeverDateController, point);
+                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddv(controller->windowsSoundController, point);
+                }
+                break;
+        }
+    }
+    internal static CCredits* CreditsConstruct(CCredits* credits, CModel* model)
+    {
+        // The background stays null until the first draw builds it.
+        credits->model = model;
+        credits->background = null;
+        return credits;
+    }
+    internal static void CreditsDestruct(CCredits* credits)
+    {
+        CClickableImage* background;
+        background = credits->background;
+        if (background != null)
+        {
+            cek(background);
+            delete(background);
+        }
+    }
+    internal static void CreditsDraw(CCredits* credits, int screenWidth, int screenHeight)
+    {
+        // The background is built lazily on the first draw, so the destructor must cope with it
+        // still being null.
+        if (credits->background == null)
+        {
+            cga(credits);
+        }
+        // Both coordinates are half the screen size, so a 1024x768 screen gives (512, 384).
+        cer(credits->background, (screenWidth / 2), (screenHeight / 2));
+        ceu(credits->background);
+        // Half of cel and of cen is taken off the screen size. With an 800x600 screen, cel 100 and
+        // cen 40, the button goes to (750, 580).
+        cer(credits->menuButton, screenWidth - (cel(credits->menuButton) / 2), screenHeight - (cen(credits->menuButton) / 2));
+        ceu(credits->menuButton);
+    }
+    internal static CreditsHit CreditsHitTest(CCredits* credits, CPoint point)
+    {
+        CreditsHit hit;
+        // Only the menu button is hit-tested. Any other point, the background included, counts as
+        // nothing hit.
+        if (!ces(credits->menuButton, point))
+        {
+            hit = CreditsHit.CREDITS_NOTHING_HIT;
+        }
+        else
+        {
+            hit = CreditsHit.CREDITS_MENU_HIT;
+        }
+        return hit;
+    }
+    internal static CCreditsController* CreditsControllerConstruct(CCreditsController* creditsController, CModel* model)
+    {
+        creditsController->model = model;
+        return creditsController;
+    }
+    internal static void CreditsControllerDestruct(CCreditsController* creditsController)
+    {
+    }
+    internal static void CreditsControllerOnMouseUp(CCreditsController* creditsController, CPoint point)
+    {
+        // Only a release over the menu button leaves the credits, going back to the start menu.
+        if (CreditsHitTest(dft(creditsController->model), point) == CreditsHit.CREDITS_MENU_HIT)
+        {
+            dfw(creditsController->model, GameState.GAME_STATE_START_MENU);
+        }
+    }
+    internal static void CrosshairsIconDestruct(CCrosshairsIcon* icon)
+    {
+        CClickableImage* image;
+        image = icon->image;
+        if (image != null)
+        {
+            cek(image);
+            delete(image);
+        }
+    }
+    internal static void CrosshairsIconSetScale(CCrosshairsIcon* icon, float scale)
+    {
+        icon->baseScale = scale;
+    }
+    internal static void CrosshairsIconDraw(CCrosshairsIcon* icon)
+    {
+        double phase;
+        // The scale swings by at most 0.2 either side of baseScale. With baseScale 1.0 and a phase
+        // of π/2, it reaches 1.2. The scale uses the phase from before this draw's advance.
+        var pulsedScale = (((Math.Sin(icon->pulsePhase) * 0.2) + icon->baseScale));
+        // The pulse advances once per draw, so its speed follows the frame rate.
+        phase = icon->pulsePhase + 0.1;
+        icon->pulsePhase = phase;
+        // At 0.1 per draw, the phase passes 90 after about 900 draws and then restarts at zero.
+        if (phase > 90)
+        {
+            icon->pulsePhase = (0);
+        }
+        ceq(icon->image, (float)pulsedScale);
+        ceu(icon->image);
+    }
+    internal static CCustomButton* CustomButtonConstruct(CCustomButton* customButton, sbyte* button, sbyte* light)
+    {
+        CClickableImage* lightMemory, buttonMemory;
+        // 32 bytes of raw storage are reserved for one image. If cej throws, the finally block
+        // frees it and the exception continues. A null allocation leaves the image pointer null
+        // instead.
+        buttonMemory = (CClickableImage*)@new(32);
+        bool buttonConstructed = false;
+        try
+        {
+            if (buttonMemory != null)
+            {
+                customButton->buttonImage = cej(buttonMemory, button);
+            }
+            else
+            {
+                customButton->buttonImage = null;
+            }
+            buttonConstructed = true;
+        }
+        finally
+        {
+            if (!buttonConstructed)
+            {
+                delete(buttonMemory);
+            }
+        }
+        // The light image is built only after the button image, using the same pattern.
+        lightMemory = (CClickableImage*)@new(32);
+        bool lightConstructed = false;
+        try
+        {
+            if (lightMemory != null)
+            {
+                customButton->lightImage = cej(lightMemory, light);
+            }
+            else
+            {
+                customButton->lightImage = null;
+            }
+            lightConstructed = true;
+        }
+        finally
+        {
+            if (!lightConstructed)
+            {
+                delete(lightMemory);
+            }
+        }
+        // A new button starts unlit, unselected and with the light not on top.
+        customButton->lit = false;
+        customButton->lightOnTop = false;
+        customButton->selected = false;
+        return customButton;
+    }
+    internal static void CustomButtonDestruct(CCustomButton* customButton)
+    {
+        CClickableImage* lightImage, buttonImage;
+        buttonImage = customButton->buttonImage;
+        if (buttonImage != null)
+        {
+            cek(buttonImage);
+            delete(buttonImage);
+        }
+        lightImage = customButton->lightImage;
+        if (lightImage != null)
+        {
+            cek(lightImage);
+            delete(lightImage);
+        }
+    }
+    internal static void CustomButtonSetSelected(CCustomButton* customButton, [MarshalAs(UnmanagedType.U1)] bool selected)
+    {
+        customButton->selected = selected;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CustomButtonIsSelected(CCustomButton* customButton)
+    {
+        return customButton->selected;
+    }
+    internal static void CustomButtonSetLightOnTop(CCustomButton* customButton, [MarshalAs(UnmanagedType.U1)] bool lightOnTop)
+    {
+        customButton->lightOnTop = lightOnTop;
+    }
+    internal static void CustomButtonSetLit(CCustomButton* customButton, [MarshalAs(UnmanagedType.U1)] bool lit)
+    {
+        customButton->lit = lit;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CustomButtonIsLit(CCustomButton* customButton)
+    {
+        return customButton->lit;
+    }
+    internal static void CustomButtonSetScale(CCustomButton* customButton, float scale)
+    {
+        // Both images get the same scale so they stay the same size.
+        ceq(customButton->buttonImage, scale);
+        ceq(customButton->lightImage, scale);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CustomButtonHitTest(CCustomButton* customButton, CPoint point)
+    {
+        // Only the button image decides a hit; the light image is ignored.
+        int hit;
+        if (!ces(customButton->buttonImage, point))
+        {
+            hit = 0;
+        }
+        else
+        {
+            hit = 1;
+        }
+        return hit != 0;
+    }
+    internal static void CustomButtonSetPosition(CCustomButton* customButton, int x, int y)
+    {
+        // Both images are moved together so the light stays aligned with the button.
+        cer(customButton->buttonImage, x, y);
+        cer(customButton->lightImage, x, y);
+    }
+    internal static CPoint* CustomButtonGetPosition(CCustomButton* customButton, CPoint* position)
+    {
+        // The position is read from the button image and written into the caller's buffer, which
+        // is also returned.
+        cet(customButton->buttonImage, position);
+        return position;
+    }
+    /// <summary>
+    /// Selection forces lit to true, and nothing here clears it again. A button therefore stays lit
+    /// after deselection until CustomButtonSetLit(false) is called.
+    /// </summary>
+    internal static void CustomButtonDraw(CCustomButton* customButton)
+    {
+        if (CustomButtonIsSelected(customButton))
+        {
+            customButton->lit = true;
+        }
+        if (customButton->lit)
+        {
+            ceu(customButton->lightImage);
+        }
+        else
+        {
+            ceu(customButton->buttonImage);
+        }
+        // Unless the light is kept on top, the plain button image is drawn last and covers
+        // whatever was drawn before it.
+        if (!customButton->lightOnTop)
+        {
+            ceu(customButton->buttonImage);
+        }
+    }
+    internal static void StringVectorDestruct(std.dl* vector)
+    {
+        StringVectorTidy(vector);
+    }
+    internal static void StringVectorPushBack(std.dl* vector, ATL.at* _Val)
+    {
+        ATL.at* last;
+        last = vector->_Mylast;
+        // True only when _Val points into the filled part [first, last) of this vector's own
+        // storage.
+        bool insideVector = _Val < last && vector->_Myfirst <= _Val;
+        if (insideVector)
+        {
+            uint index;
+            // Elements are 4 bytes apart, so the byte offset from _Myfirst shifted right by 2
+            // gives the index. An offset of 12 gives index 3. The index is taken before growing
+            // because chh may move the storage and leave _Val pointing at freed memory.
+            index = (uint)((int)((nint)_Val - (nint)vector->_Myfirst) >> 2);
+            // Storage grows by one only when it is full. Otherwise the new string is built in the
+            // spare slot at _Mylast.
+            if (last == vector->_Myend)
+            {
+                chh(vector, 1);
+            }
+            // The source is re-addressed from the possibly new _Myfirst using the saved index.
+            // This way, pushing back an element of the same vector copies the right string even
+            // after growth.
+            ConstructStringInPlace(&vector->_Alval, vector->_Mylast, (ATL.at*)((nint)vector->_Myfirst + (int)(index * 4)));
+            // _Mylast advances only after construction returns, so a throwing copy leaves the size
+            // unchanged.
+            vector->_Mylast = (ATL.at*)((nint)vector->_Mylast + 4);
+        }
+        else
+        {
+            if (last == vector->_Myend)
+            {
+                chh(vector, 1);
+            }
+            ConstructStringFromValue(&vector->_Alval, vector->_Mylast, _Val);
+            vector->_Mylast = (ATL.at*)((nint)vector->_Mylast + 4);
+        }
+    }
+    internal static void StringVectorTidy(std.dl* vector)
+    {
+        ATL.at* current;
+        ATL.at* last;
+        if (vector->_Myfirst != null)
+        {
+            // Each string is destroyed before the block is freed. All three pointers are then
+            // nulled, so another tidy or destruct sees an empty vector and does nothing.
+            dmc((std._Container_base0*)vector);
+            last = vector->_Mylast;
+            current = vector->_Myfirst;
+            if (current != last)
+            {
+                std.dm* allocator;
+                allocator = &vector->_Alval;
+                do
+                {
+                    DestroyString(allocator, current);
+                    current = ((ATL.at*)((nint)current + 4));
+                }
+                while (current != last);
+            }
+            delete(vector->_Myfirst);
+        }
+        vector->_Myfirst = null;
+        vector->_Mylast = null;
+        vector->_Myend = null;
+    }
+    internal static void StringVectorDestroy(std.dl* vector, ATL.at* _First, ATL.at* _Last)
+    {
+        ATL.at* current;
+        // This destroys the strings in [first, last) without freeing their storage. An empty range
+        // does nothing.
+        current = _First;
+        if (_First != _Last)
+        {
+            std.dm* allocator;
+            allocator = &vector->_Alval;
+            do
+            {
+                DestroyString(allocator, current);
+                current = ((ATL.at*)((nint)current + 4));
+            } while (current != _Last);
+        }
+    }
+    internal static void StringAllocatorDeallocate(std.dm* allocator, ATL.at* _Ptr, uint count)
+    {
+        // count is unused; the whole block is freed in one call.
+        delete(_Ptr);
+    }
+    internal static void ConstructStringInPlace(std.dm* _Alval, ATL.at* _Pdest, ATL.at* _Src)
+    {
+        bool constructed = false;
+        try
+        {
+            // A null destination skips construction. If dmb throws, the matching placement delete
+            // runs and the exception continues.
+            if (_Pdest != null)
+            {
+                dmb(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(_Pdest, _Pdest);
+            }
+        }
+    }
+    internal static void ConstructStringFromValue(std.dm* _Alval, ATL.at* _Pdest, ATL.at* _Src)
+    {
+        bool constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                dmb(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(_Pdest, (void*)_Pdest);
+            }
+        }
+    }
+    internal static ATL.at* StringVectorUmove(std.dl* vector, ATL.at* _First, ATL.at* _Last, ATL.at* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag iteratorTag = default;
+        return chq(_First, _Last, _Ptr, &vector->_Alval, 0, iteratorTag);
+    }
+    internal static void DestroyString(std.dm* _Alval, ATL.at* _Pdest)
+    {
+        dmo(_Pdest);
+    }
+    internal static void ConstructString(std.dm* _Alval, ATL.at* _Pdest, ATL.at* _Src)
+    {
+        bool constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                dmb(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(_Pdest, _Pdest);
+            }
+        }
+    }
+    internal static void OperatorDelete(void* p)
+    {
+        delete(p);
+    }
+    /// <summary>
+    /// Each of these returns the masked bit itself, not 1. With flags 0x24, this returns 0, the
+    /// interval check returns 4 and the restore-files check returns 0x20. Compare the results with
+    /// zero, never with 1.
+    /// </summary>
+    internal static int WinAppSupportsRestartManager(CWinApp* app)
+    {
+        return app->restartManagerSupportFlags & 1;
+    }
+    internal static int WinAppSupportsApplicationRecovery(CWinApp* app)
+    {
+        return app->restartManagerSupportFlags & 2;
+    }
+    internal static int WinAppSupportsAutosaveAtInterval(CWinApp* app)
+    {
+        return app->restartManagerSupportFlags & 4;
+    }
+    internal static int WinAppSupportsAutosaveAtRestart(CWinApp* app)
+    {
+        return app->restartManagerSupportFlags & 8;
+    }
+    internal static int WinAppReopenPreviousFilesAtRestart(CWinApp* app)
+    {
+        return app->restartManagerSupportFlags & 0x10;
+    }
+    internal static int WinAppRestoreAutosavedFilesAtRestart(CWinApp* app)
+    {
+        return app->restartManagerSupportFlags & 0x20;
+    }
+    internal static uint WinAppGetApplicationRestartFlags(CWinApp* app)
+    {
+        return 0;
+    }
+    internal static void* WinAppGetApplicationRecoveryParameter(CWinApp* app)
+    {
+        return null;
+    }
+    /// <summary>
+    /// The value is in milliseconds, the unit the Windows recovery ping interval uses.
+    /// </summary>
+    internal static uint WinAppGetApplicationRecoveryPingInterval(CWinApp* app)
+    {
+        return 5000;
+    }
+    internal static AFX_MSGMAP* JeuAppGetMessageMap(CJeuApp* app)
+    {
+        return cie();
+    }
+    internal static void JeuAppDestruct(CJeuApp* app)
+    {
+        dnb((CWinApp*)app);
+    }
+    internal static int JeuAppInitInstance(CJeuApp* app)
+    {
+        dmy((CWinApp*)app, 4);
+        CSingleDocTemplate* docTemplate = null;
+        CSingleDocTemplate* memory;
+        // If the template's constructor throws, the unwind helper frees the raw block. A null
+        // allocation leaves docTemplate null, and it is still passed to dmz.
+        memory = (CSingleDocTemplate*)@new(140);
+        bool constructed = false;
+        try
+        {
+            if (memory != null)
+            {
+                docTemplate = dnc(memory, 128, cjt(), clr(), ckj());
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                ___CxxCallUnwindDelDtor(((delegate*<void*, void>)(&OperatorDelete)), memory);
+            }
+        }
+        dmz((CWinApp*)app, (CDocTemplate*)docTemplate);
+        dna((CWinApp*)app);
+        // A nonzero result tells MFC to keep the application running.
+        return 1;
+    }
+    internal static void AboutDlgDestruct(CAboutDlg* dialog)
+    {
+        dmm((CDialog*)dialog);
+    }
+    internal static void AboutDlgDoDataExchange(CAboutDlg* dialog, CDataExchange* pDX)
+    {
+    }
+    internal static AFX_MSGMAP* AboutDlgGetMessageMap(CAboutDlg* dialog)
+    {
+        return ciq();
+    }
+    internal static int DocumentAddRef(ATL.IDocument* document)
+    {
+        // The increment is atomic, so threads sharing the document can add references at the same
+        // time. It returns the incremented count.
+        return InterlockedIncrement(&document->refCount);
+    }
+    internal static void* DocumentAdapterGetDocument(CDocument.CDocumentAdapter* adapter)
+    {
+        return adapter->document;
+    }
+    internal static void DocumentDefaultHandler1(CDocument* document)
+    {
+    }
+    internal static void DocumentDefaultHandler2(CDocument* document)
+    {
+    }
+    internal static void DocumentDefaultHandler3(CDocument* document)
+    {
+    }
+    internal static void DocumentDefaultHandler4(CDocument* document)
+    {
+    }
+    internal static void DocumentDefaultHandler5(CDocument* document)
+    {
+    }
+    internal static void DocumentDefaultHandler6(CDocument* document)
+    {
+    }
+    internal static int DocumentIsModified(CDocument* document)
+    {
+        return document->modified;
+    }
+    internal static void DocumentSetModifiedFlag(CDocument* document, int bModified)
+    {
+        document->modified = bModified;
+    }
+    internal static CObject* JeuDocCreateObject()
+    {
+        CJeuDoc* document = null, memory;
+        // This follows the same pattern: a constructor exception frees the block, and a failed
+        // allocation returns null.
+        memory = (CJeuDoc*)@new(216);
+        bool constructed = false;
+        try
+        {
+            if (memory != null)
+            {
+                document = cjx(memory);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                ___CxxCallUnwindDelDtor(((delegate*<void*, void>)(&OperatorDelete)), memory);
+            }
+        }
+        return (CObject*)document;
+    }
+    internal static CRuntimeClass* JeuDocGetRuntimeClass()
+    {
+        return dnd();
+    }
+    internal static AFX_MSGMAP* JeuDocGetMessageMap(CJeuDoc* document)
+    {
+        return cjw();
+    }
+    internal static int JeuDocOnNewDocument(CJeuDoc* document)
+    {
+        int result;
+        // Any nonzero result from the base is reduced to 1.
+        if (dnf((CDocument*)document) != 0)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+    internal static void JeuDocSerialize(CJeuDoc* document, CArchive* ar)
+    {
+    }
+    internal static void WndOnShowWindow(CWnd* window, int bShow, uint nStatus)
+    {
+        dnk(window);
+    }
+    internal static CObject* JeuViewCreateObject()
+    {
+        CJeuView* view = null, memory;
+        memory = (CJeuView*)@new(172);
+        bool constructed = false;
+        try
+        {
+            if (memory != null)
+            {
+                view = ckn(memory);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                ___CxxCallUnwindDelDtor(((delegate*<void*, void>)(&OperatorDelete)), memory);
+            }
+        }
+        return (CObject*)view;
+    }
+    internal static CRuntimeClass* JeuViewGetRuntimeClass()
+    {
+        return dnp();
+    }
+    internal static AFX_MSGMAP* JeuViewGetMessageMap(CJeuView* view)
+    {
+        return ckm();
+    }
+    internal static void JeuViewOnDraw(CJeuView* view, CDC* pDC)
+    {
+    }
+    internal static int JeuViewPreCreateWindow(CJeuView* view, tagCREATESTRUCTA* cs)
+    {
+        // Bits are only added here, so any styles already set in cs survive.
+        cs->style |= 0x6000000;
+        return dns((CView*)view, cs);
+    }
+    internal static int JeuViewOnCreate(CJeuView* view, tagCREATESTRUCTA* lpCreateStruct)
+    {
+        if (dnt((CView*)view, lpCreateStruct) == -1)
+        {
+            return -1;
+        }
+        else
+        {
+            ckw(view);
+            return 0;
+        }
+    }
+    internal static void JeuViewOnSize(CJeuView* view, uint nType, int cx, int cy)
+    {
+        dnk((CWnd*)view);
+        // A zero height would give glOrtho equal top and bottom, which OpenGL rejects. Sizes with
+        // no height therefore leave the viewport and projection as they were.
+        if (cy > 0)
+        {
+            glViewport(0, 0, cx, cy);
+            // Only a shrink in either dimension triggers the extra redraw; growing does not.
+            if ((view->lastWidth > cx) || (view->lastHeight > cy))
+            {
+                RedrawWindow(view->hWnd, 0, 0, 0x105);
+            }
+            // The size is kept so the next resize can tell whether the window shrank.
+            view->lastWidth = cx;
+            view->lastHeight = cy;
+            glMatrixMode(5889);
+            glLoadIdentity();
+            // This gives one unit per pixel, with the origin at the top left and y growing
+            // downward, matching window mouse coordinates. At 800x600, the point (800, 600) is the
+            // bottom-right corner.
+            glOrtho(0, cx, cy, 0, -1, 1);
+            glMatrixMode(5888);
+            glDisable(0xb71);
+        }
+    }
+    internal static int JeuViewOnEraseBkgnd(CJeuView* view, CDC* pDC)
+    {
+        if (view->animationEnabled)
+        {
+            // Setting timer id 1 again on the same window replaces the existing timer, so repeated
+            // erase messages do not stack timers. The interval is 1 ms.
+            SetTimer(view->hWnd, 1, 1, 0);
+        }
+        // A nonzero result tells Windows the background is already erased, so the default
+        // background fill is skipped.
+        return 1;
+    }
+    internal static void JeuViewOnLButtonDown(CJeuView* view, uint nFlags, CPoint point)
+    {
+        CController* controller;
+        // Presses are dropped until controllerReady is nonzero and a controller exists.
+        if (view->controllerReady != 0)
+        {
+            controller = view->controller;
+            if (controller != null)
+            {
+                ControllerOnMouseDown(controller, point);
+                dnk((CWnd*)view);
+            }
+        }
+    }
+    internal static void JeuViewOnMouseMove(CJeuView* view, uint nFlags, CPoint point)
+    {
+        ControllerOnMouseMove(view->controller, point);
+        dnk((CWnd*)view);
+    }
+    internal static void JeuViewOnLButtonUp(CJeuView* view, uint nFlags, CPoint point)
+    {
+        ControllerOnMouseUp(view->controller, point);
+        dnk((CWnd*)view);
+    }
+    internal static CRuntimeClass* LoginDialogGetRuntimeClass()
+    {
+        return dmj();
+    }
+    internal static void LoginDialogDoDataExchange(CLoginDialog* dialog, CDataExchange* pDX)
+    {
+        // Control 1000 is bound to login in both directions. The control is filled from the field
+        // when loading, and its text is read back into the field when saving.
+        DDX_Text(pDX, 1000, &dialog->login);
+    }
+    internal static AFX_MSGMAP* LoginDialogGetMessageMap(CLoginDialog* dialog)
+    {
+        return clm();
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool StringNotEquals(ATL.at* str1, sbyte* psz2)
+    {
+        int different;
+        if (dnw(str1, psz2) == 0)
+        {
+            different = 0;
+        }
+        else
+        {
+            different = 1;
+        }
+        // Returns true when dnw returns anything other than zero.
+        return ((byte)(different)) != 0;
+    }
+    internal static CObject* MainFrameCreateObject()
+    {
+        CMainFrame* mainFrame = null, memory;
+        memory = (CMainFrame*)@new(508);
+        bool constructed = false;
+        try
+        {
+            if (memory != null)
+            {
+                mainFrame = clv(memory);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                ___CxxCallUnwindDelDtor(((delegate*<void*, void>)(&OperatorDelete)), memory);
+            }
+        }
+        return (CObject*)mainFrame;
+    }
+    internal static CRuntimeClass* MainFrameGetRuntimeClass()
+    {
+        return doe();
+    }
+    internal static AFX_MSGMAP* MainFrameGetMessageMap(CMainFrame* mainFrame)
+    {
+        return clu();
+    }
+    internal static void MainFrameOnSetFocus(CMainFrame* mainFrame, CWnd* pFocusWnd)
+    {
+        dom((CFrameWnd*)mainFrame, pFocusWnd);
+        // cmb runs only when focus arrives from another window, and only after the base handler.
+        if (pFocusWnd != (CWnd*)mainFrame)
+        {
+            cmb(mainFrame);
+        }
+    }
+    internal static int MainFramePreCreateWindow(CMainFrame* mainFrame, tagCREATESTRUCTA* cs)
+    {
+        // -32769 equals ~0x8000, so only that one style bit is cleared and all the others pass
+        // through.
+        cs->style &= -32769;
+        return dok((CFrameWnd*)mainFrame, cs);
+    }
+    internal static CMainMenu* MainMenuConstruct(CMainMenu* mainMenu, CModel* model)
+    {
+        mainMenu->model = model;
+        mainMenu->backgroundImage = null;
+        mainMenu->firstExtraImage = null;
+        mainMenu->secondExtraImage = null;
+        // -1 means no button is hovered or pressed.
+        mainMenu->hoveredButton = -1;
+        mainMenu->pressedButton = -1;
+        return mainMenu;
+    }
+    internal static void MainMenuDestruct(CMainMenu* mainMenu)
+    {
+        MainMenuRelease(mainMenu);
+    }
+    internal static void MainMenuRelease(CMainMenu* mainMenu)
+    {
+        CClickableImage* fourthButton, firstButton, secondButton, thirdButton, highlight, title, background, secondExtra;
+        CClickableImage* firstExtra;
+        firstExtra = mainMenu->firstExtraImage;
+        if (firstExtra != null)
+        {
+            cek(firstExtra);
+            delete(firstExtra);
+        }
+        secondExtra = mainMenu->secondExtraImage;
+        if (secondExtra != null)
+        {
+            cek(secondExtra);
+            delete(secondExtra);
+        }
+        background = mainMenu->backgroundImage;
+        if (background != null)
+        {
+            cek(background);
+            delete(background);
+        }
+        title = mainMenu->titleImage;
+        if (title != null)
+        {
+            cek(title);
+            delete(title);
+        }
+        highlight = mainMenu->highlightImage;
+        if (highlight != null)
+        {
+            cek(highlight);
+            delete(highlight);
+        }
+        thirdButton = mainMenu->thirdButtonImage;
+        if (thirdButton != null)
+        {
+            cek(thirdButton);
+            delete(thirdButton);
+        }
+        secondButton = mainMenu->secondButtonImage;
+        if (secondButton != null)
+        {
+            cek(secondButton);
+            delete(secondButton);
+        }
+        firstButton = mainMenu->firstButtonImage;
+        if (firstButton != null)
+        {
+            cek(firstButton);
+            delete(firstButton);
+        }
+        fourthButton = mainMenu->fourthButtonImage;
+        if (fourthButton != null)
+        {
+            cek(fourthButton);
+            delete(fourthButton);
+        }
+        mainMenu->backgroundImage = null;
+    }
+    internal static void MainMenuSetState(CMainMenu* mainMenu, MainMenuState state)
+    {
+        mainMenu->state = state;
+    }
+    internal static void CategoryVectorTidy(std.ec* vector)
+    {
+        // The vector holds only pointers. The categories themselves are not destroyed here; only
+        // the pointer array is freed. The pointers are then nulled so a repeated call is harmless.
+        if (vector->_Myfirst != null)
+        {
+            dmc((std._Container_base0*)vector);
+            delete(vector->_Myfirst);
+        }
+        vector->_Myfirst = null;
+        vector->_Mylast = null;
+        vector->_Myend = null;
+    }
+    internal static void CategoryVectorDestruct(std.ec* vector)
+    {
+        if (vector->_Myfirst != null)
+        {
+            dmc((std._Container_base0*)vector);
+            delete(vector->_Myfirst);
+        }
+        vector->_Myfirst = null;
+        vector->_Mylast = null;
+        vector->_Myend = null;
+    }
+    internal static void CategoryAllocatorDeallocate(std.ed* allocator, CCategory** _Ptr, uint count)
+    {
+        delete(_Ptr);
+    }
+    internal static CMainMenuController* MainMenuControllerConstruct(CMainMenuController* mainMenuController, CModel* model)
+    {
+        mainMenuController->model = model;
+        return mainMenuController;
+    }
+    internal static void MainMenuControllerDestruct(CMainMenuController* mainMenuController)
+    {
+    }
+}
