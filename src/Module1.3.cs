@@ -115,7 +115,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void cmv(CMinigame1_1* a)
     {
-        CCustomButton* customButton = *(int*)((byte*)(a) + 64);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 64);
 
         if (customButton != (CCustomButton*)(null))
         {
@@ -123,7 +123,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton));
         }
 
-        CClickableImage* img = *(int*)((byte*)(a) + 32);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
 
         if (img != (CClickableImage*)(null))
         {
@@ -131,7 +131,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 36);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -139,7 +139,7 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 48);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 48);
 
         if (customButton2 != (CCustomButton*)(null))
         {
@@ -147,7 +147,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton2));
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 52);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 52);
 
         if (customButton3 != (CCustomButton*)(null))
         {
@@ -155,7 +155,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton3));
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 56);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 56);
 
         if (customButton4 != (CCustomButton*)(null))
         {
@@ -163,7 +163,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton4));
         }
 
-        CCustomButton* customButton5 = *(int*)((byte*)(a) + 60);
+        CCustomButton* customButton5 = (CCustomButton*)*(int*)((byte*)(a) + 60);
 
         if (customButton5 != (CCustomButton*)(null))
         {
@@ -171,7 +171,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton5));
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 40);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 40);
 
         if (img3 != (CClickableImage*)(null))
         {
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
             delete((void*)(img3));
         }
 
-        CCrosshairsIcon* crosshairsIcon = *(int*)((byte*)(a) + 68);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 68);
 
         if (crosshairsIcon != (CCrosshairsIcon*)(null))
         {
@@ -187,7 +187,7 @@ internal unsafe partial class Module1
             delete((void*)(crosshairsIcon));
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img4 != (CClickableImage*)(null))
         {
@@ -361,7 +361,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void cni(CMinigame1_10* a)
     {
-        CClickableImage* img = *(int*)((byte*)(a) + 40);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 40);
 
         if (img != (CClickableImage*)(null))
         {
@@ -369,7 +369,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -377,84 +377,84 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton = *(int*)((byte*)(a) + 88);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 88);
 
         if (customButton != (CCustomButton*)(null))
         {
             cmw(customButton, 1);
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 92);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 92);
 
         if (customButton2 != (CCustomButton*)(null))
         {
             cmw(customButton2, 1);
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 96);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 96);
 
         if (customButton3 != (CCustomButton*)(null))
         {
             cmw(customButton3, 1);
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 100);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 100);
 
         if (customButton4 != (CCustomButton*)(null))
         {
             cmw(customButton4, 1);
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 48);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 48);
 
         if (img3 != (CClickableImage*)(null))
         {
             cck(img3, 1);
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 164);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 164);
 
         if (img4 != (CClickableImage*)(null))
         {
             cck(img4, 1);
         }
 
-        CClickableImage* img5 = *(int*)((byte*)(a) + 56);
+        CClickableImage* img5 = (CClickableImage*)*(int*)((byte*)(a) + 56);
 
         if (img5 != (CClickableImage*)(null))
         {
             cck(img5, 1);
         }
 
-        CCustomButton* customButton5 = *(int*)((byte*)(a) + 60);
+        CCustomButton* customButton5 = (CCustomButton*)*(int*)((byte*)(a) + 60);
 
         if (customButton5 != (CCustomButton*)(null))
         {
             cmw(customButton5, 1);
         }
 
-        CClickableImage* img6 = *(int*)((byte*)(a) + 84);
+        CClickableImage* img6 = (CClickableImage*)*(int*)((byte*)(a) + 84);
 
         if (img6 != (CClickableImage*)(null))
         {
             cck(img6, 1);
         }
 
-        CClickableImage* img7 = *(int*)((byte*)(a) + 72);
+        CClickableImage* img7 = (CClickableImage*)*(int*)((byte*)(a) + 72);
 
         if (img7 != (CClickableImage*)(null))
         {
             cck(img7, 1);
         }
 
-        CClickableImage* img8 = *(int*)((byte*)(a) + 76);
+        CClickableImage* img8 = (CClickableImage*)*(int*)((byte*)(a) + 76);
 
         if (img8 != (CClickableImage*)(null))
         {
             cck(img8, 1);
         }
 
-        CClickableImage* img9 = *(int*)((byte*)(a) + 80);
+        CClickableImage* img9 = (CClickableImage*)*(int*)((byte*)(a) + 80);
 
         if (img9 != (CClickableImage*)(null))
         {
@@ -593,7 +593,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void cog(CMinigame1_2* a)
     {
-        CClickableImage* img = *(int*)((byte*)(a) + 32);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
 
         if (img != (CClickableImage*)(null))
         {
@@ -601,7 +601,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 36);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -609,7 +609,7 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton = *(int*)((byte*)(a) + 56);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
 
         if (customButton != (CCustomButton*)(null))
         {
@@ -617,7 +617,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton));
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 60);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
 
         if (customButton2 != (CCustomButton*)(null))
         {
@@ -625,7 +625,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton2));
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 64);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
 
         if (customButton3 != (CCustomButton*)(null))
         {
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton3));
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 68);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
 
         if (customButton4 != (CCustomButton*)(null))
         {
@@ -641,7 +641,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton4));
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img3 != (CClickableImage*)(null))
         {
@@ -649,7 +649,7 @@ internal unsafe partial class Module1
             delete((void*)(img3));
         }
 
-        CCrosshairsIcon* crosshairsIcon = *(int*)((byte*)(a) + 76);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 76);
 
         if (crosshairsIcon != (CCrosshairsIcon*)(null))
         {
@@ -657,7 +657,7 @@ internal unsafe partial class Module1
             delete((void*)(crosshairsIcon));
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 48);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 48);
 
         if (img4 != (CClickableImage*)(null))
         {
@@ -665,7 +665,7 @@ internal unsafe partial class Module1
             delete((void*)(img4));
         }
 
-        CDropDownMenu* dropDownMenu = *(int*)((byte*)(a) + 88);
+        CDropDownMenu* dropDownMenu = (CDropDownMenu*)*(int*)((byte*)(a) + 88);
 
         if (dropDownMenu != (CDropDownMenu*)(null))
         {
@@ -673,7 +673,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu));
         }
 
-        CDropDownMenu* dropDownMenu2 = *(int*)((byte*)(a) + 92);
+        CDropDownMenu* dropDownMenu2 = (CDropDownMenu*)*(int*)((byte*)(a) + 92);
 
         if (dropDownMenu2 != (CDropDownMenu*)(null))
         {
@@ -681,7 +681,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu2));
         }
 
-        CDropDownMenu* dropDownMenu3 = *(int*)((byte*)(a) + 96);
+        CDropDownMenu* dropDownMenu3 = (CDropDownMenu*)*(int*)((byte*)(a) + 96);
 
         if (dropDownMenu3 != (CDropDownMenu*)(null))
         {
@@ -689,7 +689,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu3));
         }
 
-        CDropDownMenu* dropDownMenu4 = *(int*)((byte*)(a) + 100);
+        CDropDownMenu* dropDownMenu4 = (CDropDownMenu*)*(int*)((byte*)(a) + 100);
 
         if (dropDownMenu4 != (CDropDownMenu*)(null))
         {
@@ -697,7 +697,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu4));
         }
 
-        CDropDownMenu* dropDownMenu5 = *(int*)((byte*)(a) + 104);
+        CDropDownMenu* dropDownMenu5 = (CDropDownMenu*)*(int*)((byte*)(a) + 104);
 
         if (dropDownMenu5 != (CDropDownMenu*)(null))
         {
@@ -705,7 +705,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu5));
         }
 
-        CDropDownMenu* dropDownMenu6 = *(int*)((byte*)(a) + 108);
+        CDropDownMenu* dropDownMenu6 = (CDropDownMenu*)*(int*)((byte*)(a) + 108);
 
         if (dropDownMenu6 != (CDropDownMenu*)(null))
         {
@@ -900,7 +900,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void coy(CMinigame1_3* a)
     {
-        CClickableImage* img = *(int*)((byte*)(a) + 32);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
 
         if (img != (CClickableImage*)(null))
         {
@@ -908,7 +908,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 36);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -916,7 +916,7 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton = *(int*)((byte*)(a) + 56);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
 
         if (customButton != (CCustomButton*)(null))
         {
@@ -924,7 +924,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton));
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 60);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
 
         if (customButton2 != (CCustomButton*)(null))
         {
@@ -932,7 +932,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton2));
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 64);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
 
         if (customButton3 != (CCustomButton*)(null))
         {
@@ -940,7 +940,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton3));
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 68);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
 
         if (customButton4 != (CCustomButton*)(null))
         {
@@ -948,7 +948,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton4));
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img3 != (CClickableImage*)(null))
         {
@@ -956,7 +956,7 @@ internal unsafe partial class Module1
             delete((void*)(img3));
         }
 
-        CCrosshairsIcon* crosshairsIcon = *(int*)((byte*)(a) + 76);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 76);
 
         if (crosshairsIcon != (CCrosshairsIcon*)(null))
         {
@@ -964,7 +964,7 @@ internal unsafe partial class Module1
             delete((void*)(crosshairsIcon));
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 52);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 52);
 
         if (img4 != (CClickableImage*)(null))
         {
@@ -972,7 +972,7 @@ internal unsafe partial class Module1
             delete((void*)(img4));
         }
 
-        CDropDownMenu* dropDownMenu = *(int*)((byte*)(a) + 88);
+        CDropDownMenu* dropDownMenu = (CDropDownMenu*)*(int*)((byte*)(a) + 88);
 
         if (dropDownMenu != (CDropDownMenu*)(null))
         {
@@ -980,7 +980,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu));
         }
 
-        CDropDownMenu* dropDownMenu2 = *(int*)((byte*)(a) + 92);
+        CDropDownMenu* dropDownMenu2 = (CDropDownMenu*)*(int*)((byte*)(a) + 92);
 
         if (dropDownMenu2 != (CDropDownMenu*)(null))
         {
@@ -988,7 +988,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu2));
         }
 
-        CDropDownMenu* dropDownMenu3 = *(int*)((byte*)(a) + 96);
+        CDropDownMenu* dropDownMenu3 = (CDropDownMenu*)*(int*)((byte*)(a) + 96);
 
         if (dropDownMenu3 != (CDropDownMenu*)(null))
         {
@@ -996,7 +996,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu3));
         }
 
-        CDropDownMenu* dropDownMenu4 = *(int*)((byte*)(a) + 100);
+        CDropDownMenu* dropDownMenu4 = (CDropDownMenu*)*(int*)((byte*)(a) + 100);
 
         if (dropDownMenu4 != (CDropDownMenu*)(null))
         {
@@ -1004,7 +1004,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu4));
         }
 
-        CDropDownMenu* dropDownMenu5 = *(int*)((byte*)(a) + 104);
+        CDropDownMenu* dropDownMenu5 = (CDropDownMenu*)*(int*)((byte*)(a) + 104);
 
         if (dropDownMenu5 != (CDropDownMenu*)(null))
         {
@@ -1012,7 +1012,7 @@ internal unsafe partial class Module1
             delete((void*)(dropDownMenu5));
         }
 
-        CDropDownMenu* dropDownMenu6 = *(int*)((byte*)(a) + 108);
+        CDropDownMenu* dropDownMenu6 = (CDropDownMenu*)*(int*)((byte*)(a) + 108);
 
         if (dropDownMenu6 != (CDropDownMenu*)(null))
         {
@@ -1200,7 +1200,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void cpq(CMinigame1_4* a)
     {
-        CClickableImage* img = *(int*)((byte*)(a) + 32);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
 
         if (img != (CClickableImage*)(null))
         {
@@ -1208,7 +1208,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 36);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -1216,7 +1216,7 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton = *(int*)((byte*)(a) + 56);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
 
         if (customButton != (CCustomButton*)(null))
         {
@@ -1224,7 +1224,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton));
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 60);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
 
         if (customButton2 != (CCustomButton*)(null))
         {
@@ -1232,7 +1232,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton2));
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 64);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
 
         if (customButton3 != (CCustomButton*)(null))
         {
@@ -1240,7 +1240,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton3));
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 68);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
 
         if (customButton4 != (CCustomButton*)(null))
         {
@@ -1248,7 +1248,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton4));
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img3 != (CClickableImage*)(null))
         {
@@ -1256,7 +1256,7 @@ internal unsafe partial class Module1
             delete((void*)(img3));
         }
 
-        CCrosshairsIcon* crosshairsIcon = *(int*)((byte*)(a) + 76);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 76);
 
         if (crosshairsIcon != (CCrosshairsIcon*)(null))
         {
@@ -1264,7 +1264,7 @@ internal unsafe partial class Module1
             delete((void*)(crosshairsIcon));
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 48);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 48);
 
         if (img4 != (CClickableImage*)(null))
         {
@@ -1272,7 +1272,7 @@ internal unsafe partial class Module1
             delete((void*)(img4));
         }
 
-        CClickableImage* img5 = *(int*)((byte*)(a) + 96);
+        CClickableImage* img5 = (CClickableImage*)*(int*)((byte*)(a) + 96);
 
         if (img5 != (CClickableImage*)(null))
         {
@@ -1287,7 +1287,7 @@ internal unsafe partial class Module1
 
         do
         {
-            CClickableImage* img6 = *(int*)((byte*)(a) + 100 + 0x4 * 0x9 - 0x4 * numIter);
+            CClickableImage* img6 = (CClickableImage*)*(int*)((byte*)(a) + 100 + 0x4 * 0x9 - 0x4 * numIter);
 
             if (img6 != (CClickableImage*)(null))
             {
@@ -1299,7 +1299,7 @@ internal unsafe partial class Module1
         }
         while (numIter != 0);
 
-        CClickableImage* img7 = *(int*)((byte*)(a) + 84);
+        CClickableImage* img7 = (CClickableImage*)*(int*)((byte*)(a) + 84);
 
         if (img7 != (CClickableImage*)(null))
         {
@@ -1307,7 +1307,7 @@ internal unsafe partial class Module1
             delete((void*)(img7));
         }
 
-        CClickableImage* img8 = *(int*)((byte*)(a) + 52);
+        CClickableImage* img8 = (CClickableImage*)*(int*)((byte*)(a) + 52);
 
         if (img8 != (CClickableImage*)(null))
         {
@@ -1315,7 +1315,7 @@ internal unsafe partial class Module1
             delete((void*)(img8));
         }
 
-        CClickableImage* img9 = *(int*)((byte*)(a) + 88);
+        CClickableImage* img9 = (CClickableImage*)*(int*)((byte*)(a) + 88);
 
         if (img9 != (CClickableImage*)(null))
         {
@@ -1323,7 +1323,7 @@ internal unsafe partial class Module1
             delete((void*)(img9));
         }
 
-        CClickableImage* img10 = *(int*)((byte*)(a) + 92);
+        CClickableImage* img10 = (CClickableImage*)*(int*)((byte*)(a) + 92);
 
         if (img10 != (CClickableImage*)(null))
         {
@@ -1353,7 +1353,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void cqh(CMinigame1_5* a)
     {
-        CClickableImage* img = *(int*)((byte*)(a) + 40);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 40);
 
         if (img != (CClickableImage*)(null))
         {
@@ -1361,7 +1361,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CCustomButton* customButton = *(int*)((byte*)(a) + 56);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
 
         if (customButton != (CCustomButton*)(null))
         {
@@ -1369,7 +1369,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -1377,7 +1377,7 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 80);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 80);
 
         if (customButton2 != (CCustomButton*)(null))
         {
@@ -1385,7 +1385,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton2));
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 84);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 84);
 
         if (customButton3 != (CCustomButton*)(null))
         {
@@ -1393,7 +1393,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton3));
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 88);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 88);
 
         if (customButton4 != (CCustomButton*)(null))
         {
@@ -1401,7 +1401,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton4));
         }
 
-        CCustomButton* customButton5 = *(int*)((byte*)(a) + 92);
+        CCustomButton* customButton5 = (CCustomButton*)*(int*)((byte*)(a) + 92);
 
         if (customButton5 != (CCustomButton*)(null))
         {
@@ -1409,7 +1409,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton5));
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 48);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 48);
 
         if (img3 != (CClickableImage*)(null))
         {
@@ -1417,7 +1417,7 @@ internal unsafe partial class Module1
             delete((void*)(img3));
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 52);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 52);
 
         if (img4 != (CClickableImage*)(null))
         {
@@ -1425,7 +1425,7 @@ internal unsafe partial class Module1
             delete((void*)(img4));
         }
 
-        CClickableImage* img5 = *(int*)((byte*)(a) + 60);
+        CClickableImage* img5 = (CClickableImage*)*(int*)((byte*)(a) + 60);
 
         if (img5 != (CClickableImage*)(null))
         {
@@ -1433,7 +1433,7 @@ internal unsafe partial class Module1
             delete((void*)(img5));
         }
 
-        CClickableImage* img6 = *(int*)((byte*)(a) + 72);
+        CClickableImage* img6 = (CClickableImage*)*(int*)((byte*)(a) + 72);
 
         if (img6 != (CClickableImage*)(null))
         {
@@ -1441,7 +1441,7 @@ internal unsafe partial class Module1
             delete((void*)(img6));
         }
 
-        CCrosshairsIcon* crosshairsIcon = *(int*)((byte*)(a) + 100);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 100);
 
         if (crosshairsIcon != (CCrosshairsIcon*)(null))
         {
@@ -1449,7 +1449,7 @@ internal unsafe partial class Module1
             delete((void*)(crosshairsIcon));
         }
 
-        CClickableImage* img7 = *(int*)((byte*)(a) + 64);
+        CClickableImage* img7 = (CClickableImage*)*(int*)((byte*)(a) + 64);
 
         if (img7 != (CClickableImage*)(null))
         {
@@ -1457,7 +1457,7 @@ internal unsafe partial class Module1
             delete((void*)(img7));
         }
 
-        CClickableImage* img8 = *(int*)((byte*)(a) + 112);
+        CClickableImage* img8 = (CClickableImage*)*(int*)((byte*)(a) + 112);
 
         if (img8 != (CClickableImage*)(null))
         {
@@ -1465,7 +1465,7 @@ internal unsafe partial class Module1
             delete((void*)(img8));
         }
 
-        CClickableImage* img9 = *(int*)((byte*)(a) + 68);
+        CClickableImage* img9 = (CClickableImage*)*(int*)((byte*)(a) + 68);
 
         if (img9 != (CClickableImage*)(null))
         {
@@ -1473,7 +1473,7 @@ internal unsafe partial class Module1
             delete((void*)(img9));
         }
 
-        CClickableImage* img10 = *(int*)((byte*)(a) + 76);
+        CClickableImage* img10 = (CClickableImage*)*(int*)((byte*)(a) + 76);
 
         if (img10 != (CClickableImage*)(null))
         {
@@ -1481,7 +1481,7 @@ internal unsafe partial class Module1
             delete((void*)(img10));
         }
 
-        CClickableImage* img11 = *(int*)((byte*)(a) + 108);
+        CClickableImage* img11 = (CClickableImage*)*(int*)((byte*)(a) + 108);
 
         if (img11 != (CClickableImage*)(null))
         {
@@ -1511,7 +1511,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void cra(CMinigame1_6* a)
     {
-        CClickableImage* img = *(int*)((byte*)(a) + 36);
+        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 36);
 
         if (img != (CClickableImage*)(null))
         {
@@ -1519,7 +1519,7 @@ internal unsafe partial class Module1
             delete((void*)(img));
         }
 
-        CClickableImage* img2 = *(int*)((byte*)(a) + 40);
+        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 40);
 
         if (img2 != (CClickableImage*)(null))
         {
@@ -1527,7 +1527,7 @@ internal unsafe partial class Module1
             delete((void*)(img2));
         }
 
-        CCustomButton* customButton = *(int*)((byte*)(a) + 56);
+        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
 
         if (customButton != (CCustomButton*)(null))
         {
@@ -1535,7 +1535,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton));
         }
 
-        CCustomButton* customButton2 = *(int*)((byte*)(a) + 60);
+        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
 
         if (customButton2 != (CCustomButton*)(null))
         {
@@ -1543,7 +1543,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton2));
         }
 
-        CCustomButton* customButton3 = *(int*)((byte*)(a) + 64);
+        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
 
         if (customButton3 != (CCustomButton*)(null))
         {
@@ -1551,7 +1551,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton3));
         }
 
-        CCustomButton* customButton4 = *(int*)((byte*)(a) + 68);
+        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
 
         if (customButton4 != (CCustomButton*)(null))
         {
@@ -1559,7 +1559,7 @@ internal unsafe partial class Module1
             delete((void*)(customButton4));
         }
 
-        CClickableImage* img3 = *(int*)((byte*)(a) + 44);
+        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
 
         if (img3 != (CClickableImage*)(null))
         {
@@ -1567,7 +1567,7 @@ internal unsafe partial class Module1
             delete((void*)(img3));
         }
 
-        CClickableImage* img4 = *(int*)((byte*)(a) + 112);
+        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 112);
 
         if (img4 != (CClickableImage*)(null))
         {

@@ -1,7 +1,5 @@
 using System;
 
-namespace JeuDeMaterielAuthentique
-{
     static partial class Module1
     {
         /// <summary>
@@ -1343,4 +1341,3 @@ namespace JeuDeMaterielAuthentique
         }
     }
 
-}

@@ -1,0 +1,21 @@
+// Stand-in for ATL's CString (at, its CSimpleStringT base au): one 4-byte pointer to the
+// characters, kept in the program's low memory block.
+using System.Runtime.InteropServices;
+
+namespace ATL
+{
+    [StructLayout(LayoutKind.Explicit, Size = 4)]
+    internal unsafe struct at
+    {
+        [FieldOffset(0)] internal int data;
+    }
+    [StructLayout(LayoutKind.Explicit, Size = 4)]
+    internal unsafe struct au
+    {
+        [FieldOffset(0)] internal int data;
+    }
+    internal unsafe struct IDocument
+    {
+        internal int refCount;
+    }
+}

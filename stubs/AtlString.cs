@@ -1,0 +1,112 @@
+// Stand-in for ATL's CString members the program calls: the copy constructor (dmb), destructor
+// (dmo), GetString (dmn), GetBuffer (dmt), GetLength (dmu), ReleaseBuffer (dmv) and Compare
+// (dnw). A CString is one 4-byte pointer to its characters, kept in the low block.
+internal unsafe partial class Module1
+{
+    private static sbyte* emptyCString;
+
+    /// <summary>Builds a CString holding a copy of text (an owned, null-terminated buffer).</summary>
+    internal static void CStringSet(ATL.at* target, string text)
+    {
+        if (target->data != 0)
+        {
+            delete((void*)target->data);
+        }
+        sbyte* data = (sbyte*)@new((uint)text.Length + 1u);
+        for (int i = 0; i < text.Length; i++)
+        {
+            data[i] = (sbyte)text[i];
+        }
+        data[text.Length] = 0;
+        target->data = (int)data;
+    }
+
+    internal static string CStringText(ATL.at* source)
+    {
+        return source->data == 0 ? "" : new string((sbyte*)source->data);
+    }
+
+    internal static void dmb(ATL.at* destination, ATL.at* source)
+    {
+        destination->data = 0;
+        CStringSet(destination, CStringText(source));
+    }
+
+    internal static void dmo(ATL.at* text)
+    {
+        if (text->data != 0)
+        {
+            delete((void*)text->data);
+        }
+        text->data = 0;
+    }
+
+    internal static sbyte* dmn(ATL.au* text)
+    {
+        if (text->data != 0)
+        {
+            return (sbyte*)text->data;
+        }
+        if (emptyCString == null)
+        {
+            emptyCString = (sbyte*)@new(1);
+        }
+        return emptyCString;
+    }
+
+    internal static int dmu(ATL.au* text)
+    {
+        int length = 0;
+        if (text->data != 0)
+        {
+            while (((sbyte*)text->data)[length] != 0)
+            {
+                length++;
+            }
+        }
+        return length;
+    }
+
+    internal static sbyte* dmt(ATL.au* text, int minimumLength)
+    {
+        int length = dmu(text);
+        uint capacity = text->data == 0 ? 0u : *(uint*)((byte*)text->data - 8);
+        if (capacity < (uint)minimumLength + 1u)
+        {
+            sbyte* data = (sbyte*)@new((uint)minimumLength + 1u);
+            for (int i = 0; i < length; i++)
+            {
+                data[i] = ((sbyte*)text->data)[i];
+            }
+            if (text->data != 0)
+            {
+                delete((void*)text->data);
+            }
+            text->data = (int)data;
+        }
+        return (sbyte*)text->data;
+    }
+
+    internal static void dmv(ATL.au* text, int newLength)
+    {
+        if (newLength >= 0 && text->data != 0)
+        {
+            ((sbyte*)text->data)[newLength] = 0;
+        }
+    }
+
+    internal static int dnw(ATL.at* text, sbyte* other)
+    {
+        sbyte* mine = dmn((ATL.au*)text);
+        int i = 0;
+        while (mine[i] != 0 && mine[i] == other[i])
+        {
+            i++;
+        }
+        return (byte)mine[i] - (byte)other[i];
+    }
+
+    internal static sbyte* dmt(dp.ATL.au* text, int minimumLength) => dmt((ATL.au*)text, minimumLength);
+    internal static int dmu(dp.ATL.au* text) => dmu((ATL.au*)text);
+    internal static void dmv(dp.ATL.au* text, int newLength) => dmv((ATL.au*)text, newLength);
+}
