@@ -3,6 +3,56 @@ using System;
 
 internal unsafe partial class Module1
 {
+    /// <summary>
+    /// CMinigame1_9::CMinigame1_9: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame1_9* Minigame1_9Construct(CMinigame1_9* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_9.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame1_9Draw(CMinigame1_9* minigame, int w, int h) => throw new NotImplementedException("Minigame1_9Draw: CMinigame1_9 draw");
+
+    /// <summary>
+    /// CMinigame1_10::CMinigame1_10: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame1_10* Minigame1_10Construct(CMinigame1_10* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_10.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame1_10Draw(CMinigame1_10* minigame, int w, int h) => throw new NotImplementedException("Minigame1_10Draw: CMinigame1_10 draw");
+
+    /// <summary>
+    /// CMinigame2_1::CMinigame2_1: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame2_1* Minigame2_1Construct(CMinigame2_1* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_1.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame2_1Draw(CMinigame2_1* minigame, int w, int h) => throw new NotImplementedException("Minigame2_1Draw: CMinigame2_1 draw");
+
+    /// <summary>
+    /// CMinigame2_2::CMinigame2_2: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame2_2* Minigame2_2Construct(CMinigame2_2* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_2.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
     internal static void ctx(CMinigame1_9Controller* controller, CPoint point) => throw new NotImplementedException("ctx: the controller of CMinigame1_9: onMouseMove");
     internal static void cty(CMinigame1_9Controller* controller, CPoint point) => throw new NotImplementedException("cty: the controller of CMinigame1_9: onMouseUp");
     internal static void ctz(CMinigame1_9Controller* controller, CPoint point) => throw new NotImplementedException("ctz: the controller of CMinigame1_9: onMouseDown");

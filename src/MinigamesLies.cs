@@ -3,6 +3,67 @@ using System;
 
 internal unsafe partial class Module1
 {
+    /// <summary>
+    /// CMinigame3_1::CMinigame3_1: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame3_1* Minigame3_1Construct(CMinigame3_1* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_1.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+
+    /// <summary>
+    /// CMinigame3_2::CMinigame3_2: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame3_2* Minigame3_2Construct(CMinigame3_2* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_2.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+
+    /// <summary>
+    /// CMinigame3_3::CMinigame3_3: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame3_3* Minigame3_3Construct(CMinigame3_3* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_3.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame3_3Draw(CMinigame3_3* minigame, int w, int h) => throw new NotImplementedException("Minigame3_3Draw: CMinigame3_3 draw");
+
+    /// <summary>
+    /// CMinigame3_4::CMinigame3_4: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame3_4* Minigame3_4Construct(CMinigame3_4* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_4.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame3_4Draw(CMinigame3_4* minigame, int w, int h) => throw new NotImplementedException("Minigame3_4Draw: CMinigame3_4 draw");
+
+    /// <summary>
+    /// CMinigame3_5::CMinigame3_5: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame3_5* Minigame3_5Construct(CMinigame3_5* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_5.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
     internal static void day(CMinigame3_1* minigame) => throw new NotImplementedException("day: CMinigame3_1: build of its images, buttons and texts");
     internal static void dba(CMinigame3_1* minigame, int w, int h) => throw new NotImplementedException("dba: CMinigame3_1: layout of its parts for the screen size");
     internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => throw new NotImplementedException("dbk: the controller of CMinigame3_1: onMouseMove");

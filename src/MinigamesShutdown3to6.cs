@@ -3,6 +3,55 @@ using System;
 
 internal unsafe partial class Module1
 {
+    /// <summary>
+    /// CMinigame2_3::CMinigame2_3: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame2_3* Minigame2_3Construct(CMinigame2_3* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_3.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame2_3Draw(CMinigame2_3* minigame, int w, int h) => throw new NotImplementedException("Minigame2_3Draw: CMinigame2_3 draw");
+
+    /// <summary>
+    /// CMinigame2_4::CMinigame2_4: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame2_4* Minigame2_4Construct(CMinigame2_4* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_4.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+
+    /// <summary>
+    /// CMinigame2_5::CMinigame2_5: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame2_5* Minigame2_5Construct(CMinigame2_5* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_5.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+
+    /// <summary>
+    /// CMinigame2_6::CMinigame2_6: the model at +4, its image for the sub menu at +8, and the build
+    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// </summary>
+    internal static CMinigame2_6* Minigame2_6Construct(CMinigame2_6* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_6.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void Minigame2_6Draw(CMinigame2_6* minigame, int w, int h) => throw new NotImplementedException("Minigame2_6Draw: CMinigame2_6 draw");
     internal static bool cvu(CMinigame2_3* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cvu: CMinigame2_3: hit test of a point against a place");
     internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => throw new NotImplementedException("cwf: the controller of CMinigame2_3: onMouseMove");
     internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => throw new NotImplementedException("cwg: the controller of CMinigame2_3: onMouseUp");

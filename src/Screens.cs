@@ -3,20 +3,6 @@ using System;
 
 internal unsafe partial class Module1
 {
-    internal static CClickableImage* cej(CClickableImage* image, sbyte* fileName) => throw new NotImplementedException("cej: CClickableImage constructor");
-    internal static bool ces(CClickableImage* image, CPoint point) => throw new NotImplementedException("ces: CClickableImage hit test");
-    internal static void ccp(CAnimation* animation) => throw new NotImplementedException("ccp: CAnimation destructor");
-    internal static void ccv(CAnimation* animation) => throw new NotImplementedException("ccv: CAnimation draw");
-    internal static void ccz(std.dd* vector, uint count) => throw new NotImplementedException("ccz: image vector growth");
-    internal static void dhf(std.ec* vector, uint count) => throw new NotImplementedException("dhf: category vector growth");
-    internal static void dhg(std.di* vector, uint count) => throw new NotImplementedException("dhg: minigame vector growth");
-    internal static void crm(std.ff* vector, uint count) => throw new NotImplementedException("crm: int vector growth");
-    internal static void chh(std.dl* vector, uint count) => throw new NotImplementedException("chh: string vector growth");
-    internal static CAbstractMinigame** cnz(std.di* vector, uint index) => throw new NotImplementedException("cnz: minigame vector operator[]");
-    internal static CCategory* dfn(CModel* model) => throw new NotImplementedException("dfn: the model's current category");
-    internal static void dgc(CModel* model, int w, int h) => throw new NotImplementedException("dgc: draw of the current minigame");
-    internal static void dir(CSplash* splash) => throw new NotImplementedException("dir: splash build");
-    internal static void diu(CSplash* splash) => throw new NotImplementedException("diu: splash start");
     internal static void cga(CCredits* credits) => throw new NotImplementedException("cga: credits build");
     internal static void cmj(CMainMenu* mainMenu, CPoint point) => throw new NotImplementedException("cmj: main menu click");
     internal static MainMenuHit cmk(CMainMenu* mainMenu, CPoint point) => throw new NotImplementedException("cmk: main menu hit test");
@@ -27,9 +13,6 @@ internal unsafe partial class Module1
     internal static SubMenuHit djb(CSubMenu* subMenu, CPoint point) => throw new NotImplementedException("djb: sub menu item hit test");
     internal static void djr(CTitle* title, int w, int h) => throw new NotImplementedException("djr: title draw");
     internal static void djv(CTitleController* controller) => throw new NotImplementedException("djv: title Play");
-    internal static void dip(CRewardScene* scene, int w, int h) => throw new NotImplementedException("dip: reward scene draw");
-    internal static void dfa(CModel* model) => throw new NotImplementedException("dfa: the model on a reward scene click");
-    internal static void dfp(CModel* model) => throw new NotImplementedException("dfp: the model after the reward scene");
     internal static void dej(CMinigameRewardsController* controller, CPoint point) => throw new NotImplementedException("dej: rewards controller onMouseMove");
     internal static void dek(CMinigameRewardsController* controller, CPoint point) => throw new NotImplementedException("dek: rewards controller onMouseUp");
     internal static void del(CMinigameRewardsController* controller, CPoint point) => throw new NotImplementedException("del: rewards controller onMouseDown");
@@ -53,4 +36,13 @@ internal unsafe partial class Module1
     internal static void dmm(CDialog* dialog) => throw new NotImplementedException("dmm: CDialog destructor");
     internal static void DDX_Text(CDataExchange* pDX, int id, ATL.at* value) => throw new NotImplementedException("DDX_Text: DDX_Text for text");
     internal static void DDX_Text(CDataExchange* pDX, int id, double* value) => throw new NotImplementedException("DDX_Text: DDX_Text for a number");
+    /// <summary>CMinigameRewards::CMinigameRewards: the model at +4, its image at +8, the build byte at +12 set.</summary>
+    internal static CMinigameRewards* MinigameRewardsConstruct(CMinigameRewards* minigame, CModel* model)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("rewards.png"));
+        *((byte*)minigame + 12) = 1;
+        return minigame;
+    }
+    internal static void MinigameRewardsDraw(CMinigameRewards* minigame, int w, int h) => throw new NotImplementedException("MinigameRewardsDraw: CMinigameRewards draw");
 }
