@@ -1,4 +1,4 @@
-// Gaps of the screens, the start and the dialogs (placeholders).
+// The screens around the minigames: title, credits, main menu, sub menu, rewards shop.
 using System;
 
 internal unsafe partial class Module1
@@ -16,26 +16,6 @@ internal unsafe partial class Module1
     internal static void dej(CMinigameRewardsController* controller, CPoint point) => throw new NotImplementedException("dej: rewards controller onMouseMove");
     internal static void dek(CMinigameRewardsController* controller, CPoint point) => throw new NotImplementedException("dek: rewards controller onMouseUp");
     internal static void del(CMinigameRewardsController* controller, CPoint point) => throw new NotImplementedException("del: rewards controller onMouseDown");
-    internal static CJeuDoc* cjx(CJeuDoc* document) => throw new NotImplementedException("cjx: CJeuDoc constructor");
-    internal static CJeuView* ckn(CJeuView* view) => throw new NotImplementedException("ckn: CJeuView constructor");
-    internal static CMainFrame* clv(CMainFrame* mainFrame) => throw new NotImplementedException("clv: CMainFrame constructor");
-    internal static void ckw(CJeuView* view) => throw new NotImplementedException("ckw: the view's set-up");
-    internal static void cmb(CMainFrame* mainFrame) => throw new NotImplementedException("cmb: the frame's focus helper");
-    internal static AFX_MSGMAP* cie() => throw new NotImplementedException("cie: CJeuApp message map");
-    internal static AFX_MSGMAP* cjw() => throw new NotImplementedException("cjw: CJeuDoc message map");
-    internal static AFX_MSGMAP* ckm() => throw new NotImplementedException("ckm: CJeuView message map");
-    internal static AFX_MSGMAP* clu() => throw new NotImplementedException("clu: CMainFrame message map");
-    internal static CRuntimeClass* cjt() => throw new NotImplementedException("cjt: CJeuDoc runtime class");
-    internal static CRuntimeClass* ckj() => throw new NotImplementedException("ckj: CJeuView runtime class");
-    internal static CRuntimeClass* clr() => throw new NotImplementedException("clr: CMainFrame runtime class");
-    internal static void cci() => throw new NotImplementedException("cci: static cleanup");
-    internal static AFX_MSGMAP* ciq() => throw new NotImplementedException("ciq: CAboutDlg message map");
-    internal static AFX_MSGMAP* clm() => throw new NotImplementedException("clm: CLoginDialog message map");
-    internal static AFX_MSGMAP* cdv() => throw new NotImplementedException("cdv: CCalculatorDlg message map");
-    internal static int cdn(CDialog* dialog, ushort templateId, CWnd* parent) => throw new NotImplementedException("cdn: CDialog constructor");
-    internal static void dmm(CDialog* dialog) => throw new NotImplementedException("dmm: CDialog destructor");
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.at* value) => throw new NotImplementedException("DDX_Text: DDX_Text for text");
-    internal static void DDX_Text(CDataExchange* pDX, int id, double* value) => throw new NotImplementedException("DDX_Text: DDX_Text for a number");
     /// <summary>CMinigameRewards::CMinigameRewards: the model at +4, its image at +8, the build byte at +12 set.</summary>
     internal static CMinigameRewards* MinigameRewardsConstruct(CMinigameRewards* minigame, CModel* model)
     {
