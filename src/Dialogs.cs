@@ -1,13 +1,65 @@
-// The dialogs: the About box, the login dialog and the calculator dialog.
+// The dialogs: the About box (opened by the application's About command, from the frame's menu),
+// the login dialog and the calculator dialog, with their constructors and message maps; and the
+// resources they need: the dialog templates and the frame's menu (resource 128).
 using System;
 
 internal unsafe partial class Module1
 {
-    internal static AFX_MSGMAP* ciq() => throw new NotImplementedException("ciq: CAboutDlg message map");
-    internal static AFX_MSGMAP* clm() => throw new NotImplementedException("clm: CLoginDialog message map");
-    internal static AFX_MSGMAP* cdv() => throw new NotImplementedException("cdv: CCalculatorDlg message map");
-    internal static int cdn(CDialog* dialog, ushort templateId, CWnd* parent) => throw new NotImplementedException("cdn: CDialog constructor");
-    internal static void dmm(CDialog* dialog) => throw new NotImplementedException("dmm: CDialog destructor");
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.at* value) => throw new NotImplementedException("DDX_Text: DDX_Text for text");
-    internal static void DDX_Text(CDataExchange* pDX, int id, double* value) => throw new NotImplementedException("DDX_Text: DDX_Text for a number");
+    internal const ushort IDD_ABOUTBOX = 100, IDD_LOGIN = 129, IDD_CALCULATOR = 130;
+    private static AFX_MSGMAP* aboutDlgMap, loginDialogMap, calculatorMap;
+
+    /// <summary>The dialog templates: a caption and the controls the dialogs bind (id, edit or static, text).</summary>
+    internal static (string caption, (int id, bool edit, string text)[] items) DialogTemplate(int id)
+    {
+        switch (id)
+        {
+            case IDD_ABOUTBOX: return ("About JeuDeMaterielAuthentique", new[] { (-1, false, "JeuDeMaterielAuthentique, Version 1.0") });
+            case IDD_LOGIN: return ("Login", new[] { (-1, false, "Login:"), (1000, true, "") });
+            case IDD_CALCULATOR: return ("Calculator", new[] { (-1, false, "Value:"), (1002, true, "") });
+        }
+        throw new ArgumentException("no dialog template " + id);
+    }
+
+    /// <summary>The frame's menu (resource 128): its commands and their ids.</summary>
+    internal static (string menu, string item, uint id)[] MenuResource(int id) => new[] { ("&Help", "&About JeuDeMaterielAuthentique...", ID_APP_ABOUT) };
+
+    /// <summary>CAboutDlg::CAboutDlg: CDialog(IDD_ABOUTBOX).</summary>
+    internal static CAboutDlg* AboutDlgConstruct(CAboutDlg* dialog)
+    {
+        cdn((CDialog*)dialog, IDD_ABOUTBOX, null);
+        AfxSetVirtuals(dialog, (IntPtr)(delegate*<CRuntimeClass*>)&dmj, (IntPtr)(delegate*<CAboutDlg*, AFX_MSGMAP*>)&AboutDlgGetMessageMap, (IntPtr)(delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange);
+        return dialog;
+    }
+
+    /// <summary>CJeuApp::OnAppAbout: the About box, modal.</summary>
+    internal static void JeuAppOnAppAbout(CJeuApp* app)
+    {
+        var dialog = AboutDlgConstruct((CAboutDlg*)@new(116));
+        AfxDoModal((CDialog*)dialog);
+        AboutDlgDestruct(dialog);
+        delete(dialog);
+    }
+
+    /// <summary>CLoginDialog::CLoginDialog: CDialog(IDD_LOGIN) with an empty login.</summary>
+    internal static CLoginDialog* LoginDialogConstruct(CLoginDialog* dialog, CWnd* parent)
+    {
+        cdn((CDialog*)dialog, IDD_LOGIN, parent);
+        AfxSetVirtuals(dialog, (IntPtr)(delegate*<CRuntimeClass*>)&LoginDialogGetRuntimeClass, (IntPtr)(delegate*<CLoginDialog*, AFX_MSGMAP*>)&LoginDialogGetMessageMap, (IntPtr)(delegate*<CLoginDialog*, CDataExchange*, void>)&LoginDialogDoDataExchange);
+        CStringSet(&dialog->login, "");
+        return dialog;
+    }
+
+    /// <summary>CCalculatorDlg::CCalculatorDlg: CDialog(IDD_CALCULATOR) with the value at +152 at 0.</summary>
+    internal static CCalculatorDlg* CalculatorConstruct(CCalculatorDlg* dialog, CWnd* parent)
+    {
+        ConstructDialog((CDialog*)dialog, IDD_CALCULATOR, parent);
+        AfxSetVirtuals(dialog, (IntPtr)(delegate*<CRuntimeClass*>)&GetThisRuntimeClass, (IntPtr)(delegate*<CCalculatorDlg*, AFX_MSGMAP*>)&CalculatorGetMessageMap, (IntPtr)(delegate*<CCalculatorDlg*, CDataExchange*, void>)&CalculatorDoDataExchange);
+        *(double*)((byte*)dialog + 152) = 0;
+        return dialog;
+    }
+
+    /// <summary>The three dialogs' message maps: none handles a message of its own.</summary>
+    internal static AFX_MSGMAP* ciq() => aboutDlgMap != null ? aboutDlgMap : aboutDlgMap = AfxMessageMap();
+    internal static AFX_MSGMAP* clm() => loginDialogMap != null ? loginDialogMap : loginDialogMap = AfxMessageMap();
+    internal static AFX_MSGMAP* cdv() => calculatorMap != null ? calculatorMap : calculatorMap = AfxMessageMap();
 }

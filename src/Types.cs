@@ -117,6 +117,8 @@ namespace JeuDeMaterielAuthentique
     internal unsafe struct CJeuView
     {
         [FieldOffset(32)] internal int hWnd;
+        [FieldOffset(140)] internal int hDC;
+        [FieldOffset(144)] internal int hRC;
         [FieldOffset(152)] private int _controller;
         internal CController* controller { get => (CController*)_controller; set => _controller = (int)value; }
         [FieldOffset(156)] internal int controllerReady;

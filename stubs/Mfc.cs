@@ -167,6 +167,7 @@ internal unsafe partial class Module1
             {
                 throw new InvalidOperationException("the view refused to be created");
             }
+            Send(WM_SIZE, 0, Width, Height);
         }
         protected override void OnSizeChanged(EventArgs e)
         {
@@ -274,6 +275,7 @@ internal unsafe partial class Module1
         };
         AfxAttach(frame, form);
         mainWnd = frame;
+        AfxLoadMenu(form, *(int*)((byte*)docTemplate + 4));
         var viewCs = new tagCREATESTRUCTA();
         ((delegate*<void*, tagCREATESTRUCTA*, int>)Virtual(view, 2))(view, &viewCs);
         var control = new ViewControl((IntPtr)view) { Dock = DockStyle.Fill };
@@ -281,6 +283,37 @@ internal unsafe partial class Module1
         form.Controls.Add(control);
         ((delegate*<void*, int>)Virtual(document, 2))(document);
         form.Show();
+    }
+
+    /// <summary>The frame's menu from the program's menu resource; a command goes to the frame, then the application.</summary>
+    private static void AfxLoadMenu(FrameForm form, int resourceId)
+    {
+        var menu = new MainMenu();
+        foreach (var (name, item, id) in MenuResource(resourceId))
+        {
+            MenuItem top = null;
+            foreach (MenuItem existing in menu.MenuItems)
+            {
+                if (existing.Text == name)
+                {
+                    top = existing;
+                }
+            }
+            top = top ?? menu.MenuItems.Add(name);
+            top.MenuItems.Add(item, (sender, args) => AfxCommand(id));
+        }
+        form.Menu = menu;
+    }
+
+    internal static void AfxCommand(uint id)
+    {
+        foreach (void* target in new void*[] { mainWnd, currentApp })
+        {
+            if (target != null && AfxDispatch(target, WM_COMMAND, id, 0, 0, out _))
+            {
+                return;
+            }
+        }
     }
 
     /// <summary>CWinApp::~CWinApp.</summary>
@@ -336,6 +369,13 @@ internal unsafe partial class Module1
     /// <summary>CFrameWnd::OnSetFocus: focus passes to the frame's view.</summary>
     internal static void dom(CFrameWnd* frame, CWnd* previous)
     {
+        foreach (Control window in windows.Values)
+        {
+            if (window is ViewControl view && view.FindForm() == AfxWindow(((CWnd*)frame)->hWnd))
+            {
+                view.Focus();
+            }
+        }
     }
 
     internal static CWnd* AfxGetMainWnd() => mainWnd;

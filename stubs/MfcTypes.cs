@@ -17,7 +17,14 @@ internal unsafe struct AFX_MSGMAP_ENTRY
 }
 internal unsafe struct CArchive { }
 internal unsafe struct CDC { }
-internal unsafe struct CDataExchange { }
+// CDataExchange: the direction (1 saves the controls into the fields), the dialog, and whether a
+// value was refused.
+internal unsafe struct CDataExchange
+{
+    internal int m_bSaveAndValidate;
+    internal int dialog;
+    internal int failed;
+}
 internal unsafe struct CDumpContext { }
 internal unsafe struct CObject { }
 // A runtime class: its name, object size and the function that creates an object of it.
@@ -27,7 +34,13 @@ internal unsafe struct CRuntimeClass
     internal int objectSize;
     internal System.IntPtr createObject;
 }
-internal unsafe struct CDialog { }
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal unsafe struct CDialog
+{
+    [FieldOffset(32)] internal int hWnd;
+    [FieldOffset(64)] internal int templateId;
+    [FieldOffset(68)] internal int parent;
+}
 internal unsafe struct CView { }
 internal unsafe struct CFrameWnd { }
 internal unsafe struct CDocTemplate { }

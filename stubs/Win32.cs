@@ -32,7 +32,7 @@ internal unsafe partial class Module1
 
     internal static int RedrawWindow(int hWnd, int updateRect, int updateRegion, uint flags)
     {
-        AfxWindow(hWnd)?.Invalidate();
+        AfxWindow(hWnd)?.Invalidate(true);
         return 1;
     }
 

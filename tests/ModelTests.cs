@@ -1,5 +1,6 @@
 using JeuDeMaterielAuthentique;
 using Xunit;
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public unsafe class ModelTests
 {

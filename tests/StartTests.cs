@@ -1,0 +1,32 @@
+using JeuDeMaterielAuthentique;
+using Xunit;
+
+public unsafe class StartTests
+{
+    [Fact]
+    public void ScaledImageIsHitOnlyInsideItsScaledRectangle()
+    {
+        var image = Module1.cej((CClickableImage*)Module1.@new(32), Module1.Text("points.png"));
+        Module1.cer(image, 400, 300);
+        Module1.ceq(image, 2f);
+        // 64 by 64 at scale 2 covers 336..464 both ways.
+        Assert.True(Module1.ces(image, new CPoint { x = 460, y = 340 }));
+        Assert.False(Module1.ces(image, new CPoint { x = 470, y = 300 }));
+        Assert.False(Module1.ces(image, new CPoint { x = 400, y = 235 }));
+    }
+
+    [Fact]
+    public void SplashPlaysShrinksAndHandsOverToTheTitle()
+    {
+        var model = Module1.ModelConstruct((CModel*)Module1.@new(760));
+        int frames = 0;
+        while (Module1.dfl(model) == (GameState)0 && frames < 1000)
+        {
+            Module1.dgd(model, 1024, 768);
+            frames++;
+        }
+        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+        // 3 frames to the last one, 91 counted there, then 26 shrinking by 0.04 below zero.
+        Assert.InRange(frames, 110, 130);
+    }
+}
