@@ -81,7 +81,7 @@ internal partial class Module1 {
         int cardWidth = cel(*(int*)((nint)minigame + 64));
         switch (*(int*)((nint)minigame + 24)) {
         case 0:
-            dfr(*(CModel**)((nint)minigame + 4), w, h);
+            dfr((CModel*)*(int*)((nint)minigame + 4), w, h);
             cgw(*(int*)((nint)minigame + 48));
             halfHeight = h / 2;
             width = w;
@@ -120,7 +120,7 @@ internal partial class Module1 {
             ceu(*(int*)((nint)minigame + 28));
             break;
         case 2:
-            dfr(*(CModel**)((nint)minigame + 4), w, h);
+            dfr((CModel*)*(int*)((nint)minigame + 4), w, h);
             cgw(*(int*)((nint)minigame + 48));
             centerY = h / 2;
             rowY = (int)(centerY - h * 0.25);
@@ -175,46 +175,46 @@ internal partial class Module1 {
         uint remaining;
         CMinigame3_3* slot;
         CCustomButton* thirdButton, secondButton, firstButton;
-        CClickableImage* background = *(CClickableImage**)((nint)minigame + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((nint)minigame + 32);
         if (background != null) {
             cek(background);
             delete((void*)background);
         }
         // Slots 32 to 44 are released with an explicit call followed by delete. The later slots go
         // to cmw or cck with 1, and no delete follows here.
-        firstButton = *(CCustomButton**)((nint)minigame + 36);
+        firstButton = (CCustomButton*)*(int*)((nint)minigame + 36);
         if (firstButton != null) {
             cgm(firstButton);
             delete((void*)firstButton);
         }
-        secondButton = *(CCustomButton**)((nint)minigame + 40);
+        secondButton = (CCustomButton*)*(int*)((nint)minigame + 40);
         if (secondButton != null) {
             cgm(secondButton);
             delete((void*)secondButton);
         }
-        thirdButton = *(CCustomButton**)((nint)minigame + 44);
+        thirdButton = (CCustomButton*)*(int*)((nint)minigame + 44);
         if (thirdButton != null) {
             cgm(thirdButton);
             delete((void*)thirdButton);
         }
         CClickableImage* sixthImage, fifthImage, fourthImage, card, thirdImage, secondImage, firstImage, highlight;
-        CCustomButton* fourthButton = *(CCustomButton**)((nint)minigame + 48);
+        CCustomButton* fourthButton = (CCustomButton*)*(int*)((nint)minigame + 48);
         if (fourthButton != null) {
             cmw(fourthButton, 1u);
         }
-        highlight = *(CClickableImage**)((nint)minigame + 60);
+        highlight = (CClickableImage*)*(int*)((nint)minigame + 60);
         if (highlight != null) {
             cck(highlight, 1u);
         }
-        firstImage = *(CClickableImage**)((nint)minigame + 124);
+        firstImage = (CClickableImage*)*(int*)((nint)minigame + 124);
         if (firstImage != null) {
             cck(firstImage, 1u);
         }
-        secondImage = *(CClickableImage**)((nint)minigame + 132);
+        secondImage = (CClickableImage*)*(int*)((nint)minigame + 132);
         if (secondImage != null) {
             cck(secondImage, 1u);
         }
-        thirdImage = *(CClickableImage**)((nint)minigame + 128);
+        thirdImage = (CClickableImage*)*(int*)((nint)minigame + 128);
         if (thirdImage != null) {
             cck(thirdImage, 1u);
         }
@@ -222,22 +222,22 @@ internal partial class Module1 {
         slot = (CMinigame3_3*)((nint)minigame + 64);
         remaining = 15u;
         do {
-            card = *(CClickableImage**)slot;
+            card = (CClickableImage*)*(int*)slot;
             if (card != null) {
                 cck(card, 1u);
             }
             slot = (CMinigame3_3*)((nint)slot + 4);
             remaining = remaining - 1u;
         } while (remaining > 0u);
-        fourthImage = *(CClickableImage**)((nint)minigame + 136);
+        fourthImage = (CClickableImage*)*(int*)((nint)minigame + 136);
         if (fourthImage != null) {
             cck(fourthImage, 1u);
         }
-        fifthImage = *(CClickableImage**)((nint)minigame + 140);
+        fifthImage = (CClickableImage*)*(int*)((nint)minigame + 140);
         if (fifthImage != null) {
             cck(fifthImage, 1u);
         }
-        sixthImage = *(CClickableImage**)((nint)minigame + 144);
+        sixthImage = (CClickableImage*)*(int*)((nint)minigame + 144);
         if (sixthImage != null) {
             cck(sixthImage, 1u);
         }
@@ -306,30 +306,30 @@ internal partial class Module1 {
     internal static unsafe void dct(CMinigame3_4* minigame) {
         uint remaining;
         CMinigame3_4* slot;
-        CClickableImage* background = *(CClickableImage**)((nint)minigame + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((nint)minigame + 32);
         if (background != null) {
             cek(background);
             delete((void*)background);
         }
         CClickableImage* seventhImage, sixthImage, fifthImage, fourthImage, thirdImage, secondImage, firstImage, card, highlight;
         CCustomButton* fourthButton, thirdButton, secondButton;
-        CCustomButton* firstButton = *(CCustomButton**)((nint)minigame + 36);
+        CCustomButton* firstButton = (CCustomButton*)*(int*)((nint)minigame + 36);
         if (firstButton != null) {
             cmw(firstButton, 1u);
         }
-        secondButton = *(CCustomButton**)((nint)minigame + 40);
+        secondButton = (CCustomButton*)*(int*)((nint)minigame + 40);
         if (secondButton != null) {
             cmw(secondButton, 1u);
         }
-        thirdButton = *(CCustomButton**)((nint)minigame + 44);
+        thirdButton = (CCustomButton*)*(int*)((nint)minigame + 44);
         if (thirdButton != null) {
             cmw(thirdButton, 1u);
         }
-        fourthButton = *(CCustomButton**)((nint)minigame + 48);
+        fourthButton = (CCustomButton*)*(int*)((nint)minigame + 48);
         if (fourthButton != null) {
             cmw(fourthButton, 1u);
         }
-        highlight = *(CClickableImage**)((nint)minigame + 60);
+        highlight = (CClickableImage*)*(int*)((nint)minigame + 60);
         if (highlight != null) {
             cck(highlight, 1u);
         }
@@ -337,38 +337,38 @@ internal partial class Module1 {
         slot = (CMinigame3_4*)((nint)minigame + 72);
         remaining = 12u;
         do {
-            card = *(CClickableImage**)slot;
+            card = (CClickableImage*)*(int*)slot;
             if (card != null) {
                 cck(card, 1u);
             }
             slot = (CMinigame3_4*)((nint)slot + 4);
             remaining = remaining - 1u;
         } while (remaining > 0u);
-        firstImage = *(CClickableImage**)((nint)minigame + 68);
+        firstImage = (CClickableImage*)*(int*)((nint)minigame + 68);
         if (firstImage != null) {
             cck(firstImage, 1u);
         }
-        secondImage = *(CClickableImage**)((nint)minigame + 120);
+        secondImage = (CClickableImage*)*(int*)((nint)minigame + 120);
         if (secondImage != null) {
             cck(secondImage, 1u);
         }
-        thirdImage = *(CClickableImage**)((nint)minigame + 124);
+        thirdImage = (CClickableImage*)*(int*)((nint)minigame + 124);
         if (thirdImage != null) {
             cck(thirdImage, 1u);
         }
-        fourthImage = *(CClickableImage**)((nint)minigame + 128);
+        fourthImage = (CClickableImage*)*(int*)((nint)minigame + 128);
         if (fourthImage != null) {
             cck(fourthImage, 1u);
         }
-        fifthImage = *(CClickableImage**)((nint)minigame + 136);
+        fifthImage = (CClickableImage*)*(int*)((nint)minigame + 136);
         if (fifthImage != null) {
             cck(fifthImage, 1u);
         }
-        sixthImage = *(CClickableImage**)((nint)minigame + 132);
+        sixthImage = (CClickableImage*)*(int*)((nint)minigame + 132);
         if (sixthImage != null) {
             cck(sixthImage, 1u);
         }
-        seventhImage = *(CClickableImage**)((nint)minigame + 140);
+        seventhImage = (CClickableImage*)*(int*)((nint)minigame + 140);
         if (seventhImage != null) {
             cck(seventhImage, 1u);
         }
@@ -427,43 +427,43 @@ internal partial class Module1 {
         CMinigame3_5* itemSlot;
         CClickableImage* secondOverlay, firstOverlay;
         CCustomButton* fourthButton, thirdButton, secondButton, firstButton;
-        CClickableImage* background = *(CClickableImage**)((nint)minigame + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((nint)minigame + 32);
         if (background != null) {
             cek(background);
             delete((void*)background);
         }
-        firstButton = *(CCustomButton**)((nint)minigame + 36);
+        firstButton = (CCustomButton*)*(int*)((nint)minigame + 36);
         if (firstButton != null) {
             cgm(firstButton);
             delete((void*)firstButton);
         }
-        secondButton = *(CCustomButton**)((nint)minigame + 40);
+        secondButton = (CCustomButton*)*(int*)((nint)minigame + 40);
         if (secondButton != null) {
             cgm(secondButton);
             delete((void*)secondButton);
         }
-        thirdButton = *(CCustomButton**)((nint)minigame + 44);
+        thirdButton = (CCustomButton*)*(int*)((nint)minigame + 44);
         if (thirdButton != null) {
             cgm(thirdButton);
             delete((void*)thirdButton);
         }
-        fourthButton = *(CCustomButton**)((nint)minigame + 48);
+        fourthButton = (CCustomButton*)*(int*)((nint)minigame + 48);
         if (fourthButton != null) {
             cgm(fourthButton);
             delete((void*)fourthButton);
         }
-        firstOverlay = *(CClickableImage**)((nint)minigame + 60);
+        firstOverlay = (CClickableImage*)*(int*)((nint)minigame + 60);
         if (firstOverlay != null) {
             cek(firstOverlay);
             delete((void*)firstOverlay);
         }
-        secondOverlay = *(CClickableImage**)((nint)minigame + 68);
+        secondOverlay = (CClickableImage*)*(int*)((nint)minigame + 68);
         if (secondOverlay != null) {
             cek(secondOverlay);
             delete((void*)secondOverlay);
         }
         CClickableImage* result, item, secondChoice, firstChoice;
-        CClickableImage* intro = *(CClickableImage**)((nint)minigame + 64);
+        CClickableImage* intro = (CClickableImage*)*(int*)((nint)minigame + 64);
         if (intro != null) {
             cck(intro, 1u);
         }
@@ -473,15 +473,15 @@ internal partial class Module1 {
         choiceSlot = (CMinigame3_5*)((nint)minigame + 96);
         remaining = 5u;
         do {
-            firstChoice = *(CClickableImage**)((nint)choiceSlot - 4);
+            firstChoice = (CClickableImage*)*(int*)((nint)choiceSlot - 4);
             if (firstChoice != null) {
                 cck(firstChoice, 1u);
             }
-            secondChoice = *(CClickableImage**)choiceSlot;
+            secondChoice = (CClickableImage*)*(int*)choiceSlot;
             if (secondChoice != null) {
                 cck(secondChoice, 1u);
             }
-            item = *(CClickableImage**)itemSlot;
+            item = (CClickableImage*)*(int*)itemSlot;
             if (item != null) {
                 cck(item, 1u);
             }
@@ -489,7 +489,7 @@ internal partial class Module1 {
             choiceSlot = (CMinigame3_5*)((nint)choiceSlot + 8);
             remaining = remaining - 1u;
         } while (remaining > 0u);
-        result = *(CClickableImage**)((nint)minigame + 132);
+        result = (CClickableImage*)*(int*)((nint)minigame + 132);
         if (result != null) {
             cck(result, 1u);
         }
@@ -502,7 +502,7 @@ internal partial class Module1 {
         // While byte 12 is set, pointer moves are ignored and the cursor and hover flags keep
         // their previous values.
         if (*(byte*)((nint)minigame + 12) == 0) {
-            deu(*(CModel**)((nint)minigame + 4), CursorState.Arrow);
+            deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Arrow);
             cgq(*(int*)((nint)minigame + 36), false);
             cgq(*(int*)((nint)minigame + 48), false);
             cgq(*(int*)((nint)minigame + 44), false);
@@ -511,19 +511,19 @@ internal partial class Module1 {
             // All hover flags were cleared above, and the checks below run in the order 36, 52,
             // 48, 44, 40. The first hit wins, so at most one flag ends up set.
             if (cgt(*(int*)((nint)minigame + 36), point)) {
-                deu(*(CModel**)((nint)minigame + 4), CursorState.Hand);
+                deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                 cgq(*(int*)((nint)minigame + 36), true);
             } else if (cgt(*(int*)((nint)minigame + 52), point)) {
-                deu(*(CModel**)((nint)minigame + 4), CursorState.Hand);
+                deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                 cgq(*(int*)((nint)minigame + 52), true);
             } else if (cgt(*(int*)((nint)minigame + 48), point)) {
-                deu(*(CModel**)((nint)minigame + 4), CursorState.Hand);
+                deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                 cgq(*(int*)((nint)minigame + 48), true);
             } else if (cgt(*(int*)((nint)minigame + 44), point)) {
-                deu(*(CModel**)((nint)minigame + 4), CursorState.Hand);
+                deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                 cgq(*(int*)((nint)minigame + 44), true);
             } else if (cgt(*(int*)((nint)minigame + 40), point)) {
-                deu(*(CModel**)((nint)minigame + 4), CursorState.Hand);
+                deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                 cgq(*(int*)((nint)minigame + 40), true);
             } else {
                 uint remaining;
@@ -541,7 +541,7 @@ internal partial class Module1 {
                     remaining = 10u;
                     do {
                         if (ces(*(int*)slot, point)) {
-                            deu(*(CModel**)((nint)minigame + 4), CursorState.Hand);
+                            deu((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                         }
                         slot = (CMinigame3_5*)((nint)slot + 4);
                         remaining = remaining - 1u;
@@ -573,7 +573,7 @@ internal partial class Module1 {
             height = h;
             ceq(*(int*)((nint)minigame + 64), (float)(height / 850d * 1.2));
             cer(*(int*)((nint)minigame + 64), (int)(w * 0.5), (int)(height * 0.5));
-            dfr(*(CModel**)((nint)minigame + 4), w, h);
+            dfr((CModel*)*(int*)((nint)minigame + 4), w, h);
             cgw(*(int*)((nint)minigame + 48));
             ceu(*(int*)((nint)minigame + 64));
             ceu(*(int*)((nint)minigame + 136));
@@ -617,7 +617,7 @@ internal partial class Module1 {
             ceu(*(int*)((nint)minigame + 136));
             break;
         case 2:
-            dfr(*(CModel**)((nint)minigame + 4), w, h);
+            dfr((CModel*)*(int*)((nint)minigame + 4), w, h);
             cgw(*(int*)((nint)minigame + 48));
             cer(*(int*)((nint)minigame + 132), (int)(w * 0.5), (int)(h * 0.5));
             ceq(*(int*)((nint)minigame + 132), 1f);
@@ -644,27 +644,27 @@ internal partial class Module1 {
     }
     internal static unsafe void ddz(CMinigameRewards* rewards) {
         CCustomButton* fourthButton, thirdButton, secondButton, firstButton;
-        CClickableImage* background = *(CClickableImage**)((nint)rewards + 28);
+        CClickableImage* background = (CClickableImage*)*(int*)((nint)rewards + 28);
         if (background != null) {
             cek(background);
             delete((void*)background);
         }
-        firstButton = *(CCustomButton**)((nint)rewards + 56);
+        firstButton = (CCustomButton*)*(int*)((nint)rewards + 56);
         if (firstButton != null) {
             cgm(firstButton);
             delete((void*)firstButton);
         }
-        secondButton = *(CCustomButton**)((nint)rewards + 60);
+        secondButton = (CCustomButton*)*(int*)((nint)rewards + 60);
         if (secondButton != null) {
             cgm(secondButton);
             delete((void*)secondButton);
         }
-        thirdButton = *(CCustomButton**)((nint)rewards + 64);
+        thirdButton = (CCustomButton*)*(int*)((nint)rewards + 64);
         if (thirdButton != null) {
             cgm(thirdButton);
             delete((void*)thirdButton);
         }
-        fourthButton = *(CCustomButton**)((nint)rewards + 68);
+        fourthButton = (CCustomButton*)*(int*)((nint)rewards + 68);
         if (fourthButton != null) {
             cgm(fourthButton);
             delete((void*)fourthButton);
@@ -770,7 +770,7 @@ internal partial class Module1 {
         return *(int*)((nint)model + 212) - *(int*)((nint)model + 208);
     }
     internal static unsafe CSubMenu* dfk(CModel* model) {
-        return *(CSubMenu**)((nint)model + 256);
+        return (CSubMenu*)*(int*)((nint)model + 256);
     }
     internal static unsafe GameState dfl(CModel* model) {
         return (GameState)(*(int*)model);
@@ -812,13 +812,13 @@ internal partial class Module1 {
         glEnable(3553u);
     }
     internal static unsafe CTitle* dfs(CModel* model) {
-        return *(CTitle**)((nint)model + 244);
+        return (CTitle*)*(int*)((nint)model + 244);
     }
     internal static unsafe CCredits* dft(CModel* model) {
-        return *(CCredits**)((nint)model + 248);
+        return (CCredits*)*(int*)((nint)model + 248);
     }
     internal static unsafe CMainMenu* dfu(CModel* model) {
-        return *(CMainMenu**)((nint)model + 252);
+        return (CMainMenu*)*(int*)((nint)model + 252);
     }
     internal static unsafe void dfw(CModel* model, GameState state) {
         // djf runs only when SubMenu is requested, before the new state is stored, and again even
