@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using JeuDeMaterielAuthentique;
 using Xunit;
 
@@ -28,5 +30,28 @@ public unsafe class StartTests
         Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
         // 3 frames to the last one, 91 counted there, then 26 shrinking by 0.04 below zero.
         Assert.InRange(frames, 110, 130);
+    }
+
+    [Fact]
+    public void InitInstanceMakesTheViewWhoseControllerTakesClicks()
+    {
+        var app = Module1.JeuAppConstruct((CJeuApp*)Module1.@new(200));
+        Assert.Equal(1, Module1.JeuAppInitInstance(app));
+        var frame = (Form)Module1.AfxWindow(Module1.AfxGetMainWnd()->hWnd);
+        try
+        {
+            var view = (CJeuView*)frame.Controls.OfType<Module1.ViewControl>().Single().view;
+            Assert.Equal(1, view->controllerReady);
+            var model = view->controller->model;
+            Module1.dfw(model, GameState.GAME_STATE_CREDITS);
+            Module1.dgd(model, view->lastWidth, view->lastHeight);
+            var button = Module1.dft(model)->menuButton;
+            Module1.AfxDispatch(view, Module1.WM_LBUTTONUP, 0, *(int*)((byte*)button + 12), *(int*)((byte*)button + 16), out _);
+            Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+        }
+        finally
+        {
+            frame.Close();
+        }
     }
 }
