@@ -1,4 +1,12 @@
 // Lies minigames 3_1 to 3_5 (cursor offset, caps lock off, cursor movement, BSOD never date, Windows sound).
+//
+// What the five share (their fields, the first commit's draws and hovers): +4 model, +12 build
+// byte, +16/+20 size, +24 state (0 intro over the dimmed screen, 1 play, 2 help page over the
+// dimmed screen, 3 what was right and wrong, 4 reward scene), +32 background, the top row +36
+// back to the sub menu, +40 sound (drawn in play), +44 help, +48 start/next (drawn in 0, 2, 3),
+// +52 restart, and +56 the reward scene. The parts a teardown does not free (+52, the titles,
+// some labels) are made once and kept; the reward scene is made new at every build, since its
+// continue button frees its parts (dii).
 using System;
 
 internal unsafe partial class Module1
@@ -38,7 +46,6 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame3_3Draw(CMinigame3_3* minigame, int w, int h) => throw new NotImplementedException("Minigame3_3Draw: CMinigame3_3 draw");
 
     /// <summary>
     /// CMinigame3_4::CMinigame3_4: the model at +4, its image for the sub menu at +8, and the build
@@ -51,7 +58,6 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame3_4Draw(CMinigame3_4* minigame, int w, int h) => throw new NotImplementedException("Minigame3_4Draw: CMinigame3_4 draw");
 
     /// <summary>
     /// CMinigame3_5::CMinigame3_5: the model at +4, its image for the sub menu at +8, and the build
@@ -64,25 +70,834 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void day(CMinigame3_1* minigame) => throw new NotImplementedException("day: CMinigame3_1: build of its images, buttons and texts");
-    internal static void dba(CMinigame3_1* minigame, int w, int h) => throw new NotImplementedException("dba: CMinigame3_1: layout of its parts for the screen size");
-    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => throw new NotImplementedException("dbk: the controller of CMinigame3_1: onMouseMove");
-    internal static void dbl(CMinigame3_1Controller* controller, CPoint point) => throw new NotImplementedException("dbl: the controller of CMinigame3_1: onMouseUp");
-    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => throw new NotImplementedException("dbm: the controller of CMinigame3_1: onMouseDown");
-    internal static void dbp(CMinigame3_2* minigame) => throw new NotImplementedException("dbp: CMinigame3_2: build of its images, buttons and texts");
-    internal static void dca(CMinigame3_2Controller* controller, CPoint point) => throw new NotImplementedException("dca: the controller of CMinigame3_2: onMouseMove");
-    internal static void dcb(CMinigame3_2Controller* controller, CPoint point) => throw new NotImplementedException("dcb: the controller of CMinigame3_2: onMouseUp");
-    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => throw new NotImplementedException("dcc: the controller of CMinigame3_2: onMouseDown");
-    internal static void dco(CMinigame3_3Controller* controller, CPoint point) => throw new NotImplementedException("dco: the controller of CMinigame3_3: onMouseMove");
-    internal static void dcp(CMinigame3_3Controller* controller, CPoint point) => throw new NotImplementedException("dcp: the controller of CMinigame3_3: onMouseUp");
-    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => throw new NotImplementedException("dcq: the controller of CMinigame3_3: onMouseDown");
-    internal static void dde(CMinigame3_4Controller* controller, CPoint point) => throw new NotImplementedException("dde: the controller of CMinigame3_4: onMouseMove");
-    internal static void ddf(CMinigame3_4Controller* controller, CPoint point) => throw new NotImplementedException("ddf: the controller of CMinigame3_4: onMouseUp");
-    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => throw new NotImplementedException("ddg: the controller of CMinigame3_4: onMouseDown");
-    internal static void ddi(CMinigame3_5* minigame) => throw new NotImplementedException("ddi: CMinigame3_5: build of its images, buttons and texts");
-    internal static void ddk(CMinigame3_5* minigame, int w, int h) => throw new NotImplementedException("ddk: CMinigame3_5: layout of its parts for the screen size");
-    internal static void ddq(CMinigame3_5* minigame, int w, int h) => throw new NotImplementedException("ddq: CMinigame3_5: layout of its parts for the screen size");
-    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => throw new NotImplementedException("ddu: the controller of CMinigame3_5: onMouseMove");
-    internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => throw new NotImplementedException("ddv: the controller of CMinigame3_5: onMouseUp");
-    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => throw new NotImplementedException("ddw: the controller of CMinigame3_5: onMouseDown");
+
+    // ---- Shared by the five ----
+
+    private static int LiesImage(string name)
+    {
+        return (int)cej((CClickableImage*)@new(32), Text(name + ".png"));
+    }
+
+    /// <summary>An image that the teardown keeps: made only while its slot is empty.</summary>
+    private static void LiesKeep(byte* m, int offset, string name)
+    {
+        if (*(int*)(m + offset) == 0)
+        {
+            *(int*)(m + offset) = LiesImage(name);
+        }
+    }
+
+    /// <summary>The background, the top row of buttons (+52 kept), a new reward scene; built.</summary>
+    private static void LiesBuildCommon(byte* m)
+    {
+        string[] names = { "lies_back", "lies_sound", "lies_help", "lies_next", "lies_restart" };
+        *(int*)(m + 32) = LiesImage("lies_background");
+        for (int i = 0; i < 5; i++)
+        {
+            if (i < 4 || *(int*)(m + 52) == 0)
+            {
+                *(int*)(m + 36 + i * 4) = (int)CustomButtonConstruct((CCustomButton*)@new(12), Text(names[i] + ".png"), Text(names[i] + "_lit.png"));
+            }
+        }
+        *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        srand((uint)dbn(null));
+        *(m + 12) = 0;
+    }
+
+    /// <summary>Picks count different numbers of 0 to range-1 in a random order.</summary>
+    private static void LiesPick(int* order, int count, int range)
+    {
+        int* all = stackalloc int[range];
+        for (int i = 0; i < range; i++)
+        {
+            all[i] = i;
+        }
+        for (int i = 0; i < count; i++)
+        {
+            int j = i + rand() % (range - i);
+            order[i] = all[j];
+            all[j] = all[i];
+        }
+    }
+
+    private static int LiesCount(byte* flags, int count)
+    {
+        int set = 0;
+        for (int i = 0; i < count; i++)
+        {
+            set += flags[i];
+        }
+        return set;
+    }
+
+    /// <summary>
+    /// A click on the top row: back to the sub menu, restart (a teardown: the next draw builds a
+    /// new play), sound in play, help from the intro or play to the help page and back to play.
+    /// True when a button took the click.
+    /// </summary>
+    private static bool LiesTopRow(byte* m, CPoint point)
+    {
+        var model = (CModel*)*(int*)(m + 4);
+        int state = *(int*)(m + 24);
+        if (cgt(*(int*)(m + 36), point))
+        {
+            dfp(model);
+        }
+        else if (cgt(*(int*)(m + 52), point))
+        {
+            TeardownCurrentMinigame(model);
+            deu(model, CursorState.Arrow);
+        }
+        else if (state == 1 && cgt(*(int*)(m + 40), point))
+        {
+            dey(model);
+        }
+        else if (state <= 2 && cgt(*(int*)(m + 44), point))
+        {
+            *(int*)(m + 24) = state == 2 ? 1 : 2;
+        }
+        else
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>The top row's hover as the first commit's hovers do it. True when a button is lit.</summary>
+    private static bool LiesHoverTopRow(byte* m, CPoint point)
+    {
+        int* order = stackalloc int[] { 36, 52, 48, 44, 40 };
+        deu(*(int*)(m + 4), CursorState.Default);
+        for (int i = 0; i < 5; i++)
+        {
+            cgq(*(int*)(m + order[i]), false);
+        }
+        for (int i = 0; i < 5; i++)
+        {
+            if (cgt(*(int*)(m + order[i]), point))
+            {
+                cgq(*(int*)(m + order[i]), true);
+                deu(*(int*)(m + 4), CursorState.Hand);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    private static void LiesHandOver(byte* m, int image, CPoint point)
+    {
+        if (ces(image, point))
+        {
+            deu(*(int*)(m + 4), CursorState.Hand);
+        }
+    }
+
+    /// <summary>The end of a play: points to the reward scene (handed on to the model) and the score table, then state 4.</summary>
+    private static void LiesFinish(byte* m, int level, int most, int points)
+    {
+        var scene = (CRewardScene*)*(int*)(m + 56);
+        dik(scene, most);
+        dij(scene, points);
+        dfg((CModel*)*(int*)(m + 4), (int)CategoryType.CATEGORY_TYPE_LIES, level, points);
+        *(int*)(m + 24) = 4;
+    }
+
+    /// <summary>The top row's places and the title at (w/2, 64), as the first commit's draws set them.</summary>
+    private static void LiesPlaceTop(byte* m, int title, int w)
+    {
+        ceq(title, 2f);
+        cer(title, w / 2, 64);
+        cgu(*(int*)(m + 36), 80, 52);
+        cgu(*(int*)(m + 40), w - 346, 52);
+        cgu(*(int*)(m + 48), w - 250, 52);
+        cgu(*(int*)(m + 44), w - 154, 52);
+        cgu(*(int*)(m + 52), w - 58, 52);
+    }
+
+    /// <summary>A page over the dimmed screen (intro, help): its picture in the middle, start/next, title.</summary>
+    private static void LiesDrawPage(byte* m, int picture, int title, int w, int h)
+    {
+        dfr(*(int*)(m + 4), w, h);
+        cer(picture, w / 2, h / 2);
+        ceu(picture);
+        cgw(*(int*)(m + 48));
+        ceu(title);
+    }
+
+    private static byte* LiesMinigame(void* controller, uint index)
+    {
+        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
+    }
+
+    // ---- Shared by 3_1 and 3_2: +60 the stamp on what was missed, +64..+76 the four pictures
+    // of the intro and the help (a click on one, or on +80, starts as +48 does), +80 the help's
+    // centre picture, +84..+112 the eight pictures and +116..+144 their copies. ----
+
+    private static void LiesBuildPictures(byte* m, string game, string[] pictures)
+    {
+        *(int*)(m + 60) = LiesImage(game + "_stamp");
+        for (int i = 0; i < 4; i++)
+        {
+            *(int*)(m + 64 + i * 4) = LiesImage(game + "_step" + i);
+        }
+        *(int*)(m + 80) = LiesImage(game + "_help_centre");
+        for (int i = 0; i < 8; i++)
+        {
+            *(int*)(m + 84 + i * 4) = LiesImage(pictures[i]);
+            *(int*)(m + 116 + i * 4) = LiesImage(pictures[i]);
+        }
+    }
+
+    private static bool LiesStartHit(byte* m, CPoint point)
+    {
+        bool hit = cgt(*(int*)(m + 48), point) || ces(*(int*)(m + 80), point);
+        for (int i = 0; i < 4; i++)
+        {
+            hit |= ces(*(int*)(m + 64 + i * 4), point);
+        }
+        return hit;
+    }
+
+    /// <summary>States 0, 2, 3 and 4 of 3_1 and 3_2: start or go on, results to reward, reward scene.</summary>
+    private static void LiesPicturesClick(byte* m, CPoint point, int level, int flags)
+    {
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+            case 2:
+                if (LiesStartHit(m, point))
+                {
+                    *(int*)(m + 24) = 1;
+                }
+                break;
+            case 3:
+                if (cgt(*(int*)(m + 48), point))
+                {
+                    LiesFinish(m, level, 8, LiesCount(m + flags, 8));
+                }
+                break;
+            case 4:
+                dim((CRewardScene*)*(int*)(m + 56), point);
+                break;
+        }
+    }
+
+    /// <summary>To the results: the stamps pop in, shrinking to scale 2 (dbf, dbw).</summary>
+    private static void LiesToResults(byte* m)
+    {
+        ceq(*(int*)(m + 60), 6f);
+        *(int*)(m + 24) = 3;
+    }
+
+    // ---- CMinigame3_1, cursor offset: the eight pictures scroll past (dbg); the copy of the one
+    // to catch (+420) shows below them; one click a round, on the strip: the right picture is
+    // caught (its byte at +168 set), any other is that round lost. Eight rounds (+164 the round,
+    // +176..+204 their random order), then the results (dbf: stamps on the pictures missed), 8
+    // points at most. +28 the label over the copy, +148 the help text, +152 the title. ----
+
+    internal static void day(CMinigame3_1* minigame)
+    {
+        var m = (byte*)minigame;
+        LiesBuildCommon(m);
+        var pictures = new string[8];
+        for (int i = 0; i < 8; i++)
+        {
+            pictures[i] = "3_1_picture" + i;
+            m[168 + i] = 0;
+        }
+        LiesBuildPictures(m, "3_1", pictures);
+        LiesKeep(m, 28, "3_1_label");
+        LiesKeep(m, 148, "3_1_help");
+        LiesKeep(m, 152, "3_1_title");
+        LiesPick((int*)(m + 176), 8, 8);
+        *(int*)(m + 164) = 0;
+        *(int*)(m + 420) = *(int*)(m + 176);
+    }
+
+    /// <summary>Places what dbg does not: the label, the help's pictures; the stamp's scale.</summary>
+    internal static void dba(CMinigame3_1* minigame, int w, int h)
+    {
+        var m = (byte*)minigame;
+        cer(*(int*)(m + 28), w / 2, h / 2 + 75);
+        cer(*(int*)(m + 80), w / 2, h / 2);
+        cer(*(int*)(m + 148), w / 2, h * 3 / 4);
+        ceq(*(int*)(m + 60), 2f);
+    }
+
+    private static void Minigame3_1OnMouseUp(byte* m, CPoint point)
+    {
+        if (m[12] != 0 || LiesTopRow(m, point))
+        {
+            return;
+        }
+        if (*(int*)(m + 24) != 1)
+        {
+            LiesPicturesClick(m, point, 0, 168);
+            return;
+        }
+        for (int i = 0; i < 8; i++)
+        {
+            if (ces(*(int*)(m + 84 + i * 4), point))
+            {
+                if (i == *(int*)(m + 420))
+                {
+                    m[168 + i] = 1;
+                }
+                int round = ++*(int*)(m + 164);
+                if (round == 8)
+                {
+                    LiesToResults(m);
+                }
+                else
+                {
+                    *(int*)(m + 420) = *(int*)(m + 176 + round * 4);
+                }
+                return;
+            }
+        }
+    }
+
+    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => dbe((int*)LiesMinigame(controller, 0), point);
+    internal static void dbl(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseUp(LiesMinigame(controller, 0), point);
+    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => dbc((int*)LiesMinigame(controller, 0), point);
+
+    // ---- CMinigame3_2, caps lock off: the eight cards come one by one (+176) to (w/2, h/4)
+    // (+184 3); pressed (dbt, +184 2) a card follows the mouse and is let go on one of the two
+    // boxes, +148 "caps lock on" (upper-case cards) or +152 "caps lock off": the box of its kind
+    // (+196..+203, 0 the first) sorts it right (its byte at +188 set); let go elsewhere it goes
+    // back. Then the results (dbw), 8 points at most. +28 a label between the boxes, +156 the
+    // caps lock light, +160 the help text, +164 the title. ----
+
+    internal static void dbp(CMinigame3_2* minigame)
+    {
+        var m = (byte*)minigame;
+        LiesBuildCommon(m);
+        var pictures = new string[8];
+        for (int i = 0; i < 8; i++)
+        {
+            m[196 + i] = (byte)(rand() & 1);
+            m[188 + i] = 0;
+            pictures[i] = m[196 + i] == 0 ? "3_2_upper" : "3_2_lower";
+        }
+        LiesBuildPictures(m, "3_2", pictures);
+        *(int*)(m + 148) = LiesImage("3_2_on");
+        *(int*)(m + 152) = LiesImage("3_2_off");
+        *(int*)(m + 156) = LiesImage("3_2_light");
+        LiesKeep(m, 28, "3_2_label");
+        LiesKeep(m, 160, "3_2_help");
+        LiesKeep(m, 164, "3_2_title");
+        cer(*(int*)(m + 28), *(int*)(m + 16) / 2, *(int*)(m + 20) / 2);
+        *(int*)(m + 176) = 0;
+        *(int*)(m + 184) = 3;
+    }
+
+    private static void Minigame3_2OnMouseMove(byte* m, CPoint point)
+    {
+        if (m[12] != 0)
+        {
+            return;
+        }
+        int state = *(int*)(m + 24), card = *(int*)(m + 84 + *(int*)(m + 176) * 4);
+        if (state == 1 && *(int*)(m + 184) == 2)
+        {
+            cer(card, point.x, point.y);
+        }
+        if (LiesHoverTopRow(m, point))
+        {
+            return;
+        }
+        switch (state)
+        {
+            case 0:
+            case 2:
+                for (int offset = 64; offset <= 80; offset += 4)
+                {
+                    LiesHandOver(m, *(int*)(m + offset), point);
+                }
+                break;
+            case 1:
+                LiesHandOver(m, card, point);
+                break;
+            case 4:
+                din(*(int*)(m + 56), point);
+                break;
+        }
+    }
+
+    private static void Minigame3_2OnMouseUp(byte* m, CPoint point)
+    {
+        if (m[12] != 0)
+        {
+            return;
+        }
+        if (*(int*)(m + 24) == 1 && *(int*)(m + 184) == 2)
+        {
+            *(int*)(m + 184) = 3;
+            int box = ces(*(int*)(m + 148), point) ? 0 : ces(*(int*)(m + 152), point) ? 1 : -1;
+            if (box >= 0)
+            {
+                int card = *(int*)(m + 176);
+                if (box == m[196 + card])
+                {
+                    m[188 + card] = 1;
+                }
+                if (++*(int*)(m + 176) == 8)
+                {
+                    LiesToResults(m);
+                }
+            }
+            return;
+        }
+        if (!LiesTopRow(m, point) && *(int*)(m + 24) != 1)
+        {
+            LiesPicturesClick(m, point, 1, 188);
+        }
+    }
+
+    internal static void dca(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseMove(LiesMinigame(controller, 1), point);
+    internal static void dcb(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseUp(LiesMinigame(controller, 1), point);
+    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => dbt((int*)LiesMinigame(controller, 1), point);
+
+    // ---- CMinigame3_3, cursor movement: fifteen cards (+64..+120), each of one of three kinds
+    // (+196..+252); eight of them (+256..+284) come one by one (+160) to (w/2, h/4) (+152 5);
+    // pressed (dch, +152 3) a card follows the mouse and is let go on one of the three boxes
+    // (+124, +128, +132): the box is the answer (+164..+192), right when it is the card's kind
+    // (+156 counts them). Then the results (dck: stamps on the right ones), 8 points at most.
+    // +136 the title, +140 the intro, +144 the help. ----
+
+    private static void Minigame3_3Build(byte* m)
+    {
+        LiesBuildCommon(m);
+        *(int*)(m + 60) = LiesImage("3_3_stamp");
+        for (int i = 0; i < 15; i++)
+        {
+            *(int*)(m + 64 + i * 4) = LiesImage("3_3_card" + i % 3);
+            *(int*)(m + 196 + i * 4) = i % 3;
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            *(int*)(m + 124 + i * 4) = LiesImage("3_3_box" + i);
+        }
+        *(int*)(m + 136) = LiesImage("3_3_title");
+        *(int*)(m + 140) = LiesImage("3_3_intro");
+        *(int*)(m + 144) = LiesImage("3_3_help");
+        LiesPick((int*)(m + 256), 8, 15);
+        *(int*)(m + 152) = 5;
+        *(int*)(m + 156) = 0;
+        *(int*)(m + 160) = 0;
+    }
+
+    /// <summary>The current card's slot value (its image).</summary>
+    private static int Minigame3_3Card(byte* m)
+    {
+        return *(int*)(m + 64 + *(int*)(m + 256 + *(int*)(m + 160) * 4) * 4);
+    }
+
+    internal static void Minigame3_3Draw(CMinigame3_3* minigame, int w, int h)
+    {
+        var m = (byte*)minigame;
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame3_3Build(m);
+            ceq(*(int*)(m + 60), 2f);
+        }
+        cev(*(int*)(m + 32), w, h);
+        LiesPlaceTop(m, *(int*)(m + 136), w);
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+                LiesDrawPage(m, *(int*)(m + 140), *(int*)(m + 136), w, h);
+                break;
+            case 1:
+                for (int i = 0; i < 3; i++)
+                {
+                    cer(*(int*)(m + 124 + i * 4), w * (i + 1) / 4, h * 3 / 4);
+                    ceu(*(int*)(m + 124 + i * 4));
+                }
+                // The card waits at its place until pressed; then the mouse moves it.
+                if (*(int*)(m + 152) == 5)
+                {
+                    cer(Minigame3_3Card(m), w / 2, h / 4);
+                }
+                ceu(Minigame3_3Card(m));
+                ceu(*(int*)(m + 136));
+                cgw(*(int*)(m + 36));
+                cgw(*(int*)(m + 40));
+                cgw(*(int*)(m + 44));
+                break;
+            case 2:
+                LiesDrawPage(m, *(int*)(m + 144), *(int*)(m + 136), w, h);
+                break;
+            case 3:
+                cgw(*(int*)(m + 48));
+                dck(minigame, w, h);
+                ceu(*(int*)(m + 136));
+                break;
+            case 4:
+                dik(*(int*)(m + 56), 8);
+                dip(*(int*)(m + 56), w, h);
+                break;
+        }
+        cgw(*(int*)(m + 52));
+        cgw(*(int*)(m + 36));
+        cgw(*(int*)(m + 44));
+    }
+
+    private static void Minigame3_3OnMouseMove(byte* m, CPoint point)
+    {
+        if (m[12] != 0)
+        {
+            return;
+        }
+        int state = *(int*)(m + 24);
+        if (state == 1 && *(int*)(m + 152) == 3)
+        {
+            cer(Minigame3_3Card(m), point.x, point.y);
+        }
+        if (!LiesHoverTopRow(m, point))
+        {
+            if (state == 1)
+            {
+                LiesHandOver(m, Minigame3_3Card(m), point);
+            }
+            else if (state == 4)
+            {
+                din(*(int*)(m + 56), point);
+            }
+        }
+    }
+
+    private static void Minigame3_3OnMouseUp(byte* m, CPoint point)
+    {
+        if (m[12] != 0)
+        {
+            return;
+        }
+        int state = *(int*)(m + 24);
+        if (state == 1 && *(int*)(m + 152) == 3)
+        {
+            *(int*)(m + 152) = 5;
+            for (int box = 0; box < 3; box++)
+            {
+                if (ces(*(int*)(m + 124 + box * 4), point))
+                {
+                    int position = *(int*)(m + 160);
+                    *(int*)(m + 164 + position * 4) = box;
+                    if (box == *(int*)(m + 196 + *(int*)(m + 256 + position * 4) * 4))
+                    {
+                        *(int*)(m + 156) += 1;
+                    }
+                    if (++*(int*)(m + 160) == 8)
+                    {
+                        LiesToResults(m);
+                    }
+                    break;
+                }
+            }
+            return;
+        }
+        if (LiesTopRow(m, point))
+        {
+            return;
+        }
+        if ((state == 0 || state == 2) && cgt(*(int*)(m + 48), point))
+        {
+            *(int*)(m + 24) = 1;
+        }
+        else if (state == 3 && cgt(*(int*)(m + 48), point))
+        {
+            LiesFinish(m, 2, 8, *(int*)(m + 156));
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 56), point);
+        }
+    }
+
+    internal static void dco(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseMove(LiesMinigame(controller, 2), point);
+    internal static void dcp(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseUp(LiesMinigame(controller, 2), point);
+    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => dch((CMinigame3_3*)LiesMinigame(controller, 2), point);
+
+    // ---- CMinigame3_4, BSOD never date: a memory game. Twelve faces (+72..+116, the slots 2k
+    // and 2k+1 a pair); eight places (dda's grid) hold four random pairs (+240..+268); +60, the
+    // card's back, covers a place until its byte (+272..+279) is set. Two cards a try: a pair
+    // stays face up, two others turn back at the next click. Eight tries (+288 used, a mark +140
+    // for each one left); when all four pairs are found or no try is left, every card shows
+    // (state 3, +136 the end picture). 2 points a pair. +280/+284 the places turned in this try
+    // (-1 none), +292 the pairs found, +296 what the last try gave (1 a pair +128, 2 none +132);
+    // +68 the intro, +120 the title, +124 the help. ----
+
+    private static void Minigame3_4Build(byte* m)
+    {
+        LiesBuildCommon(m);
+        *(int*)(m + 60) = LiesImage("3_4_back");
+        *(int*)(m + 68) = LiesImage("3_4_intro");
+        for (int i = 0; i < 12; i++)
+        {
+            *(int*)(m + 72 + i * 4) = LiesImage("3_4_face" + i / 2);
+        }
+        string[] names = { "3_4_title", "3_4_help", "3_4_pair", "3_4_no_pair", "3_4_end", "3_4_try" };
+        for (int i = 0; i < 6; i++)
+        {
+            *(int*)(m + 120 + i * 4) = LiesImage(names[i]);
+        }
+        int* pairs = stackalloc int[4];
+        int* places = stackalloc int[8];
+        LiesPick(pairs, 4, 6);
+        LiesPick(places, 8, 8);
+        for (int i = 0; i < 8; i++)
+        {
+            *(int*)(m + 240 + i * 4) = pairs[places[i] / 2] * 2 + places[i] % 2;
+            m[272 + i] = 0;
+        }
+        *(int*)(m + 280) = -1;
+        *(int*)(m + 284) = -1;
+        *(int*)(m + 288) = 0;
+        *(int*)(m + 292) = 0;
+        *(int*)(m + 296) = 0;
+    }
+
+    internal static void Minigame3_4Draw(CMinigame3_4* minigame, int w, int h)
+    {
+        var m = (byte*)minigame;
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame3_4Build(m);
+            ceq(*(int*)(m + 60), 2f);
+        }
+        cev(*(int*)(m + 32), w, h);
+        LiesPlaceTop(m, *(int*)(m + 120), w);
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+                LiesDrawPage(m, *(int*)(m + 68), *(int*)(m + 120), w, h);
+                break;
+            case 1:
+                dda(minigame, w, h);
+                for (int i = *(int*)(m + 288); i < 8; i++)
+                {
+                    cer(*(int*)(m + 140), w / 2 - 105 + i * 30, h - 60);
+                    ceu(*(int*)(m + 140));
+                }
+                if (*(int*)(m + 296) != 0)
+                {
+                    int message = *(int*)(m + 124 + *(int*)(m + 296) * 4);
+                    cer(message, w / 2, (int)(h * 0.46));
+                    ceu(message);
+                }
+                ceu(*(int*)(m + 120));
+                cgw(*(int*)(m + 36));
+                cgw(*(int*)(m + 40));
+                cgw(*(int*)(m + 44));
+                break;
+            case 2:
+                LiesDrawPage(m, *(int*)(m + 124), *(int*)(m + 120), w, h);
+                break;
+            case 3:
+                dda(minigame, w, h);
+                cer(*(int*)(m + 136), w / 2, (int)(h * 0.46));
+                ceu(*(int*)(m + 136));
+                cgw(*(int*)(m + 48));
+                ceu(*(int*)(m + 120));
+                break;
+            case 4:
+                dik(*(int*)(m + 56), 8);
+                dip(*(int*)(m + 56), w, h);
+                break;
+        }
+        cgw(*(int*)(m + 52));
+        cgw(*(int*)(m + 36));
+        cgw(*(int*)(m + 44));
+    }
+
+    /// <summary>The face-down place under the point, or -1.</summary>
+    private static int Minigame3_4Place(byte* m, CPoint point)
+    {
+        for (int i = 0; i < 8; i++)
+        {
+            if (m[272 + i] == 0 && ces(*(int*)(m + 72 + *(int*)(m + 240 + i * 4) * 4), point))
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    private static void Minigame3_4OnMouseMove(byte* m, CPoint point)
+    {
+        if (m[12] != 0 || LiesHoverTopRow(m, point))
+        {
+            return;
+        }
+        if (*(int*)(m + 24) == 1 && Minigame3_4Place(m, point) >= 0)
+        {
+            deu(*(int*)(m + 4), CursorState.Hand);
+        }
+        else if (*(int*)(m + 24) == 4)
+        {
+            din(*(int*)(m + 56), point);
+        }
+    }
+
+    private static void Minigame3_4OnMouseUp(byte* m, CPoint point)
+    {
+        if (m[12] != 0 || LiesTopRow(m, point))
+        {
+            return;
+        }
+        int state = *(int*)(m + 24);
+        if ((state == 0 || state == 2) && cgt(*(int*)(m + 48), point))
+        {
+            *(int*)(m + 24) = 1;
+        }
+        else if (state == 3 && cgt(*(int*)(m + 48), point))
+        {
+            LiesFinish(m, 3, 8, *(int*)(m + 292) * 2);
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 56), point);
+        }
+        else if (state == 1)
+        {
+            int* first = (int*)(m + 280), second = (int*)(m + 284);
+            // Two cards of the last try that were no pair turn back.
+            if (*second >= 0)
+            {
+                m[272 + *first] = 0;
+                m[272 + *second] = 0;
+                *first = *second = -1;
+                ceq(*(int*)(m + 60), 3f);
+            }
+            int place = Minigame3_4Place(m, point);
+            if (place < 0)
+            {
+                return;
+            }
+            m[272 + place] = 1;
+            *(int*)(m + 296) = 0;
+            if (*first < 0)
+            {
+                *first = place;
+                return;
+            }
+            *(int*)(m + 288) += 1;
+            if (*(int*)(m + 240 + *first * 4) / 2 == *(int*)(m + 240 + place * 4) / 2)
+            {
+                *(int*)(m + 292) += 1;
+                *(int*)(m + 296) = 1;
+                *first = -1;
+            }
+            else
+            {
+                *second = place;
+                *(int*)(m + 296) = 2;
+            }
+            if (*(int*)(m + 292) == 4 || *(int*)(m + 288) == 8)
+            {
+                for (int i = 0; i < 8; i++)
+                {
+                    m[272 + i] = 1;
+                }
+                *(int*)(m + 24) = 3;
+            }
+        }
+    }
+
+    internal static void dde(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseMove(LiesMinigame(controller, 3), point);
+    internal static void ddf(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseUp(LiesMinigame(controller, 3), point);
+    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => dcx((CMinigame3_4*)LiesMinigame(controller, 3), point);
+
+    // ---- CMinigame3_5, Windows sound: five rounds (+160); a round shows what happened (+72 +
+    // 4r) and two sounds (+92 + 8r the right one, +96 + 8r another; +140 + 4r puts either on
+    // top). A click on one gives the round (+164 + r set when right). Then the results (ddq:
+    // each round's picture with +60 right or +68 wrong), 5 points at most. +28 a label, +64 the
+    // intro, +132 the help, +136 the title. ----
+
+    internal static void ddi(CMinigame3_5* minigame)
+    {
+        var m = (byte*)minigame;
+        LiesBuildCommon(m);
+        *(int*)(m + 60) = LiesImage("3_5_right");
+        *(int*)(m + 64) = LiesImage("3_5_intro");
+        *(int*)(m + 68) = LiesImage("3_5_wrong");
+        for (int r = 0; r < 5; r++)
+        {
+            *(int*)(m + 72 + r * 4) = LiesImage("3_5_event" + r);
+            *(int*)(m + 92 + r * 8) = LiesImage("3_5_sound" + r);
+            *(int*)(m + 96 + r * 8) = LiesImage("3_5_sound" + (r + 1) % 5);
+            *(int*)(m + 140 + r * 4) = rand() & 1;
+            m[164 + r] = 0;
+        }
+        *(int*)(m + 132) = LiesImage("3_5_help");
+        LiesKeep(m, 136, "3_5_title");
+        LiesKeep(m, 28, "3_5_label");
+        *(int*)(m + 160) = 0;
+    }
+
+    /// <summary>Places the label, and every round's sounds where ddr puts the current round's.</summary>
+    internal static void ddk(CMinigame3_5* minigame, int w, int h)
+    {
+        var m = (byte*)minigame;
+        cer(*(int*)(m + 28), w / 2, 130);
+        for (int r = 0; r < 5; r++)
+        {
+            int top = *(int*)(m + 140 + r * 4);
+            cer(*(int*)(m + 92 + (r * 2 + top) * 4), h * 50 / 850 + w / 2, h / 2 - h * 230 / 850);
+            cer(*(int*)(m + 92 + (r * 2 + 1 - top) * 4), h * 50 / 850 + w / 2, h / 2 + h * 220 / 850);
+        }
+    }
+
+    /// <summary>The results (state 3): each round's picture in a row, its mark below.</summary>
+    internal static void ddq(CMinigame3_5* minigame, int w, int h)
+    {
+        var m = (byte*)minigame;
+        for (int r = 0; r < 5; r++)
+        {
+            int x = w * (r + 1) / 6, item = *(int*)(m + 72 + r * 4), mark = *(int*)(m + (m[164 + r] != 0 ? 60 : 68));
+            ceq(item, 0.8f);
+            cer(item, x, h / 2);
+            ceu(item);
+            cer(mark, x, h / 2 + 110);
+            ceu(mark);
+        }
+        ceu(*(int*)(m + 136));
+    }
+
+    private static void Minigame3_5OnMouseUp(byte* m, CPoint point)
+    {
+        if (m[12] != 0 || LiesTopRow(m, point))
+        {
+            return;
+        }
+        int state = *(int*)(m + 24), round = *(int*)(m + 160);
+        if ((state == 0 || state == 2) && cgt(*(int*)(m + 48), point))
+        {
+            *(int*)(m + 24) = 1;
+        }
+        else if (state == 1 && (ces(*(int*)(m + 92 + round * 8), point) || ces(*(int*)(m + 96 + round * 8), point)))
+        {
+            m[164 + round] = (byte)(ces(*(int*)(m + 92 + round * 8), point) ? 1 : 0);
+            if (++*(int*)(m + 160) == 5)
+            {
+                *(int*)(m + 24) = 3;
+            }
+        }
+        else if (state == 3 && cgt(*(int*)(m + 48), point))
+        {
+            LiesFinish(m, 4, 5, LiesCount(m + 164, 5));
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 56), point);
+        }
+    }
+
+    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => ddp((CMinigame3_5*)LiesMinigame(controller, 4), point);
+    internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(LiesMinigame(controller, 4), point);
+    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => ddn((CMinigame3_5*)LiesMinigame(controller, 4), point);
 }
