@@ -100,6 +100,7 @@ internal unsafe partial class Module1
             }
         }
         *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        // Each play's random order comes from the time.
         srand((uint)dbn(null));
         *(m + 12) = 0;
     }
@@ -233,7 +234,7 @@ internal unsafe partial class Module1
     // of the intro and the help (a click on one, or on +80, starts as +48 does), +80 the help's
     // centre picture, +84..+112 the eight pictures and +116..+144 their copies. ----
 
-    private static void LiesBuildPictures(byte* m, string game, string[] pictures)
+    private static void LiesBuildPictures(byte* m, string game, string[] pictures, string[] copies)
     {
         *(int*)(m + 60) = LiesImage(game + "_stamp");
         for (int i = 0; i < 4; i++)
@@ -244,7 +245,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < 8; i++)
         {
             *(int*)(m + 84 + i * 4) = LiesImage(pictures[i]);
-            *(int*)(m + 116 + i * 4) = LiesImage(pictures[i]);
+            *(int*)(m + 116 + i * 4) = LiesImage(copies[i]);
         }
     }
 
@@ -300,12 +301,14 @@ internal unsafe partial class Module1
         var m = (byte*)minigame;
         LiesBuildCommon(m);
         var pictures = new string[8];
+        var copies = new string[8];
         for (int i = 0; i < 8; i++)
         {
             pictures[i] = "3_1_picture" + i;
+            copies[i] = "3_1_copy" + i;
             m[168 + i] = 0;
         }
-        LiesBuildPictures(m, "3_1", pictures);
+        LiesBuildPictures(m, "3_1", pictures, copies);
         LiesKeep(m, 28, "3_1_label");
         LiesKeep(m, 148, "3_1_help");
         LiesKeep(m, 152, "3_1_title");
@@ -314,10 +317,17 @@ internal unsafe partial class Module1
         *(int*)(m + 420) = *(int*)(m + 176);
     }
 
-    /// <summary>Places what dbg does not: the label, the help's pictures; the stamp's scale.</summary>
+    /// <summary>
+    /// Places what dbg does not: the label, the help's pictures; the stamp's scale, and the strip's
+    /// pictures' scale, as dbg spaces them (w/1358).
+    /// </summary>
     internal static void dba(CMinigame3_1* minigame, int w, int h)
     {
         var m = (byte*)minigame;
+        for (int i = 0; i < 8; i++)
+        {
+            ceq(*(int*)(m + 84 + i * 4), w / 1358f);
+        }
         cer(*(int*)(m + 28), w / 2, h / 2 + 75);
         cer(*(int*)(m + 80), w / 2, h / 2);
         cer(*(int*)(m + 148), w / 2, h * 3 / 4);
@@ -379,7 +389,7 @@ internal unsafe partial class Module1
             m[188 + i] = 0;
             pictures[i] = m[196 + i] == 0 ? "3_2_upper" : "3_2_lower";
         }
-        LiesBuildPictures(m, "3_2", pictures);
+        LiesBuildPictures(m, "3_2", pictures, pictures);
         *(int*)(m + 148) = LiesImage("3_2_on");
         *(int*)(m + 152) = LiesImage("3_2_off");
         *(int*)(m + 156) = LiesImage("3_2_light");
@@ -843,7 +853,7 @@ internal unsafe partial class Module1
     internal static void ddk(CMinigame3_5* minigame, int w, int h)
     {
         var m = (byte*)minigame;
-        cer(*(int*)(m + 28), w / 2, 130);
+        cer(*(int*)(m + 28), w / 2, h - 60);
         for (int r = 0; r < 5; r++)
         {
             int top = *(int*)(m + 140 + r * 4);
@@ -897,7 +907,30 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => ddp((CMinigame3_5*)LiesMinigame(controller, 4), point);
+    /// <summary>
+    /// ddp's hover, with the model read from its 4-byte slot: ddp reads it as an 8-byte CModel*,
+    /// so its deu writes through a wrong pointer. ddu can call ddp again once that is mended.
+    /// </summary>
+    private static void Minigame3_5OnMouseMove(byte* m, CPoint point)
+    {
+        if (m[12] != 0 || LiesHoverTopRow(m, point))
+        {
+            return;
+        }
+        if (*(int*)(m + 24) == 1)
+        {
+            for (int offset = 92; offset <= 128; offset += 4)
+            {
+                LiesHandOver(m, *(int*)(m + offset), point);
+            }
+        }
+        else if (*(int*)(m + 24) == 4)
+        {
+            din(*(int*)(m + 56), point);
+        }
+    }
+
+    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseMove(LiesMinigame(controller, 4), point);
     internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(LiesMinigame(controller, 4), point);
     internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => ddn((CMinigame3_5*)LiesMinigame(controller, 4), point);
 }

@@ -72,11 +72,16 @@ public unsafe class LiesMinigamesTests
     }
 
     [Fact]
-    public void CursorOffsetLosesTheRoundOfAWrongPicture()
+    public void CursorOffsetLosesTheRoundOfAWrongPictureAndRestartsClean()
     {
         var m = Start(MinigameType.MINIGAME_TYPE_CURSOR_OFFSET);
         CatchPictures(m, false);
         Finish(m, 0);
+        // Restart: torn down, built again by the next draw, a clean play.
+        Click(1024 - 58, 52);
+        Draw();
+        Assert.Equal(0, *(int*)(m + 24));
+        Assert.Equal(0, *(int*)(m + 164) + m[168] + m[12]);
     }
 
     private void SortCards(byte* m, bool right)
