@@ -907,30 +907,7 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>
-    /// ddp's hover, with the model read from its 4-byte slot: ddp reads it as an 8-byte CModel*,
-    /// so its deu writes through a wrong pointer. ddu can call ddp again once that is mended.
-    /// </summary>
-    private static void Minigame3_5OnMouseMove(byte* m, CPoint point)
-    {
-        if (m[12] != 0 || LiesHoverTopRow(m, point))
-        {
-            return;
-        }
-        if (*(int*)(m + 24) == 1)
-        {
-            for (int offset = 92; offset <= 128; offset += 4)
-            {
-                LiesHandOver(m, *(int*)(m + offset), point);
-            }
-        }
-        else if (*(int*)(m + 24) == 4)
-        {
-            din(*(int*)(m + 56), point);
-        }
-    }
-
-    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseMove(LiesMinigame(controller, 4), point);
+    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => ddp((CMinigame3_5*)LiesMinigame(controller, 4), point);
     internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(LiesMinigame(controller, 4), point);
     internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => ddn((CMinigame3_5*)LiesMinigame(controller, 4), point);
 }
