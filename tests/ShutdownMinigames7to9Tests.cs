@@ -1,0 +1,80 @@
+using JeuDeMaterielAuthentique;
+using Xunit;
+
+public unsafe class ShutdownMinigames7to9Tests
+{
+    private CModel* model;
+    private CController* controller;
+    private byte* minigame;
+
+    private void Open(MinigameType type)
+    {
+        model = Module1.ModelConstruct((CModel*)Module1.@new(760));
+        Module1.dfm(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+        Module1.dgb(model, type);
+        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        controller = Module1.ConstructController((CController*)Module1.@new(120), model);
+        Module1.dgc(model, 1024, 768);
+        minigame = (byte*)Module1.CurrentMinigame(model);
+    }
+
+    private void Click(CPoint point)
+    {
+        Module1.ControllerOnMouseMove(controller, point);
+        Module1.ControllerOnMouseDown(controller, point);
+        Module1.ControllerOnMouseUp(controller, point);
+        Module1.dgc(model, 1024, 768);
+    }
+
+    private void Click(int x, int y) => Click(new CPoint { x = x, y = y });
+
+    private CPoint Place(int offset, int index) => ((CPoint*)(minigame + offset))[index];
+
+    private int Score(int level) => *(int*)((byte*)model + 260 + (11 + level) * 4);
+
+    // 2_8: start, then the power-off button at once: 2 points and one for each of the five marks.
+    [Fact]
+    public void PowerOffButtonPlaysToTheRewardScene()
+    {
+        Open(MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
+        Assert.Equal(0, *(int*)(minigame + 76));
+        Click(1024 - 250, 52);
+        Assert.Equal(1, *(int*)(minigame + 76));
+        Click(Place(156, *(int*)(minigame + 204)));
+        Assert.Equal(4, *(int*)(minigame + 76));
+        Assert.Equal(7, Module1.dfi(model));
+        Assert.Equal(7, Score(7));
+    }
+
+    [Fact]
+    public void PowerOffResetButtonCostsAMark()
+    {
+        Open(MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
+        Click(1024 - 250, 52);
+        Click(Place(156, *(int*)(minigame + 208)));
+        Assert.Equal(3, *(int*)(minigame + 76));
+        Assert.Equal(1, minigame[152]);
+        Click(1024 - 250, 52);
+        Assert.Equal(2, *(int*)(minigame + 76));
+        Click(1024 - 250, 52);
+        Click(Place(156, *(int*)(minigame + 204)));
+        Assert.Equal(6, Module1.dfi(model));
+    }
+
+    [Fact]
+    public void PowerOffWithNoMarkLeftIsLost()
+    {
+        Open(MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
+        for (int i = 0; i < 5; i++)
+        {
+            while (*(int*)(minigame + 76) != 1)
+            {
+                Click(1024 - 250, 52);
+            }
+            Click(Place(156, *(int*)(minigame + 208)));
+        }
+        Click(1024 - 250, 52);
+        Assert.Equal(4, *(int*)(minigame + 76));
+        Assert.Equal(0, Module1.dfi(model));
+    }
+}
