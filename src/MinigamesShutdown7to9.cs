@@ -14,7 +14,120 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame2_7Draw(CMinigame2_7* minigame, int w, int h) => throw new NotImplementedException("Minigame2_7Draw: CMinigame2_7 draw");
+
+    /// <summary>
+    /// CMinigame2_7's draw. State 0 intro and 2 (the rules again, the countdown stopped): the tiles
+    /// under the dimmed screen, the rules card and start. State 1: the countdown runs one frame a
+    /// call (1800, about 30 seconds); at 0 the disk is formatted and the game ends with no points.
+    /// The tiles still to click are drawn with their numbers. State 4: the reward scene (10 at most).
+    /// </summary>
+    internal static void Minigame2_7Draw(CMinigame2_7* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame2_7Build(m);
+            Minigame2_7Layout(m, w, h);
+        }
+        cev(*(int*)(m + 32), w, h);
+        ShutdownPlaceTopRow(m, 36, w);
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+            case 2:
+                Minigame2_7DrawTiles(m);
+                dfr(model, w, h);
+                cer(*(int*)(m + 60), w / 2, h / 2 - 200);
+                ceu(*(int*)(m + 60));
+                ShutdownText(model, w / 2 - 210, h / 2 - 225, 7, "Format in progress! Stop it before the countdown ends:");
+                ShutdownText(model, w / 2 - 210, h / 2 - 200, 7, "click the numbers from 10 down to 1.");
+                ShutdownText(model, w / 2 - 210, h / 2 - 175, 7, "Each wrong number costs one of the 10 points.");
+                cgw(*(int*)(m + 48));
+                break;
+            case 1:
+                int frames = *(int*)(m + 244) - 1;
+                *(int*)(m + 244) = frames;
+                if (frames <= 0)
+                {
+                    ShutdownEnd(m, 56, 24, 6, 0);
+                    break;
+                }
+                Minigame2_7DrawTiles(m);
+                ShutdownText(model, w / 2 - 60, 120, 8, "Format in " + (frames + 59) / 60 + " s");
+                cgw(*(int*)(m + 40));
+                break;
+            case 4:
+                dik(*(int*)(m + 56), 10);
+                dip(*(int*)(m + 56), w, h);
+                break;
+        }
+        cgw(*(int*)(m + 52));
+        cgw(*(int*)(m + 36));
+        cgw(*(int*)(m + 44));
+    }
+
+    /// <summary>The tiles not yet clicked (number 10 - i for tile i, at most the next number) with their numbers.</summary>
+    private static void Minigame2_7DrawTiles(byte* m)
+    {
+        var model = (CModel*)*(int*)(m + 4);
+        for (int i = 0; i < 10; i++)
+        {
+            if (10 - i <= *(int*)(m + 240))
+            {
+                int tile = *(int*)(m + 112 + i * 4);
+                ceu(tile);
+                CPoint place = ((CPoint*)(m + 160))[m[252 + i]];
+                ShutdownText(model, place.x - 10, place.y + 6, 8, (10 - i).ToString());
+            }
+        }
+    }
+
+    /// <summary>
+    /// CMinigame2_7's build: what cyu frees (background, buttons, rules card, ten tiles), the reward
+    /// scene; the next number 10, the countdown, no mistakes, the tiles shuffled over the places.
+    /// The state is left as cyu set it (1: a second play starts at once).
+    /// </summary>
+    private static void Minigame2_7Build(byte* m)
+    {
+        *(int*)(m + 32) = ShutdownImage("minigame2_7_background.png");
+        ShutdownBuildTopRow(m, 36);
+        *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        *(int*)(m + 60) = ShutdownImage("minigame2_7_intro.png");
+        for (int i = 0; i < 10; i++)
+        {
+            *(int*)(m + 112 + i * 4) = ShutdownImage("minigame2_7_tile.png");
+            m[252 + i] = (byte)i;
+        }
+        for (int i = 9; i > 0; i--)
+        {
+            int j = rand() % (i + 1);
+            byte place = m[252 + i];
+            m[252 + i] = m[252 + j];
+            m[252 + j] = place;
+        }
+        *(int*)(m + 240) = 10;
+        *(int*)(m + 244) = 1800;
+        *(int*)(m + 248) = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>CMinigame2_7's layout: ten places in two rows of five, 110 pixels apart; each tile on its place.</summary>
+    private static void Minigame2_7Layout(byte* m, int w, int h)
+    {
+        var places = (CPoint*)(m + 160);
+        for (int i = 0; i < 10; i++)
+        {
+            places[i].x = w / 2 + (i % 5 - 2) * 110;
+            places[i].y = h / 2 - 20 + i / 5 * 120;
+        }
+        for (int i = 0; i < 10; i++)
+        {
+            cer(*(int*)(m + 112 + i * 4), places[m[252 + i]].x, places[m[252 + i]].y);
+        }
+    }
 
     /// <summary>
     /// CMinigame2_8::CMinigame2_8: the model at +4, its image for the sub menu at +8, and the build
@@ -40,10 +153,86 @@ internal unsafe partial class Module1
         return minigame;
     }
     internal static void Minigame2_9Draw(CMinigame2_9* minigame, int w, int h) => throw new NotImplementedException("Minigame2_9Draw: CMinigame2_9 draw");
-    internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cyw: CMinigame2_7: hit test of a point against a place");
-    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => throw new NotImplementedException("czh: the controller of CMinigame2_7: onMouseMove");
-    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => throw new NotImplementedException("czi: the controller of CMinigame2_7: onMouseUp");
-    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => throw new NotImplementedException("czj: the controller of CMinigame2_7: onMouseDown");
+    /// <summary>A place is hit within a tile's size around it.</summary>
+    internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point)
+    {
+        int tile = *(int*)((byte*)minigame + 112);
+        return Math.Abs(point.x - target.x) <= cel(tile) / 2 && Math.Abs(point.y - target.y) <= cen(tile) / 2;
+    }
+
+    /// <summary>
+    /// CMinigame2_7's onMouseUp. States 0 and 2: start, or a click on a tile's place, plays (1);
+    /// help shows the rules (2). In play the tile with the next number goes (10, then 9 .. 1; its
+    /// 10 points less one a mistake when the last goes); another number is a mistake.
+    /// </summary>
+    internal static void Minigame2_7OnMouseUp(CMinigame2_7* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        if (m[12] != 0)
+        {
+            return;
+        }
+        var model = (CModel*)*(int*)(m + 4);
+        int state = *(int*)(m + 24);
+        switch (ShutdownTopRowHit(m, 36, point, state, state == 0 || state == 2))
+        {
+            case TopRowBack:
+                dfp(model);
+                return;
+            case TopRowRestart:
+                cyu(minigame);
+                return;
+            case TopRowSound:
+                dey(model);
+                return;
+            case TopRowHelp:
+                *(int*)(m + 24) = 2;
+                return;
+            case TopRowStart:
+                *(int*)(m + 24) = 1;
+                return;
+        }
+        if (state == 0 || state == 2)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                if (cyw(minigame, ((CPoint*)(m + 160))[i], point))
+                {
+                    *(int*)(m + 24) = 1;
+                    break;
+                }
+            }
+        }
+        else if (state == 1)
+        {
+            int next = *(int*)(m + 240);
+            for (int i = 10 - next; i < 10; i++)
+            {
+                if (!ces(*(int*)(m + 112 + i * 4), point))
+                {
+                    continue;
+                }
+                if (10 - i != next)
+                {
+                    *(int*)(m + 248) += 1;
+                }
+                else if ((*(int*)(m + 240) = next - 1) == 0)
+                {
+                    ShutdownEnd(m, 56, 24, 6, Math.Max(0, 10 - *(int*)(m + 248)));
+                }
+                break;
+            }
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 56), point);
+        }
+    }
+
+    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => czb((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => cyy((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+
     // Shared by the three: the top row is five buttons at back, back+4 .. back+16 (back, sound,
     // help, start/next, restart), as their hover functions test them.
     private const int TopRowNone = -1, TopRowBack = 0, TopRowSound = 1, TopRowHelp = 2, TopRowStart = 3, TopRowRestart = 4;
@@ -78,6 +267,31 @@ internal unsafe partial class Module1
         {
             *(int*)(minigame + back + 16) = ShutdownButton("restart");
         }
+    }
+
+    /// <summary>The top row's places: back at (80, 52), then w-346, w-154, w-250 and w-58, as the first-commit draws have them.</summary>
+    private static void ShutdownPlaceTopRow(byte* minigame, int back, int w)
+    {
+        cgu(*(int*)(minigame + back), 80, 52);
+        cgu(*(int*)(minigame + back + 4), w - 346, 52);
+        cgu(*(int*)(minigame + back + 8), w - 154, 52);
+        cgu(*(int*)(minigame + back + 12), w - 250, 52);
+        cgu(*(int*)(minigame + back + 16), w - 58, 52);
+    }
+
+    /// <summary>A line of black text (GLUT font 7 or 8), drawn with texturing off as the first-commit draws do.</summary>
+    private static void ShutdownText(CModel* model, float x, float y, int font, string text)
+    {
+        sbyte* line = stackalloc sbyte[text.Length + 1];
+        for (int i = 0; i < text.Length; i++)
+        {
+            line[i] = (sbyte)text[i];
+        }
+        line[text.Length] = 0;
+        glDisable(3553u);
+        glColor4f(0f, 0f, 0f, 1f);
+        dfq(model, x, y, (void*)font, line);
+        glEnable(3553u);
     }
 
     /// <summary>

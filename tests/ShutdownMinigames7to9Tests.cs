@@ -77,4 +77,48 @@ public unsafe class ShutdownMinigames7to9Tests
         Assert.Equal(4, *(int*)(minigame + 76));
         Assert.Equal(0, Module1.dfi(model));
     }
+
+    // 2_7: tile i shows 10 - i and sits on the place at byte 252 + i.
+    private void ClickTile(int number) => Click(Place(160, minigame[252 + 10 - number]));
+
+    [Fact]
+    public void FormatCountdownPlaysToTheRewardScene()
+    {
+        Open(MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN);
+        Assert.Equal(0, *(int*)(minigame + 24));
+        Click(1024 - 250, 52);
+        for (int number = 10; number > 0; number--)
+        {
+            ClickTile(number);
+        }
+        Assert.Equal(4, *(int*)(minigame + 24));
+        Assert.Equal(10, Module1.dfi(model));
+        Assert.Equal(10, Score(6));
+    }
+
+    [Fact]
+    public void FormatCountdownWrongNumberCostsAPoint()
+    {
+        Open(MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN);
+        Click(1024 - 250, 52);
+        ClickTile(9);
+        Assert.Equal(10, *(int*)(minigame + 240));
+        for (int number = 10; number > 0; number--)
+        {
+            ClickTile(number);
+        }
+        Assert.Equal(9, Module1.dfi(model));
+    }
+
+    [Fact]
+    public void FormatCountdownRunOutFormatsTheDisk()
+    {
+        Open(MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN);
+        Click(1024 - 250, 52);
+        ClickTile(10);
+        *(int*)(minigame + 244) = 1;
+        Module1.dgc(model, 1024, 768);
+        Assert.Equal(4, *(int*)(minigame + 24));
+        Assert.Equal(0, Module1.dfi(model));
+    }
 }
