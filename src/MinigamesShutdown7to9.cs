@@ -152,7 +152,137 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame2_9Draw(CMinigame2_9* minigame, int w, int h) => throw new NotImplementedException("Minigame2_9Draw: CMinigame2_9 draw");
+
+    /// <summary>
+    /// CMinigame2_9's draw. State 0 intro and 2 (the rules again): the after-effects under the
+    /// dimmed screen, the rules card and start. State 1: the shutdown dialog with its two menus and
+    /// the after-effects still on (daq). State 3: the screen goes off (dam: in, held 60 frames,
+    /// out), then the end with 5 points less one a wrong choice. State 4: the reward scene.
+    /// </summary>
+    internal static void Minigame2_9Draw(CMinigame2_9* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame2_9Build(m);
+            Minigame2_9Layout(m, w, h);
+        }
+        cev(*(int*)(m + 32), w, h);
+        ShutdownPlaceTopRow(m, 60, w);
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+            case 2:
+                daq((int*)m, w, h);
+                dfr(model, w, h);
+                ceu(*(int*)(m + 36));
+                ShutdownText(model, w / 2 - 210, h / 2 - 235, 7, "Shut the computer down with its after-effects off:");
+                ShutdownText(model, w / 2 - 210, h / 2 - 210, 7, "click the five glowing after-effects away, then choose");
+                ShutdownText(model, w / 2 - 210, h / 2 - 185, 7, "Off for After-effects and Shut down for Action.");
+                ShutdownText(model, w / 2 - 210, h / 2 - 160, 7, "A wrong choice brings them back and costs one of 5 points.");
+                cgw(*(int*)(m + 72));
+                break;
+            case 1:
+                ceu(*(int*)(m + 44));
+                ceu(*(int*)(m + 48));
+                ShutdownText(model, w / 2 - 230, h / 2 - 110, 7, "Shut down the computer, its after-effects off.");
+                daq((int*)m, w, h);
+                DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 88));
+                DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 92));
+                cgw(*(int*)(m + 64));
+                break;
+            case 3:
+                ceu(*(int*)(m + 44));
+                dam((int*)m, (int*)*(int*)(m + 56), 60);
+                if (*(int*)(m + 668) > 60 && *(float*)(m + 664) <= 0f)
+                {
+                    ShutdownEnd(m, 84, 24, 8, 5 - *(int*)(m + 240));
+                }
+                break;
+            case 4:
+                dik(*(int*)(m + 84), 5);
+                dip(*(int*)(m + 84), w, h);
+                break;
+        }
+        cgw(*(int*)(m + 76));
+        cgw(*(int*)(m + 60));
+        cgw(*(int*)(m + 68));
+    }
+
+    private static int Minigame2_9Menu(CModel* model, string title, params string[] items)
+    {
+        sbyte* text = Text(title);
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, text, 200);
+        delete(text);
+        foreach (string item in items)
+        {
+            text = Text(item);
+            DropDownMenuAddItem(menu, text);
+            delete(text);
+        }
+        return (int)menu;
+    }
+
+    /// <summary>
+    /// CMinigame2_9's build: what dai frees (images, buttons, crosshairs, the two menus), the
+    /// reward scene, and the after-effect image at 52 (not freed by dai: made once); the five
+    /// after-effects on, the menus closed (128, 132), the fade at 0, no wrong choice (240).
+    /// </summary>
+    private static void Minigame2_9Build(byte* m)
+    {
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 32) = ShutdownImage("minigame2_9_background.png");
+        *(int*)(m + 36) = ShutdownImage("minigame2_9_intro.png");
+        *(int*)(m + 44) = ShutdownImage("minigame2_9_title.png");
+        *(int*)(m + 48) = ShutdownImage("minigame2_9_dialog.png");
+        if (*(int*)(m + 52) == 0)
+        {
+            *(int*)(m + 52) = ShutdownImage("minigame2_9_spot.png");
+        }
+        ceq(*(int*)(m + 52), 2f);
+        *(int*)(m + 56) = ShutdownImage("minigame2_9_screenoff.png");
+        ShutdownBuildTopRow(m, 60);
+        sbyte* crosshairs = Text("shutdown79_crosshairs.png");
+        *(int*)(m + 80) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), crosshairs);
+        delete(crosshairs);
+        *(int*)(m + 84) = (int)RewardSceneConstruct((CRewardScene*)@new(60), model);
+        *(int*)(m + 88) = Minigame2_9Menu(model, "After-effects", "On", "Off");
+        *(int*)(m + 92) = Minigame2_9Menu(model, "Action", "Stand by", "Restart", "Shut down");
+        *(int*)(m + 128) = 0;
+        *(int*)(m + 132) = 0;
+        *(int*)(m + 240) = 0;
+        *(float*)(m + 664) = 0f;
+        *(int*)(m + 668) = 0;
+        *(int*)(m + 682) = 0;
+        m[686] = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>
+    /// CMinigame2_9's layout: the title, the dialog with its two menus side by side, the five
+    /// after-effects' places below it, the screen-off image over the whole screen.
+    /// </summary>
+    private static void Minigame2_9Layout(byte* m, int w, int h)
+    {
+        cer(*(int*)(m + 36), w / 2, h / 2 - 200);
+        cer(*(int*)(m + 44), w / 2, 56);
+        ceq(*(int*)(m + 44), 2f);
+        cer(*(int*)(m + 48), w / 2, h / 2 - 60);
+        DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 88), w / 2 - 230, h / 2 - 80);
+        DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 92), w / 2 + 30, h / 2 - 80);
+        var places = (CPoint*)(m + 196);
+        for (int i = 0; i < 5; i++)
+        {
+            places[i].x = w / 2 + (i - 2) * 150;
+            places[i].y = h / 2 + (i % 2 == 0 ? 150 : 230);
+        }
+        int screen = *(int*)(m + 56);
+        cer(screen, w / 2, h / 2);
+        ceq(screen, Math.Max((float)w / cel(screen), (float)h / cen(screen)));
+    }
     /// <summary>A place is hit within a tile's size around it.</summary>
     internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point)
     {
@@ -530,7 +660,124 @@ internal unsafe partial class Module1
     internal static void dad(CMinigame2_8Controller* controller, CPoint point) => czy((int*)ShutdownControllerMinigame(controller, 7), point);
     internal static void dae(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ShutdownControllerMinigame(controller, 7), point);
     internal static void daf(CMinigame2_8Controller* controller, CPoint point) => czw((int*)ShutdownControllerMinigame(controller, 7), point);
-    internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target) => throw new NotImplementedException("dak: CMinigame2_9: hit test of a point against a place");
-    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => throw new NotImplementedException("dav: the controller of CMinigame2_9: onMouseUp");
-    internal static void daw(CMinigame2_9Controller* controller, CPoint point) => throw new NotImplementedException("daw: the controller of CMinigame2_9: onMouseDown");
+    /// <summary>A place is hit within the after-effect image's drawn size around it.</summary>
+    internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target)
+    {
+        int image = *(int*)((byte*)minigame + 52);
+        float scale = cem(image);
+        return Math.Abs(point.x - target.x) <= cel(image) * scale / 2 && Math.Abs(point.y - target.y) <= cen(image) * scale / 2;
+    }
+
+    /// <summary>
+    /// CMinigame2_9's onMouseUp. States 0 and 2: start, or a click on an after-effect, plays (1);
+    /// help shows the rules (2). In play a click switches an after-effect off (its byte at 682 +
+    /// i) and goes to both menus (their ints at 128, 132 are 2 while open). Choosing On, Stand by
+    /// or Restart is wrong: the choice is undone, the five after-effects come back and one of the
+    /// 5 points is lost (at none left the game ends). With all five off, Off and Shut down chosen,
+    /// the screen goes off (3).
+    /// </summary>
+    internal static void Minigame2_9OnMouseUp(CMinigame2_9* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        if (m[12] != 0)
+        {
+            return;
+        }
+        var model = (CModel*)*(int*)(m + 4);
+        int state = *(int*)(m + 24);
+        switch (ShutdownTopRowHit(m, 60, point, state, state == 0 || state == 2))
+        {
+            case TopRowBack:
+                dfp(model);
+                return;
+            case TopRowRestart:
+                dai((int*)m);
+                return;
+            case TopRowSound:
+                dey(model);
+                return;
+            case TopRowHelp:
+                *(int*)(m + 24) = 2;
+                return;
+            case TopRowStart:
+                *(int*)(m + 24) = 1;
+                return;
+        }
+        var places = (CPoint*)(m + 196);
+        if (state == 0 || state == 2)
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                if (dak(minigame, point, places[i]))
+                {
+                    *(int*)(m + 24) = 1;
+                    break;
+                }
+            }
+        }
+        else if (state == 1)
+        {
+            var effects = (CDropDownMenu*)*(int*)(m + 88);
+            var action = (CDropDownMenu*)*(int*)(m + 92);
+            int effect = DropDownMenuClick(effects, point), act = DropDownMenuClick(action, point);
+            *(int*)(m + 128) = *((byte*)effects + 16) != 0 ? 2 : 0;
+            *(int*)(m + 132) = *((byte*)action + 16) != 0 ? 2 : 0;
+            for (int i = 0; i < 5; i++)
+            {
+                if (dak(minigame, point, places[i]))
+                {
+                    m[682 + i] = 1;
+                }
+            }
+            if (effect == 0)
+            {
+                Minigame2_9Wrong(m, effects);
+            }
+            else if (act == 0 || act == 1)
+            {
+                Minigame2_9Wrong(m, action);
+            }
+            else if (Minigame2_9EffectsOff(m) && DropDownMenuGetChoice(effects) == 1 && DropDownMenuGetChoice(action) == 2)
+            {
+                *(int*)(m + 24) = 3;
+            }
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 84), point);
+        }
+    }
+
+    private static bool Minigame2_9EffectsOff(byte* m)
+    {
+        for (int i = 682; i <= 686; i++)
+        {
+            if (m[i] == 0)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>A wrong choice: undone (the menu's chosen item at +24 back to none), the after-effects back on, a point lost.</summary>
+    private static void Minigame2_9Wrong(byte* m, CDropDownMenu* menu)
+    {
+        *(int*)((byte*)menu + 24) = -1;
+        *(int*)(m + 682) = 0;
+        m[686] = 0;
+        ceq(*(int*)(m + 52), 3f);
+        *(int*)(m + 240) += 1;
+        if (*(int*)(m + 240) == 5)
+        {
+            ShutdownEnd(m, 84, 24, 8, 0);
+        }
+    }
+
+    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => Minigame2_9OnMouseUp((CMinigame2_9*)ShutdownControllerMinigame(controller, 8), point);
+
+    /// <summary>CMinigame2_9 acts on release, as the minigames whose onMouseDown is empty; a press does nothing.</summary>
+    internal static void daw(CMinigame2_9Controller* controller, CPoint point)
+    {
+    }
 }

@@ -121,4 +121,46 @@ public unsafe class ShutdownMinigames7to9Tests
         Assert.Equal(4, *(int*)(minigame + 24));
         Assert.Equal(0, Module1.dfi(model));
     }
+
+    // 2_9: the menus' rows are 24 pixels from (282, 304) and (542, 304) at 1024 x 768.
+    private void Choose(int x, int row)
+    {
+        Click(x + 20, 310);
+        Click(x + 20, 310 + row * 24);
+    }
+
+    [Fact]
+    public void AfterEffectOffShutdownPlaysToTheRewardScene()
+    {
+        Open(MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN);
+        Click(1024 - 250, 52);
+        for (int i = 0; i < 5; i++)
+        {
+            Click(Place(196, i));
+        }
+        Choose(282, 2);
+        Choose(542, 3);
+        Assert.Equal(3, *(int*)(minigame + 24));
+        for (int frame = 0; frame < 200 && *(int*)(minigame + 24) == 3; frame++)
+        {
+            Module1.dgc(model, 1024, 768);
+        }
+        Assert.Equal(4, *(int*)(minigame + 24));
+        Assert.Equal(5, Module1.dfi(model));
+        Assert.Equal(5, Score(8));
+    }
+
+    [Fact]
+    public void AfterEffectOnIsAWrongChoice()
+    {
+        Open(MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN);
+        Click(1024 - 250, 52);
+        Click(Place(196, 0));
+        Assert.Equal(1, minigame[682]);
+        Choose(282, 1);
+        Assert.Equal(0, minigame[682]);
+        Assert.Equal(1, *(int*)(minigame + 240));
+        Assert.Equal(-1, Module1.DropDownMenuGetChoice((CDropDownMenu*)*(int*)(minigame + 88)));
+        Assert.Equal(1, *(int*)(minigame + 24));
+    }
 }
