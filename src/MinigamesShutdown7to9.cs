@@ -212,6 +212,7 @@ internal unsafe partial class Module1
         cgw(*(int*)(m + 68));
     }
 
+    /// <summary>A drop-down menu 200 pixels wide with its title and items.</summary>
     private static int Minigame2_9Menu(CModel* model, string title, params string[] items)
     {
         sbyte* text = Text(title);
