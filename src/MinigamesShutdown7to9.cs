@@ -14,7 +14,120 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame2_7Draw(CMinigame2_7* minigame, int w, int h) => throw new NotImplementedException("Minigame2_7Draw: CMinigame2_7 draw");
+
+    /// <summary>
+    /// CMinigame2_7's draw. State 0 intro and 2 (the rules again, the countdown stopped): the tiles
+    /// under the dimmed screen, the rules card and start. State 1: the countdown runs one frame a
+    /// call (1800, about 30 seconds); at 0 the disk is formatted and the game ends with no points.
+    /// The tiles still to click are drawn with their numbers. State 4: the reward scene (10 at most).
+    /// </summary>
+    internal static void Minigame2_7Draw(CMinigame2_7* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame2_7Build(m);
+            Minigame2_7Layout(m, w, h);
+        }
+        cev(*(int*)(m + 32), w, h);
+        ShutdownPlaceTopRow(m, 36, w);
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+            case 2:
+                Minigame2_7DrawTiles(m);
+                dfr(model, w, h);
+                cer(*(int*)(m + 60), w / 2, h / 2 - 200);
+                ceu(*(int*)(m + 60));
+                ShutdownText(model, w / 2 - 210, h / 2 - 225, 7, "Format in progress! Stop it before the countdown ends:");
+                ShutdownText(model, w / 2 - 210, h / 2 - 200, 7, "click the numbers from 10 down to 1.");
+                ShutdownText(model, w / 2 - 210, h / 2 - 175, 7, "Each wrong number costs one of the 10 points.");
+                cgw(*(int*)(m + 48));
+                break;
+            case 1:
+                int frames = *(int*)(m + 244) - 1;
+                *(int*)(m + 244) = frames;
+                if (frames <= 0)
+                {
+                    ShutdownEnd(m, 56, 24, 6, 0);
+                    break;
+                }
+                Minigame2_7DrawTiles(m);
+                ShutdownText(model, w / 2 - 60, 120, 8, "Format in " + (frames + 59) / 60 + " s");
+                cgw(*(int*)(m + 40));
+                break;
+            case 4:
+                dik(*(int*)(m + 56), 10);
+                dip(*(int*)(m + 56), w, h);
+                break;
+        }
+        cgw(*(int*)(m + 52));
+        cgw(*(int*)(m + 36));
+        cgw(*(int*)(m + 44));
+    }
+
+    /// <summary>The tiles not yet clicked (number 10 - i for tile i, at most the next number) with their numbers.</summary>
+    private static void Minigame2_7DrawTiles(byte* m)
+    {
+        var model = (CModel*)*(int*)(m + 4);
+        for (int i = 0; i < 10; i++)
+        {
+            if (10 - i <= *(int*)(m + 240))
+            {
+                int tile = *(int*)(m + 112 + i * 4);
+                ceu(tile);
+                CPoint place = ((CPoint*)(m + 160))[m[252 + i]];
+                ShutdownText(model, place.x - 10, place.y + 6, 8, (10 - i).ToString());
+            }
+        }
+    }
+
+    /// <summary>
+    /// CMinigame2_7's build: what cyu frees (background, buttons, rules card, ten tiles), the reward
+    /// scene; the next number 10, the countdown, no mistakes, the tiles shuffled over the places.
+    /// The state is left as cyu set it (1: a second play starts at once).
+    /// </summary>
+    private static void Minigame2_7Build(byte* m)
+    {
+        *(int*)(m + 32) = ShutdownImage("minigame2_7_background.png");
+        ShutdownBuildTopRow(m, 36);
+        *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        *(int*)(m + 60) = ShutdownImage("minigame2_7_intro.png");
+        for (int i = 0; i < 10; i++)
+        {
+            *(int*)(m + 112 + i * 4) = ShutdownImage("minigame2_7_tile.png");
+            m[252 + i] = (byte)i;
+        }
+        for (int i = 9; i > 0; i--)
+        {
+            int j = rand() % (i + 1);
+            byte place = m[252 + i];
+            m[252 + i] = m[252 + j];
+            m[252 + j] = place;
+        }
+        *(int*)(m + 240) = 10;
+        *(int*)(m + 244) = 1800;
+        *(int*)(m + 248) = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>CMinigame2_7's layout: ten places in two rows of five, 110 pixels apart; each tile on its place.</summary>
+    private static void Minigame2_7Layout(byte* m, int w, int h)
+    {
+        var places = (CPoint*)(m + 160);
+        for (int i = 0; i < 10; i++)
+        {
+            places[i].x = w / 2 + (i % 5 - 2) * 110;
+            places[i].y = h / 2 - 20 + i / 5 * 120;
+        }
+        for (int i = 0; i < 10; i++)
+        {
+            cer(*(int*)(m + 112 + i * 4), places[m[252 + i]].x, places[m[252 + i]].y);
+        }
+    }
 
     /// <summary>
     /// CMinigame2_8::CMinigame2_8: the model at +4, its image for the sub menu at +8, and the build
@@ -39,18 +152,633 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame2_9Draw(CMinigame2_9* minigame, int w, int h) => throw new NotImplementedException("Minigame2_9Draw: CMinigame2_9 draw");
-    internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cyw: CMinigame2_7: hit test of a point against a place");
-    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => throw new NotImplementedException("czh: the controller of CMinigame2_7: onMouseMove");
-    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => throw new NotImplementedException("czi: the controller of CMinigame2_7: onMouseUp");
-    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => throw new NotImplementedException("czj: the controller of CMinigame2_7: onMouseDown");
-    internal static void czl(CMinigame2_8* minigame) => throw new NotImplementedException("czl: CMinigame2_8: build of its images, buttons and texts");
-    internal static void czn(CMinigame2_8* minigame, int w, int h) => throw new NotImplementedException("czn: CMinigame2_8: layout of its parts for the screen size");
-    internal static bool czo(CMinigame2_8* minigame, CPoint point, CPoint target) => throw new NotImplementedException("czo: CMinigame2_8: hit test of a point against a place");
-    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => throw new NotImplementedException("dad: the controller of CMinigame2_8: onMouseMove");
-    internal static void dae(CMinigame2_8Controller* controller, CPoint point) => throw new NotImplementedException("dae: the controller of CMinigame2_8: onMouseUp");
-    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => throw new NotImplementedException("daf: the controller of CMinigame2_8: onMouseDown");
-    internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target) => throw new NotImplementedException("dak: CMinigame2_9: hit test of a point against a place");
-    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => throw new NotImplementedException("dav: the controller of CMinigame2_9: onMouseUp");
-    internal static void daw(CMinigame2_9Controller* controller, CPoint point) => throw new NotImplementedException("daw: the controller of CMinigame2_9: onMouseDown");
+
+    /// <summary>
+    /// CMinigame2_9's draw. State 0 intro and 2 (the rules again): the after-effects under the
+    /// dimmed screen, the rules card and start. State 1: the shutdown dialog with its two menus and
+    /// the after-effects still on (daq). State 3: the screen goes off (dam: in, held 60 frames,
+    /// out), then the end with 5 points less one a wrong choice. State 4: the reward scene.
+    /// </summary>
+    internal static void Minigame2_9Draw(CMinigame2_9* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame2_9Build(m);
+            Minigame2_9Layout(m, w, h);
+        }
+        cev(*(int*)(m + 32), w, h);
+        ShutdownPlaceTopRow(m, 60, w);
+        switch (*(int*)(m + 24))
+        {
+            case 0:
+            case 2:
+                daq((int*)m, w, h);
+                dfr(model, w, h);
+                ceu(*(int*)(m + 36));
+                ShutdownText(model, w / 2 - 210, h / 2 - 235, 7, "Shut the computer down with its after-effects off:");
+                ShutdownText(model, w / 2 - 210, h / 2 - 210, 7, "click the five glowing after-effects away, then choose");
+                ShutdownText(model, w / 2 - 210, h / 2 - 185, 7, "Off for After-effects and Shut down for Action.");
+                ShutdownText(model, w / 2 - 210, h / 2 - 160, 7, "A wrong choice brings them back and costs one of 5 points.");
+                cgw(*(int*)(m + 72));
+                break;
+            case 1:
+                ceu(*(int*)(m + 44));
+                ceu(*(int*)(m + 48));
+                ShutdownText(model, w / 2 - 230, h / 2 - 110, 7, "Shut down the computer, its after-effects off.");
+                daq((int*)m, w, h);
+                DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 88));
+                DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 92));
+                cgw(*(int*)(m + 64));
+                break;
+            case 3:
+                ceu(*(int*)(m + 44));
+                dam((int*)m, (int*)*(int*)(m + 56), 60);
+                if (*(int*)(m + 668) > 60 && *(float*)(m + 664) <= 0f)
+                {
+                    ShutdownEnd(m, 84, 24, 8, 5 - *(int*)(m + 240));
+                }
+                break;
+            case 4:
+                dik(*(int*)(m + 84), 5);
+                dip(*(int*)(m + 84), w, h);
+                break;
+        }
+        cgw(*(int*)(m + 76));
+        cgw(*(int*)(m + 60));
+        cgw(*(int*)(m + 68));
+    }
+
+    /// <summary>A drop-down menu 200 pixels wide with its title and items.</summary>
+    private static int Minigame2_9Menu(CModel* model, string title, params string[] items)
+    {
+        sbyte* text = Text(title);
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, text, 200);
+        delete(text);
+        foreach (string item in items)
+        {
+            text = Text(item);
+            DropDownMenuAddItem(menu, text);
+            delete(text);
+        }
+        return (int)menu;
+    }
+
+    /// <summary>
+    /// CMinigame2_9's build: what dai frees (images, buttons, crosshairs, the two menus), the
+    /// reward scene, and the after-effect image at 52 (not freed by dai: made once); the five
+    /// after-effects on, the menus closed (128, 132), the fade at 0, no wrong choice (240).
+    /// </summary>
+    private static void Minigame2_9Build(byte* m)
+    {
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 32) = ShutdownImage("minigame2_9_background.png");
+        *(int*)(m + 36) = ShutdownImage("minigame2_9_intro.png");
+        *(int*)(m + 44) = ShutdownImage("minigame2_9_title.png");
+        *(int*)(m + 48) = ShutdownImage("minigame2_9_dialog.png");
+        if (*(int*)(m + 52) == 0)
+        {
+            *(int*)(m + 52) = ShutdownImage("minigame2_9_spot.png");
+        }
+        ceq(*(int*)(m + 52), 2f);
+        *(int*)(m + 56) = ShutdownImage("minigame2_9_screenoff.png");
+        ShutdownBuildTopRow(m, 60);
+        sbyte* crosshairs = Text("shutdown79_crosshairs.png");
+        *(int*)(m + 80) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), crosshairs);
+        delete(crosshairs);
+        *(int*)(m + 84) = (int)RewardSceneConstruct((CRewardScene*)@new(60), model);
+        *(int*)(m + 88) = Minigame2_9Menu(model, "After-effects", "On", "Off");
+        *(int*)(m + 92) = Minigame2_9Menu(model, "Action", "Stand by", "Restart", "Shut down");
+        *(int*)(m + 128) = 0;
+        *(int*)(m + 132) = 0;
+        *(int*)(m + 240) = 0;
+        *(float*)(m + 664) = 0f;
+        *(int*)(m + 668) = 0;
+        *(int*)(m + 682) = 0;
+        m[686] = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>
+    /// CMinigame2_9's layout: the title, the dialog with its two menus side by side, the five
+    /// after-effects' places below it, the screen-off image over the whole screen.
+    /// </summary>
+    private static void Minigame2_9Layout(byte* m, int w, int h)
+    {
+        cer(*(int*)(m + 36), w / 2, h / 2 - 200);
+        cer(*(int*)(m + 44), w / 2, 56);
+        ceq(*(int*)(m + 44), 2f);
+        cer(*(int*)(m + 48), w / 2, h / 2 - 60);
+        DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 88), w / 2 - 230, h / 2 - 80);
+        DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 92), w / 2 + 30, h / 2 - 80);
+        var places = (CPoint*)(m + 196);
+        for (int i = 0; i < 5; i++)
+        {
+            places[i].x = w / 2 + (i - 2) * 150;
+            places[i].y = h / 2 + (i % 2 == 0 ? 150 : 230);
+        }
+        int screen = *(int*)(m + 56);
+        cer(screen, w / 2, h / 2);
+        ceq(screen, Math.Max((float)w / cel(screen), (float)h / cen(screen)));
+    }
+    /// <summary>A place is hit within a tile's size around it.</summary>
+    internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point)
+    {
+        int tile = *(int*)((byte*)minigame + 112);
+        return Math.Abs(point.x - target.x) <= cel(tile) / 2 && Math.Abs(point.y - target.y) <= cen(tile) / 2;
+    }
+
+    /// <summary>
+    /// CMinigame2_7's onMouseUp. States 0 and 2: start, or a click on a tile's place, plays (1);
+    /// help shows the rules (2). In play the tile with the next number goes (10, then 9 .. 1; its
+    /// 10 points less one a mistake when the last goes); another number is a mistake.
+    /// </summary>
+    internal static void Minigame2_7OnMouseUp(CMinigame2_7* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        if (m[12] != 0)
+        {
+            return;
+        }
+        var model = (CModel*)*(int*)(m + 4);
+        int state = *(int*)(m + 24);
+        switch (ShutdownTopRowHit(m, 36, point, state, state == 0 || state == 2))
+        {
+            case TopRowBack:
+                dfp(model);
+                return;
+            case TopRowRestart:
+                cyu(minigame);
+                return;
+            case TopRowSound:
+                dey(model);
+                return;
+            case TopRowHelp:
+                *(int*)(m + 24) = 2;
+                return;
+            case TopRowStart:
+                *(int*)(m + 24) = 1;
+                return;
+        }
+        if (state == 0 || state == 2)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                if (cyw(minigame, ((CPoint*)(m + 160))[i], point))
+                {
+                    *(int*)(m + 24) = 1;
+                    break;
+                }
+            }
+        }
+        else if (state == 1)
+        {
+            int next = *(int*)(m + 240);
+            for (int i = 10 - next; i < 10; i++)
+            {
+                if (!ces(*(int*)(m + 112 + i * 4), point))
+                {
+                    continue;
+                }
+                if (10 - i != next)
+                {
+                    *(int*)(m + 248) += 1;
+                }
+                else if ((*(int*)(m + 240) = next - 1) == 0)
+                {
+                    ShutdownEnd(m, 56, 24, 6, Math.Max(0, 10 - *(int*)(m + 248)));
+                }
+                break;
+            }
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 56), point);
+        }
+    }
+
+    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => czb((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => cyy((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+
+    // Shared by the three: the top row is five buttons at back, back+4 .. back+16 (back, sound,
+    // help, start/next, restart), as their hover functions test them.
+    private const int TopRowNone = -1, TopRowBack = 0, TopRowSound = 1, TopRowHelp = 2, TopRowStart = 3, TopRowRestart = 4;
+
+    private static int ShutdownImage(string file)
+    {
+        sbyte* name = Text(file);
+        var image = cej((CClickableImage*)@new(32), name);
+        delete(name);
+        return (int)image;
+    }
+
+    private static int ShutdownButton(string name)
+    {
+        sbyte* file = Text("shutdown79_" + name + ".png"), lit = Text("shutdown79_" + name + "_lit.png");
+        var button = CustomButtonConstruct((CCustomButton*)@new(12), file, lit);
+        delete(file);
+        delete(lit);
+        return (int)button;
+    }
+
+    /// <summary>
+    /// The top row. No teardown frees the restart button (back+16), so it is made once and kept.
+    /// </summary>
+    private static void ShutdownBuildTopRow(byte* minigame, int back)
+    {
+        *(int*)(minigame + back) = ShutdownButton("back");
+        *(int*)(minigame + back + 4) = ShutdownButton("sound");
+        *(int*)(minigame + back + 8) = ShutdownButton("help");
+        *(int*)(minigame + back + 12) = ShutdownButton("start");
+        if (*(int*)(minigame + back + 16) == 0)
+        {
+            *(int*)(minigame + back + 16) = ShutdownButton("restart");
+        }
+    }
+
+    /// <summary>The top row's places: back at (80, 52), then w-346, w-154, w-250 and w-58, as the first-commit draws have them.</summary>
+    private static void ShutdownPlaceTopRow(byte* minigame, int back, int w)
+    {
+        cgu(*(int*)(minigame + back), 80, 52);
+        cgu(*(int*)(minigame + back + 4), w - 346, 52);
+        cgu(*(int*)(minigame + back + 8), w - 154, 52);
+        cgu(*(int*)(minigame + back + 12), w - 250, 52);
+        cgu(*(int*)(minigame + back + 16), w - 58, 52);
+    }
+
+    /// <summary>A line of black text (GLUT font 7 or 8), drawn with texturing off as the first-commit draws do.</summary>
+    private static void ShutdownText(CModel* model, float x, float y, int font, string text)
+    {
+        sbyte* line = stackalloc sbyte[text.Length + 1];
+        for (int i = 0; i < text.Length; i++)
+        {
+            line[i] = (sbyte)text[i];
+        }
+        line[text.Length] = 0;
+        glDisable(3553u);
+        glColor4f(0f, 0f, 0f, 1f);
+        dfq(model, x, y, (void*)font, line);
+        glEnable(3553u);
+    }
+
+    /// <summary>
+    /// The top-row button a click hits, of those that act now: back and restart always, help
+    /// outside the reward scene, sound in play and start/next where it is drawn.
+    /// </summary>
+    private static int ShutdownTopRowHit(byte* minigame, int back, CPoint point, int state, bool startShown)
+    {
+        if (cgt(*(int*)(minigame + back), point))
+        {
+            return TopRowBack;
+        }
+        if (cgt(*(int*)(minigame + back + 16), point))
+        {
+            return TopRowRestart;
+        }
+        if (state != 4 && cgt(*(int*)(minigame + back + 8), point))
+        {
+            return TopRowHelp;
+        }
+        if (state == 1 && cgt(*(int*)(minigame + back + 4), point))
+        {
+            return TopRowSound;
+        }
+        if (startShown && cgt(*(int*)(minigame + back + 12), point))
+        {
+            return TopRowStart;
+        }
+        return TopRowNone;
+    }
+
+    /// <summary>The end: the points to the reward scene (and the model), the score table, state 4.</summary>
+    private static void ShutdownEnd(byte* minigame, int scene, int state, int level, int points)
+    {
+        dij((CRewardScene*)*(int*)(minigame + scene), points);
+        dfg((CModel*)*(int*)(minigame + 4), 1, level, points);
+        *(int*)(minigame + state) = 4;
+    }
+
+    /// <summary>A controller's minigame: the current category's vector at the index.</summary>
+    private static byte* ShutdownControllerMinigame(void* controller, uint index)
+    {
+        return (byte*)*(int*)cnz(ced(dfn(*(CModel**)controller)), index);
+    }
+
+    /// <summary>
+    /// CMinigame2_8's build: its texts (help pages 3 and 4, the line of page 5), images, buttons,
+    /// crosshairs and reward scene; five marks, and the power-off and reset buttons on two of its
+    /// six places. The buttons at 84 and 140 and the restart button are not freed by czm: made once.
+    /// </summary>
+    internal static void czl(CMinigame2_8* minigame)
+    {
+        byte* m = (byte*)minigame;
+        string[] texts =
+        {
+            "The computer must be switched off.",
+            "Its front has two buttons: the power-off",
+            "button (red) and the reset button (grey).",
+            "Click the power-off button to switch it off.",
+            "The reset button only restarts the computer",
+            "and costs you one of your five marks.",
+            "Points: 2, and 1 more for each mark left.",
+            "With no mark left, the game is lost.",
+            "The buttons move after each wrong press.",
+            "Click the screen to hide this help,",
+            "the help button to turn its pages.",
+            "Good luck!",
+            "Wrong button: the computer restarted. Try again!",
+        };
+        for (int i = 0; i < texts.Length; i++)
+        {
+            CStringSet((ATL.at*)(m + 24 + i * 4), texts[i]);
+        }
+        *(int*)(m + 80) = 3;
+        if (*(int*)(m + 84) == 0)
+        {
+            *(int*)(m + 84) = ShutdownImage("minigame2_8_reset.png");
+        }
+        *(int*)(m + 88) = ShutdownImage("minigame2_8_background.png");
+        *(int*)(m + 92) = ShutdownImage("minigame2_8_intro.png");
+        *(int*)(m + 96) = ShutdownImage("minigame2_8_panel.png");
+        *(int*)(m + 100) = ShutdownImage("minigame2_8_computer.png");
+        *(int*)(m + 104) = ShutdownImage("minigame2_8_title.png");
+        *(int*)(m + 108) = ShutdownImage("minigame2_8_hint.png");
+        ShutdownBuildTopRow(m, 112);
+        sbyte* crosshairs = Text("shutdown79_crosshairs.png");
+        *(int*)(m + 132) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), crosshairs);
+        delete(crosshairs);
+        *(int*)(m + 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        if (*(int*)(m + 140) == 0)
+        {
+            *(int*)(m + 140) = ShutdownImage("minigame2_8_power.png");
+        }
+        *(int*)(m + 144) = ShutdownImage("minigame2_8_mark.png");
+        ceq(*(int*)(m + 144), 2f);
+        *(int*)(m + 148) = 0;
+        m[152] = 0;
+        Minigame2_8MoveButtons(m);
+        m[12] = 0;
+    }
+
+    /// <summary>The marks left: those whose byte, 148 to 152, is 0 (czz draws them).</summary>
+    private static int Minigame2_8Marks(byte* m)
+    {
+        int marks = 0;
+        for (int i = 148; i <= 152; i++)
+        {
+            marks += m[i] == 0 ? 1 : 0;
+        }
+        return marks;
+    }
+
+    /// <summary>The power-off button (its place at 204) and the reset button (208) go to two other places.</summary>
+    private static void Minigame2_8MoveButtons(byte* m)
+    {
+        int power = rand() % 6;
+        *(int*)(m + 204) = power;
+        *(int*)(m + 208) = (power + 1 + rand() % 5) % 6;
+    }
+
+    /// <summary>
+    /// CMinigame2_8's layout: its six places in a row on the lower half of the computer's front
+    /// (the panel at the centre), 60 pixels apart, and the two buttons on theirs.
+    /// </summary>
+    internal static void czn(CMinigame2_8* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        var places = (CPoint*)(m + 156);
+        for (int i = 0; i < 6; i++)
+        {
+            places[i].x = w / 2 - 150 + i * 60;
+            places[i].y = h / 2 + 90;
+        }
+        CPoint power = places[*(int*)(m + 204)], reset = places[*(int*)(m + 208)];
+        cer(*(int*)(m + 140), power.x, power.y);
+        cer(*(int*)(m + 84), reset.x, reset.y);
+    }
+
+    /// <summary>A place is hit within the power-off button's size around it.</summary>
+    internal static bool czo(CMinigame2_8* minigame, CPoint point, CPoint target)
+    {
+        int button = *(int*)((byte*)minigame + 140);
+        return Math.Abs(point.x - target.x) <= cel(button) / 2 && Math.Abs(point.y - target.y) <= cen(button) / 2;
+    }
+
+    /// <summary>
+    /// CMinigame2_8's onMouseUp. State 0 intro and 2 (again after a wrong press): start, or a
+    /// click on one of the six places, goes to play (1). In play the power-off button wins 2
+    /// points and one per mark left; the reset button takes the last mark, shows the marks (3)
+    /// with the line of page 5 for the next try and moves both buttons; a click elsewhere on
+    /// the screen hides the help. In state 3, next: again (2), or with no mark left the end
+    /// with no points. Help shows the play with its next help page (3, 4, none).
+    /// </summary>
+    internal static void Minigame2_8OnMouseUp(CMinigame2_8* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        if (m[12] != 0)
+        {
+            return;
+        }
+        var model = (CModel*)*(int*)(m + 4);
+        int state = *(int*)(m + 76);
+        switch (ShutdownTopRowHit(m, 112, point, state, state == 0 || state == 2 || state == 3))
+        {
+            case TopRowBack:
+                dfp(model);
+                return;
+            case TopRowRestart:
+                czm((int*)m);
+                return;
+            case TopRowSound:
+                dey(model);
+                return;
+            case TopRowHelp:
+                int page = *(int*)(m + 80);
+                *(int*)(m + 80) = page == 3 ? 4 : page == 4 ? 0 : 3;
+                *(int*)(m + 76) = 1;
+                return;
+            case TopRowStart:
+                if (state != 3)
+                {
+                    *(int*)(m + 76) = 1;
+                }
+                else if (Minigame2_8Marks(m) == 0)
+                {
+                    ShutdownEnd(m, 136, 76, 7, 0);
+                }
+                else
+                {
+                    *(int*)(m + 76) = 2;
+                }
+                return;
+        }
+        if (state == 0 || state == 2)
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                if (czo(minigame, point, ((CPoint*)(m + 156))[i]))
+                {
+                    *(int*)(m + 76) = 1;
+                    break;
+                }
+            }
+        }
+        else if (state == 1)
+        {
+            if (ces(*(int*)(m + 140), point))
+            {
+                ShutdownEnd(m, 136, 76, 7, 2 + Minigame2_8Marks(m));
+            }
+            else if (ces(*(int*)(m + 84), point))
+            {
+                int last = 152;
+                while (last > 148 && m[last] != 0)
+                {
+                    last--;
+                }
+                m[last] = 1;
+                ceq(*(int*)(m + 144), 3f);
+                *(int*)(m + 80) = 5;
+                *(int*)(m + 76) = 3;
+                Minigame2_8MoveButtons(m);
+                czn(minigame, *(int*)(m + 16), *(int*)(m + 20));
+            }
+            else if (ces(*(int*)(m + 96), point))
+            {
+                *(int*)(m + 80) = 0;
+            }
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 136), point);
+        }
+    }
+
+    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => czy((int*)ShutdownControllerMinigame(controller, 7), point);
+    internal static void dae(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ShutdownControllerMinigame(controller, 7), point);
+    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => czw((int*)ShutdownControllerMinigame(controller, 7), point);
+    /// <summary>A place is hit within the after-effect image's drawn size around it.</summary>
+    internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target)
+    {
+        int image = *(int*)((byte*)minigame + 52);
+        float scale = cem(image);
+        return Math.Abs(point.x - target.x) <= cel(image) * scale / 2 && Math.Abs(point.y - target.y) <= cen(image) * scale / 2;
+    }
+
+    /// <summary>
+    /// CMinigame2_9's onMouseUp. States 0 and 2: start, or a click on an after-effect, plays (1);
+    /// help shows the rules (2). In play a click switches an after-effect off (its byte at 682 +
+    /// i) and goes to both menus (their ints at 128, 132 are 2 while open). Choosing On, Stand by
+    /// or Restart is wrong: the choice is undone, the five after-effects come back and one of the
+    /// 5 points is lost (at none left the game ends). With all five off, Off and Shut down chosen,
+    /// the screen goes off (3).
+    /// </summary>
+    internal static void Minigame2_9OnMouseUp(CMinigame2_9* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        if (m[12] != 0)
+        {
+            return;
+        }
+        var model = (CModel*)*(int*)(m + 4);
+        int state = *(int*)(m + 24);
+        switch (ShutdownTopRowHit(m, 60, point, state, state == 0 || state == 2))
+        {
+            case TopRowBack:
+                dfp(model);
+                return;
+            case TopRowRestart:
+                dai((int*)m);
+                return;
+            case TopRowSound:
+                dey(model);
+                return;
+            case TopRowHelp:
+                *(int*)(m + 24) = 2;
+                return;
+            case TopRowStart:
+                *(int*)(m + 24) = 1;
+                return;
+        }
+        var places = (CPoint*)(m + 196);
+        if (state == 0 || state == 2)
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                if (dak(minigame, point, places[i]))
+                {
+                    *(int*)(m + 24) = 1;
+                    break;
+                }
+            }
+        }
+        else if (state == 1)
+        {
+            var effects = (CDropDownMenu*)*(int*)(m + 88);
+            var action = (CDropDownMenu*)*(int*)(m + 92);
+            int effect = DropDownMenuClick(effects, point), act = DropDownMenuClick(action, point);
+            *(int*)(m + 128) = *((byte*)effects + 16) != 0 ? 2 : 0;
+            *(int*)(m + 132) = *((byte*)action + 16) != 0 ? 2 : 0;
+            for (int i = 0; i < 5; i++)
+            {
+                if (dak(minigame, point, places[i]))
+                {
+                    m[682 + i] = 1;
+                }
+            }
+            if (effect == 0)
+            {
+                Minigame2_9Wrong(m, effects);
+            }
+            else if (act == 0 || act == 1)
+            {
+                Minigame2_9Wrong(m, action);
+            }
+            else if (Minigame2_9EffectsOff(m) && DropDownMenuGetChoice(effects) == 1 && DropDownMenuGetChoice(action) == 2)
+            {
+                *(int*)(m + 24) = 3;
+            }
+        }
+        else if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 84), point);
+        }
+    }
+
+    private static bool Minigame2_9EffectsOff(byte* m)
+    {
+        for (int i = 682; i <= 686; i++)
+        {
+            if (m[i] == 0)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>A wrong choice: undone (the menu's chosen item at +24 back to none), the after-effects back on, a point lost.</summary>
+    private static void Minigame2_9Wrong(byte* m, CDropDownMenu* menu)
+    {
+        *(int*)((byte*)menu + 24) = -1;
+        *(int*)(m + 682) = 0;
+        m[686] = 0;
+        ceq(*(int*)(m + 52), 3f);
+        *(int*)(m + 240) += 1;
+        if (*(int*)(m + 240) == 5)
+        {
+            ShutdownEnd(m, 84, 24, 8, 0);
+        }
+    }
+
+    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => Minigame2_9OnMouseUp((CMinigame2_9*)ShutdownControllerMinigame(controller, 8), point);
+
+    /// <summary>CMinigame2_9 acts on release, as the minigames whose onMouseDown is empty; a press does nothing.</summary>
+    internal static void daw(CMinigame2_9Controller* controller, CPoint point)
+    {
+    }
 }
