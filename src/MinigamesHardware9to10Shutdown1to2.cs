@@ -3,6 +3,159 @@ using System;
 
 internal unsafe partial class Module1
 {
+    // The pieces these four minigames share. The top row is given as the offsets of its five
+    // buttons in the order back (80,52), sound (w-346,52), start/next (w-250,52), help (w-154,52)
+    // and restart (w-58,52).
+    private static readonly string[] HwsTopRowNames = { "topbar_back", "topbar_sound", "topbar_next", "topbar_help", "topbar_restart" };
+    private static readonly int[] HwsTopRowX = { 80, -346, -250, -154, -58 };
+
+    private static ref int HwsInt(void* minigame, int offset) => ref *(int*)((byte*)minigame + offset);
+    private static CClickableImage* HwsImage(void* minigame, int offset) => (CClickableImage*)*(int*)((byte*)minigame + offset);
+    private static CCustomButton* HwsButton(void* minigame, int offset) => (CCustomButton*)*(int*)((byte*)minigame + offset);
+    private static CRewardScene* HwsScene(void* minigame, int offset) => (CRewardScene*)*(int*)((byte*)minigame + offset);
+    private static CModel* HwsModel(void* minigame) => (CModel*)*(int*)((byte*)minigame + 4);
+    private static CPoint HwsPlace(void* minigame, int offset) => *(CPoint*)((byte*)minigame + offset);
+
+    /// <summary>The minigame a controller drives: its slot in the current category's vector.</summary>
+    private static void* HwsControlled(void* controller, uint index) => (void*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
+
+    private static int HwsNewImage(string name)
+    {
+        sbyte* file = Text(name + ".png");
+        var image = cej((CClickableImage*)@new(32), file);
+        delete(file);
+        return (int)image;
+    }
+
+    private static int HwsNewButton(string name)
+    {
+        sbyte* file = Text(name + ".png");
+        sbyte* lit = Text(name + "_lit.png");
+        var button = CustomButtonConstruct((CCustomButton*)@new(12), file, lit);
+        delete(file);
+        delete(lit);
+        return (int)button;
+    }
+
+    private static void HwsSetPlace(void* minigame, int offset, int x, int y)
+    {
+        HwsInt(minigame, offset) = x;
+        HwsInt(minigame, offset + 4) = y;
+    }
+
+    /// <summary>The top row's buttons. Where the teardown does not free the fifth, it is made once and kept.</summary>
+    private static void HwsBuildTopRow(void* minigame, int[] offsets, bool fifthKept)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            if (i < 4 || !fifthKept || HwsInt(minigame, offsets[4]) == 0)
+            {
+                HwsInt(minigame, offsets[i]) = HwsNewButton(HwsTopRowNames[i]);
+            }
+        }
+    }
+
+    private static void HwsPlaceTopRow(void* minigame, int[] offsets, int w)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            cgu(HwsButton(minigame, offsets[i]), i == 0 ? 80 : w + HwsTopRowX[i], 52);
+        }
+    }
+
+    /// <summary>
+    /// As the first commit's draws show the row: sound only in play (state 1), start/next in the
+    /// states of its mask (bit n for state n; cvk: 0, 2 and 3), the others always.
+    /// </summary>
+    private static bool HwsTopRowShown(int role, int state, int nextStates)
+    {
+        if (role == 1)
+        {
+            return state == 1;
+        }
+        return role != 2 || (nextStates >> state & 1) != 0;
+    }
+
+    private static void HwsDrawTopRow(void* minigame, int[] offsets, int state, int nextStates)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            if (HwsTopRowShown(i, state, nextStates))
+            {
+                cgw(HwsButton(minigame, offsets[i]));
+            }
+        }
+    }
+
+    /// <summary>The role of the shown top-row button under the point, or -1.</summary>
+    private static int HwsTopRowHit(void* minigame, int[] offsets, int state, int nextStates, CPoint point)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            if (HwsTopRowShown(i, state, nextStates) && cgt(HwsButton(minigame, offsets[i]), point))
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    /// <summary>The hover of cuk: every button unlit, then the first one under the point lit, with the hand.</summary>
+    private static bool HwsHoverTopRow(void* minigame, int[] offsets, CPoint point)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            cgq(HwsButton(minigame, offsets[i]), false);
+        }
+        for (int i = 0; i < 5; i++)
+        {
+            if (cgt(HwsButton(minigame, offsets[i]), point))
+            {
+                cgq(HwsButton(minigame, offsets[i]), true);
+                deu(HwsModel(minigame), CursorState.Hand);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>Lines of black text, 22 pixels apart, from (x, y).</summary>
+    private static void HwsText(void* minigame, int x, int y, params string[] lines)
+    {
+        glDisable(3553u);
+        glColor4f(0f, 0f, 0f, 1f);
+        for (int i = 0; i < lines.Length; i++)
+        {
+            sbyte* text = Text(lines[i]);
+            dfq(HwsModel(minigame), x, y + i * 22, (void*)7, text);
+            delete(text);
+        }
+        glEnable(3553u);
+    }
+
+    /// <summary>The intro card over the dimmed screen (states 0 and 2), placed as in cvk, with its text.</summary>
+    private static void HwsDrawCard(void* minigame, int card, int w, int h, params string[] lines)
+    {
+        dfr(HwsModel(minigame), w, h);
+        cer(HwsImage(minigame, card), w / 2 - 9, h / 2 - 120);
+        ceu(HwsImage(minigame, card));
+        HwsText(minigame, w / 2 - 250, h / 2 - 210, lines);
+    }
+
+    /// <summary>The end: the points to the reward scene (which hands them to the model), to the score table, and state 4.</summary>
+    private static void HwsReward(void* minigame, int state, int scene, int category, int level, int points)
+    {
+        dij(HwsScene(minigame, scene), points);
+        dfg(HwsModel(minigame), category, level, points);
+        HwsInt(minigame, state) = 4;
+    }
+
+    // CMinigame1_9, the horn. +24 state (0 intro, 1 play, 2 failed, 4 reward scene), +36 background,
+    // +40 intro card, +44 panel, +112 the horn; top row +56 back, +60 sound, +68 next, +64 help,
+    // +72 restart (not freed by ctm: made once); +76 honks asked, +80 honks made, +84 round,
+    // +88 rounds right, +92 reward scene. Three rounds: honk as many times as asked, then Next.
+    private static readonly int[] HornTopRow = { 56, 60, 68, 64, 72 };
+
     /// <summary>
     /// CMinigame1_9::CMinigame1_9: the model at +4, its image for the sub menu at +8, and the build
     /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
@@ -14,7 +167,168 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame1_9Draw(CMinigame1_9* minigame, int w, int h) => throw new NotImplementedException("Minigame1_9Draw: CMinigame1_9 draw");
+
+    /// <summary>What ctm frees, the reward scene, and a new game.</summary>
+    private static void Minigame1_9Build(CMinigame1_9* minigame)
+    {
+        HwsInt(minigame, 36) = HwsNewImage("horn_background");
+        HwsInt(minigame, 40) = HwsNewImage("horn_intro");
+        HwsInt(minigame, 44) = HwsNewImage("horn_panel");
+        HwsInt(minigame, 112) = HwsNewImage("horn_horn");
+        HwsBuildTopRow(minigame, HornTopRow, true);
+        HwsInt(minigame, 92) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        Minigame1_9NewGame(minigame);
+        *((byte*)minigame + 12) = 0;
+    }
+
+    private static void Minigame1_9NewGame(CMinigame1_9* minigame)
+    {
+        HwsInt(minigame, 76) = rand() % 5 + 1;
+        HwsInt(minigame, 80) = 0;
+        HwsInt(minigame, 84) = 0;
+        HwsInt(minigame, 88) = 0;
+    }
+
+    internal static void Minigame1_9Draw(CMinigame1_9* minigame, int w, int h)
+    {
+        HwsInt(minigame, 16) = w;
+        HwsInt(minigame, 20) = h;
+        if (*((byte*)minigame + 12) != 0)
+        {
+            Minigame1_9Build(minigame);
+        }
+        int state = HwsInt(minigame, 24);
+        var horn = HwsImage(minigame, 112);
+        HwsPlaceTopRow(minigame, HornTopRow, w);
+        cer(HwsImage(minigame, 44), w / 2, h / 2 + 30);
+        cer(horn, w / 2, h / 2 + 90);
+        cev(HwsImage(minigame, 36), w, h);
+        if (state == 4)
+        {
+            dik(HwsScene(minigame, 92), 3);
+            dip(HwsScene(minigame, 92), w, h);
+        }
+        else
+        {
+            ceu(HwsImage(minigame, 44));
+            // A honk swells the horn, which settles back over a few frames.
+            ceq(horn, Math.Max(1f, cem(horn) - 0.05f));
+            ceu(horn);
+            if (state == 1)
+            {
+                HwsText(minigame, w / 2 - 290, h / 2 - 130, "Round " + (HwsInt(minigame, 84) + 1) + " of 3: honk the horn "
+                    + HwsInt(minigame, 76) + " times, then press Next.");
+            }
+            else if (state == 0)
+            {
+                HwsDrawCard(minigame, 40, w, h, "The computer's horn needs a test.", "Each round asks for a number of honks:",
+                    "click the horn that many times, then press Next.", "Three rounds; each right one gives a point.", "Press Next to start.");
+            }
+            else
+            {
+                HwsDrawCard(minigame, 40, w, h, "No round was right.", "Press Next to try again.");
+            }
+        }
+        HwsDrawTopRow(minigame, HornTopRow, state, 0b0111);
+    }
+
+    /// <summary>Next in play: the round is right when the honks match, and after the third the game ends.</summary>
+    private static void Minigame1_9EndRound(CMinigame1_9* minigame)
+    {
+        if (HwsInt(minigame, 80) == HwsInt(minigame, 76))
+        {
+            HwsInt(minigame, 88)++;
+        }
+        HwsInt(minigame, 76) = rand() % 5 + 1;
+        HwsInt(minigame, 80) = 0;
+        if (++HwsInt(minigame, 84) == 3)
+        {
+            if (HwsInt(minigame, 88) == 0)
+            {
+                HwsInt(minigame, 24) = 2;
+            }
+            else
+            {
+                HwsReward(minigame, 24, 92, 0, 8, HwsInt(minigame, 88));
+            }
+        }
+    }
+
+    private static void Minigame1_9OnMouseUp(CMinigame1_9* minigame, CPoint point)
+    {
+        if (*((byte*)minigame + 12) != 0)
+        {
+            return;
+        }
+        int state = HwsInt(minigame, 24);
+        switch (HwsTopRowHit(minigame, HornTopRow, state, 0b0111, point))
+        {
+            case 0: dfp(HwsModel(minigame)); return;
+            case 1: dey(HwsModel(minigame)); return;
+            case 2:
+                if (state == 1)
+                {
+                    Minigame1_9EndRound(minigame);
+                }
+                else
+                {
+                    if (state == 2)
+                    {
+                        Minigame1_9NewGame(minigame);
+                    }
+                    HwsInt(minigame, 24) = 1;
+                }
+                return;
+            // Help shows the intro card again; Next goes back to the round.
+            case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
+            case 4: ctm(minigame); return;
+        }
+        if (state == 1 && ces(HwsImage(minigame, 112), point))
+        {
+            HwsInt(minigame, 80)++;
+            dfa(HwsModel(minigame));
+            ceq(HwsImage(minigame, 112), 1.25f);
+        }
+        else if (state == 4)
+        {
+            dim(HwsScene(minigame, 92), point);
+        }
+    }
+
+    private static void Minigame1_9OnMouseMove(CMinigame1_9* minigame, CPoint point)
+    {
+        deu(HwsModel(minigame), CursorState.Normal);
+        if (*((byte*)minigame + 12) != 0 || HwsHoverTopRow(minigame, HornTopRow, point))
+        {
+            return;
+        }
+        if (HwsInt(minigame, 24) == 1 && ces(HwsImage(minigame, 112), point))
+        {
+            deu(HwsModel(minigame), CursorState.Hand);
+        }
+        else if (HwsInt(minigame, 24) == 4)
+        {
+            din(HwsScene(minigame, 92), point);
+        }
+    }
+
+    internal static void ctx(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseMove((CMinigame1_9*)HwsControlled(controller, 8), point);
+    internal static void cty(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseUp((CMinigame1_9*)HwsControlled(controller, 8), point);
+
+    /// <summary>A press does nothing: the horn acts on release.</summary>
+    internal static void ctz(CMinigame1_9Controller* controller, CPoint point)
+    {
+    }
+
+    // CMinigame1_10, the backdoor: the back of the computer, four ports (+72..+84) labelled with
+    // the cables' names (CStrings +140..+152, shuffled after each answer). Eight cables are asked
+    // for, each name twice; a click on a port is right when its label is the name (cnt). The pairs
+    // +108/+112 .. +132/+136 hold a name's first and second right answer: both give its mark (cnr).
+    // +24 state (0 intro, 1 play, 2 failed, 3 results, 4 reward scene), +28 cable asked (0..7),
+    // +32 right answers, +36 reward scene, +40 background, +44 intro card, +48 title, +56 panel,
+    // +164 mark; top row +88 back, +92 sound, +60 next (cno), +96 help, +100 restart.
+    private static readonly int[] BackdoorTopRow = { 88, 92, 60, 96, 100 };
+    private static readonly string[] BackdoorCables = { "Screen", "Keyboard", "Mouse", "Printer" };
 
     /// <summary>
     /// CMinigame1_10::CMinigame1_10: the model at +4, its image for the sub menu at +8, and the build
@@ -27,7 +341,210 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame1_10Draw(CMinigame1_10* minigame, int w, int h) => throw new NotImplementedException("Minigame1_10Draw: CMinigame1_10 draw");
+
+    private static void Minigame1_10Build(CMinigame1_10* minigame)
+    {
+        HwsInt(minigame, 40) = HwsNewImage("backdoor_background");
+        HwsInt(minigame, 44) = HwsNewImage("backdoor_intro");
+        HwsInt(minigame, 48) = HwsNewImage("backdoor_title");
+        HwsInt(minigame, 56) = HwsNewImage("backdoor_panel");
+        for (int i = 0; i < 4; i++)
+        {
+            HwsInt(minigame, 72 + i * 4) = HwsNewImage("backdoor_port" + i);
+            CStringSet((ATL.at*)((byte*)minigame + 140 + i * 4), BackdoorCables[i]);
+        }
+        HwsInt(minigame, 164) = HwsNewImage("backdoor_mark");
+        HwsBuildTopRow(minigame, BackdoorTopRow, false);
+        HwsInt(minigame, 36) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        Minigame1_10NewGame(minigame);
+        *((byte*)minigame + 12) = 0;
+    }
+
+    private static void Minigame1_10NewGame(CMinigame1_10* minigame)
+    {
+        HwsInt(minigame, 28) = 0;
+        HwsInt(minigame, 32) = 0;
+        for (int offset = 108; offset <= 136; offset += 4)
+        {
+            HwsInt(minigame, offset) = 0;
+        }
+        Minigame1_10Shuffle(minigame);
+    }
+
+    /// <summary>The labels change ports: their CStrings (one pointer each) are shuffled.</summary>
+    private static void Minigame1_10Shuffle(CMinigame1_10* minigame)
+    {
+        for (int i = 3; i > 0; i--)
+        {
+            int j = rand() % (i + 1), label = HwsInt(minigame, 140 + i * 4);
+            HwsInt(minigame, 140 + i * 4) = HwsInt(minigame, 140 + j * 4);
+            HwsInt(minigame, 140 + j * 4) = label;
+        }
+    }
+
+    /// <summary>An answer: the port clicked, or -1 when Next skips the cable.</summary>
+    private static void Minigame1_10Answer(CMinigame1_10* minigame, int port)
+    {
+        int asked = HwsInt(minigame, 28), cable = asked % 4;
+        sbyte* name = Text(BackdoorCables[cable]);
+        if (port >= 0 && cnt((ATL.at*)((byte*)minigame + 140 + port * 4), name))
+        {
+            HwsInt(minigame, 32)++;
+            HwsInt(minigame, 108 + cable * 8 + asked / 4 * 4) = 1;
+            // A name right twice gets its mark, which lands big and shrinks into place (cnr).
+            if (asked >= 4 && HwsInt(minigame, 108 + cable * 8) == 1)
+            {
+                ceq(HwsImage(minigame, 164), 4f);
+            }
+        }
+        delete(name);
+        HwsInt(minigame, 28) = ++asked;
+        Minigame1_10Shuffle(minigame);
+        if (asked == 8)
+        {
+            HwsInt(minigame, 24) = HwsInt(minigame, 32) < 4 ? 2 : 3;
+        }
+    }
+
+    internal static void Minigame1_10Draw(CMinigame1_10* minigame, int w, int h)
+    {
+        HwsInt(minigame, 16) = w;
+        HwsInt(minigame, 20) = h;
+        if (*((byte*)minigame + 12) != 0)
+        {
+            Minigame1_10Build(minigame);
+        }
+        int state = HwsInt(minigame, 24), cx = w / 2, cy = h / 2;
+        HwsPlaceTopRow(minigame, BackdoorTopRow, w);
+        cer(HwsImage(minigame, 48), cx, 56);
+        ceq(HwsImage(minigame, 48), 2f);
+        cer(HwsImage(minigame, 56), cx, cy + 40);
+        cev(HwsImage(minigame, 40), w, h);
+        if (state == 4)
+        {
+            dik(HwsScene(minigame, 36), 8);
+            dip(HwsScene(minigame, 36), w, h);
+        }
+        else
+        {
+            ceu(HwsImage(minigame, 56));
+            if (state == 3)
+            {
+                HwsText(minigame, cx - 250, cy, "You plugged " + HwsInt(minigame, 32) + " of 8 cables into the right port.", "Press Next.");
+            }
+            else
+            {
+                for (int j = 0; j < 4; j++)
+                {
+                    cer(HwsImage(minigame, 72 + j * 4), cx - 240 + j * 160, cy + 40);
+                    ceu(HwsImage(minigame, 72 + j * 4));
+                    HwsText(minigame, cx - 280 + j * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + j * 4)));
+                }
+                if (state == 1)
+                {
+                    HwsText(minigame, cx - 300, cy - 110, "Cable " + (HwsInt(minigame, 28) + 1) + " of 8: plug in the "
+                        + BackdoorCables[HwsInt(minigame, 28) % 4] + " cable. Click its port.");
+                }
+            }
+            if (state == 1 || state == 3)
+            {
+                cnr(minigame, w, h);
+                ceu(HwsImage(minigame, 48));
+            }
+            else if (state == 0)
+            {
+                HwsDrawCard(minigame, 44, w, h, "Behind the computer, four ports wait for cables.", "When a cable is named, click the port",
+                    "labelled with its name. The labels move each time.", "Eight cables; each right one gives a point.", "Press Next to start.");
+            }
+            else
+            {
+                HwsDrawCard(minigame, 44, w, h, "Fewer than four cables found their port.", "Press Next to try again.");
+            }
+        }
+        HwsDrawTopRow(minigame, BackdoorTopRow, state, 0b1111);
+    }
+
+    private static void Minigame1_10OnMouseUp(CMinigame1_10* minigame, CPoint point)
+    {
+        if (*((byte*)minigame + 12) != 0)
+        {
+            return;
+        }
+        int state = HwsInt(minigame, 24);
+        switch (HwsTopRowHit(minigame, BackdoorTopRow, state, 0b1111, point))
+        {
+            case 0: dfp(HwsModel(minigame)); return;
+            case 1: dey(HwsModel(minigame)); return;
+            case 2:
+                if (state == 1)
+                {
+                    Minigame1_10Answer(minigame, -1);
+                }
+                else if (state == 3)
+                {
+                    HwsReward(minigame, 24, 36, 0, 9, HwsInt(minigame, 32));
+                }
+                else
+                {
+                    if (state == 2)
+                    {
+                        Minigame1_10NewGame(minigame);
+                    }
+                    HwsInt(minigame, 24) = 1;
+                }
+                return;
+            case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
+            case 4: cni(minigame); return;
+        }
+        if (state == 4)
+        {
+            dim(HwsScene(minigame, 36), point);
+            return;
+        }
+        for (int j = 0; j < 4 && state == 1; j++)
+        {
+            if (ces(HwsImage(minigame, 72 + j * 4), point))
+            {
+                Minigame1_10Answer(minigame, j);
+                return;
+            }
+        }
+    }
+
+    private static void Minigame1_10OnMouseMove(CMinigame1_10* minigame, CPoint point)
+    {
+        deu(HwsModel(minigame), CursorState.Normal);
+        if (*((byte*)minigame + 12) != 0 || HwsHoverTopRow(minigame, BackdoorTopRow, point))
+        {
+            return;
+        }
+        if (HwsInt(minigame, 24) == 4)
+        {
+            din(HwsScene(minigame, 36), point);
+        }
+        for (int j = 0; j < 4 && HwsInt(minigame, 24) == 1; j++)
+        {
+            if (ces(HwsImage(minigame, 72 + j * 4), point))
+            {
+                deu(HwsModel(minigame), CursorState.Hand);
+            }
+        }
+    }
+
+    internal static void cnw(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseMove((CMinigame1_10*)HwsControlled(controller, 9), point);
+    internal static void cnx(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseUp((CMinigame1_10*)HwsControlled(controller, 9), point);
+    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => cno((CMinigame1_10*)HwsControlled(controller, 9), point);
+
+    // CMinigame2_1, the start menu shutdown: a desktop (+44) whose Start button (place 0 of the 58
+    // at +156) opens a start menu (+52, faded in by cuh) of 57 programs (places 1 to 57). One of
+    // them, at a new place each time (+88), is "Shut Down..."; it opens the drop-down menu +84,
+    // where "Shut down" turns the computer off: the desktop fades out (state 3), then the reward
+    // scene. Any other program or choice is a mistake (+96); the third fails the game (state 2).
+    // +24 state, +92 step (0 desktop, 1 start menu, 2 drop-down), +32 background, +36 intro card,
+    // +76 crosshairs on the Start button, +80 reward scene; top row +56 back, +60 sound, +68 start,
+    // +64 help, +72 restart (not freed by cuc: made once).
+    private static readonly int[] StartMenuTopRow = { 56, 60, 68, 64, 72 };
+    private static readonly string[] StartMenuChoices = { "Stand by", "Shut down", "Restart", "Log off" };
 
     /// <summary>
     /// CMinigame2_1::CMinigame2_1: the model at +4, its image for the sub menu at +8, and the build
@@ -40,7 +557,227 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame2_1Draw(CMinigame2_1* minigame, int w, int h) => throw new NotImplementedException("Minigame2_1Draw: CMinigame2_1 draw");
+
+    private static void Minigame2_1Build(CMinigame2_1* minigame)
+    {
+        HwsInt(minigame, 32) = HwsNewImage("startmenu_background");
+        HwsInt(minigame, 36) = HwsNewImage("startmenu_intro");
+        HwsInt(minigame, 44) = HwsNewImage("startmenu_desktop");
+        HwsInt(minigame, 52) = HwsNewImage("startmenu_menu");
+        HwsBuildTopRow(minigame, StartMenuTopRow, true);
+        sbyte* text = Text("startmenu_crosshairs.png");
+        HwsInt(minigame, 76) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), text);
+        delete(text);
+        HwsInt(minigame, 80) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        text = Text("What do you want the computer to do?");
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), HwsModel(minigame), text, 330);
+        delete(text);
+        foreach (string choice in StartMenuChoices)
+        {
+            text = Text(choice);
+            DropDownMenuAddItem(menu, text);
+            delete(text);
+        }
+        HwsInt(minigame, 84) = (int)menu;
+        HwsInt(minigame, 92) = 0;
+        HwsInt(minigame, 96) = 0;
+        *((byte*)minigame + 12) = 0;
+    }
+
+    /// <summary>Places: the Start button at the desktop's bottom left, the menu's three columns of 19 above it.</summary>
+    private static void Minigame2_1Layout(CMinigame2_1* minigame, int w, int h)
+    {
+        int left = w / 2 - 430, bottom = h / 2 + 300;
+        HwsPlaceTopRow(minigame, StartMenuTopRow, w);
+        cer(HwsImage(minigame, 44), w / 2, h / 2 + 40);
+        cer(HwsImage(minigame, 52), left + 255, bottom - 229);
+        HwsSetPlace(minigame, 156, left + 50, bottom);
+        for (int i = 1; i < 58; i++)
+        {
+            HwsSetPlace(minigame, 156 + i * 8, left + 85 + (i - 1) / 19 * 170, bottom - 427 + (i - 1) % 19 * 22);
+        }
+        CrosshairsIconSetPosition((CCrosshairsIcon*)HwsInt(minigame, 76), left + 50, bottom);
+        DropDownMenuSetPosition((CDropDownMenu*)HwsInt(minigame, 84), w / 2 - 165, h / 2 - 60);
+    }
+
+    /// <summary>The hit test of a place: a menu line, 160 by 20 pixels, centred on it.</summary>
+    internal static bool cuf(CMinigame2_1* minigame, CPoint point, CPoint target)
+    {
+        return Math.Abs(point.x - target.x) <= 80 && Math.Abs(point.y - target.y) <= 10;
+    }
+
+    internal static void Minigame2_1Draw(CMinigame2_1* minigame, int w, int h)
+    {
+        HwsInt(minigame, 16) = w;
+        HwsInt(minigame, 20) = h;
+        if (*((byte*)minigame + 12) != 0)
+        {
+            Minigame2_1Build(minigame);
+        }
+        Minigame2_1Layout(minigame, w, h);
+        int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
+        cev(HwsImage(minigame, 32), w, h);
+        if (state == 4)
+        {
+            dik(HwsScene(minigame, 80), 5);
+            dip(HwsScene(minigame, 80), w, h);
+        }
+        else if (state == 3)
+        {
+            // Shut down: the desktop fades out, then the reward scene: 5 points less the mistakes.
+            cuh(minigame, HwsImage(minigame, 44), 0);
+            if (*(float*)((byte*)minigame + 624) <= 0f)
+            {
+                HwsReward(minigame, 24, 80, 1, 0, 5 - HwsInt(minigame, 96));
+            }
+        }
+        else
+        {
+            ceu(HwsImage(minigame, 44));
+            if (step == 0)
+            {
+                CrosshairsIconDraw((CCrosshairsIcon*)HwsInt(minigame, 76));
+            }
+            CPoint start = HwsPlace(minigame, 156);
+            HwsText(minigame, start.x - 25, start.y + 6, "Start");
+            if (step == 1)
+            {
+                cuh(minigame, HwsImage(minigame, 52), int.MaxValue);
+                int shutDown = HwsInt(minigame, 88);
+                for (int i = 1; i < 58; i++)
+                {
+                    CPoint place = HwsPlace(minigame, 156 + i * 8);
+                    HwsText(minigame, place.x - 75, place.y + 6, i == shutDown ? "Shut Down..." : "Program " + (i < shutDown ? i : i - 1));
+                }
+            }
+            else if (step == 2)
+            {
+                DropDownMenuDraw((CDropDownMenu*)HwsInt(minigame, 84));
+            }
+            if (state == 0)
+            {
+                HwsDrawCard(minigame, 36, w, h, "Shut the computer down from its start menu.", "Click Start, find Shut Down... among the programs,",
+                    "then choose Shut down in the list that opens.", "Three wrong clicks and you start again.", "Press Next to start.");
+            }
+            else if (state == 2)
+            {
+                HwsDrawCard(minigame, 36, w, h, "Three wrong clicks: the computer is still on.", "Press Next to try again.");
+            }
+        }
+        HwsDrawTopRow(minigame, StartMenuTopRow, state, 0b0101);
+    }
+
+    /// <summary>A wrong program or choice: back to the desktop; the third fails the game.</summary>
+    private static void Minigame2_1Mistake(CMinigame2_1* minigame)
+    {
+        HwsInt(minigame, 92) = 0;
+        // The drop-down menu forgets its choice (+24).
+        *(int*)(HwsInt(minigame, 84) + 24) = -1;
+        if (++HwsInt(minigame, 96) == 3)
+        {
+            HwsInt(minigame, 24) = 2;
+        }
+    }
+
+    private static void Minigame2_1OnMouseUp(CMinigame2_1* minigame, CPoint point)
+    {
+        if (*((byte*)minigame + 12) != 0)
+        {
+            return;
+        }
+        int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
+        switch (HwsTopRowHit(minigame, StartMenuTopRow, state, 0b0101, point))
+        {
+            case 0: dfp(HwsModel(minigame)); return;
+            case 1: dey(HwsModel(minigame)); return;
+            case 2:
+                if (state == 2)
+                {
+                    HwsInt(minigame, 92) = 0;
+                    HwsInt(minigame, 96) = 0;
+                }
+                HwsInt(minigame, 24) = 1;
+                return;
+            case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
+            case 4: cuc(minigame); return;
+        }
+        if (state == 4)
+        {
+            dim(HwsScene(minigame, 80), point);
+        }
+        if (state != 1)
+        {
+            return;
+        }
+        if (step == 2)
+        {
+            int choice = DropDownMenuClick((CDropDownMenu*)HwsInt(minigame, 84), point);
+            if (choice == 1)
+            {
+                HwsInt(minigame, 24) = 3;
+                *(float*)((byte*)minigame + 624) = 1f;
+                HwsInt(minigame, 628) = 0;
+            }
+            else if (choice >= 0)
+            {
+                Minigame2_1Mistake(minigame);
+            }
+        }
+        else if (step == 1)
+        {
+            // Shut Down... opens the choice, another program is a mistake, a click beside the menu closes it.
+            HwsInt(minigame, 92) = 0;
+            for (int i = 1; i < 58; i++)
+            {
+                if (cuf(minigame, point, HwsPlace(minigame, 156 + i * 8)))
+                {
+                    if (i == HwsInt(minigame, 88))
+                    {
+                        HwsInt(minigame, 92) = 2;
+                    }
+                    else
+                    {
+                        Minigame2_1Mistake(minigame);
+                    }
+                    return;
+                }
+            }
+        }
+        else if (cuf(minigame, point, HwsPlace(minigame, 156)))
+        {
+            // The menu opens, fading in, with Shut Down... at a new place.
+            HwsInt(minigame, 92) = 1;
+            HwsInt(minigame, 88) = 1 + rand() % 57;
+            *(float*)((byte*)minigame + 624) = 0f;
+            HwsInt(minigame, 628) = 0;
+        }
+    }
+
+    internal static void cus(CMinigame2_1Controller* controller, CPoint point) => Minigame2_1OnMouseUp((CMinigame2_1*)HwsControlled(controller, 0), point);
+
+    /// <summary>A press does nothing: the start menu acts on release.</summary>
+    internal static void cut(CMinigame2_1Controller* controller, CPoint point)
+    {
+    }
+
+    // CMinigame2_2, the after-effect on shutdown: the computer is off, yet its screen (+84 on the
+    // monitor +96) keeps a glowing spot (+140) at one of six places (+156, the current one +204).
+    // A click on the spot wipes it and it moves (+208 wipes); a click on the monitor beside it
+    // loses a mark (flags +148..+152, +212 misses). Five wipes end the game (state 3, the marks
+    // left; then the reward scene, 2 points and 1 a mark left); five misses fail it (state 2).
+    // Page +80: 0 play, 3 to 5 the help pages (texts +24..+72). Top row +112 back, +116 sound,
+    // +124 next, +120 help, +128 restart; +84, +140 and +128 are not freed by cuw: made once.
+    private static readonly int[] AfterEffectTopRow = { 112, 116, 124, 120, 128 };
+    private static readonly string[] AfterEffectHelp =
+    {
+        "The computer is off, yet its screen still glows:", "a bright spot stays on the glass.",
+        "Click the spot to wipe it away; it then moves.", "Wipe it five times to finish.",
+        "A click on the screen beside the spot", "costs one of your five marks.",
+        "Finishing gives 2 points, and 1 more", "for each mark you still have.",
+        "Lose all five marks and you start again.", "Next starts the game or goes on.",
+        "The sound button turns the sound on or off.", "The left button goes back to the menu.",
+        "Press Help again to go back to the screen.",
+    };
 
     /// <summary>
     /// CMinigame2_2::CMinigame2_2: the model at +4, its image for the sub menu at +8, and the build
@@ -53,19 +790,129 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void ctx(CMinigame1_9Controller* controller, CPoint point) => throw new NotImplementedException("ctx: the controller of CMinigame1_9: onMouseMove");
-    internal static void cty(CMinigame1_9Controller* controller, CPoint point) => throw new NotImplementedException("cty: the controller of CMinigame1_9: onMouseUp");
-    internal static void ctz(CMinigame1_9Controller* controller, CPoint point) => throw new NotImplementedException("ctz: the controller of CMinigame1_9: onMouseDown");
-    internal static void cnw(CMinigame1_10Controller* controller, CPoint point) => throw new NotImplementedException("cnw: the controller of CMinigame1_10: onMouseMove");
-    internal static void cnx(CMinigame1_10Controller* controller, CPoint point) => throw new NotImplementedException("cnx: the controller of CMinigame1_10: onMouseUp");
-    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => throw new NotImplementedException("cny: the controller of CMinigame1_10: onMouseDown");
-    internal static bool cuf(CMinigame2_1* minigame, CPoint point, CPoint target) => throw new NotImplementedException("cuf: CMinigame2_1: hit test of a point against a place");
-    internal static void cus(CMinigame2_1Controller* controller, CPoint point) => throw new NotImplementedException("cus: the controller of CMinigame2_1: onMouseUp");
-    internal static void cut(CMinigame2_1Controller* controller, CPoint point) => throw new NotImplementedException("cut: the controller of CMinigame2_1: onMouseDown");
-    internal static void cuv(CMinigame2_2* minigame) => throw new NotImplementedException("cuv: CMinigame2_2: build of its images, buttons and texts");
-    internal static void cux(CMinigame2_2* minigame, int w, int h) => throw new NotImplementedException("cux: CMinigame2_2: layout of its parts for the screen size");
-    internal static bool cuy(CMinigame2_2* minigame, CPoint point, CPoint target) => throw new NotImplementedException("cuy: CMinigame2_2: hit test of a point against a place");
-    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => throw new NotImplementedException("cvn: the controller of CMinigame2_2: onMouseMove");
-    internal static void cvo(CMinigame2_2Controller* controller, CPoint point) => throw new NotImplementedException("cvo: the controller of CMinigame2_2: onMouseUp");
-    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => throw new NotImplementedException("cvp: the controller of CMinigame2_2: onMouseDown");
+
+    /// <summary>CMinigame2_2's build: what cuw frees and what cvk draws, its help texts, a new game.</summary>
+    internal static void cuv(CMinigame2_2* minigame)
+    {
+        HwsInt(minigame, 88) = HwsNewImage("aftereffect_background");
+        HwsInt(minigame, 92) = HwsNewImage("aftereffect_intro");
+        HwsInt(minigame, 96) = HwsNewImage("aftereffect_panel");
+        HwsInt(minigame, 100) = HwsNewImage("aftereffect_scene");
+        HwsInt(minigame, 104) = HwsNewImage("aftereffect_title");
+        HwsInt(minigame, 108) = HwsNewImage("aftereffect_hint");
+        HwsInt(minigame, 144) = HwsNewImage("aftereffect_mark");
+        if (HwsInt(minigame, 84) == 0)
+        {
+            HwsInt(minigame, 84) = HwsNewImage("aftereffect_screen");
+            HwsInt(minigame, 140) = HwsNewImage("aftereffect_spot");
+        }
+        HwsBuildTopRow(minigame, AfterEffectTopRow, true);
+        sbyte* text = Text("aftereffect_crosshairs.png");
+        HwsInt(minigame, 132) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), text);
+        delete(text);
+        HwsInt(minigame, 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        for (int i = 0; i < 13; i++)
+        {
+            CStringSet((ATL.at*)((byte*)minigame + 24 + i * 4), AfterEffectHelp[i]);
+        }
+        Minigame2_2NewGame(minigame);
+        *((byte*)minigame + 12) = 0;
+    }
+
+    private static void Minigame2_2NewGame(CMinigame2_2* minigame)
+    {
+        HwsInt(minigame, 80) = 0;
+        HwsInt(minigame, 148) = 0;
+        *((byte*)minigame + 152) = 0;
+        HwsInt(minigame, 204) = 0;
+        HwsInt(minigame, 208) = 0;
+        HwsInt(minigame, 212) = 0;
+        cer(HwsImage(minigame, 140), HwsInt(minigame, 156), HwsInt(minigame, 160));
+    }
+
+    /// <summary>CMinigame2_2's layout: the screen on the monitor and the spot's six places, three by two on it.</summary>
+    internal static void cux(CMinigame2_2* minigame, int w, int h)
+    {
+        for (int i = 0; i < 6; i++)
+        {
+            HwsSetPlace(minigame, 156 + i * 8, w / 2 - 180 + i % 3 * 180, h / 2 - 90 + i / 3 * 180);
+        }
+        cer(HwsImage(minigame, 84), w / 2, h / 2);
+        CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
+        cer(HwsImage(minigame, 140), spot.x, spot.y);
+    }
+
+    /// <summary>The hit test of a place: the spot's size centred on it.</summary>
+    internal static bool cuy(CMinigame2_2* minigame, CPoint point, CPoint target)
+    {
+        var spot = HwsImage(minigame, 140);
+        return Math.Abs(point.x - target.x) <= cel(spot) / 2 && Math.Abs(point.y - target.y) <= cen(spot) / 2;
+    }
+
+    private static void Minigame2_2OnMouseUp(CMinigame2_2* minigame, CPoint point)
+    {
+        if (*((byte*)minigame + 12) != 0)
+        {
+            return;
+        }
+        int state = HwsInt(minigame, 76);
+        switch (HwsTopRowHit(minigame, AfterEffectTopRow, state, 0b1101, point))
+        {
+            case 0: dfp(HwsModel(minigame)); return;
+            case 1: dey(HwsModel(minigame)); return;
+            case 2:
+                if (state == 3)
+                {
+                    HwsReward(minigame, 76, 136, 1, 1, 7 - HwsInt(minigame, 212));
+                    return;
+                }
+                if (state == 2)
+                {
+                    Minigame2_2NewGame(minigame);
+                }
+                HwsInt(minigame, 80) = 0;
+                HwsInt(minigame, 76) = 1;
+                return;
+            case 3:
+                // Help: pages 3, 4 and 5 in turn, then back to play (page 0).
+                if (state <= 1)
+                {
+                    HwsInt(minigame, 80) = HwsInt(minigame, 80) < 3 ? 3 : (HwsInt(minigame, 80) + 1) % 6;
+                    HwsInt(minigame, 76) = 1;
+                }
+                return;
+            case 4: cuw(minigame); return;
+        }
+        if (state == 4)
+        {
+            dim(HwsScene(minigame, 136), point);
+        }
+        else if (state == 1 && HwsInt(minigame, 80) < 3 && ces(HwsImage(minigame, 96), point))
+        {
+            if (cuy(minigame, point, HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8)))
+            {
+                HwsInt(minigame, 204) = (HwsInt(minigame, 204) + 1 + rand() % 5) % 6;
+                CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
+                cer(HwsImage(minigame, 140), spot.x, spot.y);
+                if (++HwsInt(minigame, 208) == 5)
+                {
+                    // The marks left land big and shrink into place (cvj).
+                    HwsInt(minigame, 76) = 3;
+                    ceq(HwsImage(minigame, 144), 4f);
+                }
+            }
+            else
+            {
+                *((byte*)minigame + 148 + HwsInt(minigame, 212)) = 1;
+                if (++HwsInt(minigame, 212) == 5)
+                {
+                    HwsInt(minigame, 76) = 2;
+                }
+            }
+        }
+    }
+
+    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => cvi((CMinigame2_2*)HwsControlled(controller, 1), point);
+    internal static void cvo(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseUp((CMinigame2_2*)HwsControlled(controller, 1), point);
+    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => cvg((CMinigame2_2*)HwsControlled(controller, 1), point);
 }
