@@ -3,6 +3,13 @@ using System;
 
 internal unsafe partial class Module1
 {
+    // These four use the hardware minigames' common parts in MinigamesHardware5to8.cs (HwBuild,
+    // HwBeginDraw, HwEndDraw, HwMove, HwClick, HwText, ...): state +24 (0 intro, 1 play, 2 failed,
+    // 3 done, 4 reward scene), the top row (back, sound, start/next, help, the fifth) placed as
+    // the first commit's draws place theirs, +32 background and +36 the box of the intro and help.
+    // They act on the release, as the empty onMouseDown of 2_2, 2_5 and 2_8 implies; 1_4, the only
+    // one that gets moves, also picks its icons up on the press.
+
     /// <summary>
     /// CMinigame1_1::CMinigame1_1: the model at +4, its image for the sub menu at +8, and the build
     /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
@@ -14,33 +21,29 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame1_1Draw(CMinigame1_1* minigame, int w, int h) => throw new NotImplementedException("Minigame1_1Draw: CMinigame1_1 draw");
 
     /// <summary>
-    /// CMinigame1_2::CMinigame1_2: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// CMinigame1_2::CMinigame1_2: as 1_1, and the first of its seven menus (+84), which lives as
+    /// long as the minigame: its teardown (cog) frees the other six only, its hover (con) reads it.
     /// </summary>
     internal static CMinigame1_2* Minigame1_2Construct(CMinigame1_2* minigame, CModel* model)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
         *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_2.png"));
         *((byte*)minigame + 12) = 1;
+        *(int*)((byte*)minigame + 84) = Minigame1_2or3Menu(model, 0);
         return minigame;
     }
-    internal static void Minigame1_2Draw(CMinigame1_2* minigame, int w, int h) => throw new NotImplementedException("Minigame1_2Draw: CMinigame1_2 draw");
 
-    /// <summary>
-    /// CMinigame1_3::CMinigame1_3: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_3::CMinigame1_3: as 1_2 (coy frees what cog frees).</summary>
     internal static CMinigame1_3* Minigame1_3Construct(CMinigame1_3* minigame, CModel* model)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
         *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_3.png"));
         *((byte*)minigame + 12) = 1;
+        *(int*)((byte*)minigame + 84) = Minigame1_2or3Menu(model, 1);
         return minigame;
     }
-    internal static void Minigame1_3Draw(CMinigame1_3* minigame, int w, int h) => throw new NotImplementedException("Minigame1_3Draw: CMinigame1_3 draw");
 
     /// <summary>
     /// CMinigame1_4::CMinigame1_4: the model at +4, its image for the sub menu at +8, and the build
@@ -53,17 +56,524 @@ internal unsafe partial class Module1
         *((byte*)minigame + 12) = 1;
         return minigame;
     }
-    internal static void Minigame1_4Draw(CMinigame1_4* minigame, int w, int h) => throw new NotImplementedException("Minigame1_4Draw: CMinigame1_4 draw");
-    internal static bool cmz(CMinigame1_1* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cmz: CMinigame1_1: hit test of a point against a place");
-    internal static void coc(CMinigame1_1Controller* controller, CPoint point) => throw new NotImplementedException("coc: the controller of CMinigame1_1: onMouseUp");
-    internal static void cod(CMinigame1_1Controller* controller, CPoint point) => throw new NotImplementedException("cod: the controller of CMinigame1_1: onMouseDown");
-    internal static bool coi(CMinigame1_2* minigame, CPoint point, CPoint target) => throw new NotImplementedException("coi: CMinigame1_2: hit test of a point against a place");
-    internal static void cou(CMinigame1_2Controller* controller, CPoint point) => throw new NotImplementedException("cou: the controller of CMinigame1_2: onMouseUp");
-    internal static void cov(CMinigame1_2Controller* controller, CPoint point) => throw new NotImplementedException("cov: the controller of CMinigame1_2: onMouseDown");
-    internal static bool cpa(CMinigame1_3* minigame, CPoint point, CPoint target) => throw new NotImplementedException("cpa: CMinigame1_3: hit test of a point against a place");
-    internal static void cpm(CMinigame1_3Controller* controller, CPoint point) => throw new NotImplementedException("cpm: the controller of CMinigame1_3: onMouseUp");
-    internal static void cpn(CMinigame1_3Controller* controller, CPoint point) => throw new NotImplementedException("cpn: the controller of CMinigame1_3: onMouseDown");
-    internal static void cqc(CMinigame1_4Controller* controller, CPoint point) => throw new NotImplementedException("cqc: the controller of CMinigame1_4: onMouseMove");
-    internal static void cqd(CMinigame1_4Controller* controller, CPoint point) => throw new NotImplementedException("cqd: the controller of CMinigame1_4: onMouseUp");
-    internal static void cqe(CMinigame1_4Controller* controller, CPoint point) => throw new NotImplementedException("cqe: the controller of CMinigame1_4: onMouseDown");
+
+    /// <summary>The line under the panel, in white: the progress in play, the result (and Next) at the end.</summary>
+    private static void Hw1to4Status(byte* g, int w, int h, string play, string failed, string done)
+    {
+        int state = *(int*)(g + 24);
+        HwText(g, w / 2 - 350, h / 2 + 320, state == 1 ? play : (state == 2 ? failed : done) + " Press Next.", 1f);
+    }
+
+    /// <summary>A fade's start: alpha and hold counter back to 0.</summary>
+    private static void Hw1to4Flash(byte* g, int alpha)
+    {
+        *(float*)(g + alpha) = 0f;
+        *(int*)(g + alpha + 4) = 0;
+    }
+
+    private static CClickableImage* Hw1to4Img(byte* g, int offset) => (CClickableImage*)*(int*)(g + offset);
+
+    private static bool Hw1to4Near(CPoint point, CPoint target, int dx, int dy) => Math.Abs(point.x - target.x) <= dx && Math.Abs(point.y - target.y) <= dy;
+
+    // ---- CMinigame1_1, crosshairs: the crosshairs stands on one of ten targets; click it, ten
+    // times, as it jumps on; a click elsewhere on the panel is a miss. +28 hits, +32 background,
+    // +36 box, +40 panel, +44 a hit's flash (faded by cnb), +48 back, +52 sound, +56 help, +60
+    // start/next, +64 fifth, +68 crosshairs, +72 reward scene, +76 the ten targets, +160/+164
+    // the fade, +168 misses, +172 help shown.
+    private static readonly int[] Game1_1 = { 48, 52, 60, 56, 64, 172, 72, 0, 10 };
+    private static readonly string[] Intro1_1 = { "A crosshairs appears on the screen: click on it.", "After each hit it jumps somewhere else, ten times.", "A click beside it is a miss: each miss costs a point.", "Press Start." };
+    // The targets from the panel's centre, in the order the crosshairs visits them.
+    private static readonly int[] TargetX1_1 = { -250, 140, -60, 260, -200, 40, 300, -120, 110, -320 };
+    private static readonly int[] TargetY1_1 = { -180, -40, 150, 170, 40, -200, -130, -60, 90, 200 };
+
+    private static void Minigame1_1Build(byte* g)
+    {
+        HwBuild(g, Game1_1, 32, 36);
+        HwImage(g, 40, "minigame1_1_panel");
+        HwImage(g, 44, "minigame1_1_hit");
+        *(int*)(g + 68) = (int)HwCrosshairs("hw1to4_crosshairs");
+        *(int*)(g + 28) = 0;
+        *(int*)(g + 168) = 0;
+        Hw1to4Flash(g, 160);
+    }
+
+    internal static void Minigame1_1Draw(CMinigame1_1* minigame, int w, int h)
+    {
+        byte* g = (byte*)minigame;
+        if (g[12] != 0)
+        {
+            Minigame1_1Build(g);
+        }
+        HwBeginDraw(g, w, h, Game1_1, 32);
+        var targets = (CPoint*)(g + 76);
+        for (int i = 0; i < 10; i++)
+        {
+            targets[i].x = w / 2 + TargetX1_1[i];
+            targets[i].y = h / 2 + 40 + TargetY1_1[i];
+        }
+        int state = *(int*)(g + 24), hits = *(int*)(g + 28), misses = *(int*)(g + 168);
+        if (state == 1 || state == 3)
+        {
+            cer(Hw1to4Img(g, 40), w / 2, h / 2 + 40);
+            ceu(Hw1to4Img(g, 40));
+            if (state == 1)
+            {
+                var icon = (CCrosshairsIcon*)*(int*)(g + 68);
+                CrosshairsIconSetPosition(icon, targets[hits].x, targets[hits].y);
+                CrosshairsIconDraw(icon);
+            }
+            if (hits > 0)
+            {
+                cer(Hw1to4Img(g, 44), w / 2, 115);
+                cnb(minigame, Hw1to4Img(g, 44), 20);
+            }
+            Hw1to4Status(g, w, h, "Hits: " + hits + " of 10. Misses: " + misses + ".", "", "All ten hit. Misses: " + misses + ".");
+        }
+        HwEndDraw(g, w, h, Game1_1, 36, Intro1_1);
+    }
+
+    /// <summary>A point on a target: within the crosshairs' 48-pixel square around it.</summary>
+    internal static bool cmz(CMinigame1_1* minigame, CPoint target, CPoint point) => Hw1to4Near(point, target, 24, 24);
+
+    /// <summary>The release: the top row; in play a hit moves the crosshairs on and flashes (ten: done), a click elsewhere on the panel is a miss.</summary>
+    private static void Minigame1_1OnMouseUp(byte* g, CPoint point)
+    {
+        int hits = *(int*)(g + 28), misses = *(int*)(g + 168);
+        if (HwClick(g, point, Game1_1, Math.Max(0, 10 - misses)))
+        {
+            return;
+        }
+        if (cmz((CMinigame1_1*)g, ((CPoint*)(g + 76))[hits], point))
+        {
+            *(int*)(g + 28) = hits + 1;
+            Hw1to4Flash(g, 160);
+            if (hits + 1 == 10)
+            {
+                *(int*)(g + 24) = 3;
+            }
+        }
+        else if (ces(Hw1to4Img(g, 40), point))
+        {
+            *(int*)(g + 168) = misses + 1;
+        }
+    }
+
+    internal static void coc(CMinigame1_1Controller* controller, CPoint point)
+    {
+        Minigame1_1OnMouseUp((byte*)HwMinigame(controller, 0), point);
+    }
+
+    /// <summary>The press: this minigame acts on the release.</summary>
+    internal static void cod(CMinigame1_1Controller* controller, CPoint point)
+    {
+    }
+
+    // ---- CMinigame1_2, cable unplugging, and CMinigame1_3, floppy disk insertion (the same
+    // fields): seven items, each with its menu; a click on an item (or its menu's title) opens
+    // its menu, and the right choice settles the item; a wrong one is a wrong move and clears the
+    // menu. +28 wrong moves, +32 background, +36 box, +40 items settled, +44 panel, +48 (1_2) or
+    // +52 (1_3) a wrong move's flash (faded by cok, cpc), +56 back, +60 sound, +64 help, +68
+    // start/next, +72 fifth, +76 crosshairs (on each item not settled), +80 reward scene, +84 to
+    // +108 the seven menus (in the order of con), +112 settled flags, +120 help shown, +180 the
+    // open menu (-1 none), +184 fourteen points: the items (0-6) and their menus' titles (7-13),
+    // +300/+304 the fade.
+    private static readonly int[] Game1_2 = { 56, 60, 68, 64, 72, 120, 80, 1, 7 };
+    private static readonly int[] Game1_3 = { 56, 60, 68, 64, 72, 120, 80, 2, 7 };
+    private static readonly int[] Menus1_2or3 = { 84, 88, 92, 96, 104, 100, 108 };
+    private static readonly string[][] Intro1_2or3 =
+    {
+        new[] { "The computer is moving: unplug its seven cables.", "Click a cable, then choose how its plug comes out:", "screwed plugs (VGA, printer) need their screws undone,", "a network plug its clip pressed. Three wrong moves lose.", "Press Start." },
+        new[] { "Put each item where it belongs: click it, then choose.", "Drive A: takes 3.5-inch disks, B: 5.25-inch disks.", "Anything else fits neither. Three wrong moves lose.", "Press Start." },
+    };
+    private static readonly string[] Titles1_2or3 = { "Unplug it how?", "Where does it go?" };
+    private static readonly string[][] Choices1_2or3 =
+    {
+        new[] { "Pull it straight out", "Undo the screws first", "Press the clip first", "Cut the cable" },
+        new[] { "Drive A:", "Drive B:", "No floppy drive" },
+    };
+    private static readonly string[][] Items1_2or3 =
+    {
+        new[] { "Monitor (VGA)", "Printer (parallel)", "Network (RJ-45)", "Keyboard (PS/2)", "Mouse (PS/2)", "Speakers (jack)", "Power cable" },
+        new[] { "3.5-inch disk, 1.44 MB", "5.25-inch disk, 1.2 MB", "Audio CD", "3.5-inch disk, 720 KB", "5.25-inch disk, 360 KB", "Cassette tape", "8-inch disk" },
+    };
+    private static readonly int[][] Answers1_2or3 = { new[] { 1, 1, 2, 0, 0, 0, 0 }, new[] { 0, 1, 2, 0, 1, 2, 2 } };
+    private static readonly string[][] Status1_2or3 =
+    {
+        new[] { " cables unplugged", "Three wrong moves: the cables stay in.", "All seven cables are out." },
+        new[] { " items in place", "Three wrong moves: a disk is stuck.", "Every item is in its place." },
+    };
+
+    /// <summary>A menu of the choices of game 0 (1_2) or 1 (1_3).</summary>
+    private static int Minigame1_2or3Menu(CModel* model, int game)
+    {
+        sbyte* text = Text(Titles1_2or3[game]);
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, text, 230);
+        delete(text);
+        foreach (string choice in Choices1_2or3[game])
+        {
+            text = Text(choice);
+            DropDownMenuAddItem(menu, text);
+            delete(text);
+        }
+        return (int)menu;
+    }
+
+    private static void Minigame1_2or3Build(byte* g, int game, int flash)
+    {
+        HwBuild(g, game == 0 ? Game1_2 : Game1_3, 32, 36);
+        HwImage(g, 44, "hw5to8_panel");
+        HwImage(g, flash, "hw1to4_wrong");
+        *(int*)(g + 76) = (int)HwCrosshairs("hw1to4_crosshairs");
+        // Small enough that the pulse keeps within its row.
+        CrosshairsIconSetScale((CCrosshairsIcon*)*(int*)(g + 76), 0.6f);
+        // The first menu is the constructor's, kept by the teardown: closed, nothing chosen.
+        var first = (byte*)*(int*)(g + 84);
+        first[16] = 0;
+        *(int*)(first + 24) = -1;
+        for (int i = 0; i < 7; i++)
+        {
+            if (i > 0)
+            {
+                *(int*)(g + Menus1_2or3[i]) = Minigame1_2or3Menu((CModel*)*(int*)(g + 4), game);
+            }
+            g[112 + i] = 0;
+        }
+        *(int*)(g + 180) = -1;
+        *(int*)(g + 28) = 0;
+        *(int*)(g + 40) = 0;
+        Hw1to4Flash(g, 300);
+    }
+
+    /// <summary>Seven rows: the item's name, its crosshairs while not settled, its menu (the open one on top).</summary>
+    private static void Minigame1_2or3Draw(byte* g, int w, int h, int game, int flash)
+    {
+        int[] common = game == 0 ? Game1_2 : Game1_3;
+        if (g[12] != 0)
+        {
+            Minigame1_2or3Build(g, game, flash);
+        }
+        HwBeginDraw(g, w, h, common, 32);
+        var points = (CPoint*)(g + 184);
+        for (int i = 0; i < 7; i++)
+        {
+            int y = h / 2 - 100 + 50 * i;
+            points[i].x = w / 2 - 110;
+            points[i].y = y;
+            points[i + 7].x = w / 2 + 135;
+            points[i + 7].y = y;
+            DropDownMenuSetPosition((CDropDownMenu*)*(int*)(g + Menus1_2or3[i]), w / 2 + 20, y - 12);
+        }
+        int state = *(int*)(g + 24), open = *(int*)(g + 180), wrong = *(int*)(g + 28);
+        if (state >= 1 && state <= 3)
+        {
+            cer(Hw1to4Img(g, 44), w / 2, h / 2 + 40);
+            ceu(Hw1to4Img(g, 44));
+            var icon = (CCrosshairsIcon*)*(int*)(g + 76);
+            for (int i = 0; i < 7; i++)
+            {
+                HwText(g, w / 2 - 330, points[i].y + 5, Items1_2or3[game][i]);
+                if (g[112 + i] == 0)
+                {
+                    CrosshairsIconSetPosition(icon, points[i].x, points[i].y);
+                    CrosshairsIconDraw(icon);
+                }
+            }
+            for (int i = 0; i < 8; i++)
+            {
+                int k = i < 7 ? i : open;
+                if (k >= 0 && k < 7 && (i == 7 || i != open))
+                {
+                    DropDownMenuDraw((CDropDownMenu*)*(int*)(g + Menus1_2or3[k]));
+                }
+            }
+            if (wrong > 0)
+            {
+                cer(Hw1to4Img(g, flash), w / 2, 115);
+                if (game == 0)
+                {
+                    cok((CMinigame1_2*)g, Hw1to4Img(g, flash), 20);
+                }
+                else
+                {
+                    cpc((CMinigame1_3*)g, Hw1to4Img(g, flash), 20);
+                }
+            }
+            Hw1to4Status(g, w, h, *(int*)(g + 40) + " of 7" + Status1_2or3[game][0] + ". Wrong moves: " + wrong + " of 3.", Status1_2or3[game][1], Status1_2or3[game][2]);
+        }
+        HwEndDraw(g, w, h, common, 36, Intro1_2or3[game]);
+    }
+
+    /// <summary>
+    /// The release: the top row; in play a choice in the open menu is checked (all seven right:
+    /// done; three wrong: failed), and a click on an item or its menu's title opens its menu.
+    /// Points: the items settled less the wrong moves.
+    /// </summary>
+    private static void Minigame1_2or3OnMouseUp(byte* g, CPoint point, int game)
+    {
+        if (HwClick(g, point, game == 0 ? Game1_2 : Game1_3, Math.Max(0, *(int*)(g + 40) - *(int*)(g + 28))))
+        {
+            return;
+        }
+        var points = (CPoint*)(g + 184);
+        int open = *(int*)(g + 180);
+        if (open >= 0 && open < 7)
+        {
+            var menu = (CDropDownMenu*)*(int*)(g + Menus1_2or3[open]);
+            int choice = DropDownMenuClick(menu, point);
+            *(int*)(g + 180) = -1;
+            if (choice == Answers1_2or3[game][open])
+            {
+                g[112 + open] = 1;
+                if ((*(int*)(g + 40) += 1) == 7)
+                {
+                    *(int*)(g + 24) = 3;
+                }
+            }
+            else if (choice >= 0)
+            {
+                *(int*)((byte*)menu + 24) = -1;
+                Hw1to4Flash(g, 300);
+                if ((*(int*)(g + 28) += 1) == 3)
+                {
+                    *(int*)(g + 24) = 2;
+                }
+            }
+            else if (*((byte*)menu + 16) != 0)
+            {
+                *(int*)(g + 180) = open;
+            }
+            // A choice, or a click on its title (which closed it), is all this click does.
+            if (choice >= 0 || Hw1to4Near(point, points[open + 7], 115, 12))
+            {
+                return;
+            }
+        }
+        for (int i = 0; i < 7; i++)
+        {
+            if (g[112 + i] == 0 && (Hw1to4Near(point, points[i], 115, 12) || Hw1to4Near(point, points[i + 7], 115, 12)))
+            {
+                *(int*)(g + 180) = i;
+                // A click on its title opens it.
+                DropDownMenuClick((CDropDownMenu*)*(int*)(g + Menus1_2or3[i]), points[i + 7]);
+                return;
+            }
+        }
+    }
+
+    internal static void Minigame1_2Draw(CMinigame1_2* minigame, int w, int h) => Minigame1_2or3Draw((byte*)minigame, w, h, 0, 48);
+
+    /// <summary>A point on an item's row or its menu's title: 230 by 24 pixels around it.</summary>
+    internal static bool coi(CMinigame1_2* minigame, CPoint point, CPoint target) => Hw1to4Near(point, target, 115, 12);
+
+    internal static void cou(CMinigame1_2Controller* controller, CPoint point)
+    {
+        Minigame1_2or3OnMouseUp((byte*)HwMinigame(controller, 1), point, 0);
+    }
+
+    /// <summary>The press: this minigame acts on the release.</summary>
+    internal static void cov(CMinigame1_2Controller* controller, CPoint point)
+    {
+    }
+
+    internal static void Minigame1_3Draw(CMinigame1_3* minigame, int w, int h) => Minigame1_2or3Draw((byte*)minigame, w, h, 1, 52);
+
+    /// <summary>The same test as coi.</summary>
+    internal static bool cpa(CMinigame1_3* minigame, CPoint point, CPoint target) => Hw1to4Near(point, target, 115, 12);
+
+    internal static void cpm(CMinigame1_3Controller* controller, CPoint point)
+    {
+        Minigame1_2or3OnMouseUp((byte*)HwMinigame(controller, 2), point, 1);
+    }
+
+    /// <summary>The press: this minigame acts on the release.</summary>
+    internal static void cpn(CMinigame1_3Controller* controller, CPoint point)
+    {
+    }
+
+    // ---- CMinigame1_4, trashing disk: the floppy disk has no eject button; dragging its icon to
+    // the trash takes it out, while anything else dragged there is lost. +28 things lost, +32
+    // background, +36 box, +44 desktop, +48 floppy drive, +52 the disk out of it, +56 back, +60
+    // sound, +64 help, +68 start/next, +72 fifth, +76 crosshairs (on the trash while dragging),
+    // +80 reward scene, +84 trash, +88 trash with something in it, +92 trash under a dragged
+    // icon, +96 the dragged icon's shadow, +100 nine icons, +136 help shown, +140 the icon
+    // dragged (-1 none), +144/+148 where it was grabbed, +152 nine trashed flags.
+    private static readonly int[] Game1_4 = { 56, 60, 68, 64, 72, 136, 80, 3, 3 };
+    private static readonly string[] Intro1_4 = { "Get the floppy disk out of the computer.", "The drive has no button: use the desktop.", "Icons can be dragged with the mouse.", "Three things lost and the game is over.", "Press Start." };
+    private static readonly string[] Icons1_4 = { "Letter", "Photos", "Hard disk", "Budget", "Floppy disk", "Games", "Notes", "Recipes", "Music" };
+    private const int Floppy1_4 = 4;
+
+    private static void Minigame1_4Build(byte* g, int w, int h)
+    {
+        HwBuild(g, Game1_4, 32, 36);
+        string[] names = { "minigame1_4_desktop", "minigame1_4_drive", "minigame1_4_disk", "minigame1_4_trash", "minigame1_4_trash_full", "minigame1_4_trash_lit", "minigame1_4_shadow" };
+        int[] offsets = { 44, 48, 52, 84, 88, 92, 96 };
+        for (int i = 0; i < 7; i++)
+        {
+            HwImage(g, offsets[i], names[i]);
+        }
+        *(int*)(g + 76) = (int)HwCrosshairs("hw1to4_crosshairs");
+        for (int i = 0; i < 9; i++)
+        {
+            HwImage(g, 100 + 4 * i, i == 2 || i == Floppy1_4 ? "minigame1_4_disk" : "minigame1_4_file");
+            cer(Hw1to4Img(g, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
+            g[152 + i] = 0;
+        }
+        *(int*)(g + 140) = -1;
+        *(int*)(g + 28) = 0;
+    }
+
+    private static CPoint Minigame1_4At(byte* g, int icon)
+    {
+        var image = (byte*)*(int*)(g + 100 + 4 * icon);
+        return new CPoint { x = *(int*)(image + 12), y = *(int*)(image + 16) };
+    }
+
+    internal static void Minigame1_4Draw(CMinigame1_4* minigame, int w, int h)
+    {
+        byte* g = (byte*)minigame;
+        if (g[12] != 0)
+        {
+            Minigame1_4Build(g, w, h);
+        }
+        HwBeginDraw(g, w, h, Game1_4, 32);
+        cer(Hw1to4Img(g, 44), w / 2, h / 2 + 40);
+        cer(Hw1to4Img(g, 48), w / 2 + 250, h / 2 - 140);
+        cer(Hw1to4Img(g, 52), w / 2 + 250, h / 2 - 80);
+        for (int offset = 84; offset <= 92; offset += 4)
+        {
+            cer(Hw1to4Img(g, offset), w / 2 + 300, h / 2 + 220);
+        }
+        int state = *(int*)(g + 24), dragged = *(int*)(g + 140);
+        if (state >= 1 && state <= 3)
+        {
+            ceu(Hw1to4Img(g, 44));
+            ceu(Hw1to4Img(g, 48));
+            if (g[152 + Floppy1_4] != 0)
+            {
+                ceu(Hw1to4Img(g, 52));
+            }
+            CPoint pointer = default;
+            if (dragged >= 0)
+            {
+                pointer = Minigame1_4At(g, dragged);
+                pointer.x += *(int*)(g + 144);
+                pointer.y += *(int*)(g + 148);
+            }
+            ceu(Hw1to4Img(g, dragged >= 0 && ces(Hw1to4Img(g, 84), pointer) ? 92 : *(int*)(g + 28) > 0 ? 88 : 84));
+            HwText(g, w / 2 + 280, h / 2 + 290, "Trash");
+            HwText(g, w / 2 + 200, h / 2 - 170, "Floppy drive");
+            // The icon dragged comes last, over the others, on its shadow.
+            for (int i = 0; i < 10; i++)
+            {
+                int k = i < 9 ? i : dragged;
+                if (k < 0 || g[152 + k] != 0 || (i < 9 && i == dragged))
+                {
+                    continue;
+                }
+                CPoint at = Minigame1_4At(g, k);
+                if (i == 9)
+                {
+                    cer(Hw1to4Img(g, 96), at.x, at.y);
+                    ceu(Hw1to4Img(g, 96));
+                }
+                ceu(Hw1to4Img(g, 100 + 4 * k));
+                HwText(g, at.x - 40, at.y + 52, Icons1_4[k]);
+            }
+            if (dragged >= 0)
+            {
+                var icon = (CCrosshairsIcon*)*(int*)(g + 76);
+                CrosshairsIconSetPosition(icon, w / 2 + 300, h / 2 + 220);
+                CrosshairsIconDraw(icon);
+            }
+            Hw1to4Status(g, w, h, "Things lost: " + *(int*)(g + 28) + " of 3.", "Three things lost, and the disk is still in.", "The floppy disk is out.");
+        }
+        HwEndDraw(g, w, h, Game1_4, 36, Intro1_4);
+    }
+
+    /// <summary>The press in play picks up the topmost icon under the point.</summary>
+    private static void Minigame1_4OnMouseDown(byte* g, CPoint point)
+    {
+        if (g[12] != 0 || *(int*)(g + 24) != 1)
+        {
+            return;
+        }
+        for (int i = 8; i >= 0; i--)
+        {
+            CPoint at = Minigame1_4At(g, i);
+            if (g[152 + i] == 0 && ces(Hw1to4Img(g, 100 + 4 * i), point))
+            {
+                *(int*)(g + 140) = i;
+                *(int*)(g + 144) = point.x - at.x;
+                *(int*)(g + 148) = point.y - at.y;
+                return;
+            }
+        }
+    }
+
+    /// <summary>The move: the icon held follows the point; otherwise the top row, then in play the hand over an icon.</summary>
+    private static void Minigame1_4OnMouseMove(byte* g, CPoint point)
+    {
+        int dragged = *(int*)(g + 140);
+        if (g[12] == 0 && dragged >= 0)
+        {
+            cer(Hw1to4Img(g, 100 + 4 * dragged), point.x - *(int*)(g + 144), point.y - *(int*)(g + 148));
+            deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+            return;
+        }
+        if (HwMove(g, point, Game1_4))
+        {
+            return;
+        }
+        for (int i = 0; i < 9; i++)
+        {
+            if (g[152 + i] == 0 && ces(Hw1to4Img(g, 100 + 4 * i), point))
+            {
+                deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The release drops the icon held: on the trash the floppy disk comes out (done) and anything
+    /// else is lost (three: failed); elsewhere it stays where it is dropped. With no icon held,
+    /// the top row. Points: three less the things lost, none when failed.
+    /// </summary>
+    private static void Minigame1_4OnMouseUp(byte* g, CPoint point)
+    {
+        int dragged = *(int*)(g + 140), lost = *(int*)(g + 28);
+        if (g[12] != 0 || dragged < 0)
+        {
+            HwClick(g, point, Game1_4, *(int*)(g + 24) == 3 ? 3 - lost : 0);
+            return;
+        }
+        *(int*)(g + 140) = -1;
+        if (!ces(Hw1to4Img(g, 84), point))
+        {
+            return;
+        }
+        g[152 + dragged] = 1;
+        if (dragged == Floppy1_4)
+        {
+            *(int*)(g + 24) = 3;
+        }
+        else if ((*(int*)(g + 28) = lost + 1) == 3)
+        {
+            *(int*)(g + 24) = 2;
+        }
+    }
+
+    internal static void cqc(CMinigame1_4Controller* controller, CPoint point)
+    {
+        Minigame1_4OnMouseMove((byte*)HwMinigame(controller, 3), point);
+    }
+
+    internal static void cqd(CMinigame1_4Controller* controller, CPoint point)
+    {
+        Minigame1_4OnMouseUp((byte*)HwMinigame(controller, 3), point);
+    }
+
+    internal static void cqe(CMinigame1_4Controller* controller, CPoint point)
+    {
+        Minigame1_4OnMouseDown((byte*)HwMinigame(controller, 3), point);
+    }
 }
