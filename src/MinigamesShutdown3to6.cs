@@ -6,73 +6,928 @@ internal unsafe partial class Module1
     /// <summary>
     /// CMinigame2_3::CMinigame2_3: the model at +4, its image for the sub menu at +8, and the build
     /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// The fifth top-row button (+52), which the teardown keeps, is made here once.
     /// </summary>
     internal static CMinigame2_3* Minigame2_3Construct(CMinigame2_3* minigame, CModel* model)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
         *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_3.png"));
         *((byte*)minigame + 12) = 1;
+        *(int*)((byte*)minigame + 52) = NewButton("extra");
         return minigame;
     }
-    internal static void Minigame2_3Draw(CMinigame2_3* minigame, int w, int h) => throw new NotImplementedException("Minigame2_3Draw: CMinigame2_3 draw");
 
     /// <summary>
-    /// CMinigame2_4::CMinigame2_4: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// CMinigame2_4::CMinigame2_4: as 2_3; the parts its draw reads and its teardown keeps (the
+    /// monitor +32, the fifth button +56, the power button +88, the intro card +92) are made here once.
     /// </summary>
     internal static CMinigame2_4* Minigame2_4Construct(CMinigame2_4* minigame, CModel* model)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
         *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_4.png"));
         *((byte*)minigame + 12) = 1;
+        *(int*)((byte*)minigame + 32) = NewImage("m2_4_monitor");
+        *(int*)((byte*)minigame + 56) = NewButton("extra");
+        *(int*)((byte*)minigame + 88) = NewImage("m2_4_power");
+        *(int*)((byte*)minigame + 92) = NewImage("m2_4_intro");
         return minigame;
     }
 
     /// <summary>
-    /// CMinigame2_5::CMinigame2_5: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// CMinigame2_5::CMinigame2_5: as 2_3; the parts its draw reads and its teardown keeps (the
+    /// clock +48, the fifth button +88, the dialog's icon +104, the shutting-down picture +112) are made here once.
     /// </summary>
     internal static CMinigame2_5* Minigame2_5Construct(CMinigame2_5* minigame, CModel* model)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
         *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_5.png"));
         *((byte*)minigame + 12) = 1;
+        *(int*)((byte*)minigame + 48) = NewImage("m2_5_clock");
+        *(int*)((byte*)minigame + 88) = NewButton("extra");
+        *(int*)((byte*)minigame + 104) = NewImage("m2_5_icon");
+        *(int*)((byte*)minigame + 112) = NewImage("m2_5_off");
         return minigame;
     }
 
     /// <summary>
-    /// CMinigame2_6::CMinigame2_6: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
+    /// CMinigame2_6::CMinigame2_6: as 2_3, with the fifth top-row button (+72) made here once.
     /// </summary>
     internal static CMinigame2_6* Minigame2_6Construct(CMinigame2_6* minigame, CModel* model)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
         *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_6.png"));
         *((byte*)minigame + 12) = 1;
+        *(int*)((byte*)minigame + 72) = NewButton("extra");
         return minigame;
     }
-    internal static void Minigame2_6Draw(CMinigame2_6* minigame, int w, int h) => throw new NotImplementedException("Minigame2_6Draw: CMinigame2_6 draw");
-    internal static bool cvu(CMinigame2_3* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cvu: CMinigame2_3: hit test of a point against a place");
-    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => throw new NotImplementedException("cwf: the controller of CMinigame2_3: onMouseMove");
-    internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => throw new NotImplementedException("cwg: the controller of CMinigame2_3: onMouseUp");
-    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => throw new NotImplementedException("cwh: the controller of CMinigame2_3: onMouseDown");
-    internal static void cwj(CMinigame2_4* minigame) => throw new NotImplementedException("cwj: CMinigame2_4: build of its images, buttons and texts");
-    internal static void cwl(CMinigame2_4* minigame, int w, int h) => throw new NotImplementedException("cwl: CMinigame2_4: layout of its parts for the screen size");
-    internal static void cws(CMinigame2_4* minigame, int w, int h) => throw new NotImplementedException("cws: CMinigame2_4: layout of its parts for the screen size");
-    internal static void cwt(CMinigame2_4* minigame, int value) => throw new NotImplementedException("cwt: CMinigame2_4: step on a value");
-    internal static void cwx(CMinigame2_4Controller* controller, CPoint point) => throw new NotImplementedException("cwx: the controller of CMinigame2_4: onMouseMove");
-    internal static void cwy(CMinigame2_4Controller* controller, CPoint point) => throw new NotImplementedException("cwy: the controller of CMinigame2_4: onMouseUp");
-    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => throw new NotImplementedException("cwz: the controller of CMinigame2_4: onMouseDown");
-    internal static void cxc(CMinigame2_5* minigame) => throw new NotImplementedException("cxc: CMinigame2_5: build of its images, buttons and texts");
-    internal static void cxe(CMinigame2_5* minigame, int w, int h) => throw new NotImplementedException("cxe: CMinigame2_5: layout of its parts for the screen size");
-    internal static bool cxf(CMinigame2_5* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cxf: CMinigame2_5: hit test of a point against a place");
-    internal static bool cxg(CMinigame2_5* minigame, CPoint target, CPoint point) => throw new NotImplementedException("cxg: CMinigame2_5: hit test of a point against a place");
-    internal static void cxo(CMinigame2_5* minigame, CPoint point) => throw new NotImplementedException("cxo: CMinigame2_5: a click's effect");
-    internal static void cxr(CMinigame2_5* minigame, int value) => throw new NotImplementedException("cxr: CMinigame2_5: step on a value");
-    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => throw new NotImplementedException("cxv: the controller of CMinigame2_5: onMouseMove");
-    internal static void cxw(CMinigame2_5Controller* controller, CPoint point) => throw new NotImplementedException("cxw: the controller of CMinigame2_5: onMouseUp");
-    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => throw new NotImplementedException("cxx: the controller of CMinigame2_5: onMouseDown");
-    internal static bool cyd(CMinigame2_6* minigame, CPoint point, CPoint target) => throw new NotImplementedException("cyd: CMinigame2_6: hit test of a point against a place");
-    internal static void cyq(CMinigame2_6Controller* controller, CPoint point) => throw new NotImplementedException("cyq: the controller of CMinigame2_6: onMouseUp");
-    internal static void cyr(CMinigame2_6Controller* controller, CPoint point) => throw new NotImplementedException("cyr: the controller of CMinigame2_6: onMouseDown");
+
+    // ---- Shared by the four ----
+
+    // What a click on the top row did (TopRowClick).
+    private const int TopRowNone = 0, TopRowTaken = 1, TopRowStarted = 2, TopRowResumed = 3, TopRowNext = 4;
+
+    /// <summary>A C string of text in buffer (64 bytes or more), for the calls that copy it.</summary>
+    private static sbyte* TempText(string text, sbyte* buffer)
+    {
+        for (int i = 0; i < text.Length; i++)
+        {
+            buffer[i] = (sbyte)text[i];
+        }
+        buffer[text.Length] = 0;
+        return buffer;
+    }
+
+    private static int NewImage(string name)
+    {
+        sbyte* file = stackalloc sbyte[64];
+        return (int)cej((CClickableImage*)@new(32), TempText(name + ".png", file));
+    }
+
+    /// <summary>A top-row button of this file's minigames: sd36_name.png, lit sd36_name_lit.png.</summary>
+    private static int NewButton(string name)
+    {
+        sbyte* file = stackalloc sbyte[64], lit = stackalloc sbyte[64];
+        return (int)CustomButtonConstruct((CCustomButton*)@new(12), TempText("sd36_" + name + ".png", file), TempText("sd36_" + name + "_lit.png", lit));
+    }
+
+    /// <summary>The four top-row buttons the teardowns free: back, sound, start and help.</summary>
+    private static void NewTopRow(byte* minigame, int back, int sound, int start, int help)
+    {
+        *(int*)(minigame + back) = NewButton("back");
+        *(int*)(minigame + sound) = NewButton("sound");
+        *(int*)(minigame + start) = NewButton("start");
+        *(int*)(minigame + help) = NewButton("help");
+    }
+
+    /// <summary>The top row at y 52: back at x 80, then sound, start, help and the fifth 96 px apart from the right.</summary>
+    private static void PlaceTopRow(byte* minigame, int back, int sound, int start, int help, int fifth, int w)
+    {
+        cgu(*(int*)(minigame + back), 80, 52);
+        cgu(*(int*)(minigame + sound), w - 346, 52);
+        cgu(*(int*)(minigame + start), w - 250, 52);
+        cgu(*(int*)(minigame + help), w - 154, 52);
+        cgu(*(int*)(minigame + fifth), w - 58, 52);
+    }
+
+    /// <summary>
+    /// A click on the top row, the same for the four: back leaves for the sub menu (dfp); sound,
+    /// shown while playing, turns the sound off or on (dey); help, while playing, shows the intro
+    /// card again (state 2) and a second click goes back; start, shown in states 0, 2 and 3, starts
+    /// or resumes the play, and in state 3 leads on to the reward (the caller gives the points).
+    /// The fifth button only lights up, as the hover code has it.
+    /// </summary>
+    private static int TopRowClick(byte* minigame, int stateOffset, int back, int sound, int start, int help, CPoint point)
+    {
+        var model = (CModel*)*(int*)(minigame + 4);
+        int* state = (int*)(minigame + stateOffset);
+        int was = *state;
+        if (cgt(*(int*)(minigame + back), point))
+        {
+            dfp(model);
+            return TopRowTaken;
+        }
+        if (was == 1 && cgt(*(int*)(minigame + sound), point))
+        {
+            dey(model);
+            return TopRowTaken;
+        }
+        if (was != 1 && was != 4 && cgt(*(int*)(minigame + start), point))
+        {
+            if (was == 3)
+            {
+                return TopRowNext;
+            }
+            *state = 1;
+            return was == 0 ? TopRowStarted : TopRowResumed;
+        }
+        if ((was == 1 || was == 2) && cgt(*(int*)(minigame + help), point))
+        {
+            *state = 3 - was;
+            return was == 2 ? TopRowResumed : TopRowTaken;
+        }
+        return TopRowNone;
+    }
+
+    /// <summary>The end: the reward scene (state 4) gets the points, which go to the model and to its score table (category 1, the minigame's place).</summary>
+    private static void ShutdownReward(byte* minigame, int stateOffset, int sceneOffset, int level, int points)
+    {
+        *(int*)(minigame + stateOffset) = 4;
+        dij((CRewardScene*)*(int*)(minigame + sceneOffset), points);
+        dfg((CModel*)*(int*)(minigame + 4), 1, level, points);
+    }
+
+    /// <summary>The minigame at index in the current category, for a controller (the model at its +0).</summary>
+    private static byte* ShutdownMinigame(void* controller, uint index)
+    {
+        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
+    }
+
+    private static bool Near(CPoint target, CPoint point, int halfWidth, int halfHeight)
+    {
+        return Math.Abs(point.x - target.x) <= halfWidth && Math.Abs(point.y - target.y) <= halfHeight;
+    }
+
+    private static void SetPoint(byte* minigame, int offset, int x, int y)
+    {
+        *(int*)(minigame + offset) = x;
+        *(int*)(minigame + offset + 4) = y;
+    }
+
+    /// <summary>A line of black text from (x, y), GLUT font 7.</summary>
+    private static void Say(byte* minigame, int x, int y, string text)
+    {
+        sbyte* line = stackalloc sbyte[text.Length + 1];
+        glDisable(3553u);
+        glColor4f(0f, 0f, 0f, 1f);
+        dfq((CModel*)*(int*)(minigame + 4), x, y, (void*)7, TempText(text, line));
+        glEnable(3553u);
+    }
+
+    /// <summary>A flat rectangle (texturing off while it is drawn).</summary>
+    private static void Box(int x0, int y0, int x1, int y1, float r, float g, float b)
+    {
+        glDisable(3553u);
+        glColor4f(r, g, b, 1f);
+        glBegin(7u);
+        glVertex2i(x0, y0);
+        glVertex2i(x1, y0);
+        glVertex2i(x1, y1);
+        glVertex2i(x0, y1);
+        glEnd();
+        glEnable(3553u);
+    }
+
+    /// <summary>White boxes framed in black with their texts, one on each point of a table (the art holds no words).</summary>
+    private static void Labels(byte* minigame, int table, string[] texts, int halfWidth, int halfHeight)
+    {
+        for (int i = 0; i < texts.Length; i++)
+        {
+            var at = *(CPoint*)(minigame + table + i * 8);
+            Box(at.x - halfWidth, at.y - halfHeight, at.x + halfWidth, at.y + halfHeight, 0f, 0f, 0f);
+            Box(at.x - halfWidth + 2, at.y - halfHeight + 2, at.x + halfWidth - 2, at.y + halfHeight - 2, 1f, 1f, 1f);
+            Say(minigame, at.x - halfWidth + 6, at.y + 6, texts[i]);
+        }
+    }
+
+    // ---- CMinigame2_3, LED shutdown ----
+    // +24 state, +32 background, buttons +36 back, +40 sound, +44 help, +48 start, +52 the fifth,
+    // +56 reward scene, +60 intro card, +68 front panel, +112..+148 the ten LEDs, +168 their places.
+    // Added here: +248..+257 a byte for each LED (1 lit), +260 clicks, +264 points.
+    // A click flips an LED and its neighbours; the build lights the row by three clicks from all off,
+    // so three clicks switch it off. Each click past three costs one of the 5 points; at none left
+    // the game is lost.
+    private const int LedCount = 10, LedPar = 3, LedPoints = 5;
+
+    internal static void Minigame2_3Build(CMinigame2_3* minigame)
+    {
+        byte* m = (byte*)minigame;
+        *(int*)(m + 32) = NewImage("m2_3_background");
+        NewTopRow(m, 36, 40, 48, 44);
+        *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        *(int*)(m + 60) = NewImage("m2_3_intro");
+        *(int*)(m + 68) = NewImage("m2_3_panel");
+        for (int i = 0; i < LedCount; i++)
+        {
+            *(int*)(m + 112 + i * 4) = NewImage("m2_3_led");
+            m[248 + i] = 0;
+        }
+        for (int pressed = 0, chosen = 0; chosen < LedPar; )
+        {
+            int led = rand() % LedCount;
+            if ((pressed & (1 << led)) == 0)
+            {
+                pressed |= 1 << led;
+                LedPress(m, led);
+                chosen++;
+            }
+        }
+        *(int*)(m + 260) = 0;
+        *(int*)(m + 264) = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>The LEDs in a row across the middle, 50 px apart.</summary>
+    internal static void Minigame2_3Layout(CMinigame2_3* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        for (int i = 0; i < LedCount; i++)
+        {
+            SetPoint(m, 168 + i * 8, w / 2 - 225 + i * 50, h / 2);
+            cer(*(int*)(m + 112 + i * 4), w / 2 - 225 + i * 50, h / 2);
+        }
+    }
+
+    private static void LedPress(byte* m, int led)
+    {
+        for (int i = Math.Max(0, led - 1); i <= Math.Min(LedCount - 1, led + 1); i++)
+        {
+            m[248 + i] ^= 1;
+        }
+    }
+
+    internal static void Minigame2_3Draw(CMinigame2_3* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame2_3Build(minigame);
+            Minigame2_3Layout(minigame, w, h);
+        }
+        cev(*(int*)(m + 32), w, h);
+        PlaceTopRow(m, 36, 40, 48, 44, 52, w);
+        int state = *(int*)(m + 24), lit = 0;
+        if (state == 4)
+        {
+            dik(*(int*)(m + 56), LedPoints);
+            dip(*(int*)(m + 56), w, h);
+        }
+        else
+        {
+            cer(*(int*)(m + 68), w / 2, h / 2);
+            ceu(*(int*)(m + 68));
+            for (int i = 0; i < LedCount; i++)
+            {
+                lit += m[248 + i];
+                ceo(*(int*)(m + 112 + i * 4), m[248 + i] != 0 ? 1f : 0.2f);
+                ceu(*(int*)(m + 112 + i * 4));
+            }
+            if (state == 1)
+            {
+                Say(m, w / 2 - 250, h / 2 + 110, "Switch off every LED. Clicks: " + *(int*)(m + 260) + ", LEDs lit: " + lit);
+                cgw(*(int*)(m + 36));
+                cgw(*(int*)(m + 40));
+                cgw(*(int*)(m + 44));
+            }
+            else if (state == 3)
+            {
+                Say(m, w / 2 - 250, h / 2 + 110, *(int*)(m + 264) > 0 ? "All LEDs are off: the computer shuts down." : "Too many clicks: the computer stays on.");
+                cgw(*(int*)(m + 48));
+            }
+            else
+            {
+                dfr(*(int*)(m + 4), w, h);
+                cer(*(int*)(m + 60), w / 2, h / 2 - 160);
+                ceu(*(int*)(m + 60));
+                Say(m, w / 2 - 220, h / 2 - 170, "Switch off all ten LEDs to shut down.");
+                Say(m, w / 2 - 220, h / 2 - 145, "A click flips an LED and its neighbours.");
+                cgw(*(int*)(m + 48));
+            }
+        }
+        cgw(*(int*)(m + 52));
+        cgw(*(int*)(m + 36));
+        cgw(*(int*)(m + 44));
+    }
+
+    internal static bool cvu(CMinigame2_3* minigame, CPoint target, CPoint point)
+    {
+        return Near(target, point, 16, 16);
+    }
+
+    internal static void Minigame2_3OnMouseUp(CMinigame2_3* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        int code = TopRowClick(m, 24, 36, 40, 48, 44, point);
+        if (code == TopRowNext)
+        {
+            ShutdownReward(m, 24, 56, 2, *(int*)(m + 264));
+        }
+        if (code != TopRowNone)
+        {
+            return;
+        }
+        if (*(int*)(m + 24) == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 56), point);
+            return;
+        }
+        for (int i = 0; i < LedCount && *(int*)(m + 24) == 1; i++)
+        {
+            if (cvu(minigame, *(CPoint*)(m + 168 + i * 8), point))
+            {
+                LedPress(m, i);
+                int clicks = ++*(int*)(m + 260), points = LedPoints - Math.Max(0, clicks - LedPar);
+                bool off = true;
+                for (int j = 0; j < LedCount; j++)
+                {
+                    off &= m[248 + j] == 0;
+                }
+                if (off || points <= 0)
+                {
+                    *(int*)(m + 264) = off ? points : 0;
+                    *(int*)(m + 24) = 3;
+                }
+                return;
+            }
+        }
+    }
+
+    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => cvz((CMinigame2_3*)ShutdownMinigame(controller, 2), point);
+    internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseUp((CMinigame2_3*)ShutdownMinigame(controller, 2), point);
+    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => cvw((CMinigame2_3*)ShutdownMinigame(controller, 2), point);
+
+    // ---- CMinigame2_4, update disk ----
+    // +24 state, +28 0 while the update runs (window +80), 1 once the disk is out (window +84),
+    // +32 monitor, +36 background, buttons +40 back, +44 sound, +48 help, +52 start, +56 the fifth,
+    // +60 reward scene, +64 mark, +68 desk, +72 computer, +76 disk, +88 power button, +92 intro
+    // card, +220 the update's percent. Added here: +224 its start (_time64), +232 wrong clicks,
+    // +236 points. The update runs from the disk, 5 % a second; the power button does nothing while
+    // it runs (a wrong click, each costing one of the 5 points). Take the disk out, then switch off.
+    // At 100 % the update restarts the computer: lost.
+    private const int UpdatePoints = 5, UpdatePercentPerSecond = 5;
+
+    internal static void cwj(CMinigame2_4* minigame)
+    {
+        byte* m = (byte*)minigame;
+        *(int*)(m + 36) = NewImage("m2_4_background");
+        NewTopRow(m, 40, 44, 52, 48);
+        *(int*)(m + 60) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        string[] names = { "m2_4_mark", "m2_4_desk", "m2_4_computer", "m2_4_disk", "m2_4_window", "m2_4_stopped" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            *(int*)(m + 64 + i * 4) = NewImage(names[i]);
+        }
+        *(int*)(m + 28) = 0;
+        *(int*)(m + 220) = 0;
+        *(int*)(m + 232) = 0;
+        *(int*)(m + 236) = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>The computer with its disk and power button on the left, the monitor and its window on the right, the intro card above the middle.</summary>
+    internal static void cwl(CMinigame2_4* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        cer(*(int*)(m + 72), w / 2 - 250, h / 2 + 60);
+        cer(*(int*)(m + 76), w / 2 - 250, h / 2 + 10);
+        cer(*(int*)(m + 88), w / 2 - 250, h / 2 + 150);
+        cer(*(int*)(m + 32), w / 2 + 120, h / 2);
+        cer(*(int*)(m + 80), w / 2 + 120, h / 2 - 10);
+        cer(*(int*)(m + 84), w / 2 + 120, h / 2 - 10);
+        cer(*(int*)(m + 92), w / 2, h / 2 - 60);
+    }
+
+    /// <summary>The result on the window: its line and a mark for each point won out of 5.</summary>
+    internal static void cws(CMinigame2_4* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        int points = *(int*)(m + 236);
+        Say(m, w / 2 - 40, h / 2 - 50, points > 0 ? "The computer is off." : "The update restarted it.");
+        for (int i = 0; i < UpdatePoints; i++)
+        {
+            cer(*(int*)(m + 64), w / 2 + 20 + i * 50, h / 2 + 10);
+            ceo(*(int*)(m + 64), i < points ? 1f : 0.2f);
+            ceu(*(int*)(m + 64));
+        }
+    }
+
+    /// <summary>The update's step (while the disk is in) and its progress bar, texts and the labels of the disk and the power button.</summary>
+    internal static void cwt(CMinigame2_4* minigame, int value)
+    {
+        byte* m = (byte*)minigame;
+        int x = *(int*)(m + 16) / 2 - 30, y = *(int*)(m + 20) / 2;
+        Say(m, x, y - 45, *(int*)(m + 28) == 0 ? "Installing updates from the disk..." : "Update stopped: the disk is out.");
+        Say(m, x, y - 20, value + " % - do not switch off! Wrong: " + *(int*)(m + 232));
+        Box(x, y, x + 300, y + 20, 0f, 0f, 0f);
+        Box(x + 2, y + 2, x + 2 + value * 296 / 100, y + 18, 0.2f, 0.7f, 0.2f);
+        int disk = *(int*)(m + 76), power = *(int*)(m + 88);
+        Say(m, *(int*)(disk + 12) + 60, *(int*)(disk + 16) + 6, "Disk");
+        Say(m, *(int*)(power + 12) + 35, *(int*)(power + 16) + 6, "Power");
+        if (*(int*)(m + 28) == 0)
+        {
+            int percent = (int)Math.Min(100L, (_time64(null) - *(long*)(m + 224)) * UpdatePercentPerSecond);
+            *(int*)(m + 220) = percent;
+            if (percent >= 100)
+            {
+                *(int*)(m + 236) = 0;
+                *(int*)(m + 24) = 3;
+            }
+        }
+    }
+
+    /// <summary>Hover: the first button under the point lights up; then the disk and the power button (play) or the reward scene show the hand.</summary>
+    internal static void Minigame2_4OnMouseMove(CMinigame2_4* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        if (m[12] != 0)
+        {
+            return;
+        }
+        deu(*(int*)(m + 4), CursorState.Normal);
+        int[] buttons = { 40, 56, 52, 48, 44 };
+        foreach (int button in buttons)
+        {
+            cgq(*(int*)(m + button), false);
+        }
+        foreach (int button in buttons)
+        {
+            if (cgt(*(int*)(m + button), point))
+            {
+                cgq(*(int*)(m + button), true);
+                deu(*(int*)(m + 4), CursorState.Hand);
+                return;
+            }
+        }
+        int state = *(int*)(m + 24);
+        if (state == 1 && (ces(*(int*)(m + 76), point) || ces(*(int*)(m + 88), point)))
+        {
+            deu(*(int*)(m + 4), CursorState.Hand);
+        }
+        else if (state == 4)
+        {
+            din(*(int*)(m + 60), point);
+        }
+    }
+
+    internal static void Minigame2_4OnMouseUp(CMinigame2_4* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        int code = TopRowClick(m, 24, 40, 44, 52, 48, point);
+        if (code == TopRowStarted || code == TopRowResumed)
+        {
+            *(long*)(m + 224) = _time64(null) - *(int*)(m + 220) / UpdatePercentPerSecond;
+        }
+        if (code == TopRowNext)
+        {
+            ShutdownReward(m, 24, 60, 3, *(int*)(m + 236));
+        }
+        if (code != TopRowNone)
+        {
+            return;
+        }
+        int state = *(int*)(m + 24);
+        if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 60), point);
+        }
+        else if (state == 1 && *(int*)(m + 28) == 0 && ces(*(int*)(m + 76), point))
+        {
+            *(int*)(m + 28) = 1;
+        }
+        else if (state == 1 && ces(*(int*)(m + 88), point))
+        {
+            int wrong = *(int*)(m + 232);
+            if (*(int*)(m + 28) == 0)
+            {
+                *(int*)(m + 232) = ++wrong;
+            }
+            if (*(int*)(m + 28) != 0 || wrong >= UpdatePoints)
+            {
+                *(int*)(m + 236) = UpdatePoints - wrong;
+                *(int*)(m + 24) = 3;
+            }
+        }
+    }
+
+    internal static void cwx(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseMove((CMinigame2_4*)ShutdownMinigame(controller, 3), point);
+    internal static void cwy(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseUp((CMinigame2_4*)ShutdownMinigame(controller, 3), point);
+    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => cwp((CMinigame2_4*)ShutdownMinigame(controller, 3), point);
+
+    // ---- CMinigame2_5, restart countdown ----
+    // +24..+36 the text rows, +40 state, +44 page (0 the restart dialog, 1 the turn-off dialog, 2
+    // shutting down), +48 clock, +52 background, +56 intro card, +60 dialog, +64 title, +68 hint,
+    // buttons +72 back, +76 sound, +80 help, +84 start, +88 the fifth, +92 crosshairs, +96 reward
+    // scene, +104 dialog icon, +108 mark, +112 shutting-down picture, +116 the hint while shown,
+    // +120..+122 the marks lost, +184 the restart dialog's 3 buttons, +208 4 spots of the intro
+    // card, +240 the turn-off dialog's 4 choices, +272 the 13 keys Esc, F1..F12, +624 the seconds
+    // left. Added here: +100 wrong clicks, +616 the countdown's start (_time64).
+    // The computer restarts when the count ends: none of the restart dialog's buttons shuts it
+    // down; F4 opens the turn-off dialog, whose "Turn off" wins. Each wrong click loses one of the
+    // three marks; the third, or the end of the count, loses the game. 3 points a mark kept.
+    private const int RestartSeconds = 30;
+    private static readonly string[][] RestartRows =
+    {
+        new[] { "Updates are installed.", "Windows restarts when the", "count ends. A restart is", "no shutdown: press F4." },
+        new[] { "Turn off computer:", "pick the choice that", "switches it off.", "" },
+    };
+    private static readonly string[] RestartButtons = { "Restart now", "Restart later", "Close" };
+    private static readonly string[] RestartChoices = { "Stand by", "Turn off", "Restart", "Cancel" };
+    private static readonly string[] RestartKeys = { "Esc", "F1", "F2", "F3", "F4", "F5", "F6", "F7", "F8", "F9", "F10", "F11", "F12" };
+
+    internal static void cxc(CMinigame2_5* minigame)
+    {
+        byte* m = (byte*)minigame;
+        string[] names = { "m2_5_background", "m2_5_intro", "m2_5_dialog", "m2_5_title", "m2_5_hint" };
+        for (int i = 0; i < names.Length; i++)
+        {
+            *(int*)(m + 52 + i * 4) = NewImage(names[i]);
+        }
+        NewTopRow(m, 72, 76, 84, 80);
+        sbyte* file = stackalloc sbyte[64];
+        *(int*)(m + 92) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), TempText("m2_5_crosshairs.png", file));
+        *(int*)(m + 96) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
+        *(int*)(m + 108) = NewImage("m2_5_mark");
+        *(int*)(m + 44) = 0;
+        *(int*)(m + 100) = 0;
+        *(int*)(m + 116) = 0;
+        m[120] = m[121] = m[122] = 0;
+        RestartPage(m, 0);
+        m[12] = 0;
+    }
+
+    private static void RestartPage(byte* m, int page)
+    {
+        *(int*)(m + 44) = page;
+        for (int i = 0; i < 4 && page < 2; i++)
+        {
+            CStringSet((ATL.at*)(m + 24 + i * 4), RestartRows[page][i]);
+        }
+    }
+
+    /// <summary>The dialog's icon, the clock and the picture in the dialog; the buttons and choices along its foot, the keys below it, the spots on the intro card.</summary>
+    internal static void cxe(CMinigame2_5* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        int cx = w / 2, cy = h / 2;
+        cer(*(int*)(m + 104), cx - 220, cy - 10);
+        cer(*(int*)(m + 48), cx - 270, cy - 100);
+        cer(*(int*)(m + 112), cx, cy);
+        for (int i = 0; i < 3; i++)
+        {
+            SetPoint(m, 184 + i * 8, cx - 170 + i * 170, cy + 90);
+        }
+        for (int i = 0; i < 4; i++)
+        {
+            SetPoint(m, 208 + i * 8, cx - 174 + i * 110, 400);
+            SetPoint(m, 240 + i * 8, cx - 225 + i * 150, cy + 90);
+        }
+        for (int i = 0; i < RestartKeys.Length; i++)
+        {
+            SetPoint(m, 272 + i * 8, cx + (i - 6) * 62, h - 100);
+        }
+    }
+
+    /// <summary>A dialog button or choice.</summary>
+    internal static bool cxf(CMinigame2_5* minigame, CPoint target, CPoint point)
+    {
+        return Near(target, point, 70, 15);
+    }
+
+    /// <summary>A key.</summary>
+    internal static bool cxg(CMinigame2_5* minigame, CPoint target, CPoint point)
+    {
+        return Near(target, point, 26, 15);
+    }
+
+    /// <summary>Over the intro card (states 0 and 2, on every move): the hint shows above the spot under the point, or hides.</summary>
+    internal static void cxo(CMinigame2_5* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        *(int*)(m + 116) = 0;
+        for (int i = 0; i < 4; i++)
+        {
+            var spot = *(CPoint*)(m + 208 + i * 8);
+            if (cxf(minigame, spot, point))
+            {
+                cer(*(int*)(m + 68), spot.x, spot.y - 40);
+                *(int*)(m + 116) = *(int*)(m + 68);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The count's step and its drawing: the seconds left (value) by the pulsing clock, and the
+    /// labels of the page's buttons. The end of the count loses every mark; two seconds of the
+    /// shutting-down picture end the game.
+    /// </summary>
+    internal static void cxr(CMinigame2_5* minigame, int value)
+    {
+        byte* m = (byte*)minigame;
+        int w = *(int*)(m + 16), h = *(int*)(m + 20), page = *(int*)(m + 44);
+        long seconds = _time64(null) - *(long*)(m + 616);
+        if (page == 2 && seconds >= 2)
+        {
+            RestartEnd(m);
+        }
+        else if (page != 2)
+        {
+            *(int*)(m + 624) = (int)Math.Max(0L, RestartSeconds - seconds);
+            if (*(int*)(m + 624) == 0)
+            {
+                m[120] = m[121] = m[122] = 1;
+                RestartEnd(m);
+            }
+        }
+        CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(m + 92), w / 2 - 270, h / 2 - 100);
+        CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(m + 92));
+        Say(m, w / 2 - 245, h / 2 - 93, page == 2 ? "Shutting down..." : "Restart in " + value + " s");
+        if (page == 0)
+        {
+            Labels(m, 184, RestartButtons, 70, 15);
+            Labels(m, 272, RestartKeys, 26, 15);
+        }
+        else if (page == 1)
+        {
+            Labels(m, 240, RestartChoices, 70, 15);
+        }
+    }
+
+    /// <summary>The result (state 3): the marks kept are stamped in, shrinking from scale 5.</summary>
+    private static void RestartEnd(byte* m)
+    {
+        *(int*)(m + 40) = 3;
+        ceq(*(int*)(m + 108), 5f);
+    }
+
+    private static void RestartWrong(byte* m)
+    {
+        int wrong = *(int*)(m + 100);
+        m[120 + wrong] = 1;
+        *(int*)(m + 100) = ++wrong;
+        if (wrong == 3)
+        {
+            RestartEnd(m);
+        }
+    }
+
+    internal static void Minigame2_5OnMouseUp(CMinigame2_5* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        int code = TopRowClick(m, 40, 72, 76, 84, 80, point);
+        if (code == TopRowStarted)
+        {
+            *(int*)(m + 624) = RestartSeconds;
+        }
+        if ((code == TopRowStarted || code == TopRowResumed) && *(int*)(m + 44) != 2)
+        {
+            *(long*)(m + 616) = _time64(null) - (RestartSeconds - *(int*)(m + 624));
+        }
+        if (code == TopRowNext)
+        {
+            ShutdownReward(m, 40, 96, 4, 3 * (3 - m[120] - m[121] - m[122]));
+        }
+        if (code != TopRowNone)
+        {
+            return;
+        }
+        int state = *(int*)(m + 40), page = *(int*)(m + 44);
+        if (state == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 96), point);
+            return;
+        }
+        for (int i = 0; i < RestartKeys.Length && state == 1 && page == 0; i++)
+        {
+            if (i < 3 && cxf(minigame, *(CPoint*)(m + 184 + i * 8), point))
+            {
+                RestartWrong(m);
+                return;
+            }
+            if (cxg(minigame, *(CPoint*)(m + 272 + i * 8), point))
+            {
+                if (i == 4)
+                {
+                    RestartPage(m, 1);
+                }
+                else
+                {
+                    RestartWrong(m);
+                }
+                return;
+            }
+        }
+        for (int i = 0; i < 4 && state == 1 && page == 1; i++)
+        {
+            if (cxf(minigame, *(CPoint*)(m + 240 + i * 8), point))
+            {
+                if (i == 1)
+                {
+                    RestartPage(m, 2);
+                    *(long*)(m + 616) = _time64(null);
+                }
+                else if (i == 3)
+                {
+                    RestartPage(m, 0);
+                }
+                else
+                {
+                    RestartWrong(m);
+                }
+                return;
+            }
+        }
+    }
+
+    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => cxp((CMinigame2_5*)ShutdownMinigame(controller, 4), point);
+    internal static void cxw(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseUp((CMinigame2_5*)ShutdownMinigame(controller, 4), point);
+    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => cxm((CMinigame2_5*)ShutdownMinigame(controller, 4), point);
+
+    // ---- CMinigame2_6, file search ----
+    // +24 state (1 after the teardown: a second play skips the intro), +32 background, +36 file
+    // icon, +44 search window, +52 intro card and message, buttons +56 back, +60 sound, +64 help,
+    // +68 start, +72 the fifth, +76 crosshairs, +80 reward scene, +84 the "search for" menu, +92 2
+    // while the menu is in use, 3 once the file is found, +156 the 58 files' places, +624/+628 the
+    // message's fade. Added here: +96 the wanted file, +100 wrong choices, +104 points.
+    // Choosing the right name in the menu marks the wanted file with the crosshairs; a click on it
+    // wins. A wrong name or file costs one of the 5 points and flashes the message; none left loses.
+    private const int FileCount = 58, FilePoints = 5, FileRightName = 2;
+    private static readonly string[] FileNames = { "holiday.jpg", "letter.doc", "shutdown.exe", "music.mp3" };
+
+    internal static void Minigame2_6Build(CMinigame2_6* minigame)
+    {
+        byte* m = (byte*)minigame;
+        var model = (CModel*)*(int*)(m + 4);
+        *(int*)(m + 32) = NewImage("m2_6_background");
+        *(int*)(m + 36) = NewImage("m2_6_file");
+        *(int*)(m + 44) = NewImage("m2_6_window");
+        *(int*)(m + 52) = NewImage("m2_6_message");
+        NewTopRow(m, 56, 60, 68, 64);
+        sbyte* text = stackalloc sbyte[64];
+        *(int*)(m + 76) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), TempText("m2_6_crosshairs.png", text));
+        *(int*)(m + 80) = (int)RewardSceneConstruct((CRewardScene*)@new(60), model);
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, TempText("Search for: choose a name", text), 260);
+        foreach (string name in FileNames)
+        {
+            DropDownMenuAddItem(menu, TempText(name, text));
+        }
+        *(int*)(m + 84) = (int)menu;
+        *(int*)(m + 92) = 2;
+        *(int*)(m + 96) = rand() % FileCount;
+        *(int*)(m + 100) = 0;
+        *(int*)(m + 104) = 0;
+        *(float*)(m + 624) = 0f;
+        *(int*)(m + 628) = 0;
+        m[12] = 0;
+    }
+
+    /// <summary>The files in rows of ten in the search window, the menu at its top left.</summary>
+    internal static void Minigame2_6Layout(CMinigame2_6* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        for (int i = 0; i < FileCount; i++)
+        {
+            SetPoint(m, 156 + i * 8, w / 2 - 225 + i % 10 * 50, h / 2 - 95 + i / 10 * 50);
+        }
+        DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 84), w / 2 - 280, h / 2 - 180);
+        cer(*(int*)(m + 44), w / 2, h / 2 + 10);
+        cer(*(int*)(m + 52), w / 2, h / 2);
+    }
+
+    internal static void Minigame2_6Draw(CMinigame2_6* minigame, int w, int h)
+    {
+        byte* m = (byte*)minigame;
+        *(int*)(m + 16) = w;
+        *(int*)(m + 20) = h;
+        if (m[12] != 0)
+        {
+            Minigame2_6Build(minigame);
+            Minigame2_6Layout(minigame, w, h);
+        }
+        cev(*(int*)(m + 32), w, h);
+        PlaceTopRow(m, 56, 60, 68, 64, 72, w);
+        int state = *(int*)(m + 24);
+        if (state == 4)
+        {
+            dik(*(int*)(m + 80), FilePoints);
+            dip(*(int*)(m + 80), w, h);
+        }
+        else
+        {
+            ceu(*(int*)(m + 44));
+            for (int i = 0; i < FileCount; i++)
+            {
+                cer(*(int*)(m + 36), *(int*)(m + 156 + i * 8), *(int*)(m + 160 + i * 8));
+                ceu(*(int*)(m + 36));
+            }
+            if (*(int*)(m + 92) == 3)
+            {
+                var found = *(CPoint*)(m + 156 + *(int*)(m + 96) * 8);
+                CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(m + 76), found.x, found.y);
+                CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(m + 76));
+            }
+            DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 84));
+            if (state == 1 || state == 3)
+            {
+                cyf(minigame, (CClickableImage*)*(int*)(m + 52), 60);
+                string line = state == 3 ? (*(int*)(m + 104) > 0 ? "Found: the computer shuts down." : "Too many wrong files.")
+                    : "Find the program that shuts the computer down. Wrong: " + *(int*)(m + 100);
+                Say(m, w / 2 - 280, h / 2 + 200, line);
+            }
+            if (state == 1)
+            {
+                cgw(*(int*)(m + 56));
+                cgw(*(int*)(m + 60));
+                cgw(*(int*)(m + 64));
+            }
+            else
+            {
+                if (state != 3)
+                {
+                    dfr(*(int*)(m + 4), w, h);
+                    ceo(*(int*)(m + 52), 1f);
+                    ceu(*(int*)(m + 52));
+                    Say(m, w / 2 - 165, h / 2 - 10, "Find the file that shuts the");
+                    Say(m, w / 2 - 165, h / 2 + 15, "computer down, then click it.");
+                }
+                cgw(*(int*)(m + 68));
+            }
+        }
+        cgw(*(int*)(m + 72));
+        cgw(*(int*)(m + 56));
+        cgw(*(int*)(m + 64));
+    }
+
+    internal static bool cyd(CMinigame2_6* minigame, CPoint point, CPoint target)
+    {
+        return Near(target, point, 18, 18);
+    }
+
+    internal static void Minigame2_6OnMouseUp(CMinigame2_6* minigame, CPoint point)
+    {
+        byte* m = (byte*)minigame;
+        int code = TopRowClick(m, 24, 56, 60, 68, 64, point);
+        if (code == TopRowNext)
+        {
+            ShutdownReward(m, 24, 80, 5, *(int*)(m + 104));
+        }
+        if (code != TopRowNone)
+        {
+            return;
+        }
+        if (*(int*)(m + 24) == 4)
+        {
+            dim((CRewardScene*)*(int*)(m + 80), point);
+            return;
+        }
+        // right: 1 the wanted name or file, 0 a wrong one, -1 neither.
+        int right = -1;
+        if (*(int*)(m + 24) == 1 && *(int*)(m + 92) == 2)
+        {
+            int name = DropDownMenuClick((CDropDownMenu*)*(int*)(m + 84), point);
+            if (name == FileRightName)
+            {
+                *(int*)(m + 92) = 3;
+                return;
+            }
+            right = name >= 0 ? 0 : -1;
+        }
+        for (int i = 0; i < FileCount && *(int*)(m + 24) == 1 && right < 0; i++)
+        {
+            if (cyd(minigame, point, *(CPoint*)(m + 156 + i * 8)))
+            {
+                right = i == *(int*)(m + 96) ? 1 : 0;
+            }
+        }
+        if (right < 0)
+        {
+            return;
+        }
+        // The message flashes again, from 0: the result, or a wrong choice.
+        *(float*)(m + 624) = 0f;
+        *(int*)(m + 628) = 0;
+        int wrong = *(int*)(m + 100) += 1 - right;
+        if (right == 1 || wrong >= FilePoints)
+        {
+            *(int*)(m + 104) = FilePoints - wrong;
+            *(int*)(m + 24) = 3;
+        }
+    }
+
+    internal static void cyq(CMinigame2_6Controller* controller, CPoint point) => Minigame2_6OnMouseUp((CMinigame2_6*)ShutdownMinigame(controller, 5), point);
+
+    /// <summary>The file search, like the others, acts on the release (cyq); a press does nothing.</summary>
+    internal static void cyr(CMinigame2_6Controller* controller, CPoint point)
+    {
+    }
 }
