@@ -64,7 +64,7 @@ internal unsafe partial class Module1
     // ---- Shared by the four ----
 
     // What a click on the top row did (TopRowClick).
-    private const int TopRowNone = 0, TopRowTaken = 1, TopRowStarted = 2, TopRowResumed = 3, TopRowNext = 4;
+    private const int TopRowNothing = 0, TopRowTaken = 1, TopRowStarted = 2, TopRowResumed = 3, TopRowNext = 4;
 
     /// <summary>A C string of text in buffer (64 bytes or more), for the calls that copy it.</summary>
     private static sbyte* TempText(string text, sbyte* buffer)
@@ -145,7 +145,7 @@ internal unsafe partial class Module1
             *state = 3 - was;
             return was == 2 ? TopRowResumed : TopRowTaken;
         }
-        return TopRowNone;
+        return TopRowNothing;
     }
 
     /// <summary>The end: the reward scene (state 4) gets the points, which go to the model and to its score table (category 1, the minigame's place).</summary>
@@ -333,7 +333,7 @@ internal unsafe partial class Module1
         {
             ShutdownReward(m, 24, 56, 2, *(int*)(m + 264));
         }
-        if (code != TopRowNone)
+        if (code != TopRowNothing)
         {
             return;
         }
@@ -492,7 +492,7 @@ internal unsafe partial class Module1
         {
             ShutdownReward(m, 24, 60, 3, *(int*)(m + 236));
         }
-        if (code != TopRowNone)
+        if (code != TopRowNothing)
         {
             return;
         }
@@ -697,7 +697,7 @@ internal unsafe partial class Module1
         {
             ShutdownReward(m, 40, 96, 4, 3 * (3 - m[120] - m[121] - m[122]));
         }
-        if (code != TopRowNone)
+        if (code != TopRowNothing)
         {
             return;
         }
@@ -881,7 +881,7 @@ internal unsafe partial class Module1
         {
             ShutdownReward(m, 24, 80, 5, *(int*)(m + 104));
         }
-        if (code != TopRowNone)
+        if (code != TopRowNothing)
         {
             return;
         }
