@@ -10,15 +10,10 @@ internal unsafe partial class Module1
     // They act on the release, as the empty onMouseDown of 2_2, 2_5 and 2_8 implies; 1_4, the only
     // one that gets moves, also picks its icons up on the press.
 
-    /// <summary>
-    /// CMinigame1_1::CMinigame1_1: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_1::CMinigame1_1.</summary>
     internal static CMinigame1_1* Minigame1_1Construct(CMinigame1_1* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_1.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_1.png");
         return minigame;
     }
 
@@ -28,9 +23,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CMinigame1_2* Minigame1_2Construct(CMinigame1_2* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_2.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_2.png");
         *(int*)((byte*)minigame + 84) = Minigame1_2or3Menu(model, 0);
         return minigame;
     }
@@ -38,22 +31,15 @@ internal unsafe partial class Module1
     /// <summary>CMinigame1_3::CMinigame1_3: as 1_2 (coy frees what cog frees).</summary>
     internal static CMinigame1_3* Minigame1_3Construct(CMinigame1_3* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_3.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_3.png");
         *(int*)((byte*)minigame + 84) = Minigame1_2or3Menu(model, 1);
         return minigame;
     }
 
-    /// <summary>
-    /// CMinigame1_4::CMinigame1_4: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_4::CMinigame1_4.</summary>
     internal static CMinigame1_4* Minigame1_4Construct(CMinigame1_4* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_4.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_4.png");
         return minigame;
     }
 

@@ -237,15 +237,10 @@ internal unsafe partial class Module1
     private static readonly string[] Rows1_5 = { "QWERTYUIOP", "ASDFGHJKL", "ZXCVBNM" };
     private static readonly string[] Intro1_5 = { "The keyboard is upside down.", "Type the word MOUSE on it, then press Enter.", "A typed letter cannot be taken back.", "Press Start." };
 
-    /// <summary>
-    /// CMinigame1_5::CMinigame1_5: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_5::CMinigame1_5.</summary>
     internal static CMinigame1_5* Minigame1_5Construct(CMinigame1_5* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_5.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_5.png");
         return minigame;
     }
 
@@ -446,15 +441,10 @@ internal unsafe partial class Module1
     private static readonly string[] Steps1_6 = { "1. A problem has been detected.", "2. Windows has been shut down.", "3. Check your new hardware.", "4. Remove any new drivers.", "5. Restart your computer.", "6. Call your technician." };
     private static readonly string[] Intro1_6 = { "A blue screen shows its info in a mixed order.", "Click its lines in order, from 1 to 6.", "Three wrong clicks and it crashes.", "Press Start." };
 
-    /// <summary>
-    /// CMinigame1_6::CMinigame1_6: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_6::CMinigame1_6.</summary>
     internal static CMinigame1_6* Minigame1_6Construct(CMinigame1_6* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_6.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_6.png");
         return minigame;
     }
 
@@ -609,15 +599,10 @@ internal unsafe partial class Module1
     private static readonly string[] Fixes1_7 = { "Delete files", "Plug it in", "Add paper", "Charge it" };
     private static readonly string[] Intro1_7 = { "An operation keeps failing.", "For each error, click its fix, then Next.", "Each error comes back once more.", "Press Start." };
 
-    /// <summary>
-    /// CMinigame1_7::CMinigame1_7: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_7::CMinigame1_7.</summary>
     internal static CMinigame1_7* Minigame1_7Construct(CMinigame1_7* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_7.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_7.png");
         return minigame;
     }
 
@@ -792,15 +777,10 @@ internal unsafe partial class Module1
     private static readonly string[] Folders1_8 = { "SYSTEM", "FONTS", "MUSIC", "GAMES", "PHOTOS", "DRIVERS", "TEMP", "BACKUP", "MAIL", "HELP" };
     private static readonly string[] Intro1_8 = { "A blue screen cannot find a file.", "It names the folder the file is in: click that folder.", "Three wrong folders and the file stays lost.", "Press Start." };
 
-    /// <summary>
-    /// CMinigame1_8::CMinigame1_8: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_8::CMinigame1_8.</summary>
     internal static CMinigame1_8* Minigame1_8Construct(CMinigame1_8* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_8.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_8.png");
         return minigame;
     }
 

@@ -156,15 +156,10 @@ internal unsafe partial class Module1
     // +88 rounds right, +92 reward scene. Three rounds: honk as many times as asked, then Next.
     private static readonly int[] HornTopRow = { 56, 60, 68, 64, 72 };
 
-    /// <summary>
-    /// CMinigame1_9::CMinigame1_9: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_9::CMinigame1_9.</summary>
     internal static CMinigame1_9* Minigame1_9Construct(CMinigame1_9* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_9.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_9.png");
         return minigame;
     }
 
@@ -330,15 +325,10 @@ internal unsafe partial class Module1
     private static readonly int[] BackdoorTopRow = { 88, 92, 60, 96, 100 };
     private static readonly string[] BackdoorCables = { "Screen", "Keyboard", "Mouse", "Printer" };
 
-    /// <summary>
-    /// CMinigame1_10::CMinigame1_10: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame1_10::CMinigame1_10.</summary>
     internal static CMinigame1_10* Minigame1_10Construct(CMinigame1_10* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame1_10.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame1_10.png");
         return minigame;
     }
 
@@ -546,15 +536,10 @@ internal unsafe partial class Module1
     private static readonly int[] StartMenuTopRow = { 56, 60, 68, 64, 72 };
     private static readonly string[] StartMenuChoices = { "Stand by", "Shut down", "Restart", "Log off" };
 
-    /// <summary>
-    /// CMinigame2_1::CMinigame2_1: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame2_1::CMinigame2_1.</summary>
     internal static CMinigame2_1* Minigame2_1Construct(CMinigame2_1* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_1.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_1.png");
         return minigame;
     }
 
@@ -779,15 +764,10 @@ internal unsafe partial class Module1
         "Press Help again to go back to the screen.",
     };
 
-    /// <summary>
-    /// CMinigame2_2::CMinigame2_2: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame2_2::CMinigame2_2.</summary>
     internal static CMinigame2_2* Minigame2_2Construct(CMinigame2_2* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_2.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_2.png");
         return minigame;
     }
 

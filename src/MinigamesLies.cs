@@ -11,63 +11,38 @@ using System;
 
 internal unsafe partial class Module1
 {
-    /// <summary>
-    /// CMinigame3_1::CMinigame3_1: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame3_1::CMinigame3_1.</summary>
     internal static CMinigame3_1* Minigame3_1Construct(CMinigame3_1* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_1.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame3_1.png");
         return minigame;
     }
 
-    /// <summary>
-    /// CMinigame3_2::CMinigame3_2: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame3_2::CMinigame3_2.</summary>
     internal static CMinigame3_2* Minigame3_2Construct(CMinigame3_2* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_2.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame3_2.png");
         return minigame;
     }
 
-    /// <summary>
-    /// CMinigame3_3::CMinigame3_3: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame3_3::CMinigame3_3.</summary>
     internal static CMinigame3_3* Minigame3_3Construct(CMinigame3_3* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_3.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame3_3.png");
         return minigame;
     }
 
-    /// <summary>
-    /// CMinigame3_4::CMinigame3_4: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame3_4::CMinigame3_4.</summary>
     internal static CMinigame3_4* Minigame3_4Construct(CMinigame3_4* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_4.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame3_4.png");
         return minigame;
     }
 
-    /// <summary>
-    /// CMinigame3_5::CMinigame3_5: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame3_5::CMinigame3_5.</summary>
     internal static CMinigame3_5* Minigame3_5Construct(CMinigame3_5* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame3_5.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame3_5.png");
         return minigame;
     }
 

@@ -10,9 +10,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CMinigame2_3* Minigame2_3Construct(CMinigame2_3* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_3.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_3.png");
         *(int*)((byte*)minigame + 52) = NewButton("extra");
         return minigame;
     }
@@ -23,9 +21,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CMinigame2_4* Minigame2_4Construct(CMinigame2_4* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_4.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_4.png");
         *(int*)((byte*)minigame + 32) = NewImage("m2_4_monitor");
         *(int*)((byte*)minigame + 56) = NewButton("extra");
         *(int*)((byte*)minigame + 88) = NewImage("m2_4_power");
@@ -39,9 +35,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CMinigame2_5* Minigame2_5Construct(CMinigame2_5* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_5.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_5.png");
         *(int*)((byte*)minigame + 48) = NewImage("m2_5_clock");
         *(int*)((byte*)minigame + 88) = NewButton("extra");
         *(int*)((byte*)minigame + 104) = NewImage("m2_5_icon");
@@ -54,9 +48,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CMinigame2_6* Minigame2_6Construct(CMinigame2_6* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_6.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_6.png");
         *(int*)((byte*)minigame + 72) = NewButton("extra");
         return minigame;
     }

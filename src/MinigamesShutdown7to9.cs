@@ -3,15 +3,10 @@ using System;
 
 internal unsafe partial class Module1
 {
-    /// <summary>
-    /// CMinigame2_7::CMinigame2_7: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame2_7::CMinigame2_7.</summary>
     internal static CMinigame2_7* Minigame2_7Construct(CMinigame2_7* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_7.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_7.png");
         return minigame;
     }
 
@@ -129,27 +124,17 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>
-    /// CMinigame2_8::CMinigame2_8: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame2_8::CMinigame2_8.</summary>
     internal static CMinigame2_8* Minigame2_8Construct(CMinigame2_8* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_8.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_8.png");
         return minigame;
     }
 
-    /// <summary>
-    /// CMinigame2_9::CMinigame2_9: the model at +4, its image for the sub menu at +8, and the build
-    /// byte at +12 set, so that the first draw builds it; every other field starts at 0 (state 0).
-    /// </summary>
+    /// <summary>CMinigame2_9::CMinigame2_9.</summary>
     internal static CMinigame2_9* Minigame2_9Construct(CMinigame2_9* minigame, CModel* model)
     {
-        *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text("minigame2_9.png"));
-        *((byte*)minigame + 12) = 1;
+        AbstractMinigameConstruct(minigame, model, "minigame2_9.png");
         return minigame;
     }
 

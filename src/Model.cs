@@ -94,6 +94,18 @@ internal unsafe partial class Module1
         return category;
     }
 
+    /// <summary>
+    /// What every minigame's constructor does first: the model at +4, its image for the sub menu at
+    /// +8, and the build byte at +12 set, so that its first draw builds it; every other field starts
+    /// at 0 (state 0).
+    /// </summary>
+    internal static void AbstractMinigameConstruct(void* minigame, CModel* model, string image)
+    {
+        *(int*)((byte*)minigame + 4) = (int)model;
+        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text(image));
+        *((byte*)minigame + 12) = 1;
+    }
+
     /// <summary>A text the program keeps (file names), as a C string in the low block.</summary>
     internal static sbyte* Text(string text)
     {
