@@ -450,7 +450,7 @@ internal unsafe partial class Module1
     /// <summary>A controller's minigame: the current category's vector at the index.</summary>
     private static byte* ShutdownControllerMinigame(void* controller, uint index)
     {
-        return (byte*)*(int*)cnz(ced(dfn(*(CModel**)controller)), index);
+        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
     }
 
     /// <summary>
