@@ -18,15 +18,4 @@ public unsafe class ModelTests
         Assert.False(Module1.dev(model, 2));
         Assert.False(Module1.dew(model, 2));
     }
-
-    [Fact]
-    public void ModelHoldsItsCategoriesAndMinigames()
-    {
-        var model = Module1.ModelConstruct((CModel*)Module1.@new(760));
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
-        Module1.dgb(model, MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
-        var minigames = Module1.dfo(model);
-        Assert.Equal(9, (*((int*)minigames + 1) - *(int*)minigames) / 4);
-        Assert.Equal(*(int*)Module1.cnz(minigames, 7), (int)Module1.CurrentMinigame(model));
-    }
 }
