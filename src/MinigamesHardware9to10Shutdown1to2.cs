@@ -5,8 +5,8 @@ internal unsafe partial class Module1
 {
     // The pieces these four minigames share. The top row is given as the offsets of its five
     // buttons in the order back (80,52), sound (w-346,52), start/next (w-250,52), help (w-154,52)
-    // and restart (w-58,52).
-    private static readonly string[] HwsTopRowNames = { "topbar_back", "topbar_sound", "topbar_next", "topbar_help", "topbar_restart" };
+    // and a fifth (w-58,52) that no code gives an action.
+    private static readonly string[] HwsTopRowNames = { "topbar_back", "topbar_sound", "topbar_next", "topbar_help", "topbar_fifth" };
     private static readonly int[] HwsTopRowX = { 80, -346, -250, -154, -58 };
 
     private static ref int HwsInt(void* minigame, int offset) => ref *(int*)((byte*)minigame + offset);
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
 
     // CMinigame1_9, the horn. +24 state (0 intro, 1 play, 2 failed, 4 reward scene), +36 background,
     // +40 intro card, +44 panel, +112 the horn; top row +56 back, +60 sound, +68 next, +64 help,
-    // +72 restart (not freed by ctm: made once); +76 honks asked, +80 honks made, +84 round,
+    // +72 fifth button (not freed by ctm: made once); +76 honks asked, +80 honks made, +84 round,
     // +88 rounds right, +92 reward scene. Three rounds: honk as many times as asked, then Next.
     private static readonly int[] HornTopRow = { 56, 60, 68, 64, 72 };
 
@@ -276,7 +276,7 @@ internal unsafe partial class Module1
                 return;
             // Help shows the intro card again; Next goes back to the round.
             case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
-            case 4: ctm(minigame); return;
+            case 4: return;
         }
         if (state == 1 && ces(HwsImage(minigame, 112), point))
         {
@@ -321,7 +321,7 @@ internal unsafe partial class Module1
     // +108/+112 .. +132/+136 hold a name's first and second right answer: both give its mark (cnr).
     // +24 state (0 intro, 1 play, 2 failed, 3 results, 4 reward scene), +28 cable asked (0..7),
     // +32 right answers, +36 reward scene, +40 background, +44 intro card, +48 title, +56 panel,
-    // +164 mark; top row +88 back, +92 sound, +60 next (cno), +96 help, +100 restart.
+    // +164 mark; top row +88 back, +92 sound, +60 next (cno), +96 help, +100 fifth button.
     private static readonly int[] BackdoorTopRow = { 88, 92, 60, 96, 100 };
     private static readonly string[] BackdoorCables = { "Screen", "Keyboard", "Mouse", "Printer" };
 
@@ -484,7 +484,7 @@ internal unsafe partial class Module1
                 }
                 return;
             case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
-            case 4: cni(minigame); return;
+            case 4: return;
         }
         if (state == 4)
         {
@@ -532,7 +532,7 @@ internal unsafe partial class Module1
     // scene. Any other program or choice is a mistake (+96); the third fails the game (state 2).
     // +24 state, +92 step (0 desktop, 1 start menu, 2 drop-down), +32 background, +36 intro card,
     // +76 crosshairs on the Start button, +80 reward scene; top row +56 back, +60 sound, +68 start,
-    // +64 help, +72 restart (not freed by cuc: made once).
+    // +64 help, +72 fifth button (not freed by cuc: made once).
     private static readonly int[] StartMenuTopRow = { 56, 60, 68, 64, 72 };
     private static readonly string[] StartMenuChoices = { "Stand by", "Shut down", "Restart", "Log off" };
 
@@ -684,7 +684,7 @@ internal unsafe partial class Module1
                 HwsInt(minigame, 24) = 1;
                 return;
             case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
-            case 4: cuc(minigame); return;
+            case 4: return;
         }
         if (state == 4)
         {
@@ -751,7 +751,7 @@ internal unsafe partial class Module1
     // loses a mark (flags +148..+152, +212 misses). Five wipes end the game (state 3, the marks
     // left; then the reward scene, 2 points and 1 a mark left); five misses fail it (state 2).
     // Page +80: 0 play, 3 to 5 the help pages (texts +24..+72). Top row +112 back, +116 sound,
-    // +124 next, +120 help, +128 restart; +84, +140 and +128 are not freed by cuw: made once.
+    // +124 next, +120 help, +128 fifth button; +84, +140 and +128 are not freed by cuw: made once.
     private static readonly int[] AfterEffectTopRow = { 112, 116, 124, 120, 128 };
     private static readonly string[] AfterEffectHelp =
     {
@@ -861,7 +861,7 @@ internal unsafe partial class Module1
                     HwsInt(minigame, 76) = 1;
                 }
                 return;
-            case 4: cuw(minigame); return;
+            case 4: return;
         }
         if (state == 4)
         {

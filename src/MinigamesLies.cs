@@ -4,7 +4,7 @@
 // byte, +16/+20 size, +24 state (0 intro over the dimmed screen, 1 play, 2 help page over the
 // dimmed screen, 3 what was right and wrong, 4 reward scene), +32 background, the top row +36
 // back to the sub menu, +40 sound (drawn in play), +44 help, +48 start/next (drawn in 0, 2, 3),
-// +52 restart, and +56 the reward scene. The parts a teardown does not free (+52, the titles,
+// +52 a fifth button that no code gives an action, and +56 the reward scene. The parts a teardown does not free (+52, the titles,
 // some labels) are made once and kept; the reward scene is made new at every build, since its
 // continue button frees its parts (dii).
 using System;
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
     /// <summary>The background, the top row of buttons (+52 kept), a new reward scene; built.</summary>
     private static void LiesBuildCommon(byte* m)
     {
-        string[] names = { "lies_back", "lies_sound", "lies_help", "lies_next", "lies_restart" };
+        string[] names = { "lies_back", "lies_sound", "lies_help", "lies_next", "lies_fifth" };
         *(int*)(m + 32) = LiesImage("lies_background");
         for (int i = 0; i < 5; i++)
         {
@@ -107,8 +107,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// A click on the top row: back to the sub menu, restart (a teardown: the next draw builds a
-    /// new play), sound in play, help from the intro or play to the help page and back to play.
+    /// A click on the top row: back to the sub menu, sound in play, help from the intro or play to
+    /// the help page and back to play; the fifth button (+52) takes the click and does nothing.
     /// True when a button took the click.
     /// </summary>
     private static bool LiesTopRow(byte* m, CPoint point)
@@ -121,8 +121,6 @@ internal unsafe partial class Module1
         }
         else if (cgt(*(int*)(m + 52), point))
         {
-            TeardownCurrentMinigame(model);
-            deu(model, CursorState.Arrow);
         }
         else if (state == 1 && cgt(*(int*)(m + 40), point))
         {

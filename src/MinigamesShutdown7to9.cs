@@ -295,8 +295,7 @@ internal unsafe partial class Module1
             case TopRowBack:
                 dfp(model);
                 return;
-            case TopRowRestart:
-                cyu(minigame);
+            case TopRowFifth:
                 return;
             case TopRowSound:
                 dey(model);
@@ -350,8 +349,8 @@ internal unsafe partial class Module1
     internal static void czj(CMinigame2_7Controller* controller, CPoint point) => cyy((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
 
     // Shared by the three: the top row is five buttons at back, back+4 .. back+16 (back, sound,
-    // help, start/next, restart), as their hover functions test them.
-    private const int TopRowNone = -1, TopRowBack = 0, TopRowSound = 1, TopRowHelp = 2, TopRowStart = 3, TopRowRestart = 4;
+    // help, start/next, and a fifth that no code gives an action), as their hover functions test them.
+    private const int TopRowNone = -1, TopRowBack = 0, TopRowSound = 1, TopRowHelp = 2, TopRowStart = 3, TopRowFifth = 4;
 
     private static int ShutdownImage(string file)
     {
@@ -371,7 +370,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The top row. No teardown frees the restart button (back+16), so it is made once and kept.
+    /// The top row. No teardown frees the fifth button (back+16), so it is made once and kept.
     /// </summary>
     private static void ShutdownBuildTopRow(byte* minigame, int back)
     {
@@ -381,7 +380,7 @@ internal unsafe partial class Module1
         *(int*)(minigame + back + 12) = ShutdownButton("start");
         if (*(int*)(minigame + back + 16) == 0)
         {
-            *(int*)(minigame + back + 16) = ShutdownButton("restart");
+            *(int*)(minigame + back + 16) = ShutdownButton("fifth");
         }
     }
 
@@ -411,7 +410,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The top-row button a click hits, of those that act now: back and restart always, help
+    /// The top-row button a click hits, of those that act now: back and the fifth always, help
     /// outside the reward scene, sound in play and start/next where it is drawn.
     /// </summary>
     private static int ShutdownTopRowHit(byte* minigame, int back, CPoint point, int state, bool startShown)
@@ -422,7 +421,7 @@ internal unsafe partial class Module1
         }
         if (cgt(*(int*)(minigame + back + 16), point))
         {
-            return TopRowRestart;
+            return TopRowFifth;
         }
         if (state != 4 && cgt(*(int*)(minigame + back + 8), point))
         {
@@ -456,7 +455,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// CMinigame2_8's build: its texts (help pages 3 and 4, the line of page 5), images, buttons,
     /// crosshairs and reward scene; five marks, and the power-off and reset buttons on two of its
-    /// six places. The buttons at 84 and 140 and the restart button are not freed by czm: made once.
+    /// six places. The buttons at 84 and 140 and the fifth button are not freed by czm: made once.
     /// </summary>
     internal static void czl(CMinigame2_8* minigame)
     {
@@ -575,8 +574,7 @@ internal unsafe partial class Module1
             case TopRowBack:
                 dfp(model);
                 return;
-            case TopRowRestart:
-                czm((int*)m);
+            case TopRowFifth:
                 return;
             case TopRowSound:
                 dey(model);
@@ -676,8 +674,7 @@ internal unsafe partial class Module1
             case TopRowBack:
                 dfp(model);
                 return;
-            case TopRowRestart:
-                dai((int*)m);
+            case TopRowFifth:
                 return;
             case TopRowSound:
                 dey(model);

@@ -77,8 +77,9 @@ public unsafe class LiesMinigamesTests
         var m = Start(MinigameType.MINIGAME_TYPE_CURSOR_OFFSET);
         CatchPictures(m, false);
         Finish(m, 0);
-        // Restart: torn down, built again by the next draw, a clean play.
-        Click(1024 - 58, 52);
+        // Continue: back to the sub menu; played again, it starts clean.
+        Click(612, 598);
+        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
         Draw();
         Assert.Equal(0, *(int*)(m + 24));
         Assert.Equal(0, *(int*)(m + 164) + m[168] + m[12]);
