@@ -754,6 +754,7 @@ internal unsafe partial class Module1
                 m[272 + *first] = 0;
                 m[272 + *second] = 0;
                 *first = *second = -1;
+                *(int*)(m + 296) = 0;
                 ceq(*(int*)(m + 60), 3f);
             }
             int place = Minigame3_4Place(m, point);

@@ -558,7 +558,8 @@ internal unsafe partial class Module1
     /// points and one per mark left; the reset button takes the last mark, shows the marks (3)
     /// with the line of page 5 for the next try and moves both buttons; a click elsewhere on
     /// the screen hides the help. In state 3, next: again (2), or with no mark left the end
-    /// with no points. Help shows the play with its next help page (3, 4, none).
+    /// with no points. Help shows the play with its next help page (3, 4, none); with no mark
+    /// left it only turns the page.
     /// </summary>
     internal static void Minigame2_8OnMouseUp(CMinigame2_8* minigame, CPoint point)
     {
@@ -582,7 +583,10 @@ internal unsafe partial class Module1
             case TopRowHelp:
                 int page = *(int*)(m + 80);
                 *(int*)(m + 80) = page == 3 ? 4 : page == 4 ? 0 : 3;
-                *(int*)(m + 76) = 1;
+                if (Minigame2_8Marks(m) > 0)
+                {
+                    *(int*)(m + 76) = 1;
+                }
                 return;
             case TopRowStart:
                 if (state != 3)

@@ -176,9 +176,12 @@ public unsafe class LiesMinigamesTests
         TurnPlace(m, 0);
         TurnPlace(m, other);
         Assert.Equal(2, m[272] + m[272 + other]);
+        Assert.Equal(2, *(int*)(m + 296));
+        // A click between the rows, off the cards: both turn back and the "no pair" message goes.
+        Click(512, 360);
+        Assert.Equal(0, m[272] + m[272 + other]);
+        Assert.Equal(0, *(int*)(m + 296));
         TurnPlace(m, PairOf(m, 0));
-        Assert.Equal(0, m[272]);
-        Assert.Equal(0, m[272 + other]);
         Assert.Equal(1, m[272 + PairOf(m, 0)]);
         Assert.Equal(1, *(int*)(m + 288));
     }

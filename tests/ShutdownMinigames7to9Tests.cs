@@ -73,6 +73,9 @@ public unsafe class ShutdownMinigames7to9Tests
             }
             Click(Place(156, *(int*)(minigame + 208)));
         }
+        // Help only turns its page: play does not go on with no mark left.
+        Click(1024 - 154, 52);
+        Assert.Equal(3, *(int*)(minigame + 76));
         Click(1024 - 250, 52);
         Assert.Equal(4, *(int*)(minigame + 76));
         Assert.Equal(0, Module1.dfi(model));

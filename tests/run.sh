@@ -7,7 +7,7 @@ dotnet build tests/JeuDeMaterielAuthentique.Tests.csproj -nologo -v q
 runner="$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3" -name xunit.console.exe -path '*net48*' | head -n 1)"
 run="mono $runner tests/bin/Debug/net48/JeuDeMaterielAuthentique.Tests.dll -noshadow $*"
 if [ -z "$DISPLAY" ]; then
-    run="xvfb-run -a -s \"-screen 0 1024x768x24\" $run"
+    run="xvfb-run -a -s \"-screen 0 1280x1024x24\" $run"
 fi
 status=0
 eval "$run" > tests/bin/output.txt 2>&1 || status=$?
