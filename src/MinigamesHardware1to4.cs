@@ -4,7 +4,7 @@ using System;
 internal unsafe partial class Module1
 {
     // These four use the hardware minigames' common parts in MinigamesHardware5to8.cs (HwBuild,
-    // HwBeginDraw, HwEndDraw, HwMove, HwClick, HwText, ...): state +24 (0 intro, 1 play, 2 failed,
+    // HwBeginDraw, HwEndDraw, HwMove, HwClick, ...) and MinigameParts.cs: state +24 (0 intro, 1 play, 2 failed,
     // 3 done, 4 reward scene), the top row (back, sound, start/next, help, the fifth) placed as
     // the first commit's draws place theirs, +32 background and +36 the box of the intro and help.
     // They act on the release, as the empty onMouseDown of 2_2, 2_5 and 2_8 implies; 1_4, the only
@@ -47,7 +47,7 @@ internal unsafe partial class Module1
     private static void Hw1to4Status(byte* g, int w, int h, string play, string failed, string done)
     {
         int state = *(int*)(g + 24);
-        HwText(g, w / 2 - 350, h / 2 + 320, state == 1 ? play : (state == 2 ? failed : done) + " Press Next.", 1f);
+        MinigameText(g, w / 2 - 350, h / 2 + 320, state == 1 ? play : (state == 2 ? failed : done) + " Press Next.", 1f);
     }
 
     /// <summary>A fade's start: alpha and hold counter back to 0.</summary>
@@ -56,10 +56,6 @@ internal unsafe partial class Module1
         *(float*)(g + alpha) = 0f;
         *(int*)(g + alpha + 4) = 0;
     }
-
-    private static CClickableImage* Hw1to4Img(byte* g, int offset) => (CClickableImage*)*(int*)(g + offset);
-
-    private static bool Hw1to4Near(CPoint point, CPoint target, int dx, int dy) => Math.Abs(point.x - target.x) <= dx && Math.Abs(point.y - target.y) <= dy;
 
     // ---- CMinigame1_1, crosshairs: the crosshairs stands on one of ten targets; click it, ten
     // times, as it jumps on; a click elsewhere on the panel is a miss. +28 hits, +32 background,
@@ -75,9 +71,9 @@ internal unsafe partial class Module1
     private static void Minigame1_1Build(byte* g)
     {
         HwBuild(g, Game1_1, 32, 36);
-        HwImage(g, 40, "minigame1_1_panel");
-        HwImage(g, 44, "minigame1_1_hit");
-        *(int*)(g + 68) = (int)HwCrosshairs("hw1to4_crosshairs");
+        *(int*)(g + 40) = (int)LoadImage("minigame1_1_panel.png");
+        *(int*)(g + 44) = (int)LoadImage("minigame1_1_hit.png");
+        *(int*)(g + 68) = LoadCrosshairs("hw1to4_crosshairs.png");
         *(int*)(g + 28) = 0;
         *(int*)(g + 168) = 0;
         Hw1to4Flash(g, 160);
@@ -100,8 +96,8 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), hits = *(int*)(g + 28), misses = *(int*)(g + 168);
         if (state == 1 || state == 3)
         {
-            cer(Hw1to4Img(g, 40), w / 2, h / 2 + 40);
-            ceu(Hw1to4Img(g, 40));
+            cer(ImageAt(g, 40), w / 2, h / 2 + 40);
+            ceu(ImageAt(g, 40));
             if (state == 1)
             {
                 var icon = (CCrosshairsIcon*)*(int*)(g + 68);
@@ -110,8 +106,8 @@ internal unsafe partial class Module1
             }
             if (hits > 0)
             {
-                cer(Hw1to4Img(g, 44), w / 2, 115);
-                cnb(minigame, Hw1to4Img(g, 44), 20);
+                cer(ImageAt(g, 44), w / 2, 115);
+                cnb(minigame, ImageAt(g, 44), 20);
             }
             Hw1to4Status(g, w, h, "Hits: " + hits + " of 10. Misses: " + misses + ".", "", "All ten hit. Misses: " + misses + ".");
         }
@@ -119,7 +115,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A point on a target: within the crosshairs' 48-pixel square around it.</summary>
-    internal static bool cmz(CMinigame1_1* minigame, CPoint target, CPoint point) => Hw1to4Near(point, target, 24, 24);
+    internal static bool cmz(CMinigame1_1* minigame, CPoint target, CPoint point) => Near(point, target, 24, 24);
 
     /// <summary>The release: the top row; in play a hit moves the crosshairs on and flashes (ten: done), a click elsewhere on the panel is a miss.</summary>
     private static void Minigame1_1OnMouseUp(byte* g, CPoint point)
@@ -138,7 +134,7 @@ internal unsafe partial class Module1
                 *(int*)(g + 24) = 3;
             }
         }
-        else if (ces(Hw1to4Img(g, 40), point))
+        else if (ces(ImageAt(g, 40), point))
         {
             *(int*)(g + 168) = misses + 1;
         }
@@ -146,7 +142,7 @@ internal unsafe partial class Module1
 
     internal static void coc(CMinigame1_1Controller* controller, CPoint point)
     {
-        Minigame1_1OnMouseUp((byte*)HwMinigame(controller, 0), point);
+        Minigame1_1OnMouseUp((byte*)ControlledMinigame(controller, 0), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -207,9 +203,9 @@ internal unsafe partial class Module1
     private static void Minigame1_2or3Build(byte* g, int game, int flash)
     {
         HwBuild(g, game == 0 ? Game1_2 : Game1_3, 32, 36);
-        HwImage(g, 44, "hw5to8_panel");
-        HwImage(g, flash, "hw1to4_wrong");
-        *(int*)(g + 76) = (int)HwCrosshairs("hw1to4_crosshairs");
+        *(int*)(g + 44) = (int)LoadImage("hw5to8_panel.png");
+        *(int*)(g + flash) = (int)LoadImage("hw1to4_wrong.png");
+        *(int*)(g + 76) = LoadCrosshairs("hw1to4_crosshairs.png");
         // Small enough that the pulse keeps within its row.
         CrosshairsIconSetScale((CCrosshairsIcon*)*(int*)(g + 76), 0.6f);
         // The first menu is the constructor's, kept by the teardown: closed, nothing chosen.
@@ -252,12 +248,12 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), open = *(int*)(g + 180), wrong = *(int*)(g + 28);
         if (state >= 1 && state <= 3)
         {
-            cer(Hw1to4Img(g, 44), w / 2, h / 2 + 40);
-            ceu(Hw1to4Img(g, 44));
+            cer(ImageAt(g, 44), w / 2, h / 2 + 40);
+            ceu(ImageAt(g, 44));
             var icon = (CCrosshairsIcon*)*(int*)(g + 76);
             for (int i = 0; i < 7; i++)
             {
-                HwText(g, w / 2 - 330, points[i].y + 5, Items1_2or3[game][i]);
+                MinigameText(g, w / 2 - 330, points[i].y + 5, Items1_2or3[game][i]);
                 if (g[112 + i] == 0)
                 {
                     CrosshairsIconSetPosition(icon, points[i].x, points[i].y);
@@ -274,14 +270,14 @@ internal unsafe partial class Module1
             }
             if (wrong > 0)
             {
-                cer(Hw1to4Img(g, flash), w / 2, 115);
+                cer(ImageAt(g, flash), w / 2, 115);
                 if (game == 0)
                 {
-                    cok((CMinigame1_2*)g, Hw1to4Img(g, flash), 20);
+                    cok((CMinigame1_2*)g, ImageAt(g, flash), 20);
                 }
                 else
                 {
-                    cpc((CMinigame1_3*)g, Hw1to4Img(g, flash), 20);
+                    cpc((CMinigame1_3*)g, ImageAt(g, flash), 20);
                 }
             }
             Hw1to4Status(g, w, h, *(int*)(g + 40) + " of 7" + Status1_2or3[game][0] + ". Wrong moves: " + wrong + " of 3.", Status1_2or3[game][1], Status1_2or3[game][2]);
@@ -329,14 +325,14 @@ internal unsafe partial class Module1
                 *(int*)(g + 180) = open;
             }
             // A choice, or a click on its title (which closed it), is all this click does.
-            if (choice >= 0 || Hw1to4Near(point, points[open + 7], 115, 12))
+            if (choice >= 0 || Near(point, points[open + 7], 115, 12))
             {
                 return;
             }
         }
         for (int i = 0; i < 7; i++)
         {
-            if (g[112 + i] == 0 && (Hw1to4Near(point, points[i], 115, 12) || Hw1to4Near(point, points[i + 7], 115, 12)))
+            if (g[112 + i] == 0 && (Near(point, points[i], 115, 12) || Near(point, points[i + 7], 115, 12)))
             {
                 *(int*)(g + 180) = i;
                 // A click on its title opens it.
@@ -349,11 +345,11 @@ internal unsafe partial class Module1
     internal static void Minigame1_2Draw(CMinigame1_2* minigame, int w, int h) => Minigame1_2or3Draw((byte*)minigame, w, h, 0, 48);
 
     /// <summary>A point on an item's row or its menu's title: 230 by 24 pixels around it.</summary>
-    internal static bool coi(CMinigame1_2* minigame, CPoint point, CPoint target) => Hw1to4Near(point, target, 115, 12);
+    internal static bool coi(CMinigame1_2* minigame, CPoint point, CPoint target) => Near(point, target, 115, 12);
 
     internal static void cou(CMinigame1_2Controller* controller, CPoint point)
     {
-        Minigame1_2or3OnMouseUp((byte*)HwMinigame(controller, 1), point, 0);
+        Minigame1_2or3OnMouseUp((byte*)ControlledMinigame(controller, 1), point, 0);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -364,11 +360,11 @@ internal unsafe partial class Module1
     internal static void Minigame1_3Draw(CMinigame1_3* minigame, int w, int h) => Minigame1_2or3Draw((byte*)minigame, w, h, 1, 52);
 
     /// <summary>The same test as coi.</summary>
-    internal static bool cpa(CMinigame1_3* minigame, CPoint point, CPoint target) => Hw1to4Near(point, target, 115, 12);
+    internal static bool cpa(CMinigame1_3* minigame, CPoint point, CPoint target) => Near(point, target, 115, 12);
 
     internal static void cpm(CMinigame1_3Controller* controller, CPoint point)
     {
-        Minigame1_2or3OnMouseUp((byte*)HwMinigame(controller, 2), point, 1);
+        Minigame1_2or3OnMouseUp((byte*)ControlledMinigame(controller, 2), point, 1);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -395,13 +391,13 @@ internal unsafe partial class Module1
         int[] offsets = { 44, 48, 52, 84, 88, 92, 96 };
         for (int i = 0; i < 7; i++)
         {
-            HwImage(g, offsets[i], names[i]);
+            *(int*)(g + offsets[i]) = (int)LoadImage(names[i] + ".png");
         }
-        *(int*)(g + 76) = (int)HwCrosshairs("hw1to4_crosshairs");
+        *(int*)(g + 76) = LoadCrosshairs("hw1to4_crosshairs.png");
         for (int i = 0; i < 9; i++)
         {
-            HwImage(g, 100 + 4 * i, i == 2 || i == Floppy1_4 ? "minigame1_4_disk" : "minigame1_4_file");
-            cer(Hw1to4Img(g, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
+            *(int*)(g + 100 + 4 * i) = (int)LoadImage(i == 2 || i == Floppy1_4 ? "minigame1_4_disk.png" : "minigame1_4_file.png");
+            cer(ImageAt(g, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
             g[152 + i] = 0;
         }
         *(int*)(g + 140) = -1;
@@ -422,21 +418,21 @@ internal unsafe partial class Module1
             Minigame1_4Build(g, w, h);
         }
         HwBeginDraw(g, w, h, Game1_4, 32);
-        cer(Hw1to4Img(g, 44), w / 2, h / 2 + 40);
-        cer(Hw1to4Img(g, 48), w / 2 + 250, h / 2 - 140);
-        cer(Hw1to4Img(g, 52), w / 2 + 250, h / 2 - 80);
+        cer(ImageAt(g, 44), w / 2, h / 2 + 40);
+        cer(ImageAt(g, 48), w / 2 + 250, h / 2 - 140);
+        cer(ImageAt(g, 52), w / 2 + 250, h / 2 - 80);
         for (int offset = 84; offset <= 92; offset += 4)
         {
-            cer(Hw1to4Img(g, offset), w / 2 + 300, h / 2 + 220);
+            cer(ImageAt(g, offset), w / 2 + 300, h / 2 + 220);
         }
         int state = *(int*)(g + 24), dragged = *(int*)(g + 140);
         if (state >= 1 && state <= 3)
         {
-            ceu(Hw1to4Img(g, 44));
-            ceu(Hw1to4Img(g, 48));
+            ceu(ImageAt(g, 44));
+            ceu(ImageAt(g, 48));
             if (g[152 + Floppy1_4] != 0)
             {
-                ceu(Hw1to4Img(g, 52));
+                ceu(ImageAt(g, 52));
             }
             CPoint pointer = default;
             if (dragged >= 0)
@@ -445,9 +441,9 @@ internal unsafe partial class Module1
                 pointer.x += *(int*)(g + 144);
                 pointer.y += *(int*)(g + 148);
             }
-            ceu(Hw1to4Img(g, dragged >= 0 && ces(Hw1to4Img(g, 84), pointer) ? 92 : *(int*)(g + 28) > 0 ? 88 : 84));
-            HwText(g, w / 2 + 280, h / 2 + 290, "Trash");
-            HwText(g, w / 2 + 200, h / 2 - 170, "Floppy drive");
+            ceu(ImageAt(g, dragged >= 0 && ces(ImageAt(g, 84), pointer) ? 92 : *(int*)(g + 28) > 0 ? 88 : 84));
+            MinigameText(g, w / 2 + 280, h / 2 + 290, "Trash");
+            MinigameText(g, w / 2 + 200, h / 2 - 170, "Floppy drive");
             // The icon dragged comes last, over the others, on its shadow.
             for (int i = 0; i < 10; i++)
             {
@@ -459,11 +455,11 @@ internal unsafe partial class Module1
                 CPoint at = Minigame1_4At(g, k);
                 if (i == 9)
                 {
-                    cer(Hw1to4Img(g, 96), at.x, at.y);
-                    ceu(Hw1to4Img(g, 96));
+                    cer(ImageAt(g, 96), at.x, at.y);
+                    ceu(ImageAt(g, 96));
                 }
-                ceu(Hw1to4Img(g, 100 + 4 * k));
-                HwText(g, at.x - 40, at.y + 52, Icons1_4[k]);
+                ceu(ImageAt(g, 100 + 4 * k));
+                MinigameText(g, at.x - 40, at.y + 52, Icons1_4[k]);
             }
             if (dragged >= 0)
             {
@@ -486,7 +482,7 @@ internal unsafe partial class Module1
         for (int i = 8; i >= 0; i--)
         {
             CPoint at = Minigame1_4At(g, i);
-            if (g[152 + i] == 0 && ces(Hw1to4Img(g, 100 + 4 * i), point))
+            if (g[152 + i] == 0 && ces(ImageAt(g, 100 + 4 * i), point))
             {
                 *(int*)(g + 140) = i;
                 *(int*)(g + 144) = point.x - at.x;
@@ -502,7 +498,7 @@ internal unsafe partial class Module1
         int dragged = *(int*)(g + 140);
         if (g[12] == 0 && dragged >= 0)
         {
-            cer(Hw1to4Img(g, 100 + 4 * dragged), point.x - *(int*)(g + 144), point.y - *(int*)(g + 148));
+            cer(ImageAt(g, 100 + 4 * dragged), point.x - *(int*)(g + 144), point.y - *(int*)(g + 148));
             deu((CModel*)*(int*)(g + 4), CursorState.Hand);
             return;
         }
@@ -512,7 +508,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 9; i++)
         {
-            if (g[152 + i] == 0 && ces(Hw1to4Img(g, 100 + 4 * i), point))
+            if (g[152 + i] == 0 && ces(ImageAt(g, 100 + 4 * i), point))
             {
                 deu((CModel*)*(int*)(g + 4), CursorState.Hand);
             }
@@ -533,7 +529,7 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)(g + 140) = -1;
-        if (!ces(Hw1to4Img(g, 84), point))
+        if (!ces(ImageAt(g, 84), point))
         {
             return;
         }
@@ -550,16 +546,16 @@ internal unsafe partial class Module1
 
     internal static void cqc(CMinigame1_4Controller* controller, CPoint point)
     {
-        Minigame1_4OnMouseMove((byte*)HwMinigame(controller, 3), point);
+        Minigame1_4OnMouseMove((byte*)ControlledMinigame(controller, 3), point);
     }
 
     internal static void cqd(CMinigame1_4Controller* controller, CPoint point)
     {
-        Minigame1_4OnMouseUp((byte*)HwMinigame(controller, 3), point);
+        Minigame1_4OnMouseUp((byte*)ControlledMinigame(controller, 3), point);
     }
 
     internal static void cqe(CMinigame1_4Controller* controller, CPoint point)
     {
-        Minigame1_4OnMouseDown((byte*)HwMinigame(controller, 3), point);
+        Minigame1_4OnMouseDown((byte*)ControlledMinigame(controller, 3), point);
     }
 }

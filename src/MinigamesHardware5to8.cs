@@ -4,36 +4,10 @@ using System;
 internal unsafe partial class Module1
 {
     // Each of the four keeps its state at +24 (0 intro, 1 play, 2 failed, 3 done, 4 reward scene)
-    // and describes its common fields in one array: the top-row buttons back, sound, start/next,
-    // help and the fifth; the help byte; the reward scene; its level in the hardware category;
-    // the most points it gives.
-    private const int HwBack = 0, HwSound = 1, HwStart = 2, HwHelp = 3, HwFifth = 4, HwHelpShown = 5, HwScene = 6, HwLevel = 7, HwMost = 8;
-    private static readonly string[] HwTopRowNames = { "back", "sound", "start", "help", "fifth" };
-
-    /// <summary>Loads images/name.png into the field at offset.</summary>
-    private static void HwImage(void* minigame, int offset, string name)
-    {
-        sbyte* file = Text(name + ".png");
-        *(int*)((byte*)minigame + offset) = (int)cej((CClickableImage*)@new(32), file);
-        delete(file);
-    }
-
-    /// <summary>A button of images/name.png, lit by images/name_lit.png, into the field at offset.</summary>
-    private static void HwButton(void* minigame, int offset, string name)
-    {
-        sbyte* plain = Text(name + ".png"), lit = Text(name + "_lit.png");
-        *(int*)((byte*)minigame + offset) = (int)CustomButtonConstruct((CCustomButton*)@new(12), plain, lit);
-        delete(plain);
-        delete(lit);
-    }
-
-    private static CCrosshairsIcon* HwCrosshairs(string name)
-    {
-        sbyte* file = Text(name + ".png");
-        var icon = CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), file);
-        delete(file);
-        return icon;
-    }
+    // and describes its common fields in one array: the top row (MinigameParts.cs) back, sound,
+    // start/next, help and the fifth; the help byte; the reward scene; its level in the hardware
+    // category; the most points it gives.
+    private const int HwHelpShown = 5, HwScene = 6, HwLevel = 7, HwMost = 8;
 
     /// <summary>
     /// The common part of a build: the top row, the reward scene, the background and the box of
@@ -42,33 +16,19 @@ internal unsafe partial class Module1
     private static void HwBuild(void* minigame, int[] game, int background, int box)
     {
         byte* g = (byte*)minigame;
-        for (int i = 0; i < 5; i++)
-        {
-            HwButton(g, game[i], "hw5to8_" + HwTopRowNames[i]);
-        }
+        TopRowBuild(g, game, false);
         *(int*)(g + game[HwScene]) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(g + 4));
-        HwImage(g, background, "hw5to8_background");
-        HwImage(g, box, "hw5to8_box");
+        *(int*)(g + background) = (int)LoadImage("hw5to8_background.png");
+        *(int*)(g + box) = (int)LoadImage("hw5to8_box.png");
         *(int*)(g + 24) = 0;
         g[game[HwHelpShown]] = 0;
         g[12] = 0;
     }
 
-    /// <summary>Whether top-row button i is shown in a state: back and the fifth always, sound and help in play, start/next on the intro and the results.</summary>
-    private static bool HwShown(int button, int state)
+    /// <summary>The top-row buttons shown in a state: back and the fifth always, sound and help in play, start/next on the intro and the results.</summary>
+    private static int HwShown(int state)
     {
-        return button == HwBack || button == HwFifth || (button == HwStart ? state == 0 || state == 2 || state == 3 : state == 1);
-    }
-
-    /// <summary>Draws a text with GLUT (font 7) at x, y: black, or white for shade 1.</summary>
-    private static void HwText(void* minigame, int x, int y, string text, float shade = 0f, float alpha = 1f)
-    {
-        glDisable(3553u);
-        glColor4f(shade, shade, shade, alpha);
-        sbyte* s = Text(text);
-        dfq((CModel*)*(int*)((byte*)minigame + 4), x, y, (void*)7, s);
-        delete(s);
-        glEnable(3553u);
+        return 1 << TopRowBack | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound | 1 << TopRowHelp : state != 4 ? 1 << TopRowStart : 0);
     }
 
     /// <summary>Marks pop in: the scale falls by 0.5 a frame while it is above 2 (as csl does).</summary>
@@ -88,11 +48,7 @@ internal unsafe partial class Module1
         *(int*)(g + 16) = w;
         *(int*)(g + 20) = h;
         cev(*(int*)(g + background), w, h);
-        cgu(*(int*)(g + game[HwBack]), 80, 52);
-        cgu(*(int*)(g + game[HwSound]), w - 346, 52);
-        cgu(*(int*)(g + game[HwStart]), w - 250, 52);
-        cgu(*(int*)(g + game[HwHelp]), w - 154, 52);
-        cgu(*(int*)(g + game[HwFifth]), w - 58, 52);
+        TopRowPlace(g, game, w);
     }
 
     /// <summary>
@@ -116,7 +72,7 @@ internal unsafe partial class Module1
             // The help leaves out the intro's last line (Press Start).
             for (int i = 0; i < intro.Length - state; i++)
             {
-                HwText(g, w / 2 - 239, h / 2 - 170 + 28 * i, intro[i]);
+                MinigameText(g, w / 2 - 239, h / 2 - 170 + 28 * i, intro[i]);
             }
         }
         if (state == 4)
@@ -124,18 +80,12 @@ internal unsafe partial class Module1
             dik(*(int*)(g + game[HwScene]), game[HwMost]);
             dip(*(int*)(g + game[HwScene]), w, h);
         }
-        for (int i = 0; i < 5; i++)
-        {
-            if (HwShown(i, state))
-            {
-                cgw(*(int*)(g + game[i]));
-            }
-        }
+        TopRowDraw(g, game, HwShown(state));
     }
 
     /// <summary>
     /// The common part of a move (only while built): the arrow, the top row unlit, then the
-    /// shown button under the point lit with the hand; in state 4 the reward scene takes the
+    /// shown button under the point lit with the hand (TopRowHover); in state 4 the reward scene takes the
     /// point. True when nothing is left for the minigame's own places (those of play).
     /// </summary>
     private static bool HwMove(void* minigame, CPoint point, int[] game)
@@ -146,19 +96,9 @@ internal unsafe partial class Module1
             return true;
         }
         int state = *(int*)(g + 24);
-        deu((CModel*)*(int*)(g + 4), CursorState.Normal);
-        for (int i = 0; i < 5; i++)
+        if (TopRowHover(g, game, HwShown(state), point))
         {
-            cgq(*(int*)(g + game[i]), false);
-        }
-        for (int i = 0; i < 5; i++)
-        {
-            if (HwShown(i, state) && cgt(*(int*)(g + game[i]), point))
-            {
-                cgq(*(int*)(g + game[i]), true);
-                deu((CModel*)*(int*)(g + 4), CursorState.Hand);
-                return true;
-            }
+            return true;
         }
         if (state == 4)
         {
@@ -188,43 +128,28 @@ internal unsafe partial class Module1
             dim((CRewardScene*)*(int*)(g + game[HwScene]), point);
             return true;
         }
-        int hit = -1;
-        for (int i = 0; i < 5 && hit < 0; i++)
-        {
-            if (HwShown(i, state) && cgt(*(int*)(g + game[i]), point))
-            {
-                hit = i;
-            }
-        }
+        int hit = TopRowHit(g, game, HwShown(state), point);
         switch (hit)
         {
-            case HwBack:
+            case TopRowBack:
                 dfp(model);
                 break;
-            case HwSound:
+            case TopRowSound:
                 dey(model);
                 break;
-            case HwStart:
+            case TopRowStart:
                 if (state == 0)
                 {
                     *(int*)(g + 24) = 1;
                     break;
                 }
-                dij((CRewardScene*)*(int*)(g + game[HwScene]), points);
-                dfg(model, 0, game[HwLevel], points);
-                *(int*)(g + 24) = 4;
+                MinigameEnd(g, 24, game[HwScene], 0, game[HwLevel], points);
                 break;
-            case HwHelp:
+            case TopRowHelp:
                 g[game[HwHelpShown]] ^= 1;
                 break;
         }
-        return hit >= 0 || state != 1;
-    }
-
-    /// <summary>A controller's minigame: the current category's vector at index.</summary>
-    private static void* HwMinigame(void* controller, uint index)
-    {
-        return (void*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
+        return hit != TopRowNone || state != 1;
     }
 
     // ---- CMinigame1_5, the upside-down keyboard: type a word on a keyboard turned half a turn.
@@ -249,17 +174,17 @@ internal unsafe partial class Module1
     {
         byte* g = (byte*)minigame;
         HwBuild(g, Game1_5, 40, 44);
-        HwImage(g, 48, "hw5to8_panel");
-        HwImage(g, 52, "minigame1_5_keyboard");
+        *(int*)(g + 48) = (int)LoadImage("hw5to8_panel.png");
+        *(int*)(g + 52) = (int)LoadImage("minigame1_5_keyboard.png");
         *(float*)(*(int*)(g + 52) + 28) = 180f;
-        HwButton(g, 56, "minigame1_5_enter");
+        *(int*)(g + 56) = (int)LoadButton("minigame1_5_enter");
         for (int i = 0; i < 5; i++)
         {
-            HwImage(g, 60 + 4 * i, "minigame1_5_slot");
+            *(int*)(g + 60 + 4 * i) = (int)LoadImage("minigame1_5_slot.png");
         }
-        *(int*)(g + 100) = (int)HwCrosshairs("minigame1_5_crosshairs");
-        HwImage(g, 108, "hw5to8_check");
-        HwImage(g, 112, "minigame1_5_cross");
+        *(int*)(g + 100) = LoadCrosshairs("minigame1_5_crosshairs.png");
+        *(int*)(g + 108) = (int)LoadImage("hw5to8_check.png");
+        *(int*)(g + 112) = (int)LoadImage("minigame1_5_cross.png");
         *(int*)(g + 116) = 0;
         for (int i = 0; i < 5; i++)
         {
@@ -314,13 +239,13 @@ internal unsafe partial class Module1
                 ceu(*(int*)(g + 60 + 4 * i));
                 if (i < typed)
                 {
-                    HwText(g, cx + (i - 2) * 60 - 6, cy - 103, ((char)g[120 + i]).ToString());
+                    MinigameText(g, cx + (i - 2) * 60 - 6, cy - 103, ((char)g[120 + i]).ToString());
                 }
             }
         }
         if (state == 1)
         {
-            HwText(g, cx - 320, cy - 140, "Type: " + Word1_5);
+            MinigameText(g, cx - 320, cy - 140, "Type: " + Word1_5);
             cer(*(int*)(g + 52), cx, cy + 110);
             ceu(*(int*)(g + 52));
             for (int row = 0; row < 3; row++)
@@ -328,12 +253,12 @@ internal unsafe partial class Module1
                 for (int i = 0; i < Rows1_5[row].Length; i++)
                 {
                     CPoint key = Minigame1_5Key(w, h, row, i);
-                    HwText(g, key.x - 6, key.y + 6, Rows1_5[row][i].ToString());
+                    MinigameText(g, key.x - 6, key.y + 6, Rows1_5[row][i].ToString());
                 }
             }
             cgu(*(int*)(g + 56), cx + 240, cy - 110);
             cgw(*(int*)(g + 56));
-            HwText(g, cx + 222, cy - 104, "Enter");
+            MinigameText(g, cx + 222, cy - 104, "Enter");
         }
         if (state == 2 || state == 3)
         {
@@ -346,8 +271,8 @@ internal unsafe partial class Module1
                 cer(mark, cx + (i - 2) * 60, cy - 160);
                 ceu(mark);
             }
-            HwText(g, cx - 150, cy, state == 3 ? "Well done: the word is right." : "Wrong word: " + Minigame1_5Points(minigame) + " of 5 letters right.");
-            HwText(g, cx - 150, cy + 30, "Press Next.");
+            MinigameText(g, cx - 150, cy, state == 3 ? "Well done: the word is right." : "Wrong word: " + Minigame1_5Points(minigame) + " of 5 letters right.");
+            MinigameText(g, cx - 150, cy + 30, "Press Next.");
         }
         HwEndDraw(g, w, h, Game1_5, 44, Intro1_5);
     }
@@ -419,12 +344,12 @@ internal unsafe partial class Module1
 
     internal static void cqv(CMinigame1_5Controller* controller, CPoint point)
     {
-        Minigame1_5OnMouseMove((CMinigame1_5*)HwMinigame(controller, 4), point);
+        Minigame1_5OnMouseMove((CMinigame1_5*)ControlledMinigame(controller, 4), point);
     }
 
     internal static void cqw(CMinigame1_5Controller* controller, CPoint point)
     {
-        Minigame1_5OnMouseUp((CMinigame1_5*)HwMinigame(controller, 4), point);
+        Minigame1_5OnMouseUp((CMinigame1_5*)ControlledMinigame(controller, 4), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -453,8 +378,8 @@ internal unsafe partial class Module1
     {
         byte* g = (byte*)minigame;
         HwBuild(g, Game1_6, 36, 40);
-        HwImage(g, 44, "hw5to8_bsod");
-        HwImage(g, 112, "minigame1_6_bar");
+        *(int*)(g + 44) = (int)LoadImage("hw5to8_bsod.png");
+        *(int*)(g + 112) = (int)LoadImage("minigame1_6_bar.png");
         *(int*)(g + 80) = 0;
         *(int*)(g + 84) = 0;
         var order = (std.ff*)(g + 96);
@@ -505,7 +430,7 @@ internal unsafe partial class Module1
         {
             cer(*(int*)(g + 44), cx, cy + 40);
             ceu(*(int*)(g + 44));
-            HwText(g, cx - 320, cy - 130, "*** STOP: 0x0000001E  A fatal error has occurred.", 1f);
+            MinigameText(g, cx - 320, cy - 130, "*** STOP: 0x0000001E  A fatal error has occurred.", 1f);
             for (int i = 0; i < 6; i++)
             {
                 // A line read gets its bar and black text.
@@ -515,10 +440,10 @@ internal unsafe partial class Module1
                     cer(*(int*)(g + 112), cx, cy - 70 + 40 * i);
                     ceu(*(int*)(g + 112));
                 }
-                HwText(g, cx - 260, cy - 64 + 40 * i, Steps1_6[Minigame1_6Step(minigame, i)], done ? 0f : 1f);
+                MinigameText(g, cx - 260, cy - 64 + 40 * i, Steps1_6[Minigame1_6Step(minigame, i)], done ? 0f : 1f);
             }
             string status = state == 1 ? "Click the lines from 1 to 6. Wrong clicks: " + *(int*)(g + 84) + " of 3." : state == 2 ? "Three wrong clicks: the screen crashed. Press Next." : "All six lines read in order. Press Next.";
-            HwText(g, cx - 320, cy + 200, status, 1f);
+            MinigameText(g, cx - 320, cy + 200, status, 1f);
         }
         HwEndDraw(g, w, h, Game1_6, 40, Intro1_6);
     }
@@ -574,12 +499,12 @@ internal unsafe partial class Module1
 
     internal static void cry(CMinigame1_6Controller* controller, CPoint point)
     {
-        Minigame1_6OnMouseMove((CMinigame1_6*)HwMinigame(controller, 5), point);
+        Minigame1_6OnMouseMove((CMinigame1_6*)ControlledMinigame(controller, 5), point);
     }
 
     internal static void crz(CMinigame1_6Controller* controller, CPoint point)
     {
-        Minigame1_6OnMouseUp((CMinigame1_6*)HwMinigame(controller, 5), point);
+        Minigame1_6OnMouseUp((CMinigame1_6*)ControlledMinigame(controller, 5), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -611,14 +536,14 @@ internal unsafe partial class Module1
     {
         byte* g = (byte*)minigame;
         HwBuild(g, Game1_7, 40, 44);
-        HwImage(g, 48, "minigame1_7_title");
-        HwImage(g, 56, "hw5to8_bsod");
-        HwButton(g, 60, "minigame1_7_next");
+        *(int*)(g + 48) = (int)LoadImage("minigame1_7_title.png");
+        *(int*)(g + 56) = (int)LoadImage("hw5to8_bsod.png");
+        *(int*)(g + 60) = (int)LoadButton("minigame1_7_next");
         for (int i = 0; i < 4; i++)
         {
-            HwImage(g, 72 + 4 * i, "minigame1_7_fix");
+            *(int*)(g + 72 + 4 * i) = (int)LoadImage("minigame1_7_fix.png");
         }
-        HwImage(g, 164, "hw5to8_check");
+        *(int*)(g + 164) = (int)LoadImage("hw5to8_check.png");
         for (int offset = 64; offset <= 68; offset += 4)
         {
             *(int*)(g + offset) = 0;
@@ -656,33 +581,33 @@ internal unsafe partial class Module1
             ceu(*(int*)(g + 48));
             cer(*(int*)(g + 56), cx, cy - 10);
             ceu(*(int*)(g + 56));
-            HwText(g, cx - 320, cy - 170, "OPERATION FAILED", 1f);
+            MinigameText(g, cx - 320, cy - 170, "OPERATION FAILED", 1f);
         }
         if (state == 1)
         {
             int question = *(int*)(g + 64), picked = *(int*)(g + 68), error = Order1_7[question];
-            HwText(g, cx - 320, cy - 120, "Error: " + Errors1_7[error], 1f);
-            HwText(g, cx - 320, cy - 80, "Question " + (question + 1) + " of 8. Click its fix below.", 1f);
+            MinigameText(g, cx - 320, cy - 120, "Error: " + Errors1_7[error], 1f);
+            MinigameText(g, cx - 320, cy - 80, "Question " + (question + 1) + " of 8. Click its fix below.", 1f);
             for (int i = 0; i < 4; i++)
             {
                 cer(*(int*)(g + 72 + 4 * i), cx + (2 * i - 3) * 100, cy + 240);
                 ceu(*(int*)(g + 72 + 4 * i));
-                HwText(g, cx + (2 * i - 3) * 100 - 60, cy + 246, Fixes1_7[i]);
+                MinigameText(g, cx + (2 * i - 3) * 100 - 60, cy + 246, Fixes1_7[i]);
             }
             if (picked != 0)
             {
-                HwText(g, cx - 320, cy - 30, picked - 1 == error ? "Right." : "Wrong: the fix was " + Fixes1_7[error] + ".", 1f);
-                HwText(g, cx - 320, cy + 10, "Press Next.", 1f);
+                MinigameText(g, cx - 320, cy - 30, picked - 1 == error ? "Right." : "Wrong: the fix was " + Fixes1_7[error] + ".", 1f);
+                MinigameText(g, cx - 320, cy + 10, "Press Next.", 1f);
                 cgu(*(int*)(g + 60), cx + 280, cy + 150);
                 cgw(*(int*)(g + 60));
-                HwText(g, cx + 264, cy + 156, "Next");
+                MinigameText(g, cx + 264, cy + 156, "Next");
             }
         }
         if (state == 3)
         {
             csl(minigame, w, h);
-            HwText(g, cx - 320, cy - 120, "Errors fixed: " + Minigame1_7Points(minigame) + " of 8.", 1f);
-            HwText(g, cx - 320, cy - 80, "A mark for each error fixed both times. Press Next.", 1f);
+            MinigameText(g, cx - 320, cy - 120, "Errors fixed: " + Minigame1_7Points(minigame) + " of 8.", 1f);
+            MinigameText(g, cx - 320, cy - 80, "A mark for each error fixed both times. Press Next.", 1f);
         }
         HwEndDraw(g, w, h, Game1_7, 44, Intro1_7);
     }
@@ -753,18 +678,18 @@ internal unsafe partial class Module1
 
     internal static void csp(CMinigame1_7Controller* controller, CPoint point)
     {
-        Minigame1_7OnMouseMove((CMinigame1_7*)HwMinigame(controller, 6), point);
+        Minigame1_7OnMouseMove((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
     internal static void csq(CMinigame1_7Controller* controller, CPoint point)
     {
-        Minigame1_7OnMouseUp((CMinigame1_7*)HwMinigame(controller, 6), point);
+        Minigame1_7OnMouseUp((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
     /// <summary>The press goes to csi.</summary>
     internal static void csr(CMinigame1_7Controller* controller, CPoint point)
     {
-        csi((CMinigame1_7*)HwMinigame(controller, 6), point);
+        csi((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
     // ---- CMinigame1_8, BSOD file not found: find the folder the blue screen names among ten.
@@ -789,9 +714,9 @@ internal unsafe partial class Module1
     {
         byte* g = (byte*)minigame;
         HwBuild(g, Game1_8, 32, 36);
-        HwImage(g, 40, "hw5to8_bsod");
-        HwImage(g, 44, "minigame1_8_folder");
-        *(int*)(g + 72) = (int)HwCrosshairs("minigame1_8_crosshairs");
+        *(int*)(g + 40) = (int)LoadImage("hw5to8_bsod.png");
+        *(int*)(g + 44) = (int)LoadImage("minigame1_8_folder.png");
+        *(int*)(g + 72) = LoadCrosshairs("minigame1_8_crosshairs.png");
         *(int*)(g + 76) = rand() % 10;
         *(int*)(g + 80) = 0;
         *(int*)(g + 84) = 0;
@@ -839,9 +764,9 @@ internal unsafe partial class Module1
         {
             cer(*(int*)(g + 40), cx, cy + 40);
             ceu(*(int*)(g + 40));
-            HwText(g, cx - 320, cy - 130, "FILE NOT FOUND: C:\\" + Folders1_8[target] + "\\SETUP.DAT", 1f);
+            MinigameText(g, cx - 320, cy - 130, "FILE NOT FOUND: C:\\" + Folders1_8[target] + "\\SETUP.DAT", 1f);
             string status = state == 1 ? "Click the folder that holds it. Wrong folders: " + *(int*)(g + 80) + " of 3." : state == 2 ? "Three wrong folders: the file stays lost. Press Next." : "Found. Press Next.";
-            HwText(g, cx - 320, cy - 90, status, 1f);
+            MinigameText(g, cx - 320, cy - 90, status, 1f);
             var found = (CPoint*)(g + 104 + 8 * target);
             if (state == 3)
             {
@@ -856,7 +781,7 @@ internal unsafe partial class Module1
                     cer(*(int*)(g + 44), place->x, place->y);
                     ceu(*(int*)(g + 44));
                 }
-                HwText(g, place->x - 40, place->y + 52, Folders1_8[i], 1f);
+                MinigameText(g, place->x - 40, place->y + 52, Folders1_8[i], 1f);
             }
             // The note over the last wrong folder fades in, holds 40 frames and fades out.
             int last = *(int*)(g + 84);
@@ -866,7 +791,7 @@ internal unsafe partial class Module1
                 cer(*(int*)(g + 36), place->x, place->y);
                 ceq(*(int*)(g + 36), 0.3f);
                 csy(minigame, (CClickableImage*)*(int*)(g + 36), 40);
-                HwText(g, place->x - 30, place->y + 6, "Not here", 0f, *(float*)(g + 252));
+                MinigameText(g, place->x - 30, place->y + 6, "Not here", 0f, *(float*)(g + 252));
             }
         }
         HwEndDraw(g, w, h, Game1_8, 36, Intro1_8);
@@ -909,7 +834,7 @@ internal unsafe partial class Module1
 
     internal static void cti(CMinigame1_8Controller* controller, CPoint point)
     {
-        Minigame1_8OnMouseUp((CMinigame1_8*)HwMinigame(controller, 7), point);
+        Minigame1_8OnMouseUp((CMinigame1_8*)ControlledMinigame(controller, 7), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>

@@ -3,151 +3,33 @@ using System;
 
 internal unsafe partial class Module1
 {
-    // The pieces these four minigames share. The top row is given as the offsets of its five
-    // buttons in the order back (80,52), sound (w-346,52), start/next (w-250,52), help (w-154,52)
-    // and a fifth (w-58,52) that no code gives an action.
-    private static readonly string[] HwsTopRowNames = { "topbar_back", "topbar_sound", "topbar_next", "topbar_help", "topbar_fifth" };
-    private static readonly int[] HwsTopRowX = { 80, -346, -250, -154, -58 };
-
+    // The pieces these four minigames share; the top row (MinigameParts.cs) is given as the
+    // offsets of its five buttons.
     private static ref int HwsInt(void* minigame, int offset) => ref *(int*)((byte*)minigame + offset);
-    private static CClickableImage* HwsImage(void* minigame, int offset) => (CClickableImage*)*(int*)((byte*)minigame + offset);
-    private static CCustomButton* HwsButton(void* minigame, int offset) => (CCustomButton*)*(int*)((byte*)minigame + offset);
     private static CRewardScene* HwsScene(void* minigame, int offset) => (CRewardScene*)*(int*)((byte*)minigame + offset);
     private static CModel* HwsModel(void* minigame) => (CModel*)*(int*)((byte*)minigame + 4);
     private static CPoint HwsPlace(void* minigame, int offset) => *(CPoint*)((byte*)minigame + offset);
 
-    /// <summary>The minigame a controller drives: its slot in the current category's vector.</summary>
-    private static void* HwsControlled(void* controller, uint index) => (void*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
-
-    private static int HwsNewImage(string name)
-    {
-        sbyte* file = Text(name + ".png");
-        var image = cej((CClickableImage*)@new(32), file);
-        delete(file);
-        return (int)image;
-    }
-
-    private static int HwsNewButton(string name)
-    {
-        sbyte* file = Text(name + ".png");
-        sbyte* lit = Text(name + "_lit.png");
-        var button = CustomButtonConstruct((CCustomButton*)@new(12), file, lit);
-        delete(file);
-        delete(lit);
-        return (int)button;
-    }
-
-    private static void HwsSetPlace(void* minigame, int offset, int x, int y)
-    {
-        HwsInt(minigame, offset) = x;
-        HwsInt(minigame, offset + 4) = y;
-    }
-
-    /// <summary>The top row's buttons. Where the teardown does not free the fifth, it is made once and kept.</summary>
-    private static void HwsBuildTopRow(void* minigame, int[] offsets, bool fifthKept)
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            if (i < 4 || !fifthKept || HwsInt(minigame, offsets[4]) == 0)
-            {
-                HwsInt(minigame, offsets[i]) = HwsNewButton(HwsTopRowNames[i]);
-            }
-        }
-    }
-
-    private static void HwsPlaceTopRow(void* minigame, int[] offsets, int w)
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            cgu(HwsButton(minigame, offsets[i]), i == 0 ? 80 : w + HwsTopRowX[i], 52);
-        }
-    }
-
     /// <summary>
-    /// As the first commit's draws show the row: sound only in play (state 1), start/next in the
-    /// states of its mask (bit n for state n; cvk: 0, 2 and 3), the others always.
+    /// The top-row buttons shown as the first commit's draws show the row: sound only in play
+    /// (state 1), start/next in the states of its mask (bit n for state n; cvk: 0, 2 and 3), the
+    /// others always.
     /// </summary>
-    private static bool HwsTopRowShown(int role, int state, int nextStates)
+    private static int HwsTopRowShown(int state, int nextStates)
     {
-        if (role == 1)
-        {
-            return state == 1;
-        }
-        return role != 2 || (nextStates >> state & 1) != 0;
-    }
-
-    private static void HwsDrawTopRow(void* minigame, int[] offsets, int state, int nextStates)
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            if (HwsTopRowShown(i, state, nextStates))
-            {
-                cgw(HwsButton(minigame, offsets[i]));
-            }
-        }
-    }
-
-    /// <summary>The role of the shown top-row button under the point, or -1.</summary>
-    private static int HwsTopRowHit(void* minigame, int[] offsets, int state, int nextStates, CPoint point)
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            if (HwsTopRowShown(i, state, nextStates) && cgt(HwsButton(minigame, offsets[i]), point))
-            {
-                return i;
-            }
-        }
-        return -1;
-    }
-
-    /// <summary>The hover of cuk: every button unlit, then the first one under the point lit, with the hand.</summary>
-    private static bool HwsHoverTopRow(void* minigame, int[] offsets, CPoint point)
-    {
-        for (int i = 0; i < 5; i++)
-        {
-            cgq(HwsButton(minigame, offsets[i]), false);
-        }
-        for (int i = 0; i < 5; i++)
-        {
-            if (cgt(HwsButton(minigame, offsets[i]), point))
-            {
-                cgq(HwsButton(minigame, offsets[i]), true);
-                deu(HwsModel(minigame), CursorState.Hand);
-                return true;
-            }
-        }
-        return false;
-    }
-
-    /// <summary>Lines of black text, 22 pixels apart, from (x, y).</summary>
-    private static void HwsText(void* minigame, int x, int y, params string[] lines)
-    {
-        glDisable(3553u);
-        glColor4f(0f, 0f, 0f, 1f);
-        for (int i = 0; i < lines.Length; i++)
-        {
-            sbyte* text = Text(lines[i]);
-            dfq(HwsModel(minigame), x, y + i * 22, (void*)7, text);
-            delete(text);
-        }
-        glEnable(3553u);
+        return 1 << TopRowBack | 1 << TopRowHelp | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound : 0) | (nextStates >> state & 1) << TopRowStart;
     }
 
     /// <summary>The intro card over the dimmed screen (states 0 and 2), placed as in cvk, with its text.</summary>
     private static void HwsDrawCard(void* minigame, int card, int w, int h, params string[] lines)
     {
         dfr(HwsModel(minigame), w, h);
-        cer(HwsImage(minigame, card), w / 2 - 9, h / 2 - 120);
-        ceu(HwsImage(minigame, card));
-        HwsText(minigame, w / 2 - 250, h / 2 - 210, lines);
-    }
-
-    /// <summary>The end: the points to the reward scene (which hands them to the model), to the score table, and state 4.</summary>
-    private static void HwsReward(void* minigame, int state, int scene, int category, int level, int points)
-    {
-        dij(HwsScene(minigame, scene), points);
-        dfg(HwsModel(minigame), category, level, points);
-        HwsInt(minigame, state) = 4;
+        cer(ImageAt(minigame, card), w / 2 - 9, h / 2 - 120);
+        ceu(ImageAt(minigame, card));
+        for (int i = 0; i < lines.Length; i++)
+        {
+            MinigameText(minigame, w / 2 - 250, h / 2 - 210 + i * 22, lines[i]);
+        }
     }
 
     // CMinigame1_9, the horn. +24 state (0 intro, 1 play, 2 failed, 4 reward scene), +36 background,
@@ -166,11 +48,11 @@ internal unsafe partial class Module1
     /// <summary>What ctm frees, the reward scene, and a new game.</summary>
     private static void Minigame1_9Build(CMinigame1_9* minigame)
     {
-        HwsInt(minigame, 36) = HwsNewImage("horn_background");
-        HwsInt(minigame, 40) = HwsNewImage("horn_intro");
-        HwsInt(minigame, 44) = HwsNewImage("horn_panel");
-        HwsInt(minigame, 112) = HwsNewImage("horn_horn");
-        HwsBuildTopRow(minigame, HornTopRow, true);
+        HwsInt(minigame, 36) = (int)LoadImage("horn_background.png");
+        HwsInt(minigame, 40) = (int)LoadImage("horn_intro.png");
+        HwsInt(minigame, 44) = (int)LoadImage("horn_panel.png");
+        HwsInt(minigame, 112) = (int)LoadImage("horn_horn.png");
+        TopRowBuild(minigame, HornTopRow, true);
         HwsInt(minigame, 92) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
         Minigame1_9NewGame(minigame);
         *((byte*)minigame + 12) = 0;
@@ -193,11 +75,11 @@ internal unsafe partial class Module1
             Minigame1_9Build(minigame);
         }
         int state = HwsInt(minigame, 24);
-        var horn = HwsImage(minigame, 112);
-        HwsPlaceTopRow(minigame, HornTopRow, w);
-        cer(HwsImage(minigame, 44), w / 2, h / 2 + 30);
+        var horn = ImageAt(minigame, 112);
+        TopRowPlace(minigame, HornTopRow, w);
+        cer(ImageAt(minigame, 44), w / 2, h / 2 + 30);
         cer(horn, w / 2, h / 2 + 90);
-        cev(HwsImage(minigame, 36), w, h);
+        cev(ImageAt(minigame, 36), w, h);
         if (state == 4)
         {
             dik(HwsScene(minigame, 92), 3);
@@ -205,13 +87,13 @@ internal unsafe partial class Module1
         }
         else
         {
-            ceu(HwsImage(minigame, 44));
+            ceu(ImageAt(minigame, 44));
             // A honk swells the horn, which settles back over a few frames.
             ceq(horn, Math.Max(1f, cem(horn) - 0.05f));
             ceu(horn);
             if (state == 1)
             {
-                HwsText(minigame, w / 2 - 290, h / 2 - 130, "Round " + (HwsInt(minigame, 84) + 1) + " of 3: honk the horn "
+                MinigameText(minigame, w / 2 - 290, h / 2 - 130, "Round " + (HwsInt(minigame, 84) + 1) + " of 3: honk the horn "
                     + HwsInt(minigame, 76) + " times, then press Next.");
             }
             else if (state == 0)
@@ -224,7 +106,7 @@ internal unsafe partial class Module1
                 HwsDrawCard(minigame, 40, w, h, "No round was right.", "Press Next to try again.");
             }
         }
-        HwsDrawTopRow(minigame, HornTopRow, state, 0b0111);
+        TopRowDraw(minigame, HornTopRow, HwsTopRowShown(state, 0b0111));
     }
 
     /// <summary>Next in play: the round is right when the honks match, and after the third the game ends.</summary>
@@ -244,7 +126,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                HwsReward(minigame, 24, 92, 0, 8, HwsInt(minigame, 88));
+                MinigameEnd(minigame, 24, 92, 0, 8, HwsInt(minigame, 88));
             }
         }
     }
@@ -256,7 +138,7 @@ internal unsafe partial class Module1
             return;
         }
         int state = HwsInt(minigame, 24);
-        switch (HwsTopRowHit(minigame, HornTopRow, state, 0b0111, point))
+        switch (TopRowHit(minigame, HornTopRow, HwsTopRowShown(state, 0b0111), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
             case 1: dey(HwsModel(minigame)); return;
@@ -278,11 +160,11 @@ internal unsafe partial class Module1
             case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
             case 4: return;
         }
-        if (state == 1 && ces(HwsImage(minigame, 112), point))
+        if (state == 1 && ces(ImageAt(minigame, 112), point))
         {
             HwsInt(minigame, 80)++;
             dfa(HwsModel(minigame));
-            ceq(HwsImage(minigame, 112), 1.25f);
+            ceq(ImageAt(minigame, 112), 1.25f);
         }
         else if (state == 4)
         {
@@ -293,11 +175,11 @@ internal unsafe partial class Module1
     private static void Minigame1_9OnMouseMove(CMinigame1_9* minigame, CPoint point)
     {
         deu(HwsModel(minigame), CursorState.Normal);
-        if (*((byte*)minigame + 12) != 0 || HwsHoverTopRow(minigame, HornTopRow, point))
+        if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, HornTopRow, TopRowAll, point))
         {
             return;
         }
-        if (HwsInt(minigame, 24) == 1 && ces(HwsImage(minigame, 112), point))
+        if (HwsInt(minigame, 24) == 1 && ces(ImageAt(minigame, 112), point))
         {
             deu(HwsModel(minigame), CursorState.Hand);
         }
@@ -307,8 +189,8 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ctx(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseMove((CMinigame1_9*)HwsControlled(controller, 8), point);
-    internal static void cty(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseUp((CMinigame1_9*)HwsControlled(controller, 8), point);
+    internal static void ctx(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseMove((CMinigame1_9*)ControlledMinigame(controller, 8), point);
+    internal static void cty(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseUp((CMinigame1_9*)ControlledMinigame(controller, 8), point);
 
     /// <summary>A press does nothing: the horn acts on release.</summary>
     internal static void ctz(CMinigame1_9Controller* controller, CPoint point)
@@ -334,17 +216,17 @@ internal unsafe partial class Module1
 
     private static void Minigame1_10Build(CMinigame1_10* minigame)
     {
-        HwsInt(minigame, 40) = HwsNewImage("backdoor_background");
-        HwsInt(minigame, 44) = HwsNewImage("backdoor_intro");
-        HwsInt(minigame, 48) = HwsNewImage("backdoor_title");
-        HwsInt(minigame, 56) = HwsNewImage("backdoor_panel");
+        HwsInt(minigame, 40) = (int)LoadImage("backdoor_background.png");
+        HwsInt(minigame, 44) = (int)LoadImage("backdoor_intro.png");
+        HwsInt(minigame, 48) = (int)LoadImage("backdoor_title.png");
+        HwsInt(minigame, 56) = (int)LoadImage("backdoor_panel.png");
         for (int i = 0; i < 4; i++)
         {
-            HwsInt(minigame, 72 + i * 4) = HwsNewImage("backdoor_port" + i);
+            HwsInt(minigame, 72 + i * 4) = (int)LoadImage("backdoor_port" + i + ".png");
             CStringSet((ATL.at*)((byte*)minigame + 140 + i * 4), BackdoorCables[i]);
         }
-        HwsInt(minigame, 164) = HwsNewImage("backdoor_mark");
-        HwsBuildTopRow(minigame, BackdoorTopRow, false);
+        HwsInt(minigame, 164) = (int)LoadImage("backdoor_mark.png");
+        TopRowBuild(minigame, BackdoorTopRow, false);
         HwsInt(minigame, 36) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
         Minigame1_10NewGame(minigame);
         *((byte*)minigame + 12) = 0;
@@ -384,7 +266,7 @@ internal unsafe partial class Module1
             // A name right twice gets its mark, which lands big and shrinks into place (cnr).
             if (asked >= 4 && HwsInt(minigame, 108 + cable * 8) == 1)
             {
-                ceq(HwsImage(minigame, 164), 4f);
+                ceq(ImageAt(minigame, 164), 4f);
             }
         }
         delete(name);
@@ -405,11 +287,11 @@ internal unsafe partial class Module1
             Minigame1_10Build(minigame);
         }
         int state = HwsInt(minigame, 24), cx = w / 2, cy = h / 2;
-        HwsPlaceTopRow(minigame, BackdoorTopRow, w);
-        cer(HwsImage(minigame, 48), cx, 56);
-        ceq(HwsImage(minigame, 48), 2f);
-        cer(HwsImage(minigame, 56), cx, cy + 40);
-        cev(HwsImage(minigame, 40), w, h);
+        TopRowPlace(minigame, BackdoorTopRow, w);
+        cer(ImageAt(minigame, 48), cx, 56);
+        ceq(ImageAt(minigame, 48), 2f);
+        cer(ImageAt(minigame, 56), cx, cy + 40);
+        cev(ImageAt(minigame, 40), w, h);
         if (state == 4)
         {
             dik(HwsScene(minigame, 36), 8);
@@ -417,29 +299,30 @@ internal unsafe partial class Module1
         }
         else
         {
-            ceu(HwsImage(minigame, 56));
+            ceu(ImageAt(minigame, 56));
             if (state == 3)
             {
-                HwsText(minigame, cx - 250, cy, "You plugged " + HwsInt(minigame, 32) + " of 8 cables into the right port.", "Press Next.");
+                MinigameText(minigame, cx - 250, cy, "You plugged " + HwsInt(minigame, 32) + " of 8 cables into the right port.");
+                MinigameText(minigame, cx - 250, cy + 22, "Press Next.");
             }
             else
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    cer(HwsImage(minigame, 72 + j * 4), cx - 240 + j * 160, cy + 40);
-                    ceu(HwsImage(minigame, 72 + j * 4));
-                    HwsText(minigame, cx - 280 + j * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + j * 4)));
+                    cer(ImageAt(minigame, 72 + j * 4), cx - 240 + j * 160, cy + 40);
+                    ceu(ImageAt(minigame, 72 + j * 4));
+                    MinigameText(minigame, cx - 280 + j * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + j * 4)));
                 }
                 if (state == 1)
                 {
-                    HwsText(minigame, cx - 300, cy - 110, "Cable " + (HwsInt(minigame, 28) + 1) + " of 8: plug in the "
+                    MinigameText(minigame, cx - 300, cy - 110, "Cable " + (HwsInt(minigame, 28) + 1) + " of 8: plug in the "
                         + BackdoorCables[HwsInt(minigame, 28) % 4] + " cable. Click its port.");
                 }
             }
             if (state == 1 || state == 3)
             {
                 cnr(minigame, w, h);
-                ceu(HwsImage(minigame, 48));
+                ceu(ImageAt(minigame, 48));
             }
             else if (state == 0)
             {
@@ -451,7 +334,7 @@ internal unsafe partial class Module1
                 HwsDrawCard(minigame, 44, w, h, "Fewer than four cables found their port.", "Press Next to try again.");
             }
         }
-        HwsDrawTopRow(minigame, BackdoorTopRow, state, 0b1111);
+        TopRowDraw(minigame, BackdoorTopRow, HwsTopRowShown(state, 0b1111));
     }
 
     private static void Minigame1_10OnMouseUp(CMinigame1_10* minigame, CPoint point)
@@ -461,7 +344,7 @@ internal unsafe partial class Module1
             return;
         }
         int state = HwsInt(minigame, 24);
-        switch (HwsTopRowHit(minigame, BackdoorTopRow, state, 0b1111, point))
+        switch (TopRowHit(minigame, BackdoorTopRow, HwsTopRowShown(state, 0b1111), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
             case 1: dey(HwsModel(minigame)); return;
@@ -472,7 +355,7 @@ internal unsafe partial class Module1
                 }
                 else if (state == 3)
                 {
-                    HwsReward(minigame, 24, 36, 0, 9, HwsInt(minigame, 32));
+                    MinigameEnd(minigame, 24, 36, 0, 9, HwsInt(minigame, 32));
                 }
                 else
                 {
@@ -493,7 +376,7 @@ internal unsafe partial class Module1
         }
         for (int j = 0; j < 4 && state == 1; j++)
         {
-            if (ces(HwsImage(minigame, 72 + j * 4), point))
+            if (ces(ImageAt(minigame, 72 + j * 4), point))
             {
                 Minigame1_10Answer(minigame, j);
                 return;
@@ -504,7 +387,7 @@ internal unsafe partial class Module1
     private static void Minigame1_10OnMouseMove(CMinigame1_10* minigame, CPoint point)
     {
         deu(HwsModel(minigame), CursorState.Normal);
-        if (*((byte*)minigame + 12) != 0 || HwsHoverTopRow(minigame, BackdoorTopRow, point))
+        if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, BackdoorTopRow, TopRowAll, point))
         {
             return;
         }
@@ -514,16 +397,16 @@ internal unsafe partial class Module1
         }
         for (int j = 0; j < 4 && HwsInt(minigame, 24) == 1; j++)
         {
-            if (ces(HwsImage(minigame, 72 + j * 4), point))
+            if (ces(ImageAt(minigame, 72 + j * 4), point))
             {
                 deu(HwsModel(minigame), CursorState.Hand);
             }
         }
     }
 
-    internal static void cnw(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseMove((CMinigame1_10*)HwsControlled(controller, 9), point);
-    internal static void cnx(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseUp((CMinigame1_10*)HwsControlled(controller, 9), point);
-    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => cno((CMinigame1_10*)HwsControlled(controller, 9), point);
+    internal static void cnw(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseMove((CMinigame1_10*)ControlledMinigame(controller, 9), point);
+    internal static void cnx(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseUp((CMinigame1_10*)ControlledMinigame(controller, 9), point);
+    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => cno((CMinigame1_10*)ControlledMinigame(controller, 9), point);
 
     // CMinigame2_1, the start menu shutdown: a desktop (+44) whose Start button (place 0 of the 58
     // at +156) opens a start menu (+52, faded in by cuh) of 57 programs (places 1 to 57). One of
@@ -545,16 +428,14 @@ internal unsafe partial class Module1
 
     private static void Minigame2_1Build(CMinigame2_1* minigame)
     {
-        HwsInt(minigame, 32) = HwsNewImage("startmenu_background");
-        HwsInt(minigame, 36) = HwsNewImage("startmenu_intro");
-        HwsInt(minigame, 44) = HwsNewImage("startmenu_desktop");
-        HwsInt(minigame, 52) = HwsNewImage("startmenu_menu");
-        HwsBuildTopRow(minigame, StartMenuTopRow, true);
-        sbyte* text = Text("startmenu_crosshairs.png");
-        HwsInt(minigame, 76) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), text);
-        delete(text);
+        HwsInt(minigame, 32) = (int)LoadImage("startmenu_background.png");
+        HwsInt(minigame, 36) = (int)LoadImage("startmenu_intro.png");
+        HwsInt(minigame, 44) = (int)LoadImage("startmenu_desktop.png");
+        HwsInt(minigame, 52) = (int)LoadImage("startmenu_menu.png");
+        TopRowBuild(minigame, StartMenuTopRow, true);
+        HwsInt(minigame, 76) = LoadCrosshairs("startmenu_crosshairs.png");
         HwsInt(minigame, 80) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
-        text = Text("What do you want the computer to do?");
+        sbyte* text = Text("What do you want the computer to do?");
         var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), HwsModel(minigame), text, 330);
         delete(text);
         foreach (string choice in StartMenuChoices)
@@ -573,13 +454,13 @@ internal unsafe partial class Module1
     private static void Minigame2_1Layout(CMinigame2_1* minigame, int w, int h)
     {
         int left = w / 2 - 430, bottom = h / 2 + 300;
-        HwsPlaceTopRow(minigame, StartMenuTopRow, w);
-        cer(HwsImage(minigame, 44), w / 2, h / 2 + 40);
-        cer(HwsImage(minigame, 52), left + 255, bottom - 229);
-        HwsSetPlace(minigame, 156, left + 50, bottom);
+        TopRowPlace(minigame, StartMenuTopRow, w);
+        cer(ImageAt(minigame, 44), w / 2, h / 2 + 40);
+        cer(ImageAt(minigame, 52), left + 255, bottom - 229);
+        SetPoint(minigame, 156, left + 50, bottom);
         for (int i = 1; i < 58; i++)
         {
-            HwsSetPlace(minigame, 156 + i * 8, left + 85 + (i - 1) / 19 * 170, bottom - 427 + (i - 1) % 19 * 22);
+            SetPoint(minigame, 156 + i * 8, left + 85 + (i - 1) / 19 * 170, bottom - 427 + (i - 1) % 19 * 22);
         }
         CrosshairsIconSetPosition((CCrosshairsIcon*)HwsInt(minigame, 76), left + 50, bottom);
         DropDownMenuSetPosition((CDropDownMenu*)HwsInt(minigame, 84), w / 2 - 165, h / 2 - 60);
@@ -601,7 +482,7 @@ internal unsafe partial class Module1
         }
         Minigame2_1Layout(minigame, w, h);
         int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
-        cev(HwsImage(minigame, 32), w, h);
+        cev(ImageAt(minigame, 32), w, h);
         if (state == 4)
         {
             dik(HwsScene(minigame, 80), 5);
@@ -610,29 +491,29 @@ internal unsafe partial class Module1
         else if (state == 3)
         {
             // Shut down: the desktop fades out, then the reward scene: 5 points less the mistakes.
-            cuh(minigame, HwsImage(minigame, 44), 0);
+            cuh(minigame, ImageAt(minigame, 44), 0);
             if (*(float*)((byte*)minigame + 624) <= 0f)
             {
-                HwsReward(minigame, 24, 80, 1, 0, 5 - HwsInt(minigame, 96));
+                MinigameEnd(minigame, 24, 80, 1, 0, 5 - HwsInt(minigame, 96));
             }
         }
         else
         {
-            ceu(HwsImage(minigame, 44));
+            ceu(ImageAt(minigame, 44));
             if (step == 0)
             {
                 CrosshairsIconDraw((CCrosshairsIcon*)HwsInt(minigame, 76));
             }
             CPoint start = HwsPlace(minigame, 156);
-            HwsText(minigame, start.x - 25, start.y + 6, "Start");
+            MinigameText(minigame, start.x - 25, start.y + 6, "Start");
             if (step == 1)
             {
-                cuh(minigame, HwsImage(minigame, 52), int.MaxValue);
+                cuh(minigame, ImageAt(minigame, 52), int.MaxValue);
                 int shutDown = HwsInt(minigame, 88);
                 for (int i = 1; i < 58; i++)
                 {
                     CPoint place = HwsPlace(minigame, 156 + i * 8);
-                    HwsText(minigame, place.x - 75, place.y + 6, i == shutDown ? "Shut Down..." : "Program " + (i < shutDown ? i : i - 1));
+                    MinigameText(minigame, place.x - 75, place.y + 6, i == shutDown ? "Shut Down..." : "Program " + (i < shutDown ? i : i - 1));
                 }
             }
             else if (step == 2)
@@ -649,7 +530,7 @@ internal unsafe partial class Module1
                 HwsDrawCard(minigame, 36, w, h, "Three wrong clicks: the computer is still on.", "Press Next to try again.");
             }
         }
-        HwsDrawTopRow(minigame, StartMenuTopRow, state, 0b0101);
+        TopRowDraw(minigame, StartMenuTopRow, HwsTopRowShown(state, 0b0101));
     }
 
     /// <summary>A wrong program or choice: back to the desktop; the third fails the game.</summary>
@@ -671,7 +552,7 @@ internal unsafe partial class Module1
             return;
         }
         int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
-        switch (HwsTopRowHit(minigame, StartMenuTopRow, state, 0b0101, point))
+        switch (TopRowHit(minigame, StartMenuTopRow, HwsTopRowShown(state, 0b0101), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
             case 1: dey(HwsModel(minigame)); return;
@@ -738,7 +619,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cus(CMinigame2_1Controller* controller, CPoint point) => Minigame2_1OnMouseUp((CMinigame2_1*)HwsControlled(controller, 0), point);
+    internal static void cus(CMinigame2_1Controller* controller, CPoint point) => Minigame2_1OnMouseUp((CMinigame2_1*)ControlledMinigame(controller, 0), point);
 
     /// <summary>A press does nothing: the start menu acts on release.</summary>
     internal static void cut(CMinigame2_1Controller* controller, CPoint point)
@@ -774,22 +655,20 @@ internal unsafe partial class Module1
     /// <summary>CMinigame2_2's build: what cuw frees and what cvk draws, its help texts, a new game.</summary>
     internal static void cuv(CMinigame2_2* minigame)
     {
-        HwsInt(minigame, 88) = HwsNewImage("aftereffect_background");
-        HwsInt(minigame, 92) = HwsNewImage("aftereffect_intro");
-        HwsInt(minigame, 96) = HwsNewImage("aftereffect_panel");
-        HwsInt(minigame, 100) = HwsNewImage("aftereffect_scene");
-        HwsInt(minigame, 104) = HwsNewImage("aftereffect_title");
-        HwsInt(minigame, 108) = HwsNewImage("aftereffect_hint");
-        HwsInt(minigame, 144) = HwsNewImage("aftereffect_mark");
+        HwsInt(minigame, 88) = (int)LoadImage("aftereffect_background.png");
+        HwsInt(minigame, 92) = (int)LoadImage("aftereffect_intro.png");
+        HwsInt(minigame, 96) = (int)LoadImage("aftereffect_panel.png");
+        HwsInt(minigame, 100) = (int)LoadImage("aftereffect_scene.png");
+        HwsInt(minigame, 104) = (int)LoadImage("aftereffect_title.png");
+        HwsInt(minigame, 108) = (int)LoadImage("aftereffect_hint.png");
+        HwsInt(minigame, 144) = (int)LoadImage("aftereffect_mark.png");
         if (HwsInt(minigame, 84) == 0)
         {
-            HwsInt(minigame, 84) = HwsNewImage("aftereffect_screen");
-            HwsInt(minigame, 140) = HwsNewImage("aftereffect_spot");
+            HwsInt(minigame, 84) = (int)LoadImage("aftereffect_screen.png");
+            HwsInt(minigame, 140) = (int)LoadImage("aftereffect_spot.png");
         }
-        HwsBuildTopRow(minigame, AfterEffectTopRow, true);
-        sbyte* text = Text("aftereffect_crosshairs.png");
-        HwsInt(minigame, 132) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), text);
-        delete(text);
+        TopRowBuild(minigame, AfterEffectTopRow, true);
+        HwsInt(minigame, 132) = LoadCrosshairs("aftereffect_crosshairs.png");
         HwsInt(minigame, 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
         for (int i = 0; i < 13; i++)
         {
@@ -807,7 +686,7 @@ internal unsafe partial class Module1
         HwsInt(minigame, 204) = 0;
         HwsInt(minigame, 208) = 0;
         HwsInt(minigame, 212) = 0;
-        cer(HwsImage(minigame, 140), HwsInt(minigame, 156), HwsInt(minigame, 160));
+        cer(ImageAt(minigame, 140), HwsInt(minigame, 156), HwsInt(minigame, 160));
     }
 
     /// <summary>CMinigame2_2's layout: the screen on the monitor and the spot's six places, three by two on it.</summary>
@@ -815,17 +694,17 @@ internal unsafe partial class Module1
     {
         for (int i = 0; i < 6; i++)
         {
-            HwsSetPlace(minigame, 156 + i * 8, w / 2 - 180 + i % 3 * 180, h / 2 - 90 + i / 3 * 180);
+            SetPoint(minigame, 156 + i * 8, w / 2 - 180 + i % 3 * 180, h / 2 - 90 + i / 3 * 180);
         }
-        cer(HwsImage(minigame, 84), w / 2, h / 2);
+        cer(ImageAt(minigame, 84), w / 2, h / 2);
         CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
-        cer(HwsImage(minigame, 140), spot.x, spot.y);
+        cer(ImageAt(minigame, 140), spot.x, spot.y);
     }
 
     /// <summary>The hit test of a place: the spot's size centred on it.</summary>
     internal static bool cuy(CMinigame2_2* minigame, CPoint point, CPoint target)
     {
-        var spot = HwsImage(minigame, 140);
+        var spot = ImageAt(minigame, 140);
         return Math.Abs(point.x - target.x) <= cel(spot) / 2 && Math.Abs(point.y - target.y) <= cen(spot) / 2;
     }
 
@@ -836,14 +715,14 @@ internal unsafe partial class Module1
             return;
         }
         int state = HwsInt(minigame, 76);
-        switch (HwsTopRowHit(minigame, AfterEffectTopRow, state, 0b1101, point))
+        switch (TopRowHit(minigame, AfterEffectTopRow, HwsTopRowShown(state, 0b1101), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
             case 1: dey(HwsModel(minigame)); return;
             case 2:
                 if (state == 3)
                 {
-                    HwsReward(minigame, 76, 136, 1, 1, 7 - HwsInt(minigame, 212));
+                    MinigameEnd(minigame, 76, 136, 1, 1, 7 - HwsInt(minigame, 212));
                     return;
                 }
                 if (state == 2)
@@ -867,18 +746,18 @@ internal unsafe partial class Module1
         {
             dim(HwsScene(minigame, 136), point);
         }
-        else if (state == 1 && HwsInt(minigame, 80) < 3 && ces(HwsImage(minigame, 96), point))
+        else if (state == 1 && HwsInt(minigame, 80) < 3 && ces(ImageAt(minigame, 96), point))
         {
             if (cuy(minigame, point, HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8)))
             {
                 HwsInt(minigame, 204) = (HwsInt(minigame, 204) + 1 + rand() % 5) % 6;
                 CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
-                cer(HwsImage(minigame, 140), spot.x, spot.y);
+                cer(ImageAt(minigame, 140), spot.x, spot.y);
                 if (++HwsInt(minigame, 208) == 5)
                 {
                     // The marks left land big and shrink into place (cvj).
                     HwsInt(minigame, 76) = 3;
-                    ceq(HwsImage(minigame, 144), 4f);
+                    ceq(ImageAt(minigame, 144), 4f);
                 }
             }
             else
@@ -892,7 +771,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => cvi((CMinigame2_2*)HwsControlled(controller, 1), point);
-    internal static void cvo(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseUp((CMinigame2_2*)HwsControlled(controller, 1), point);
-    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => cvg((CMinigame2_2*)HwsControlled(controller, 1), point);
+    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => cvi((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void cvo(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseUp((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => cvg((CMinigame2_2*)ControlledMinigame(controller, 1), point);
 }

@@ -48,32 +48,23 @@ internal unsafe partial class Module1
 
     // ---- Shared by the five ----
 
-    private static int LiesImage(string name)
-    {
-        return (int)cej((CClickableImage*)@new(32), Text(name + ".png"));
-    }
+    // The top row (MinigameParts.cs): back +36, sound +40, start/next +48, help +44, the fifth +52 (kept).
+    private static readonly int[] LiesTopRowButtons = { 36, 40, 48, 44, 52 };
 
     /// <summary>An image that the teardown keeps: made only while its slot is empty.</summary>
     private static void LiesKeep(byte* m, int offset, string name)
     {
         if (*(int*)(m + offset) == 0)
         {
-            *(int*)(m + offset) = LiesImage(name);
+            *(int*)(m + offset) = (int)LoadImage(name + ".png");
         }
     }
 
     /// <summary>The background, the top row of buttons (+52 kept), a new reward scene; built.</summary>
     private static void LiesBuildCommon(byte* m)
     {
-        string[] names = { "lies_back", "lies_sound", "lies_help", "lies_next", "lies_fifth" };
-        *(int*)(m + 32) = LiesImage("lies_background");
-        for (int i = 0; i < 5; i++)
-        {
-            if (i < 4 || *(int*)(m + 52) == 0)
-            {
-                *(int*)(m + 36 + i * 4) = (int)CustomButtonConstruct((CCustomButton*)@new(12), Text(names[i] + ".png"), Text(names[i] + "_lit.png"));
-            }
-        }
+        *(int*)(m + 32) = (int)LoadImage("lies_background.png");
+        TopRowBuild(m, LiesTopRowButtons, true);
         *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
         // Each play's random order comes from the time.
         srand((uint)dbn(null));
@@ -108,52 +99,26 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A click on the top row: back to the sub menu, sound in play, help from the intro or play to
-    /// the help page and back to play; the fifth button (+52) takes the click and does nothing.
+    /// the help page and back to play; the fifth button takes the click and does nothing.
     /// True when a button took the click.
     /// </summary>
     private static bool LiesTopRow(byte* m, CPoint point)
     {
         var model = (CModel*)*(int*)(m + 4);
         int state = *(int*)(m + 24);
-        if (cgt(*(int*)(m + 36), point))
+        switch (TopRowHit(m, LiesTopRowButtons, 1 << TopRowBack | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound : 0) | (state <= 2 ? 1 << TopRowHelp : 0), point))
         {
-            dfp(model);
-        }
-        else if (cgt(*(int*)(m + 52), point))
-        {
-        }
-        else if (state == 1 && cgt(*(int*)(m + 40), point))
-        {
-            dey(model);
-        }
-        else if (state <= 2 && cgt(*(int*)(m + 44), point))
-        {
-            *(int*)(m + 24) = state == 2 ? 1 : 2;
-        }
-        else
-        {
-            return false;
-        }
-        return true;
-    }
-
-    /// <summary>The top row's hover as the first commit's hovers do it. True when a button is lit.</summary>
-    private static bool LiesHoverTopRow(byte* m, CPoint point)
-    {
-        int* order = stackalloc int[] { 36, 52, 48, 44, 40 };
-        deu(*(int*)(m + 4), CursorState.Default);
-        for (int i = 0; i < 5; i++)
-        {
-            cgq(*(int*)(m + order[i]), false);
-        }
-        for (int i = 0; i < 5; i++)
-        {
-            if (cgt(*(int*)(m + order[i]), point))
-            {
-                cgq(*(int*)(m + order[i]), true);
-                deu(*(int*)(m + 4), CursorState.Hand);
+            case TopRowBack:
+                dfp(model);
                 return true;
-            }
+            case TopRowSound:
+                dey(model);
+                return true;
+            case TopRowHelp:
+                *(int*)(m + 24) = state == 2 ? 1 : 2;
+                return true;
+            case TopRowFifth:
+                return true;
         }
         return false;
     }
@@ -166,26 +131,12 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>The end of a play: points to the reward scene (handed on to the model) and the score table, then state 4.</summary>
-    private static void LiesFinish(byte* m, int level, int most, int points)
-    {
-        var scene = (CRewardScene*)*(int*)(m + 56);
-        dik(scene, most);
-        dij(scene, points);
-        dfg((CModel*)*(int*)(m + 4), (int)CategoryType.CATEGORY_TYPE_LIES, level, points);
-        *(int*)(m + 24) = 4;
-    }
-
     /// <summary>The top row's places and the title at (w/2, 64), as the first commit's draws set them.</summary>
     private static void LiesPlaceTop(byte* m, int title, int w)
     {
         ceq(title, 2f);
         cer(title, w / 2, 64);
-        cgu(*(int*)(m + 36), 80, 52);
-        cgu(*(int*)(m + 40), w - 346, 52);
-        cgu(*(int*)(m + 48), w - 250, 52);
-        cgu(*(int*)(m + 44), w - 154, 52);
-        cgu(*(int*)(m + 52), w - 58, 52);
+        TopRowPlace(m, LiesTopRowButtons, w);
     }
 
     /// <summary>A page over the dimmed screen (intro, help): its picture in the middle, start/next, title.</summary>
@@ -198,27 +149,22 @@ internal unsafe partial class Module1
         ceu(title);
     }
 
-    private static byte* LiesMinigame(void* controller, uint index)
-    {
-        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
-    }
-
     // ---- Shared by 3_1 and 3_2: +60 the stamp on what was missed, +64..+76 the four pictures
     // of the intro and the help (a click on one, or on +80, starts as +48 does), +80 the help's
     // centre picture, +84..+112 the eight pictures and +116..+144 their copies. ----
 
     private static void LiesBuildPictures(byte* m, string game, string[] pictures, string[] copies)
     {
-        *(int*)(m + 60) = LiesImage(game + "_stamp");
+        *(int*)(m + 60) = (int)LoadImage(game + "_stamp.png");
         for (int i = 0; i < 4; i++)
         {
-            *(int*)(m + 64 + i * 4) = LiesImage(game + "_step" + i);
+            *(int*)(m + 64 + i * 4) = (int)LoadImage(game + "_step" + i + ".png");
         }
-        *(int*)(m + 80) = LiesImage(game + "_help_centre");
+        *(int*)(m + 80) = (int)LoadImage(game + "_help_centre.png");
         for (int i = 0; i < 8; i++)
         {
-            *(int*)(m + 84 + i * 4) = LiesImage(pictures[i]);
-            *(int*)(m + 116 + i * 4) = LiesImage(copies[i]);
+            *(int*)(m + 84 + i * 4) = (int)LoadImage(pictures[i] + ".png");
+            *(int*)(m + 116 + i * 4) = (int)LoadImage(copies[i] + ".png");
         }
     }
 
@@ -247,7 +193,7 @@ internal unsafe partial class Module1
             case 3:
                 if (cgt(*(int*)(m + 48), point))
                 {
-                    LiesFinish(m, level, 8, LiesCount(m + flags, 8));
+                    MinigameEnd(m, 24, 56, 2, level, LiesCount(m + flags, 8));
                 }
                 break;
             case 4:
@@ -340,9 +286,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => dbe((int*)LiesMinigame(controller, 0), point);
-    internal static void dbl(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseUp(LiesMinigame(controller, 0), point);
-    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => dbc((int*)LiesMinigame(controller, 0), point);
+    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => dbe((int*)ControlledMinigame(controller, 0), point);
+    internal static void dbl(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseUp(ControlledMinigame(controller, 0), point);
+    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => dbc((int*)ControlledMinigame(controller, 0), point);
 
     // ---- CMinigame3_2, caps lock off: the eight cards come one by one (+176) to (w/2, h/4)
     // (+184 3); pressed (dbt, +184 2) a card follows the mouse and is let go on one of the two
@@ -363,9 +309,9 @@ internal unsafe partial class Module1
             pictures[i] = m[196 + i] == 0 ? "3_2_upper" : "3_2_lower";
         }
         LiesBuildPictures(m, "3_2", pictures, pictures);
-        *(int*)(m + 148) = LiesImage("3_2_on");
-        *(int*)(m + 152) = LiesImage("3_2_off");
-        *(int*)(m + 156) = LiesImage("3_2_light");
+        *(int*)(m + 148) = (int)LoadImage("3_2_on.png");
+        *(int*)(m + 152) = (int)LoadImage("3_2_off.png");
+        *(int*)(m + 156) = (int)LoadImage("3_2_light.png");
         LiesKeep(m, 28, "3_2_label");
         LiesKeep(m, 160, "3_2_help");
         LiesKeep(m, 164, "3_2_title");
@@ -385,7 +331,7 @@ internal unsafe partial class Module1
         {
             cer(card, point.x, point.y);
         }
-        if (LiesHoverTopRow(m, point))
+        if (TopRowHover(m, LiesTopRowButtons, TopRowAll, point))
         {
             return;
         }
@@ -437,9 +383,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dca(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseMove(LiesMinigame(controller, 1), point);
-    internal static void dcb(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseUp(LiesMinigame(controller, 1), point);
-    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => dbt((int*)LiesMinigame(controller, 1), point);
+    internal static void dca(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseMove(ControlledMinigame(controller, 1), point);
+    internal static void dcb(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseUp(ControlledMinigame(controller, 1), point);
+    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => dbt((int*)ControlledMinigame(controller, 1), point);
 
     // ---- CMinigame3_3, cursor movement: fifteen cards (+64..+120), each of one of three kinds
     // (+196..+252); eight of them (+256..+284) come one by one (+160) to (w/2, h/4) (+152 5);
@@ -451,19 +397,19 @@ internal unsafe partial class Module1
     private static void Minigame3_3Build(byte* m)
     {
         LiesBuildCommon(m);
-        *(int*)(m + 60) = LiesImage("3_3_stamp");
+        *(int*)(m + 60) = (int)LoadImage("3_3_stamp.png");
         for (int i = 0; i < 15; i++)
         {
-            *(int*)(m + 64 + i * 4) = LiesImage("3_3_card" + i % 3);
+            *(int*)(m + 64 + i * 4) = (int)LoadImage("3_3_card" + i % 3 + ".png");
             *(int*)(m + 196 + i * 4) = i % 3;
         }
         for (int i = 0; i < 3; i++)
         {
-            *(int*)(m + 124 + i * 4) = LiesImage("3_3_box" + i);
+            *(int*)(m + 124 + i * 4) = (int)LoadImage("3_3_box" + i + ".png");
         }
-        *(int*)(m + 136) = LiesImage("3_3_title");
-        *(int*)(m + 140) = LiesImage("3_3_intro");
-        *(int*)(m + 144) = LiesImage("3_3_help");
+        *(int*)(m + 136) = (int)LoadImage("3_3_title.png");
+        *(int*)(m + 140) = (int)LoadImage("3_3_intro.png");
+        *(int*)(m + 144) = (int)LoadImage("3_3_help.png");
         LiesPick((int*)(m + 256), 8, 15);
         *(int*)(m + 152) = 5;
         *(int*)(m + 156) = 0;
@@ -539,7 +485,7 @@ internal unsafe partial class Module1
         {
             cer(Minigame3_3Card(m), point.x, point.y);
         }
-        if (!LiesHoverTopRow(m, point))
+        if (!TopRowHover(m, LiesTopRowButtons, TopRowAll, point))
         {
             if (state == 1)
             {
@@ -591,7 +537,7 @@ internal unsafe partial class Module1
         }
         else if (state == 3 && cgt(*(int*)(m + 48), point))
         {
-            LiesFinish(m, 2, 8, *(int*)(m + 156));
+            MinigameEnd(m, 24, 56, 2, 2, *(int*)(m + 156));
         }
         else if (state == 4)
         {
@@ -599,9 +545,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dco(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseMove(LiesMinigame(controller, 2), point);
-    internal static void dcp(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseUp(LiesMinigame(controller, 2), point);
-    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => dch((CMinigame3_3*)LiesMinigame(controller, 2), point);
+    internal static void dco(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseMove(ControlledMinigame(controller, 2), point);
+    internal static void dcp(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseUp(ControlledMinigame(controller, 2), point);
+    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => dch((CMinigame3_3*)ControlledMinigame(controller, 2), point);
 
     // ---- CMinigame3_4, BSOD never date: a memory game. Twelve faces (+72..+116, the slots 2k
     // and 2k+1 a pair); eight places (dda's grid) hold four random pairs (+240..+268); +60, the
@@ -615,16 +561,16 @@ internal unsafe partial class Module1
     private static void Minigame3_4Build(byte* m)
     {
         LiesBuildCommon(m);
-        *(int*)(m + 60) = LiesImage("3_4_back");
-        *(int*)(m + 68) = LiesImage("3_4_intro");
+        *(int*)(m + 60) = (int)LoadImage("3_4_back.png");
+        *(int*)(m + 68) = (int)LoadImage("3_4_intro.png");
         for (int i = 0; i < 12; i++)
         {
-            *(int*)(m + 72 + i * 4) = LiesImage("3_4_face" + i / 2);
+            *(int*)(m + 72 + i * 4) = (int)LoadImage("3_4_face" + i / 2 + ".png");
         }
         string[] names = { "3_4_title", "3_4_help", "3_4_pair", "3_4_no_pair", "3_4_end", "3_4_try" };
         for (int i = 0; i < 6; i++)
         {
-            *(int*)(m + 120 + i * 4) = LiesImage(names[i]);
+            *(int*)(m + 120 + i * 4) = (int)LoadImage(names[i] + ".png");
         }
         int* pairs = stackalloc int[4];
         int* places = stackalloc int[8];
@@ -712,7 +658,7 @@ internal unsafe partial class Module1
 
     private static void Minigame3_4OnMouseMove(byte* m, CPoint point)
     {
-        if (m[12] != 0 || LiesHoverTopRow(m, point))
+        if (m[12] != 0 || TopRowHover(m, LiesTopRowButtons, TopRowAll, point))
         {
             return;
         }
@@ -739,7 +685,7 @@ internal unsafe partial class Module1
         }
         else if (state == 3 && cgt(*(int*)(m + 48), point))
         {
-            LiesFinish(m, 3, 8, *(int*)(m + 292) * 2);
+            MinigameEnd(m, 24, 56, 2, 3, *(int*)(m + 292) * 2);
         }
         else if (state == 4)
         {
@@ -792,9 +738,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dde(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseMove(LiesMinigame(controller, 3), point);
-    internal static void ddf(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseUp(LiesMinigame(controller, 3), point);
-    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => dcx((CMinigame3_4*)LiesMinigame(controller, 3), point);
+    internal static void dde(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseMove(ControlledMinigame(controller, 3), point);
+    internal static void ddf(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseUp(ControlledMinigame(controller, 3), point);
+    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => dcx((CMinigame3_4*)ControlledMinigame(controller, 3), point);
 
     // ---- CMinigame3_5, Windows sound: five rounds (+160); a round shows what happened (+72 +
     // 4r) and two sounds (+92 + 8r the right one, +96 + 8r another; +140 + 4r puts either on
@@ -806,18 +752,18 @@ internal unsafe partial class Module1
     {
         var m = (byte*)minigame;
         LiesBuildCommon(m);
-        *(int*)(m + 60) = LiesImage("3_5_right");
-        *(int*)(m + 64) = LiesImage("3_5_intro");
-        *(int*)(m + 68) = LiesImage("3_5_wrong");
+        *(int*)(m + 60) = (int)LoadImage("3_5_right.png");
+        *(int*)(m + 64) = (int)LoadImage("3_5_intro.png");
+        *(int*)(m + 68) = (int)LoadImage("3_5_wrong.png");
         for (int r = 0; r < 5; r++)
         {
-            *(int*)(m + 72 + r * 4) = LiesImage("3_5_event" + r);
-            *(int*)(m + 92 + r * 8) = LiesImage("3_5_sound" + r);
-            *(int*)(m + 96 + r * 8) = LiesImage("3_5_sound" + (r + 1) % 5);
+            *(int*)(m + 72 + r * 4) = (int)LoadImage("3_5_event" + r + ".png");
+            *(int*)(m + 92 + r * 8) = (int)LoadImage("3_5_sound" + r + ".png");
+            *(int*)(m + 96 + r * 8) = (int)LoadImage("3_5_sound" + (r + 1) % 5 + ".png");
             *(int*)(m + 140 + r * 4) = rand() & 1;
             m[164 + r] = 0;
         }
-        *(int*)(m + 132) = LiesImage("3_5_help");
+        *(int*)(m + 132) = (int)LoadImage("3_5_help.png");
         LiesKeep(m, 136, "3_5_title");
         LiesKeep(m, 28, "3_5_label");
         *(int*)(m + 160) = 0;
@@ -873,7 +819,8 @@ internal unsafe partial class Module1
         }
         else if (state == 3 && cgt(*(int*)(m + 48), point))
         {
-            LiesFinish(m, 4, 5, LiesCount(m + 164, 5));
+            dik(*(int*)(m + 56), 5);
+            MinigameEnd(m, 24, 56, 2, 4, LiesCount(m + 164, 5));
         }
         else if (state == 4)
         {
@@ -881,7 +828,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => ddp((CMinigame3_5*)LiesMinigame(controller, 4), point);
-    internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(LiesMinigame(controller, 4), point);
-    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => ddn((CMinigame3_5*)LiesMinigame(controller, 4), point);
+    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => ddp((CMinigame3_5*)ControlledMinigame(controller, 4), point);
+    internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(ControlledMinigame(controller, 4), point);
+    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => ddn((CMinigame3_5*)ControlledMinigame(controller, 4), point);
 }

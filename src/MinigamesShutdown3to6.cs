@@ -11,7 +11,7 @@ internal unsafe partial class Module1
     internal static CMinigame2_3* Minigame2_3Construct(CMinigame2_3* minigame, CModel* model)
     {
         AbstractMinigameConstruct(minigame, model, "minigame2_3.png");
-        *(int*)((byte*)minigame + 52) = NewButton("extra");
+        *(int*)((byte*)minigame + 52) = (int)LoadButton("topbar_fifth");
         return minigame;
     }
 
@@ -22,10 +22,10 @@ internal unsafe partial class Module1
     internal static CMinigame2_4* Minigame2_4Construct(CMinigame2_4* minigame, CModel* model)
     {
         AbstractMinigameConstruct(minigame, model, "minigame2_4.png");
-        *(int*)((byte*)minigame + 32) = NewImage("m2_4_monitor");
-        *(int*)((byte*)minigame + 56) = NewButton("extra");
-        *(int*)((byte*)minigame + 88) = NewImage("m2_4_power");
-        *(int*)((byte*)minigame + 92) = NewImage("m2_4_intro");
+        *(int*)((byte*)minigame + 32) = (int)LoadImage("m2_4_monitor.png");
+        *(int*)((byte*)minigame + 56) = (int)LoadButton("topbar_fifth");
+        *(int*)((byte*)minigame + 88) = (int)LoadImage("m2_4_power.png");
+        *(int*)((byte*)minigame + 92) = (int)LoadImage("m2_4_intro.png");
         return minigame;
     }
 
@@ -36,10 +36,10 @@ internal unsafe partial class Module1
     internal static CMinigame2_5* Minigame2_5Construct(CMinigame2_5* minigame, CModel* model)
     {
         AbstractMinigameConstruct(minigame, model, "minigame2_5.png");
-        *(int*)((byte*)minigame + 48) = NewImage("m2_5_clock");
-        *(int*)((byte*)minigame + 88) = NewButton("extra");
-        *(int*)((byte*)minigame + 104) = NewImage("m2_5_icon");
-        *(int*)((byte*)minigame + 112) = NewImage("m2_5_off");
+        *(int*)((byte*)minigame + 48) = (int)LoadImage("m2_5_clock.png");
+        *(int*)((byte*)minigame + 88) = (int)LoadButton("topbar_fifth");
+        *(int*)((byte*)minigame + 104) = (int)LoadImage("m2_5_icon.png");
+        *(int*)((byte*)minigame + 112) = (int)LoadImage("m2_5_off.png");
         return minigame;
     }
 
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
     internal static CMinigame2_6* Minigame2_6Construct(CMinigame2_6* minigame, CModel* model)
     {
         AbstractMinigameConstruct(minigame, model, "minigame2_6.png");
-        *(int*)((byte*)minigame + 72) = NewButton("extra");
+        *(int*)((byte*)minigame + 72) = (int)LoadButton("topbar_fifth");
         return minigame;
     }
 
@@ -58,49 +58,6 @@ internal unsafe partial class Module1
     // What a click on the top row did (TopRowClick).
     private const int TopRowNothing = 0, TopRowTaken = 1, TopRowStarted = 2, TopRowResumed = 3, TopRowNext = 4;
 
-    /// <summary>A C string of text in buffer (64 bytes or more), for the calls that copy it.</summary>
-    private static sbyte* TempText(string text, sbyte* buffer)
-    {
-        for (int i = 0; i < text.Length; i++)
-        {
-            buffer[i] = (sbyte)text[i];
-        }
-        buffer[text.Length] = 0;
-        return buffer;
-    }
-
-    private static int NewImage(string name)
-    {
-        sbyte* file = stackalloc sbyte[64];
-        return (int)cej((CClickableImage*)@new(32), TempText(name + ".png", file));
-    }
-
-    /// <summary>A top-row button of this file's minigames: sd36_name.png, lit sd36_name_lit.png.</summary>
-    private static int NewButton(string name)
-    {
-        sbyte* file = stackalloc sbyte[64], lit = stackalloc sbyte[64];
-        return (int)CustomButtonConstruct((CCustomButton*)@new(12), TempText("sd36_" + name + ".png", file), TempText("sd36_" + name + "_lit.png", lit));
-    }
-
-    /// <summary>The four top-row buttons the teardowns free: back, sound, start and help.</summary>
-    private static void NewTopRow(byte* minigame, int back, int sound, int start, int help)
-    {
-        *(int*)(minigame + back) = NewButton("back");
-        *(int*)(minigame + sound) = NewButton("sound");
-        *(int*)(minigame + start) = NewButton("start");
-        *(int*)(minigame + help) = NewButton("help");
-    }
-
-    /// <summary>The top row at y 52: back at x 80, then sound, start, help and the fifth 96 px apart from the right.</summary>
-    private static void PlaceTopRow(byte* minigame, int back, int sound, int start, int help, int fifth, int w)
-    {
-        cgu(*(int*)(minigame + back), 80, 52);
-        cgu(*(int*)(minigame + sound), w - 346, 52);
-        cgu(*(int*)(minigame + start), w - 250, 52);
-        cgu(*(int*)(minigame + help), w - 154, 52);
-        cgu(*(int*)(minigame + fifth), w - 58, 52);
-    }
-
     /// <summary>
     /// A click on the top row, the same for the four: back leaves for the sub menu (dfp); sound,
     /// shown while playing, turns the sound off or on (dey); help, while playing, shows the intro
@@ -108,71 +65,32 @@ internal unsafe partial class Module1
     /// or resumes the play, and in state 3 leads on to the reward (the caller gives the points).
     /// The fifth button only lights up, as the hover code has it.
     /// </summary>
-    private static int TopRowClick(byte* minigame, int stateOffset, int back, int sound, int start, int help, CPoint point)
+    private static int TopRowClick(byte* minigame, int stateOffset, int[] buttons, CPoint point)
     {
         var model = (CModel*)*(int*)(minigame + 4);
         int* state = (int*)(minigame + stateOffset);
         int was = *state;
-        if (cgt(*(int*)(minigame + back), point))
+        int shown = 1 << TopRowBack | (was == 1 ? 1 << TopRowSound : 0) | (was != 1 && was != 4 ? 1 << TopRowStart : 0) | (was == 1 || was == 2 ? 1 << TopRowHelp : 0);
+        switch (TopRowHit(minigame, buttons, shown, point))
         {
-            dfp(model);
-            return TopRowTaken;
-        }
-        if (was == 1 && cgt(*(int*)(minigame + sound), point))
-        {
-            dey(model);
-            return TopRowTaken;
-        }
-        if (was != 1 && was != 4 && cgt(*(int*)(minigame + start), point))
-        {
-            if (was == 3)
-            {
-                return TopRowNext;
-            }
-            *state = 1;
-            return was == 0 ? TopRowStarted : TopRowResumed;
-        }
-        if ((was == 1 || was == 2) && cgt(*(int*)(minigame + help), point))
-        {
-            *state = 3 - was;
-            return was == 2 ? TopRowResumed : TopRowTaken;
+            case TopRowBack:
+                dfp(model);
+                return TopRowTaken;
+            case TopRowSound:
+                dey(model);
+                return TopRowTaken;
+            case TopRowStart:
+                if (was == 3)
+                {
+                    return TopRowNext;
+                }
+                *state = 1;
+                return was == 0 ? TopRowStarted : TopRowResumed;
+            case TopRowHelp:
+                *state = 3 - was;
+                return was == 2 ? TopRowResumed : TopRowTaken;
         }
         return TopRowNothing;
-    }
-
-    /// <summary>The end: the reward scene (state 4) gets the points, which go to the model and to its score table (category 1, the minigame's place).</summary>
-    private static void ShutdownReward(byte* minigame, int stateOffset, int sceneOffset, int level, int points)
-    {
-        *(int*)(minigame + stateOffset) = 4;
-        dij((CRewardScene*)*(int*)(minigame + sceneOffset), points);
-        dfg((CModel*)*(int*)(minigame + 4), 1, level, points);
-    }
-
-    /// <summary>The minigame at index in the current category, for a controller (the model at its +0).</summary>
-    private static byte* ShutdownMinigame(void* controller, uint index)
-    {
-        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
-    }
-
-    private static bool Near(CPoint target, CPoint point, int halfWidth, int halfHeight)
-    {
-        return Math.Abs(point.x - target.x) <= halfWidth && Math.Abs(point.y - target.y) <= halfHeight;
-    }
-
-    private static void SetPoint(byte* minigame, int offset, int x, int y)
-    {
-        *(int*)(minigame + offset) = x;
-        *(int*)(minigame + offset + 4) = y;
-    }
-
-    /// <summary>A line of black text from (x, y), GLUT font 7.</summary>
-    private static void Say(byte* minigame, int x, int y, string text)
-    {
-        sbyte* line = stackalloc sbyte[text.Length + 1];
-        glDisable(3553u);
-        glColor4f(0f, 0f, 0f, 1f);
-        dfq((CModel*)*(int*)(minigame + 4), x, y, (void*)7, TempText(text, line));
-        glEnable(3553u);
     }
 
     /// <summary>A flat rectangle (texturing off while it is drawn).</summary>
@@ -197,7 +115,7 @@ internal unsafe partial class Module1
             var at = *(CPoint*)(minigame + table + i * 8);
             Box(at.x - halfWidth, at.y - halfHeight, at.x + halfWidth, at.y + halfHeight, 0f, 0f, 0f);
             Box(at.x - halfWidth + 2, at.y - halfHeight + 2, at.x + halfWidth - 2, at.y + halfHeight - 2, 1f, 1f, 1f);
-            Say(minigame, at.x - halfWidth + 6, at.y + 6, texts[i]);
+            MinigameText(minigame, at.x - halfWidth + 6, at.y + 6, texts[i]);
         }
     }
 
@@ -209,18 +127,19 @@ internal unsafe partial class Module1
     // so three clicks switch it off. Each click past three costs one of the 5 points; at none left
     // the game is lost.
     private const int LedCount = 10, LedPar = 3, LedPoints = 5;
+    private static readonly int[] LedTopRow = { 36, 40, 48, 44, 52 };
 
     internal static void Minigame2_3Build(CMinigame2_3* minigame)
     {
         byte* m = (byte*)minigame;
-        *(int*)(m + 32) = NewImage("m2_3_background");
-        NewTopRow(m, 36, 40, 48, 44);
+        *(int*)(m + 32) = (int)LoadImage("m2_3_background.png");
+        TopRowBuild(m, LedTopRow, true);
         *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
-        *(int*)(m + 60) = NewImage("m2_3_intro");
-        *(int*)(m + 68) = NewImage("m2_3_panel");
+        *(int*)(m + 60) = (int)LoadImage("m2_3_intro.png");
+        *(int*)(m + 68) = (int)LoadImage("m2_3_panel.png");
         for (int i = 0; i < LedCount; i++)
         {
-            *(int*)(m + 112 + i * 4) = NewImage("m2_3_led");
+            *(int*)(m + 112 + i * 4) = (int)LoadImage("m2_3_led.png");
             m[248 + i] = 0;
         }
         for (int pressed = 0, chosen = 0; chosen < LedPar; )
@@ -268,7 +187,7 @@ internal unsafe partial class Module1
             Minigame2_3Layout(minigame, w, h);
         }
         cev(*(int*)(m + 32), w, h);
-        PlaceTopRow(m, 36, 40, 48, 44, 52, w);
+        TopRowPlace(m, LedTopRow, w);
         int state = *(int*)(m + 24), lit = 0;
         if (state == 4)
         {
@@ -287,14 +206,14 @@ internal unsafe partial class Module1
             }
             if (state == 1)
             {
-                Say(m, w / 2 - 250, h / 2 + 110, "Switch off every LED. Clicks: " + *(int*)(m + 260) + ", LEDs lit: " + lit);
+                MinigameText(m, w / 2 - 250, h / 2 + 110, "Switch off every LED. Clicks: " + *(int*)(m + 260) + ", LEDs lit: " + lit);
                 cgw(*(int*)(m + 36));
                 cgw(*(int*)(m + 40));
                 cgw(*(int*)(m + 44));
             }
             else if (state == 3)
             {
-                Say(m, w / 2 - 250, h / 2 + 110, *(int*)(m + 264) > 0 ? "All LEDs are off: the computer shuts down." : "Too many clicks: the computer stays on.");
+                MinigameText(m, w / 2 - 250, h / 2 + 110, *(int*)(m + 264) > 0 ? "All LEDs are off: the computer shuts down." : "Too many clicks: the computer stays on.");
                 cgw(*(int*)(m + 48));
             }
             else
@@ -302,8 +221,8 @@ internal unsafe partial class Module1
                 dfr(*(int*)(m + 4), w, h);
                 cer(*(int*)(m + 60), w / 2, h / 2 - 160);
                 ceu(*(int*)(m + 60));
-                Say(m, w / 2 - 220, h / 2 - 170, "Switch off all ten LEDs to shut down.");
-                Say(m, w / 2 - 220, h / 2 - 145, "A click flips an LED and its neighbours.");
+                MinigameText(m, w / 2 - 220, h / 2 - 170, "Switch off all ten LEDs to shut down.");
+                MinigameText(m, w / 2 - 220, h / 2 - 145, "A click flips an LED and its neighbours.");
                 cgw(*(int*)(m + 48));
             }
         }
@@ -320,10 +239,10 @@ internal unsafe partial class Module1
     internal static void Minigame2_3OnMouseUp(CMinigame2_3* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 24, 36, 40, 48, 44, point);
+        int code = TopRowClick(m, 24, LedTopRow, point);
         if (code == TopRowNext)
         {
-            ShutdownReward(m, 24, 56, 2, *(int*)(m + 264));
+            MinigameEnd(m, 24, 56, 1, 2, *(int*)(m + 264));
         }
         if (code != TopRowNothing)
         {
@@ -355,9 +274,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => cvz((CMinigame2_3*)ShutdownMinigame(controller, 2), point);
-    internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseUp((CMinigame2_3*)ShutdownMinigame(controller, 2), point);
-    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => cvw((CMinigame2_3*)ShutdownMinigame(controller, 2), point);
+    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => cvz((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseUp((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => cvw((CMinigame2_3*)ControlledMinigame(controller, 2), point);
 
     // ---- CMinigame2_4, update disk ----
     // +24 state, +28 0 while the update runs (window +80), 1 once the disk is out (window +84),
@@ -368,17 +287,18 @@ internal unsafe partial class Module1
     // it runs (a wrong click, each costing one of the 5 points). Take the disk out, then switch off.
     // At 100 % the update restarts the computer: lost.
     private const int UpdatePoints = 5, UpdatePercentPerSecond = 5;
+    private static readonly int[] UpdateTopRow = { 40, 44, 52, 48, 56 };
 
     internal static void cwj(CMinigame2_4* minigame)
     {
         byte* m = (byte*)minigame;
-        *(int*)(m + 36) = NewImage("m2_4_background");
-        NewTopRow(m, 40, 44, 52, 48);
+        *(int*)(m + 36) = (int)LoadImage("m2_4_background.png");
+        TopRowBuild(m, UpdateTopRow, true);
         *(int*)(m + 60) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
         string[] names = { "m2_4_mark", "m2_4_desk", "m2_4_computer", "m2_4_disk", "m2_4_window", "m2_4_stopped" };
         for (int i = 0; i < names.Length; i++)
         {
-            *(int*)(m + 64 + i * 4) = NewImage(names[i]);
+            *(int*)(m + 64 + i * 4) = (int)LoadImage(names[i] + ".png");
         }
         *(int*)(m + 28) = 0;
         *(int*)(m + 220) = 0;
@@ -405,7 +325,7 @@ internal unsafe partial class Module1
     {
         byte* m = (byte*)minigame;
         int points = *(int*)(m + 236);
-        Say(m, w / 2 - 40, h / 2 - 50, points > 0 ? "The computer is off." : "The update restarted it.");
+        MinigameText(m, w / 2 - 40, h / 2 - 50, points > 0 ? "The computer is off." : "The update restarted it.");
         for (int i = 0; i < UpdatePoints; i++)
         {
             cer(*(int*)(m + 64), w / 2 + 20 + i * 50, h / 2 + 10);
@@ -419,13 +339,13 @@ internal unsafe partial class Module1
     {
         byte* m = (byte*)minigame;
         int x = *(int*)(m + 16) / 2 - 30, y = *(int*)(m + 20) / 2;
-        Say(m, x, y - 45, *(int*)(m + 28) == 0 ? "Installing updates from the disk..." : "Update stopped: the disk is out.");
-        Say(m, x, y - 20, value + " % - do not switch off! Wrong: " + *(int*)(m + 232));
+        MinigameText(m, x, y - 45, *(int*)(m + 28) == 0 ? "Installing updates from the disk..." : "Update stopped: the disk is out.");
+        MinigameText(m, x, y - 20, value + " % - do not switch off! Wrong: " + *(int*)(m + 232));
         Box(x, y, x + 300, y + 20, 0f, 0f, 0f);
         Box(x + 2, y + 2, x + 2 + value * 296 / 100, y + 18, 0.2f, 0.7f, 0.2f);
         int disk = *(int*)(m + 76), power = *(int*)(m + 88);
-        Say(m, *(int*)(disk + 12) + 60, *(int*)(disk + 16) + 6, "Disk");
-        Say(m, *(int*)(power + 12) + 35, *(int*)(power + 16) + 6, "Power");
+        MinigameText(m, *(int*)(disk + 12) + 60, *(int*)(disk + 16) + 6, "Disk");
+        MinigameText(m, *(int*)(power + 12) + 35, *(int*)(power + 16) + 6, "Power");
         if (*(int*)(m + 28) == 0)
         {
             int percent = (int)Math.Min(100L, (_time64(null) - *(long*)(m + 224)) * UpdatePercentPerSecond);
@@ -475,14 +395,14 @@ internal unsafe partial class Module1
     internal static void Minigame2_4OnMouseUp(CMinigame2_4* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 24, 40, 44, 52, 48, point);
+        int code = TopRowClick(m, 24, UpdateTopRow, point);
         if (code == TopRowStarted || code == TopRowResumed)
         {
             *(long*)(m + 224) = _time64(null) - *(int*)(m + 220) / UpdatePercentPerSecond;
         }
         if (code == TopRowNext)
         {
-            ShutdownReward(m, 24, 60, 3, *(int*)(m + 236));
+            MinigameEnd(m, 24, 60, 1, 3, *(int*)(m + 236));
         }
         if (code != TopRowNothing)
         {
@@ -512,9 +432,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cwx(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseMove((CMinigame2_4*)ShutdownMinigame(controller, 3), point);
-    internal static void cwy(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseUp((CMinigame2_4*)ShutdownMinigame(controller, 3), point);
-    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => cwp((CMinigame2_4*)ShutdownMinigame(controller, 3), point);
+    internal static void cwx(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseMove((CMinigame2_4*)ControlledMinigame(controller, 3), point);
+    internal static void cwy(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseUp((CMinigame2_4*)ControlledMinigame(controller, 3), point);
+    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => cwp((CMinigame2_4*)ControlledMinigame(controller, 3), point);
 
     // ---- CMinigame2_5, restart countdown ----
     // +24..+36 the text rows, +40 state, +44 page (0 the restart dialog, 1 the turn-off dialog, 2
@@ -528,6 +448,7 @@ internal unsafe partial class Module1
     // down; F4 opens the turn-off dialog, whose "Turn off" wins. Each wrong click loses one of the
     // three marks; the third, or the end of the count, loses the game. 3 points a mark kept.
     private const int RestartSeconds = 30;
+    private static readonly int[] RestartTopRow = { 72, 76, 84, 80, 88 };
     private static readonly string[][] RestartRows =
     {
         new[] { "Updates are installed.", "Windows restarts when the", "count ends. A restart is", "no shutdown: press F4." },
@@ -543,13 +464,12 @@ internal unsafe partial class Module1
         string[] names = { "m2_5_background", "m2_5_intro", "m2_5_dialog", "m2_5_title", "m2_5_hint" };
         for (int i = 0; i < names.Length; i++)
         {
-            *(int*)(m + 52 + i * 4) = NewImage(names[i]);
+            *(int*)(m + 52 + i * 4) = (int)LoadImage(names[i] + ".png");
         }
-        NewTopRow(m, 72, 76, 84, 80);
-        sbyte* file = stackalloc sbyte[64];
-        *(int*)(m + 92) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), TempText("m2_5_crosshairs.png", file));
+        TopRowBuild(m, RestartTopRow, true);
+        *(int*)(m + 92) = LoadCrosshairs("m2_5_crosshairs.png");
         *(int*)(m + 96) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
-        *(int*)(m + 108) = NewImage("m2_5_mark");
+        *(int*)(m + 108) = (int)LoadImage("m2_5_mark.png");
         *(int*)(m + 44) = 0;
         *(int*)(m + 100) = 0;
         *(int*)(m + 116) = 0;
@@ -643,7 +563,7 @@ internal unsafe partial class Module1
         }
         CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(m + 92), w / 2 - 270, h / 2 - 100);
         CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(m + 92));
-        Say(m, w / 2 - 245, h / 2 - 93, page == 2 ? "Shutting down..." : "Restart in " + value + " s");
+        MinigameText(m, w / 2 - 245, h / 2 - 93, page == 2 ? "Shutting down..." : "Restart in " + value + " s");
         if (page == 0)
         {
             Labels(m, 184, RestartButtons, 70, 15);
@@ -676,7 +596,7 @@ internal unsafe partial class Module1
     internal static void Minigame2_5OnMouseUp(CMinigame2_5* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 40, 72, 76, 84, 80, point);
+        int code = TopRowClick(m, 40, RestartTopRow, point);
         if (code == TopRowStarted)
         {
             *(int*)(m + 624) = RestartSeconds;
@@ -687,7 +607,7 @@ internal unsafe partial class Module1
         }
         if (code == TopRowNext)
         {
-            ShutdownReward(m, 40, 96, 4, 3 * (3 - m[120] - m[121] - m[122]));
+            MinigameEnd(m, 40, 96, 1, 4, 3 * (3 - m[120] - m[121] - m[122]));
         }
         if (code != TopRowNothing)
         {
@@ -741,9 +661,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => cxp((CMinigame2_5*)ShutdownMinigame(controller, 4), point);
-    internal static void cxw(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseUp((CMinigame2_5*)ShutdownMinigame(controller, 4), point);
-    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => cxm((CMinigame2_5*)ShutdownMinigame(controller, 4), point);
+    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => cxp((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void cxw(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseUp((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => cxm((CMinigame2_5*)ControlledMinigame(controller, 4), point);
 
     // ---- CMinigame2_6, file search ----
     // +24 state (1 after the teardown: a second play skips the intro), +32 background, +36 file
@@ -754,24 +674,28 @@ internal unsafe partial class Module1
     // Choosing the right name in the menu marks the wanted file with the crosshairs; a click on it
     // wins. A wrong name or file costs one of the 5 points and flashes the message; none left loses.
     private const int FileCount = 58, FilePoints = 5, FileRightName = 2;
+    private static readonly int[] SearchTopRow = { 56, 60, 68, 64, 72 };
     private static readonly string[] FileNames = { "holiday.jpg", "letter.doc", "shutdown.exe", "music.mp3" };
 
     internal static void Minigame2_6Build(CMinigame2_6* minigame)
     {
         byte* m = (byte*)minigame;
         var model = (CModel*)*(int*)(m + 4);
-        *(int*)(m + 32) = NewImage("m2_6_background");
-        *(int*)(m + 36) = NewImage("m2_6_file");
-        *(int*)(m + 44) = NewImage("m2_6_window");
-        *(int*)(m + 52) = NewImage("m2_6_message");
-        NewTopRow(m, 56, 60, 68, 64);
-        sbyte* text = stackalloc sbyte[64];
-        *(int*)(m + 76) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), TempText("m2_6_crosshairs.png", text));
+        *(int*)(m + 32) = (int)LoadImage("m2_6_background.png");
+        *(int*)(m + 36) = (int)LoadImage("m2_6_file.png");
+        *(int*)(m + 44) = (int)LoadImage("m2_6_window.png");
+        *(int*)(m + 52) = (int)LoadImage("m2_6_message.png");
+        TopRowBuild(m, SearchTopRow, true);
+        *(int*)(m + 76) = LoadCrosshairs("m2_6_crosshairs.png");
         *(int*)(m + 80) = (int)RewardSceneConstruct((CRewardScene*)@new(60), model);
-        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, TempText("Search for: choose a name", text), 260);
+        sbyte* text = Text("Search for: choose a name");
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, text, 260);
+        delete(text);
         foreach (string name in FileNames)
         {
-            DropDownMenuAddItem(menu, TempText(name, text));
+            text = Text(name);
+            DropDownMenuAddItem(menu, text);
+            delete(text);
         }
         *(int*)(m + 84) = (int)menu;
         *(int*)(m + 92) = 2;
@@ -807,7 +731,7 @@ internal unsafe partial class Module1
             Minigame2_6Layout(minigame, w, h);
         }
         cev(*(int*)(m + 32), w, h);
-        PlaceTopRow(m, 56, 60, 68, 64, 72, w);
+        TopRowPlace(m, SearchTopRow, w);
         int state = *(int*)(m + 24);
         if (state == 4)
         {
@@ -834,7 +758,7 @@ internal unsafe partial class Module1
                 cyf(minigame, (CClickableImage*)*(int*)(m + 52), 60);
                 string line = state == 3 ? (*(int*)(m + 104) > 0 ? "Found: the computer shuts down." : "Too many wrong files.")
                     : "Find the program that shuts the computer down. Wrong: " + *(int*)(m + 100);
-                Say(m, w / 2 - 280, h / 2 + 200, line);
+                MinigameText(m, w / 2 - 280, h / 2 + 200, line);
             }
             if (state == 1)
             {
@@ -849,8 +773,8 @@ internal unsafe partial class Module1
                     dfr(*(int*)(m + 4), w, h);
                     ceo(*(int*)(m + 52), 1f);
                     ceu(*(int*)(m + 52));
-                    Say(m, w / 2 - 165, h / 2 - 10, "Find the file that shuts the");
-                    Say(m, w / 2 - 165, h / 2 + 15, "computer down, then click it.");
+                    MinigameText(m, w / 2 - 165, h / 2 - 10, "Find the file that shuts the");
+                    MinigameText(m, w / 2 - 165, h / 2 + 15, "computer down, then click it.");
                 }
                 cgw(*(int*)(m + 68));
             }
@@ -868,10 +792,10 @@ internal unsafe partial class Module1
     internal static void Minigame2_6OnMouseUp(CMinigame2_6* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 24, 56, 60, 68, 64, point);
+        int code = TopRowClick(m, 24, SearchTopRow, point);
         if (code == TopRowNext)
         {
-            ShutdownReward(m, 24, 80, 5, *(int*)(m + 104));
+            MinigameEnd(m, 24, 80, 1, 5, *(int*)(m + 104));
         }
         if (code != TopRowNothing)
         {
@@ -916,7 +840,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cyq(CMinigame2_6Controller* controller, CPoint point) => Minigame2_6OnMouseUp((CMinigame2_6*)ShutdownMinigame(controller, 5), point);
+    internal static void cyq(CMinigame2_6Controller* controller, CPoint point) => Minigame2_6OnMouseUp((CMinigame2_6*)ControlledMinigame(controller, 5), point);
 
     /// <summary>The file search, like the others, acts on the release (cyq); a press does nothing.</summary>
     internal static void cyr(CMinigame2_6Controller* controller, CPoint point)

@@ -28,7 +28,7 @@ internal unsafe partial class Module1
             Minigame2_7Layout(m, w, h);
         }
         cev(*(int*)(m + 32), w, h);
-        ShutdownPlaceTopRow(m, 36, w);
+        TopRowPlace(m, FormatTopRow, w);
         switch (*(int*)(m + 24))
         {
             case 0:
@@ -37,9 +37,9 @@ internal unsafe partial class Module1
                 dfr(model, w, h);
                 cer(*(int*)(m + 60), w / 2, h / 2 - 200);
                 ceu(*(int*)(m + 60));
-                ShutdownText(model, w / 2 - 210, h / 2 - 225, 7, "Format in progress! Stop it before the countdown ends:");
-                ShutdownText(model, w / 2 - 210, h / 2 - 200, 7, "click the numbers from 10 down to 1.");
-                ShutdownText(model, w / 2 - 210, h / 2 - 175, 7, "Each wrong number costs one of the 10 points.");
+                MinigameText(m, w / 2 - 210, h / 2 - 225, "Format in progress! Stop it before the countdown ends:");
+                MinigameText(m, w / 2 - 210, h / 2 - 200, "click the numbers from 10 down to 1.");
+                MinigameText(m, w / 2 - 210, h / 2 - 175, "Each wrong number costs one of the 10 points.");
                 cgw(*(int*)(m + 48));
                 break;
             case 1:
@@ -47,11 +47,11 @@ internal unsafe partial class Module1
                 *(int*)(m + 244) = frames;
                 if (frames <= 0)
                 {
-                    ShutdownEnd(m, 56, 24, 6, 0);
+                    MinigameEnd(m, 24, 56, 1, 6, 0);
                     break;
                 }
                 Minigame2_7DrawTiles(m);
-                ShutdownText(model, w / 2 - 60, 120, 8, "Format in " + (frames + 59) / 60 + " s");
+                MinigameText(m, w / 2 - 60, 120, "Format in " + (frames + 59) / 60 + " s", font: 8);
                 cgw(*(int*)(m + 40));
                 break;
             case 4:
@@ -75,7 +75,7 @@ internal unsafe partial class Module1
                 int tile = *(int*)(m + 112 + i * 4);
                 ceu(tile);
                 CPoint place = ((CPoint*)(m + 160))[m[252 + i]];
-                ShutdownText(model, place.x - 10, place.y + 6, 8, (10 - i).ToString());
+                MinigameText(m, place.x - 10, place.y + 6, (10 - i).ToString(), font: 8);
             }
         }
     }
@@ -87,13 +87,13 @@ internal unsafe partial class Module1
     /// </summary>
     private static void Minigame2_7Build(byte* m)
     {
-        *(int*)(m + 32) = ShutdownImage("minigame2_7_background.png");
-        ShutdownBuildTopRow(m, 36);
+        *(int*)(m + 32) = (int)LoadImage("minigame2_7_background.png");
+        TopRowBuild(m, FormatTopRow, true);
         *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
-        *(int*)(m + 60) = ShutdownImage("minigame2_7_intro.png");
+        *(int*)(m + 60) = (int)LoadImage("minigame2_7_intro.png");
         for (int i = 0; i < 10; i++)
         {
-            *(int*)(m + 112 + i * 4) = ShutdownImage("minigame2_7_tile.png");
+            *(int*)(m + 112 + i * 4) = (int)LoadImage("minigame2_7_tile.png");
             m[252 + i] = (byte)i;
         }
         for (int i = 9; i > 0; i--)
@@ -156,7 +156,7 @@ internal unsafe partial class Module1
             Minigame2_9Layout(m, w, h);
         }
         cev(*(int*)(m + 32), w, h);
-        ShutdownPlaceTopRow(m, 60, w);
+        TopRowPlace(m, AfterEffectOffTopRow, w);
         switch (*(int*)(m + 24))
         {
             case 0:
@@ -164,16 +164,16 @@ internal unsafe partial class Module1
                 daq((int*)m, w, h);
                 dfr(model, w, h);
                 ceu(*(int*)(m + 36));
-                ShutdownText(model, w / 2 - 210, h / 2 - 235, 7, "Shut the computer down with its after-effects off:");
-                ShutdownText(model, w / 2 - 210, h / 2 - 210, 7, "click the five glowing after-effects away, then choose");
-                ShutdownText(model, w / 2 - 210, h / 2 - 185, 7, "Off for After-effects and Shut down for Action.");
-                ShutdownText(model, w / 2 - 210, h / 2 - 160, 7, "A wrong choice brings them back and costs one of 5 points.");
+                MinigameText(m, w / 2 - 210, h / 2 - 235, "Shut the computer down with its after-effects off:");
+                MinigameText(m, w / 2 - 210, h / 2 - 210, "click the five glowing after-effects away, then choose");
+                MinigameText(m, w / 2 - 210, h / 2 - 185, "Off for After-effects and Shut down for Action.");
+                MinigameText(m, w / 2 - 210, h / 2 - 160, "A wrong choice brings them back and costs one of 5 points.");
                 cgw(*(int*)(m + 72));
                 break;
             case 1:
                 ceu(*(int*)(m + 44));
                 ceu(*(int*)(m + 48));
-                ShutdownText(model, w / 2 - 230, h / 2 - 110, 7, "Shut down the computer, its after-effects off.");
+                MinigameText(m, w / 2 - 230, h / 2 - 110, "Shut down the computer, its after-effects off.");
                 daq((int*)m, w, h);
                 DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 88));
                 DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 92));
@@ -184,7 +184,7 @@ internal unsafe partial class Module1
                 dam((int*)m, (int*)*(int*)(m + 56), 60);
                 if (*(int*)(m + 668) > 60 && *(float*)(m + 664) <= 0f)
                 {
-                    ShutdownEnd(m, 84, 24, 8, 5 - *(int*)(m + 240));
+                    MinigameEnd(m, 24, 84, 1, 8, 5 - *(int*)(m + 240));
                 }
                 break;
             case 4:
@@ -220,20 +220,18 @@ internal unsafe partial class Module1
     private static void Minigame2_9Build(byte* m)
     {
         var model = (CModel*)*(int*)(m + 4);
-        *(int*)(m + 32) = ShutdownImage("minigame2_9_background.png");
-        *(int*)(m + 36) = ShutdownImage("minigame2_9_intro.png");
-        *(int*)(m + 44) = ShutdownImage("minigame2_9_title.png");
-        *(int*)(m + 48) = ShutdownImage("minigame2_9_dialog.png");
+        *(int*)(m + 32) = (int)LoadImage("minigame2_9_background.png");
+        *(int*)(m + 36) = (int)LoadImage("minigame2_9_intro.png");
+        *(int*)(m + 44) = (int)LoadImage("minigame2_9_title.png");
+        *(int*)(m + 48) = (int)LoadImage("minigame2_9_dialog.png");
         if (*(int*)(m + 52) == 0)
         {
-            *(int*)(m + 52) = ShutdownImage("minigame2_9_spot.png");
+            *(int*)(m + 52) = (int)LoadImage("minigame2_9_spot.png");
         }
         ceq(*(int*)(m + 52), 2f);
-        *(int*)(m + 56) = ShutdownImage("minigame2_9_screenoff.png");
-        ShutdownBuildTopRow(m, 60);
-        sbyte* crosshairs = Text("shutdown79_crosshairs.png");
-        *(int*)(m + 80) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), crosshairs);
-        delete(crosshairs);
+        *(int*)(m + 56) = (int)LoadImage("minigame2_9_screenoff.png");
+        TopRowBuild(m, AfterEffectOffTopRow, true);
+        *(int*)(m + 80) = LoadCrosshairs("shutdown79_crosshairs.png");
         *(int*)(m + 84) = (int)RewardSceneConstruct((CRewardScene*)@new(60), model);
         *(int*)(m + 88) = Minigame2_9Menu(model, "After-effects", "On", "Off");
         *(int*)(m + 92) = Minigame2_9Menu(model, "Action", "Stand by", "Restart", "Shut down");
@@ -290,7 +288,7 @@ internal unsafe partial class Module1
         }
         var model = (CModel*)*(int*)(m + 4);
         int state = *(int*)(m + 24);
-        switch (ShutdownTopRowHit(m, 36, point, state, state == 0 || state == 2))
+        switch (TopRowHit(m, FormatTopRow, ShutdownTopRowShown(state, state == 0 || state == 2), point))
         {
             case TopRowBack:
                 dfp(model);
@@ -333,7 +331,7 @@ internal unsafe partial class Module1
                 }
                 else if ((*(int*)(m + 240) = next - 1) == 0)
                 {
-                    ShutdownEnd(m, 56, 24, 6, Math.Max(0, 10 - *(int*)(m + 248)));
+                    MinigameEnd(m, 24, 56, 1, 6, Math.Max(0, 10 - *(int*)(m + 248)));
                 }
                 break;
             }
@@ -344,112 +342,23 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => czb((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
-    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
-    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => cyy((CMinigame2_7*)ShutdownControllerMinigame(controller, 6), point);
+    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => czb((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => cyy((CMinigame2_7*)ControlledMinigame(controller, 6), point);
 
-    // Shared by the three: the top row is five buttons at back, back+4 .. back+16 (back, sound,
-    // help, start/next, and a fifth that no code gives an action), as their hover functions test them.
-    private const int TopRowNone = -1, TopRowBack = 0, TopRowSound = 1, TopRowHelp = 2, TopRowStart = 3, TopRowFifth = 4;
-
-    private static int ShutdownImage(string file)
-    {
-        sbyte* name = Text(file);
-        var image = cej((CClickableImage*)@new(32), name);
-        delete(name);
-        return (int)image;
-    }
-
-    private static int ShutdownButton(string name)
-    {
-        sbyte* file = Text("shutdown79_" + name + ".png"), lit = Text("shutdown79_" + name + "_lit.png");
-        var button = CustomButtonConstruct((CCustomButton*)@new(12), file, lit);
-        delete(file);
-        delete(lit);
-        return (int)button;
-    }
+    // Shared by the three: the top row (MinigameParts.cs) is five buttons at back, back+4 ..
+    // back+16 (back, sound, help, start/next, and a fifth), as their hover functions test them.
+    private static readonly int[] FormatTopRow = { 36, 40, 48, 44, 52 };
+    private static readonly int[] PowerOffTopRow = { 112, 116, 124, 120, 128 };
+    private static readonly int[] AfterEffectOffTopRow = { 60, 64, 72, 68, 76 };
 
     /// <summary>
-    /// The top row. No teardown frees the fifth button (back+16), so it is made once and kept.
+    /// The top-row buttons that act now: back and the fifth always, help outside the reward
+    /// scene, sound in play and start/next where it is drawn.
     /// </summary>
-    private static void ShutdownBuildTopRow(byte* minigame, int back)
+    private static int ShutdownTopRowShown(int state, bool startShown)
     {
-        *(int*)(minigame + back) = ShutdownButton("back");
-        *(int*)(minigame + back + 4) = ShutdownButton("sound");
-        *(int*)(minigame + back + 8) = ShutdownButton("help");
-        *(int*)(minigame + back + 12) = ShutdownButton("start");
-        if (*(int*)(minigame + back + 16) == 0)
-        {
-            *(int*)(minigame + back + 16) = ShutdownButton("fifth");
-        }
-    }
-
-    /// <summary>The top row's places: back at (80, 52), then w-346, w-154, w-250 and w-58, as the first-commit draws have them.</summary>
-    private static void ShutdownPlaceTopRow(byte* minigame, int back, int w)
-    {
-        cgu(*(int*)(minigame + back), 80, 52);
-        cgu(*(int*)(minigame + back + 4), w - 346, 52);
-        cgu(*(int*)(minigame + back + 8), w - 154, 52);
-        cgu(*(int*)(minigame + back + 12), w - 250, 52);
-        cgu(*(int*)(minigame + back + 16), w - 58, 52);
-    }
-
-    /// <summary>A line of black text (GLUT font 7 or 8), drawn with texturing off as the first-commit draws do.</summary>
-    private static void ShutdownText(CModel* model, float x, float y, int font, string text)
-    {
-        sbyte* line = stackalloc sbyte[text.Length + 1];
-        for (int i = 0; i < text.Length; i++)
-        {
-            line[i] = (sbyte)text[i];
-        }
-        line[text.Length] = 0;
-        glDisable(3553u);
-        glColor4f(0f, 0f, 0f, 1f);
-        dfq(model, x, y, (void*)font, line);
-        glEnable(3553u);
-    }
-
-    /// <summary>
-    /// The top-row button a click hits, of those that act now: back and the fifth always, help
-    /// outside the reward scene, sound in play and start/next where it is drawn.
-    /// </summary>
-    private static int ShutdownTopRowHit(byte* minigame, int back, CPoint point, int state, bool startShown)
-    {
-        if (cgt(*(int*)(minigame + back), point))
-        {
-            return TopRowBack;
-        }
-        if (cgt(*(int*)(minigame + back + 16), point))
-        {
-            return TopRowFifth;
-        }
-        if (state != 4 && cgt(*(int*)(minigame + back + 8), point))
-        {
-            return TopRowHelp;
-        }
-        if (state == 1 && cgt(*(int*)(minigame + back + 4), point))
-        {
-            return TopRowSound;
-        }
-        if (startShown && cgt(*(int*)(minigame + back + 12), point))
-        {
-            return TopRowStart;
-        }
-        return TopRowNone;
-    }
-
-    /// <summary>The end: the points to the reward scene (and the model), the score table, state 4.</summary>
-    private static void ShutdownEnd(byte* minigame, int scene, int state, int level, int points)
-    {
-        dij((CRewardScene*)*(int*)(minigame + scene), points);
-        dfg((CModel*)*(int*)(minigame + 4), 1, level, points);
-        *(int*)(minigame + state) = 4;
-    }
-
-    /// <summary>A controller's minigame: the current category's vector at the index.</summary>
-    private static byte* ShutdownControllerMinigame(void* controller, uint index)
-    {
-        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
+        return 1 << TopRowBack | 1 << TopRowFifth | (state != 4 ? 1 << TopRowHelp : 0) | (state == 1 ? 1 << TopRowSound : 0) | (startShown ? 1 << TopRowStart : 0);
     }
 
     /// <summary>
@@ -483,24 +392,22 @@ internal unsafe partial class Module1
         *(int*)(m + 80) = 3;
         if (*(int*)(m + 84) == 0)
         {
-            *(int*)(m + 84) = ShutdownImage("minigame2_8_reset.png");
+            *(int*)(m + 84) = (int)LoadImage("minigame2_8_reset.png");
         }
-        *(int*)(m + 88) = ShutdownImage("minigame2_8_background.png");
-        *(int*)(m + 92) = ShutdownImage("minigame2_8_intro.png");
-        *(int*)(m + 96) = ShutdownImage("minigame2_8_panel.png");
-        *(int*)(m + 100) = ShutdownImage("minigame2_8_computer.png");
-        *(int*)(m + 104) = ShutdownImage("minigame2_8_title.png");
-        *(int*)(m + 108) = ShutdownImage("minigame2_8_hint.png");
-        ShutdownBuildTopRow(m, 112);
-        sbyte* crosshairs = Text("shutdown79_crosshairs.png");
-        *(int*)(m + 132) = (int)CrosshairsIconConstruct((CCrosshairsIcon*)@new(16), crosshairs);
-        delete(crosshairs);
+        *(int*)(m + 88) = (int)LoadImage("minigame2_8_background.png");
+        *(int*)(m + 92) = (int)LoadImage("minigame2_8_intro.png");
+        *(int*)(m + 96) = (int)LoadImage("minigame2_8_panel.png");
+        *(int*)(m + 100) = (int)LoadImage("minigame2_8_computer.png");
+        *(int*)(m + 104) = (int)LoadImage("minigame2_8_title.png");
+        *(int*)(m + 108) = (int)LoadImage("minigame2_8_hint.png");
+        TopRowBuild(m, PowerOffTopRow, true);
+        *(int*)(m + 132) = LoadCrosshairs("shutdown79_crosshairs.png");
         *(int*)(m + 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
         if (*(int*)(m + 140) == 0)
         {
-            *(int*)(m + 140) = ShutdownImage("minigame2_8_power.png");
+            *(int*)(m + 140) = (int)LoadImage("minigame2_8_power.png");
         }
-        *(int*)(m + 144) = ShutdownImage("minigame2_8_mark.png");
+        *(int*)(m + 144) = (int)LoadImage("minigame2_8_mark.png");
         ceq(*(int*)(m + 144), 2f);
         *(int*)(m + 148) = 0;
         m[152] = 0;
@@ -570,7 +477,7 @@ internal unsafe partial class Module1
         }
         var model = (CModel*)*(int*)(m + 4);
         int state = *(int*)(m + 76);
-        switch (ShutdownTopRowHit(m, 112, point, state, state == 0 || state == 2 || state == 3))
+        switch (TopRowHit(m, PowerOffTopRow, ShutdownTopRowShown(state, state == 0 || state == 2 || state == 3), point))
         {
             case TopRowBack:
                 dfp(model);
@@ -595,7 +502,7 @@ internal unsafe partial class Module1
                 }
                 else if (Minigame2_8Marks(m) == 0)
                 {
-                    ShutdownEnd(m, 136, 76, 7, 0);
+                    MinigameEnd(m, 76, 136, 1, 7, 0);
                 }
                 else
                 {
@@ -618,7 +525,7 @@ internal unsafe partial class Module1
         {
             if (ces(*(int*)(m + 140), point))
             {
-                ShutdownEnd(m, 136, 76, 7, 2 + Minigame2_8Marks(m));
+                MinigameEnd(m, 76, 136, 1, 7, 2 + Minigame2_8Marks(m));
             }
             else if (ces(*(int*)(m + 84), point))
             {
@@ -645,9 +552,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => czy((int*)ShutdownControllerMinigame(controller, 7), point);
-    internal static void dae(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ShutdownControllerMinigame(controller, 7), point);
-    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => czw((int*)ShutdownControllerMinigame(controller, 7), point);
+    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => czy((int*)ControlledMinigame(controller, 7), point);
+    internal static void dae(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ControlledMinigame(controller, 7), point);
+    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => czw((int*)ControlledMinigame(controller, 7), point);
     /// <summary>A place is hit within the after-effect image's drawn size around it.</summary>
     internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target)
     {
@@ -673,7 +580,7 @@ internal unsafe partial class Module1
         }
         var model = (CModel*)*(int*)(m + 4);
         int state = *(int*)(m + 24);
-        switch (ShutdownTopRowHit(m, 60, point, state, state == 0 || state == 2))
+        switch (TopRowHit(m, AfterEffectOffTopRow, ShutdownTopRowShown(state, state == 0 || state == 2), point))
         {
             case TopRowBack:
                 dfp(model);
@@ -757,11 +664,11 @@ internal unsafe partial class Module1
         *(int*)(m + 240) += 1;
         if (*(int*)(m + 240) == 5)
         {
-            ShutdownEnd(m, 84, 24, 8, 0);
+            MinigameEnd(m, 24, 84, 1, 8, 0);
         }
     }
 
-    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => Minigame2_9OnMouseUp((CMinigame2_9*)ShutdownControllerMinigame(controller, 8), point);
+    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => Minigame2_9OnMouseUp((CMinigame2_9*)ControlledMinigame(controller, 8), point);
 
     /// <summary>CMinigame2_9 acts on release, as the minigames whose onMouseDown is empty; a press does nothing.</summary>
     internal static void daw(CMinigame2_9Controller* controller, CPoint point)

@@ -22,14 +22,23 @@ internal unsafe partial class Module1
         glEnable(3553u);
     }
 
+    /// <summary>An image of the images folder (name with its .png).</summary>
     private static CClickableImage* LoadImage(string name)
     {
-        return cej((CClickableImage*)@new(32), Text(name));
+        sbyte* file = Text(name);
+        var image = cej((CClickableImage*)@new(32), file);
+        delete(file);
+        return image;
     }
 
-    private static CCustomButton* LoadButton()
+    /// <summary>A button: images/name.png, lit images/name_lit.png.</summary>
+    private static CCustomButton* LoadButton(string name = "button")
     {
-        return CustomButtonConstruct((CCustomButton*)@new(12), Text("button.png"), Text("button_lit.png"));
+        sbyte* file = Text(name + ".png"), lit = Text(name + "_lit.png");
+        var button = CustomButtonConstruct((CCustomButton*)@new(12), file, lit);
+        delete(file);
+        delete(lit);
+        return button;
     }
 
     /// <summary>The credits' build, on their first draw: the background and the menu button.</summary>
