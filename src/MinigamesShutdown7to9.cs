@@ -67,7 +67,6 @@ internal unsafe partial class Module1
     /// <summary>The tiles not yet clicked (number 10 - i for tile i, at most the next number) with their numbers.</summary>
     private static void Minigame2_7DrawTiles(byte* m)
     {
-        var model = (CModel*)*(int*)(m + 4);
         for (int i = 0; i < 10; i++)
         {
             if (10 - i <= *(int*)(m + 240))
