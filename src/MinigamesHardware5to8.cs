@@ -108,11 +108,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The common part of a release (only while built): in state 4 the reward scene takes it.
-    /// Back leaves for the sub menu, sound mutes or unmutes, help shows or hides the help, the
-    /// fifth does nothing; start begins the play from the intro and, on the results (2 and 3),
-    /// ends the minigame: its points to the reward scene (and so to the model) and to the score
-    /// table, then state 4. True when nothing is left for the minigame's own places.
+    /// The common part of a release (only while built): in state 4 the reward scene takes what the
+    /// top row leaves. Back leaves for the sub menu, sound mutes or unmutes, help shows or hides the
+    /// help, the fifth does nothing; start begins the play from the intro and, on the results (2
+    /// and 3), ends the minigame: its points to the reward scene (and so to the model) and to the
+    /// score table, then state 4. True when nothing is left for the minigame's own places.
     /// </summary>
     private static bool HwClick(void* minigame, CPoint point, int[] game, int points)
     {
@@ -123,12 +123,12 @@ internal unsafe partial class Module1
         }
         var model = (CModel*)*(int*)(g + 4);
         int state = *(int*)(g + 24);
-        if (state == 4)
+        int hit = TopRowHit(g, game, HwShown(state), point);
+        if (state == 4 && hit == TopRowNone)
         {
             dim((CRewardScene*)*(int*)(g + game[HwScene]), point);
             return true;
         }
-        int hit = TopRowHit(g, game, HwShown(state), point);
         switch (hit)
         {
             case TopRowBack:

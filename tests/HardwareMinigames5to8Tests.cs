@@ -156,6 +156,18 @@ public unsafe class HardwareMinigames5to8Tests
     }
 
     [Fact]
+    public void BsodFileNotFoundBackFromTheRewardSceneLeavesForTheSubMenu()
+    {
+        byte* minigame = Open(MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND);
+        Start();
+        Folder1_8(minigame, *(int*)(minigame + 76));
+        Finish(minigame, 3);
+        Click(80, 52);
+        Assert.Equal(GameState.SubMenu, Module1.dfl(model));
+        Assert.Equal(0, *(int*)(minigame + 24));
+    }
+
+    [Fact]
     public void BsodFileNotFoundThreeWrongFoldersLoseTheFile()
     {
         byte* minigame = Open(MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND);
