@@ -9,6 +9,8 @@ internal unsafe partial class Module1
 {
     [DllImport("libc", EntryPoint = "mmap")]
     private static extern IntPtr LowMap(IntPtr address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
+    [DllImport("libc", EntryPoint = "memmove")]
+    private static extern IntPtr LibcMemmove(void* destination, void* source, UIntPtr count);
 
     private const long LowBlockSize = 256L << 20;
     private static byte* lowBlock;
@@ -80,9 +82,10 @@ internal unsafe partial class Module1
         }
     }
 
+    /// <summary>memmove: the C library's own, which copes with overlapping ranges (Mono's Buffer.MemoryCopy does not).</summary>
     internal static void* memmove(void* destination, void* source, uint count)
     {
-        Buffer.MemoryCopy(source, destination, count, count);
+        LibcMemmove(destination, source, (UIntPtr)count);
         return destination;
     }
 
