@@ -52,14 +52,15 @@ namespace std
 // facets, iterator debugging (none here) and uninitialized copies.
 internal unsafe partial class Module1
 {
-    internal static sbyte* dpv(std.et* buffer) => (sbyte*)*(int*)((byte*)buffer + 8);
-    internal static sbyte* dpu(std.et* buffer) => (sbyte*)*(int*)((byte*)buffer + 24);
-    internal static sbyte* dpx(std.et* buffer) => dpu(buffer) + *(int*)((byte*)buffer + 40);
+    // The get area that setg (dqj) keeps: +8 eback (dpu), +24 gptr (dpv), +40 the count to egptr (dpx).
+    internal static sbyte* dpv(std.et* buffer) => (sbyte*)*(int*)((byte*)buffer + 24);
+    internal static sbyte* dpu(std.et* buffer) => (sbyte*)*(int*)((byte*)buffer + 8);
+    internal static sbyte* dpx(std.et* buffer) => dpv(buffer) + *(int*)((byte*)buffer + 40);
     internal static sbyte* dpz(std.et* buffer)
     {
         *(int*)((byte*)buffer + 24) -= 1;
         *(int*)((byte*)buffer + 40) += 1;
-        return dpu(buffer);
+        return dpv(buffer);
     }
     internal static void dqj(std.et* buffer, sbyte* first, sbyte* next, sbyte* last)
     {
@@ -87,7 +88,7 @@ internal unsafe partial class Module1
     }
     internal static CCategory** dig(std.fw first, std.fw last, CCategory** destination, std.ed* allocator, std._Nonscalar_ptr_iterator_tag tag)
     {
-        for (CCategory** source = *(CCategory***)&first; source != *(CCategory***)&last; source = (CCategory**)((byte*)source + 4))
+        for (CCategory** source = (CCategory**)first._Ptr; source != (CCategory**)last._Ptr; source = (CCategory**)((byte*)source + 4))
         {
             *(int*)destination = *(int*)source;
             destination = (CCategory**)((byte*)destination + 4);
