@@ -21,9 +21,10 @@ internal unsafe partial class Module1
         target->data = (int)data;
     }
 
+    /// <summary>The text of a CString: one character a byte, as CStringSet stores it.</summary>
     internal static string CStringText(ATL.at* source)
     {
-        return source->data == 0 ? "" : new string((sbyte*)source->data);
+        return source->data == 0 ? "" : new string((sbyte*)source->data, 0, dmu((ATL.au*)source), System.Text.Encoding.GetEncoding(28591));
     }
 
     internal static void dmb(ATL.at* destination, ATL.at* source)

@@ -21,6 +21,8 @@ public unsafe class DialogTests
         var dialog = Module1.LoginDialogConstruct((CLoginDialog*)Module1.@new(120), null);
         Assert.True(Exchange((CDialog*)dialog, 1000, "alice"));
         Assert.Equal("alice", Module1.CStringText(&dialog->login));
+        Assert.True(Exchange((CDialog*)dialog, 1000, "Jos\u00e9"));
+        Assert.Equal("Jos\u00e9", Module1.CStringText(&dialog->login));
     }
 
     [Fact]
