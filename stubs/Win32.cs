@@ -59,7 +59,6 @@ internal unsafe partial class Module1
 
     internal static int SendMessageA(uint hWnd, uint message, uint wParam, int lParam) => SendMessageA((int)hWnd, message, wParam, lParam);
 
-    /// <summary>LoadCursorA: the system arrow (32512) and hand (32649) as handles 1 and 2.</summary>
     private static int nextSoundWindow = 0x7f00;
 
     /// <summary>MCIWndCreateA: a sound window of the device stand-in, named by a new handle.</summary>
@@ -68,6 +67,7 @@ internal unsafe partial class Module1
         return ++nextSoundWindow;
     }
 
+    /// <summary>LoadCursorA: the system arrow (32512) and hand (32649) as handles 1 and 2.</summary>
     internal static int LoadCursorA(int instance, int cursorName)
     {
         return cursorName == 32649 ? 2 : 1;
