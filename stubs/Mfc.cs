@@ -201,6 +201,8 @@ internal unsafe partial class Module1
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            // As WM_SETCURSOR does first: the view's window class shows the arrow until the handler sets another.
+            SetCursor(LoadCursorA(0, 32512));
             Send(WM_MOUSEMOVE, 0, e.X, e.Y);
         }
         protected override void OnMouseUp(MouseEventArgs e)

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JeuDeMaterielAuthentique;
 using Xunit;
@@ -48,6 +49,34 @@ public unsafe class StartTests
             var button = Module1.dft(model)->menuButton;
             Module1.AfxDispatch(view, Module1.WM_LBUTTONUP, 0, *(int*)((byte*)button + 12), *(int*)((byte*)button + 16), out _);
             Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+        }
+        finally
+        {
+            frame.Close();
+        }
+    }
+
+    [Fact]
+    public void HandCursorLastsOnlyWhileTheMouseIsOverAPlace()
+    {
+        var app = Module1.JeuAppConstruct((CJeuApp*)Module1.@new(200));
+        Assert.Equal(1, Module1.JeuAppInitInstance(app));
+        var frame = (Form)Module1.AfxWindow(Module1.AfxGetMainWnd()->hWnd);
+        try
+        {
+            var control = frame.Controls.OfType<Module1.ViewControl>().Single();
+            var view = (CJeuView*)control.view;
+            var model = view->controller->model;
+            Module1.dfm(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+            Module1.dgb(model, MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
+            Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+            Module1.dgd(model, view->lastWidth, view->lastHeight);
+            var place = *(CPoint*)((byte*)Module1.CurrentMinigame(model) + 156);
+            var move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+            move.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, place.x, place.y, 0) });
+            Assert.Equal(2, Module1.CurrentCursor);
+            move.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 700, 0) });
+            Assert.Equal(1, Module1.CurrentCursor);
         }
         finally
         {
