@@ -628,7 +628,7 @@ internal unsafe partial class Module1
     }
     /// <summary>
     /// Each of these returns the masked bit itself, not 1. With flags 0x24, this returns 0, the
-    /// interval check returns 4 and the restore-files check returns 0x20. Compare the results with
+    /// autosave-at-restart check returns 4 and the restore-files check returns 0x20. Compare the results with
     /// zero, never with 1.
     /// </summary>
     internal static int WinAppSupportsRestartManager(CWinApp* app)
@@ -641,11 +641,11 @@ internal unsafe partial class Module1
     }
     internal static int WinAppSupportsAutosaveAtInterval(CWinApp* app)
     {
-        return app->restartManagerSupportFlags & 4;
+        return app->restartManagerSupportFlags & 8;
     }
     internal static int WinAppSupportsAutosaveAtRestart(CWinApp* app)
     {
-        return app->restartManagerSupportFlags & 8;
+        return app->restartManagerSupportFlags & 4;
     }
     internal static int WinAppReopenPreviousFilesAtRestart(CWinApp* app)
     {
