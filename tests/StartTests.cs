@@ -33,12 +33,18 @@ public unsafe class StartTests
         Assert.InRange(frames, 110, 130);
     }
 
-    [Fact]
-    public void InitInstanceMakesTheViewWhoseControllerTakesClicks()
+    /// <summary>The program's InitInstance: the frame it shows, with the view inside.</summary>
+    private static Form StartFrame()
     {
         var app = Module1.JeuAppConstruct((CJeuApp*)Module1.@new(200));
         Assert.Equal(1, Module1.JeuAppInitInstance(app));
-        var frame = (Form)Module1.AfxWindow(Module1.AfxGetMainWnd()->hWnd);
+        return (Form)Module1.AfxWindow(Module1.AfxGetMainWnd()->hWnd);
+    }
+
+    [Fact]
+    public void InitInstanceMakesTheViewWhoseControllerTakesClicks()
+    {
+        var frame = StartFrame();
         try
         {
             var view = (CJeuView*)frame.Controls.OfType<Module1.ViewControl>().Single().view;
@@ -59,9 +65,7 @@ public unsafe class StartTests
     [Fact]
     public void HandCursorLastsOnlyWhileTheMouseIsOverAPlace()
     {
-        var app = Module1.JeuAppConstruct((CJeuApp*)Module1.@new(200));
-        Assert.Equal(1, Module1.JeuAppInitInstance(app));
-        var frame = (Form)Module1.AfxWindow(Module1.AfxGetMainWnd()->hWnd);
+        var frame = StartFrame();
         try
         {
             var control = frame.Controls.OfType<Module1.ViewControl>().Single();
