@@ -21,7 +21,7 @@ internal partial class Module1
 		if (image!=null)
 		{
 			DestroyClickableImage(image);
-			delete((void *)image);
+			delete(image);
 		}
 	}
 	/// <summary>
@@ -34,9 +34,9 @@ internal partial class Module1
 		DestroyClickableImage(image);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)image);
+			delete(image);
 		}
-		return (void *)image;
+		return image;
 	}
 	internal static unsafe CClickableImage * GetMinigameImage( CAbstractMinigame *minigame )
 	{
@@ -139,7 +139,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DeallocateImages( std.de *allocator, CClickableImage **_Ptr, uint count )
 	{
-		delete((void *)_Ptr);
+		delete(_Ptr);
 	}
 	/// <summary>
 	/// Only the pointer value is copied, so the image is shared, not duplicated. A null destination
@@ -163,7 +163,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)destination, (void *)_Pdest);
+				delete(destination, _Pdest);
 			}
 		}
 	}
@@ -187,7 +187,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)destination, place);
+				delete(destination, place);
 			}
 		}
 	}
@@ -281,7 +281,7 @@ internal partial class Module1
 	}
 	internal static unsafe void DeallocateMinigames( std.dj *allocator, CAbstractMinigame **_Ptr, uint count )
 	{
-		delete((void *)_Ptr);
+		delete(_Ptr);
 	}
 	/// <summary>
 	/// The same point is returned so the call can sit inside an expression.
@@ -428,7 +428,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)titleAllocated);
+				delete(titleAllocated);
 			}
 		}
 		*(int *)((byte *)controller+4) = (int )title;
@@ -445,7 +445,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)mainMenuAllocated);
+				delete(mainMenuAllocated);
 			}
 		}
 		*(int *)((byte *)controller+8) = (int )mainMenu;
@@ -464,7 +464,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)creditsAllocated);
+				delete(creditsAllocated);
 			}
 		}
 		*(int *)((byte *)controller+16) = (int )credits;
@@ -481,7 +481,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)subMenuAllocated);
+				delete(subMenuAllocated);
 			}
 		}
 		*(int *)((byte *)controller+12) = (int )subMenu;
@@ -498,7 +498,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_1Allocated);
+				delete(minigame1_1Allocated);
 			}
 		}
 		*(int *)((byte *)controller+20) = (int )minigame1_1;
@@ -515,7 +515,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_2Allocated);
+				delete(minigame1_2Allocated);
 			}
 		}
 		*(int *)((byte *)controller+24) = (int )minigame1_2;
@@ -532,7 +532,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_3Allocated);
+				delete(minigame1_3Allocated);
 			}
 		}
 		*(int *)((byte *)controller+28) = (int )minigame1_3;
@@ -549,7 +549,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_4Allocated);
+				delete(minigame1_4Allocated);
 			}
 		}
 		*(int *)((byte *)controller+32) = (int )minigame1_4;
@@ -566,7 +566,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_5Allocated);
+				delete(minigame1_5Allocated);
 			}
 		}
 		*(int *)((byte *)controller+36) = (int )minigame1_5;
@@ -583,7 +583,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_6Allocated);
+				delete(minigame1_6Allocated);
 			}
 		}
 		*(int *)((byte *)controller+40) = (int )minigame1_6;
@@ -600,7 +600,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_7Allocated);
+				delete(minigame1_7Allocated);
 			}
 		}
 		*(int *)((byte *)controller+44) = (int )minigame1_7;
@@ -617,7 +617,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_8Allocated);
+				delete(minigame1_8Allocated);
 			}
 		}
 		*(int *)((byte *)controller+48) = (int )minigame1_8;
@@ -634,7 +634,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_9Allocated);
+				delete(minigame1_9Allocated);
 			}
 		}
 		*(int *)((byte *)controller+52) = (int )minigame1_9;
@@ -651,7 +651,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame1_10Allocated);
+				delete(minigame1_10Allocated);
 			}
 		}
 		*(int *)((byte *)controller+56) = (int )minigame1_10;
@@ -668,7 +668,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_1Allocated);
+				delete(minigame2_1Allocated);
 			}
 		}
 		*(int *)((byte *)controller+60) = (int )minigame2_1;
@@ -685,7 +685,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_2Allocated);
+				delete(minigame2_2Allocated);
 			}
 		}
 		*(int *)((byte *)controller+64) = (int )minigame2_2;
@@ -702,7 +702,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_3Allocated);
+				delete(minigame2_3Allocated);
 			}
 		}
 		*(int *)((byte *)controller+68) = (int )minigame2_3;
@@ -719,7 +719,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_4Allocated);
+				delete(minigame2_4Allocated);
 			}
 		}
 		*(int *)((byte *)controller+72) = (int )minigame2_4;
@@ -736,7 +736,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_5Allocated);
+				delete(minigame2_5Allocated);
 			}
 		}
 		*(int *)((byte *)controller+76) = (int )minigame2_5;
@@ -753,7 +753,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_6Allocated);
+				delete(minigame2_6Allocated);
 			}
 		}
 		*(int *)((byte *)controller+80) = (int )minigame2_6;
@@ -770,7 +770,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_7Allocated);
+				delete(minigame2_7Allocated);
 			}
 		}
 		*(int *)((byte *)controller+84) = (int )minigame2_7;
@@ -787,7 +787,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_8Allocated);
+				delete(minigame2_8Allocated);
 			}
 		}
 		*(int *)((byte *)controller+88) = (int )minigame2_8;
@@ -804,7 +804,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame2_9Allocated);
+				delete(minigame2_9Allocated);
 			}
 		}
 		*(int *)((byte *)controller+92) = (int )minigame2_9;
@@ -821,7 +821,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame3_1Allocated);
+				delete(minigame3_1Allocated);
 			}
 		}
 		*(int *)((byte *)controller+96) = (int )minigame3_1;
@@ -838,7 +838,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame3_2Allocated);
+				delete(minigame3_2Allocated);
 			}
 		}
 		*(int *)((byte *)controller+100) = (int )minigame3_2;
@@ -855,7 +855,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame3_3Allocated);
+				delete(minigame3_3Allocated);
 			}
 		}
 		*(int *)((byte *)controller+104) = (int )minigame3_3;
@@ -872,7 +872,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame3_4Allocated);
+				delete(minigame3_4Allocated);
 			}
 		}
 		*(int *)((byte *)controller+108) = (int )minigame3_4;
@@ -889,7 +889,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)minigame3_5Allocated);
+				delete(minigame3_5Allocated);
 			}
 		}
 		*(int *)((byte *)controller+112) = (int )minigame3_5;
@@ -906,7 +906,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void *)rewardsAllocated);
+				delete(rewardsAllocated);
 			}
 		}
 		*(int *)((byte *)controller+116) = (int )rewards;
@@ -929,37 +929,37 @@ internal partial class Module1
 		if (title!=null)
 		{
 			djt(title);
-			delete((void *)title);
+			delete(title);
 		}
 		mainMenu = (CMainMenuController *)*(int *)((byte *)controller+8) ;
 		if (mainMenu!=null)
 		{
 			cmq(mainMenu);
-			delete((void *)mainMenu);
+			delete(mainMenu);
 		}
 		subMenu = (CSubMenuController *)*(int *)((byte *)controller+12) ;
 		if (subMenu!=null)
 		{
 			dji(subMenu);
-			delete((void *)subMenu);
+			delete(subMenu);
 		}
 		credits = (CCreditsController *)*(int *)((byte *)controller+16) ;
 		if (credits!=null)
 		{
 			cge(credits);
-			delete((void *)credits);
+			delete(credits);
 		}
 		minigame1_1 = (CMinigame1_1Controller *)*(int *)((byte *)controller+20) ;
 		if (minigame1_1!=null)
 		{
 			cob(minigame1_1);
-			delete((void *)minigame1_1);
+			delete(minigame1_1);
 		}
 		minigame1_2 = (CMinigame1_2Controller *)*(int *)((byte *)controller+24) ;
 		if (minigame1_2!=null)
 		{
 			cot(minigame1_2);
-			delete((void *)minigame1_2);
+			delete(minigame1_2);
 		}
 		CMinigameRewardsController *rewards;
 		CMinigame3_5Controller *minigame3_5;
@@ -1109,206 +1109,206 @@ internal partial class Module1
 		cpl(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_4Controller( CMinigame1_4Controller *controller, uint  flags )
 	{
 		cqb(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_5Controller( CMinigame1_5Controller *controller, uint  flags )
 	{
 		cqu(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_6Controller( CMinigame1_6Controller *controller, uint  flags )
 	{
 		crx(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_7Controller( CMinigame1_7Controller *controller, uint  flags )
 	{
 		cso(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_8Controller( CMinigame1_8Controller *controller, uint  flags )
 	{
 		cth(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_9Controller( CMinigame1_9Controller *controller, uint  flags )
 	{
 		ctw(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame1_10Controller( CMinigame1_10Controller *controller, uint  flags )
 	{
 		cnv(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_1Controller( CMinigame2_1Controller *controller, uint  flags )
 	{
 		cur(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_2Controller( CMinigame2_2Controller *controller, uint  flags )
 	{
 		cvm(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_3Controller( CMinigame2_3Controller *controller, uint  flags )
 	{
 		cwe(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_4Controller( CMinigame2_4Controller *controller, uint  flags )
 	{
 		cww(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_5Controller( CMinigame2_5Controller *controller, uint  flags )
 	{
 		cxu(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_6Controller( CMinigame2_6Controller *controller, uint  flags )
 	{
 		cyp(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_7Controller( CMinigame2_7Controller *controller, uint  flags )
 	{
 		czg(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_8Controller( CMinigame2_8Controller *controller, uint  flags )
 	{
 		dac(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame2_9Controller( CMinigame2_9Controller *controller, uint  flags )
 	{
 		dau(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame3_1Controller( CMinigame3_1Controller *controller, uint  flags )
 	{
 		dbj(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame3_2Controller( CMinigame3_2Controller *controller, uint  flags )
 	{
 		dbz(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame3_3Controller( CMinigame3_3Controller *controller, uint  flags )
 	{
 		dcn(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame3_4Controller( CMinigame3_4Controller *controller, uint  flags )
 	{
 		ddd(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigame3_5Controller( CMinigame3_5Controller *controller, uint  flags )
 	{
 		ddt(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 	internal static unsafe void * DeleteMinigameRewardsController( CMinigameRewardsController *controller, uint  flags )
 	{
 		dei(controller);
 		if ((flags&1U)!=0U)
 		{
-			delete((void *)controller);
+			delete(controller);
 		}
-		return (void *)controller;
+		return controller;
 	}
 }
