@@ -6,37 +6,35 @@ internal unsafe partial class Module1
     /// Hover handler for the main menu. Each of the four category buttons shows its description and
     /// the finger cursor. Anything else, including no button at all, falls to the default.
     /// </summary>
-    internal static unsafe void cmr(CMainMenuController* a, CPoint point)
+    internal static unsafe void cmr(CMainMenuController* mainMenuController, CPoint point)
     {
-        MainMenuHit buttonHit = cmk(dfu(*(int*)(a)), point);
-
-        switch (buttonHit)
+        switch (cmk(dfu(*(int*)(mainMenuController)), point))
         {
         case MainMenuHit.BASIC_MATH_0:
         {
-            dfm(*(int*)(a), CategoryType.Categories_BasicMathDescription_0);
-            deu(*(int*)(a), CursorState.FINGER_1);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
+            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
         case MainMenuHit.ADDITION_1:
         {
-            dfm(*(int*)(a), CategoryType.Categories_Addition_1);
-            deu(*(int*)(a), CursorState.FINGER_1);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
+            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
         case MainMenuHit.THE_TABLE_2:
         {
-            dfm(*(int*)(a), CategoryType.Categories_TheTable_2);
-            deu(*(int*)(a), CursorState.FINGER_1);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
+            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
         case MainMenuHit.MULTIPLICATION_3:
         {
-            dfm(*(int*)(a), CategoryType.Categories_Multiplication_3);
-            deu(*(int*)(a), CursorState.FINGER_1);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
+            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
@@ -44,8 +42,8 @@ internal unsafe partial class Module1
         // category to None and restores the arrow pointer.
         default:
         {
-            dfm(*(int*)(a), CategoryType.Categories_None_4);
-            deu(*(int*)(a), CursorState.POINTER_0);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_None_4);
+            deu(*(int*)(mainMenuController), CursorState.POINTER_0);
             break;
         }
         }
@@ -56,9 +54,9 @@ internal unsafe partial class Module1
     /// and put the menu into the restricted state. Multiplication skips that step and starts its
     /// mini-game at the splash screen.
     /// </summary>
-    internal static unsafe void cms(CMainMenuController* a, CPoint point)
+    internal static unsafe void cms(CMainMenuController* mainMenuController, CPoint point)
     {
-        CMainMenu* mainMenu = dfu(*(int*)(a));
+        CMainMenu* mainMenu = dfu(*(int*)(mainMenuController));
         // The hit is taken before cmj runs, so the switch acts on where the point fell in the menu
         // as it was before cmj. cmj itself runs on every click, whether or not anything was hit.
         MainMenuHit buttonHit = cmk(mainMenu, point);
@@ -68,21 +66,21 @@ internal unsafe partial class Module1
         {
         case MainMenuHit.BASIC_MATH_0:
         {
-            dfm(*(int*)(a), CategoryType.Categories_BasicMathDescription_0);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
             cmh(mainMenu, MainMenuState.RESTRICTED_1);
             break;
         }
 
         case MainMenuHit.ADDITION_1:
         {
-            dfm(*(int*)(a), CategoryType.Categories_Addition_1);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
             cmh(mainMenu, MainMenuState.RESTRICTED_1);
             break;
         }
 
         case MainMenuHit.THE_TABLE_2:
         {
-            dfm(*(int*)(a), CategoryType.Categories_TheTable_2);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
             cmh(mainMenu, MainMenuState.RESTRICTED_1);
             break;
         }
@@ -91,9 +89,9 @@ internal unsafe partial class Module1
         // directly instead of restricting the menu.
         case MainMenuHit.MULTIPLICATION_3:
         {
-            dfm(*(int*)(a), CategoryType.Categories_Multiplication_3);
-            dgb(*(int*)(a), MinigameType.MULTIPLICATION_25);
-            dfw(*(int*)(a), GameState.MINIGAME_SPLASH_5);
+            dfm(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
+            dgb(*(int*)(mainMenuController), MinigameType.MULTIPLICATION_25);
+            dfw(*(int*)(mainMenuController), GameState.MINIGAME_SPLASH_5);
             break;
         }
 
@@ -101,7 +99,7 @@ internal unsafe partial class Module1
         // menu state.
         case MainMenuHit.NONE_4:
         {
-            dfw(*(int*)(a), GameState.MAIN_MENU_1);
+            dfw(*(int*)(mainMenuController), GameState.MAIN_MENU_1);
             break;
         }
         }
@@ -113,158 +111,159 @@ internal unsafe partial class Module1
     /// the state at +24 becomes 0 and the flag at +12 becomes 1. cne does nothing while that flag
     /// is nonzero, which keeps it off the freed buttons.
     /// </summary>
-    internal static unsafe void cmv(CMinigame1_1* a)
+    internal static unsafe void cmv(CMinigame1_1* minigame)
     {
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 64);
+        CCustomButton* fifthButton = (CCustomButton*)*(int*)((byte*)(minigame) + 64);
 
-        if (customButton != (CCustomButton*)(null))
+        if (fifthButton != null)
         {
-            cgm(customButton);
-            delete((void*)(customButton));
+            cgm(fifthButton);
+            delete(fifthButton);
         }
 
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
+        CClickableImage* box = (CClickableImage*)*(int*)((byte*)(minigame) + 36);
 
-        if (img2 != (CClickableImage*)(null))
+        if (box != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(box);
+            delete(box);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 48);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 48);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cgm(customButton2);
-            delete((void*)(customButton2));
+            cgm(backButton);
+            delete(backButton);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 52);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 52);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cgm(customButton3);
-            delete((void*)(customButton3));
+            cgm(soundButton);
+            delete(soundButton);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 56);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 56);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cgm(customButton4);
-            delete((void*)(customButton4));
+            cgm(helpButton);
+            delete(helpButton);
         }
 
-        CCustomButton* customButton5 = (CCustomButton*)*(int*)((byte*)(a) + 60);
+        CCustomButton* startButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
-        if (customButton5 != (CCustomButton*)(null))
+        if (startButton != null)
         {
-            cgm(customButton5);
-            delete((void*)(customButton5));
+            cgm(startButton);
+            delete(startButton);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 40);
+        CClickableImage* panel = (CClickableImage*)*(int*)((byte*)(minigame) + 40);
 
-        if (img3 != (CClickableImage*)(null))
+        if (panel != null)
         {
-            cek(img3);
-            delete((void*)(img3));
+            cek(panel);
+            delete(panel);
         }
 
-        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 68);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(minigame) + 68);
 
-        if (crosshairsIcon != (CCrosshairsIcon*)(null))
+        if (crosshairsIcon != null)
         {
             cgh(crosshairsIcon);
-            delete((void*)(crosshairsIcon));
+            delete(crosshairsIcon);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* flash = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img4 != (CClickableImage*)(null))
+        if (flash != null)
         {
-            cek(img4);
-            delete((void*)(img4));
+            cek(flash);
+            delete(flash);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
-    /// Destroys a button in place and frees its memory only when bit 0 of b is set. With b = 0 the
-    /// storage stays allocated for whoever holds it. The same pointer is returned either way.
+    /// Destroys a button in place and frees its memory only when bit 0 of flags is set. With
+    /// flags = 0 the storage stays allocated for whoever holds it. The same pointer is returned
+    /// either way.
     /// </summary>
-    internal static unsafe void* cmw(CCustomButton* a, uint b)
+    internal static unsafe void* cmw(CCustomButton* customButton, uint flags)
     {
-        cgm(a);
+        cgm(customButton);
 
-        if ((b & 1) != 0)
+        if ((flags & 1) != 0)
         {
-            delete((void*)(a));
+            delete(customButton);
         }
 
-        return (void*)(a);
+        return (void*)(customButton);
     }
 
     /// <summary>
-    /// Same rule as cmw, for a crosshairs icon: destroy, then free only if bit 0 of b is set.
+    /// Same rule as cmw, for a crosshairs icon: destroy, then free only if bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void* cmx(CCrosshairsIcon* a, uint b)
+    internal static unsafe void* cmx(CCrosshairsIcon* icon, uint flags)
     {
-        cgh(a);
+        cgh(icon);
 
-        if ((b & 1) != 0)
+        if ((flags & 1) != 0)
         {
-            delete((void*)(a));
+            delete(icon);
         }
 
-        return (void*)(a);
+        return (void*)(icon);
     }
 
     /// <summary>
-    /// One step of a fade on img, driven by the alpha at +160 and the hold counter at +164. Alpha
-    /// climbs 0.02 per call up to full, holds there while the counter counts past framesIn, then
-    /// drops 0.02 per call. Starting from alpha 0 and counter 0 with framesIn = 30, that is about
+    /// One step of a fade on image, driven by the alpha at +160 and the hold counter at +164. Alpha
+    /// climbs 0.02 per call up to full, holds there while the counter counts past holdFrames, then
+    /// drops 0.02 per call. Starting from alpha 0 and counter 0 with holdFrames = 30, that is about
     /// 50 calls rising, 31 calls held and about 50 falling.
     /// </summary>
-    internal static unsafe void cnb(CMinigame1_1* a, CClickableImage* img, int framesIn)
+    internal static unsafe void cnb(CMinigame1_1* minigame, CClickableImage* image, int holdFrames)
     {
-        int counterDown = *(int*)((byte*)(a) + 164);
+        int holdCount = *(int*)((byte*)(minigame) + 164);
 
         // Fade-out runs only once the hold is over. Nothing here resets the counter, so after
         // reaching zero the alpha keeps stepping up 0.02 and back down on alternate calls.
-        if ((counterDown > framesIn) && (*(float*)((byte*)(a) + 160) > 0.0f))
+        if ((holdCount > holdFrames) && (*(float*)((byte*)(minigame) + 160) > 0.0f))
         {
-            var val = *(float*)((byte*)(a) + 160) - 0.02f;
-            *(float*)((byte*)(a) + 160) = val;
-            ceo(img, val);
-            ceu(img);
+            var alpha = *(float*)((byte*)(minigame) + 160) - 0.02f;
+            *(float*)((byte*)(minigame) + 160) = alpha;
+            ceo(image, alpha);
+            ceu(image);
         }
-        else if (*(float*)((byte*)(a) + 160) >= 1.0f)
+        else if (*(float*)((byte*)(minigame) + 160) >= 1.0f)
         {
-            *(int*)((byte*)(a) + 164) = counterDown + 1;
-            // Reached only while the counter is at most framesIn, because full alpha with the hold
-            // over is taken by the branch above. The check uses >= rather than == because 0.02 is
-            // not exact in binary floating point, so the running sum can pass 1.0 without landing
-            // on it.
-            ceo(img, *(float*)((byte*)(a) + 160));
-            ceu(img);
+            *(int*)((byte*)(minigame) + 164) = holdCount + 1;
+            // Reached only while the counter is at most holdFrames, because full alpha with the
+            // hold over is taken by the branch above. The check uses >= rather than == because 0.02
+            // is not exact in binary floating point, so the running sum can pass 1.0 without
+            // landing on it.
+            ceo(image, *(float*)((byte*)(minigame) + 160));
+            ceu(image);
         }
         else
         {
-            var val2 = *(float*)((byte*)(a) + 160) + 0.02f;
-            *(float*)((byte*)(a) + 160) = val2;
-            ceo(img, val2);
-            ceu(img);
+            var alpha = *(float*)((byte*)(minigame) + 160) + 0.02f;
+            *(float*)((byte*)(minigame) + 160) = alpha;
+            ceo(image, alpha);
+            ceu(image);
         }
     }
 
@@ -274,40 +273,40 @@ internal unsafe partial class Module1
     /// +64, +60, +56, +52 and the first hit wins, so this order decides which button lights up
     /// where they overlap.
     /// </summary>
-    internal static unsafe void cne(CMinigame1_1* a, CPoint point)
+    internal static unsafe void cne(CMinigame1_1* minigame, CPoint point)
     {
-        if (*(byte*)((byte*)(a) + 12) == 0)
+        if (*(byte*)((byte*)(minigame) + 12) == 0)
         {
-            cgq(*(int*)((byte*)(a) + 48), false);
-            cgq(*(int*)((byte*)(a) + 60), false);
-            cgq(*(int*)((byte*)(a) + 52), false);
-            cgq(*(int*)((byte*)(a) + 56), false);
-            cgq(*(int*)((byte*)(a) + 64), false);
+            cgq(*(int*)((byte*)(minigame) + 48), false);
+            cgq(*(int*)((byte*)(minigame) + 60), false);
+            cgq(*(int*)((byte*)(minigame) + 52), false);
+            cgq(*(int*)((byte*)(minigame) + 56), false);
+            cgq(*(int*)((byte*)(minigame) + 64), false);
 
-            if (cgt(*(int*)((byte*)(a) + 48), point))
+            if (cgt(*(int*)((byte*)(minigame) + 48), point))
             {
-                cgq(*(int*)((byte*)(a) + 48), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 48), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 64), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 64), point))
             {
-                cgq(*(int*)((byte*)(a) + 64), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 64), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 60), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 60), point))
             {
-                cgq(*(int*)((byte*)(a) + 60), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 60), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 56), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 56), point))
             {
-                cgq(*(int*)((byte*)(a) + 56), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 56), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 52), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 52), point))
             {
-                cgq(*(int*)((byte*)(a) + 52), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 52), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
             else
             {
@@ -315,8 +314,8 @@ internal unsafe partial class Module1
                 // each, filling +76 to +155 just below the fade fields at +160 and +164. In state
                 // 4 din gets the point and the cursor stays the arrow. Any other state only sets
                 // the arrow.
-                bool isNumberButtonHit = false;
-                int state = *(int*)((byte*)(a) + 24);
+                bool isTargetHit = false;
+                int state = *(int*)((byte*)(minigame) + 24);
 
                 switch (state)
                 {
@@ -325,9 +324,9 @@ internal unsafe partial class Module1
                 {
                     for (int i = 0; i < 10; i += 1)
                     {
-                        if (cmz(a, *(CPoint*)((byte*)(a) + 8 * i + 76), point))
+                        if (cmz(minigame, *(CPoint*)((byte*)(minigame) + 8 * i + 76), point))
                         {
-                            isNumberButtonHit = true;
+                            isTargetHit = true;
                             break;
                         }
                     }
@@ -337,18 +336,18 @@ internal unsafe partial class Module1
 
                 case 4:
                 {
-                    din(*(int*)((byte*)(a) + 72), point);
+                    din(*(int*)((byte*)(minigame) + 72), point);
                     break;
                 }
                 }
 
-                if (isNumberButtonHit == true)
+                if (isTargetHit == true)
                 {
-                    deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                    deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                 }
                 else
                 {
-                    deu(*(int*)((byte*)(a) + 4), CursorState.POINTER_0);
+                    deu(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
                 }
             }
         }
@@ -359,135 +358,135 @@ internal unsafe partial class Module1
     /// other teardowns. Buttons go through cmw with 1, which destroys and frees them. Images go
     /// through cck with the same flag.
     /// </summary>
-    internal static unsafe void cni(CMinigame1_10* a)
+    internal static unsafe void cni(CMinigame1_10* minigame)
     {
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 40);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 40);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* introCard = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img2 != (CClickableImage*)(null))
+        if (introCard != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(introCard);
+            delete(introCard);
         }
 
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 88);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 88);
 
-        if (customButton != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cmw(customButton, 1);
+            cmw(backButton, 1);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 92);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 92);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cmw(customButton2, 1);
+            cmw(soundButton, 1);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 96);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 96);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cmw(customButton3, 1);
+            cmw(helpButton, 1);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 100);
+        CCustomButton* fifthButton = (CCustomButton*)*(int*)((byte*)(minigame) + 100);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (fifthButton != null)
         {
-            cmw(customButton4, 1);
+            cmw(fifthButton, 1);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 48);
+        CClickableImage* title = (CClickableImage*)*(int*)((byte*)(minigame) + 48);
 
-        if (img3 != (CClickableImage*)(null))
+        if (title != null)
         {
-            cck(img3, 1);
+            cck(title, 1);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 164);
+        CClickableImage* mark = (CClickableImage*)*(int*)((byte*)(minigame) + 164);
 
-        if (img4 != (CClickableImage*)(null))
+        if (mark != null)
         {
-            cck(img4, 1);
+            cck(mark, 1);
         }
 
-        CClickableImage* img5 = (CClickableImage*)*(int*)((byte*)(a) + 56);
+        CClickableImage* panel = (CClickableImage*)*(int*)((byte*)(minigame) + 56);
 
-        if (img5 != (CClickableImage*)(null))
+        if (panel != null)
         {
-            cck(img5, 1);
+            cck(panel, 1);
         }
 
-        CCustomButton* customButton5 = (CCustomButton*)*(int*)((byte*)(a) + 60);
+        CCustomButton* nextButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
-        if (customButton5 != (CCustomButton*)(null))
+        if (nextButton != null)
         {
-            cmw(customButton5, 1);
+            cmw(nextButton, 1);
         }
 
-        CClickableImage* img6 = (CClickableImage*)*(int*)((byte*)(a) + 84);
+        CClickableImage* fourthPort = (CClickableImage*)*(int*)((byte*)(minigame) + 84);
 
-        if (img6 != (CClickableImage*)(null))
+        if (fourthPort != null)
         {
-            cck(img6, 1);
+            cck(fourthPort, 1);
         }
 
-        CClickableImage* img7 = (CClickableImage*)*(int*)((byte*)(a) + 72);
+        CClickableImage* firstPort = (CClickableImage*)*(int*)((byte*)(minigame) + 72);
 
-        if (img7 != (CClickableImage*)(null))
+        if (firstPort != null)
         {
-            cck(img7, 1);
+            cck(firstPort, 1);
         }
 
-        CClickableImage* img8 = (CClickableImage*)*(int*)((byte*)(a) + 76);
+        CClickableImage* secondPort = (CClickableImage*)*(int*)((byte*)(minigame) + 76);
 
-        if (img8 != (CClickableImage*)(null))
+        if (secondPort != null)
         {
-            cck(img8, 1);
+            cck(secondPort, 1);
         }
 
-        CClickableImage* img9 = (CClickableImage*)*(int*)((byte*)(a) + 80);
+        CClickableImage* thirdPort = (CClickableImage*)*(int*)((byte*)(minigame) + 80);
 
-        if (img9 != (CClickableImage*)(null))
+        if (thirdPort != null)
         {
-            cck(img9, 1);
+            cck(thirdPort, 1);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
     /// Same rule as cmw, for a drop-down menu.
     /// </summary>
-    internal static unsafe void* cnn(CDropDownMenu* a, uint b)
+    internal static unsafe void* cnn(CDropDownMenu* dropDownMenu, uint flags)
     {
-        cgy(a);
+        cgy(dropDownMenu);
 
-        if ((b & 1) != 0)
+        if ((flags & 1) != 0)
         {
-            delete((void*)(a));
+            delete(dropDownMenu);
         }
 
-        return (void*)(a);
+        return (void*)(dropDownMenu);
     }
 
     /// <summary>
     /// Acts only in state 1.
     /// </summary>
-    internal static unsafe void cno(CMinigame1_10* a, CPoint point)
+    internal static unsafe void cno(CMinigame1_10* minigame, CPoint point)
     {
-        if (*(int*)((byte*)(a) + 24) == 1)
+        if (*(int*)((byte*)(minigame) + 24) == 1)
         {
-            cgt(*(int*)((byte*)(a) + 60), point);
+            cgt(*(int*)((byte*)(minigame) + 60), point);
         }
     }
 
@@ -496,44 +495,44 @@ internal unsafe partial class Module1
     /// example 4.0 goes to 3.5, 3.0, 2.5, 2.0 and then stays. A value such as 2.3 steps once, to
     /// 1.8.
     /// </summary>
-    internal static unsafe void cnr(CMinigame1_10* a, int w, int h)
+    internal static unsafe void cnr(CMinigame1_10* minigame, int w, int h)
     {
-        float val = cem(*(int*)((byte*)(a) + 164));
+        float scale = cem(*(int*)((byte*)(minigame) + 164));
 
-        if (val > 2.0f)
+        if (scale > 2.0f)
         {
-            val = val - 0.5f;
+            scale = scale - 0.5f;
         }
 
-        ceq(*(int*)((byte*)(a) + 164), val);
+        ceq(*(int*)((byte*)(minigame) + 164), scale);
 
         // Each of the four int pairs, from +108/+112 through +132/+136, whose sum reaches 2 places
         // the same image at y = 100. The x positions are w/2 - 90, - 40, + 10 and + 60, spaced 50
         // apart. With w = 800 that gives 310, 360, 410 and 460; w/2 truncates, so w = 801 gives
         // the same values. Since one image is moved each time, it ends at the last qualifying
         // slot.
-        if ((*(int*)((byte*)(a) + 112) + *(int*)((byte*)(a) + 108)) >= 2)
+        if ((*(int*)((byte*)(minigame) + 112) + *(int*)((byte*)(minigame) + 108)) >= 2)
         {
-            cer(*(int*)((byte*)(a) + 164), w / 2 - 90, 100);
-            ceu(*(int*)((byte*)(a) + 164));
+            cer(*(int*)((byte*)(minigame) + 164), w / 2 - 90, 100);
+            ceu(*(int*)((byte*)(minigame) + 164));
         }
 
-        if ((*(int*)((byte*)(a) + 120) + *(int*)((byte*)(a) + 116)) >= 2)
+        if ((*(int*)((byte*)(minigame) + 120) + *(int*)((byte*)(minigame) + 116)) >= 2)
         {
-            cer(*(int*)((byte*)(a) + 164), w / 2 - 40, 100);
-            ceu(*(int*)((byte*)(a) + 164));
+            cer(*(int*)((byte*)(minigame) + 164), w / 2 - 40, 100);
+            ceu(*(int*)((byte*)(minigame) + 164));
         }
 
-        if ((*(int*)((byte*)(a) + 128) + *(int*)((byte*)(a) + 124)) >= 2)
+        if ((*(int*)((byte*)(minigame) + 128) + *(int*)((byte*)(minigame) + 124)) >= 2)
         {
-            cer(*(int*)((byte*)(a) + 164), w / 2 + 10, 100);
-            ceu(*(int*)((byte*)(a) + 164));
+            cer(*(int*)((byte*)(minigame) + 164), w / 2 + 10, 100);
+            ceu(*(int*)((byte*)(minigame) + 164));
         }
 
-        if ((*(int*)((byte*)(a) + 136) + *(int*)((byte*)(a) + 132)) >= 2)
+        if ((*(int*)((byte*)(minigame) + 136) + *(int*)((byte*)(minigame) + 132)) >= 2)
         {
-            cer(*(int*)((byte*)(a) + 164), w / 2 + 60, 100);
-            ceu(*(int*)((byte*)(a) + 164));
+            cer(*(int*)((byte*)(minigame) + 164), w / 2 + 60, 100);
+            ceu(*(int*)((byte*)(minigame) + 164));
         }
     }
 
@@ -562,13 +561,13 @@ internal unsafe partial class Module1
     /// because pointers here are 32 bits wide. The empty destructor that follows leaves the model
     /// alone, so the controller never frees it.
     /// </summary>
-    internal static unsafe CMinigame1_10Controller* cnu(CMinigame1_10Controller* a, CModel* model)
+    internal static unsafe CMinigame1_10Controller* cnu(CMinigame1_10Controller* controller, CModel* model)
     {
-        *(int*)(a) = (int)(model);
-        return a;
+        *(int*)(controller) = (int)(model);
+        return controller;
     }
 
-    internal static unsafe void cnv(CMinigame1_10Controller* a)
+    internal static unsafe void cnv(CMinigame1_10Controller* controller)
     {
     }
 
@@ -576,13 +575,13 @@ internal unsafe partial class Module1
     /// Same layout and ownership as cnu: the model pointer sits at offset 0 and is never freed
     /// here.
     /// </summary>
-    internal static unsafe CMinigame1_1Controller* coa(CMinigame1_1Controller* a, CModel* model)
+    internal static unsafe CMinigame1_1Controller* coa(CMinigame1_1Controller* controller, CModel* model)
     {
-        *(int*)(a) = (int)(model);
-        return a;
+        *(int*)(controller) = (int)(model);
+        return controller;
     }
 
-    internal static unsafe void cob(CMinigame1_1Controller* a)
+    internal static unsafe void cob(CMinigame1_1Controller* controller)
     {
     }
 
@@ -591,159 +590,159 @@ internal unsafe partial class Module1
     /// drop-down menus at +88 to +108, each only if non-null. Then it sets state 0 and flag 1 so
     /// that con stops acting.
     /// </summary>
-    internal static unsafe void cog(CMinigame1_2* a)
+    internal static unsafe void cog(CMinigame1_2* minigame)
     {
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
+        CClickableImage* box = (CClickableImage*)*(int*)((byte*)(minigame) + 36);
 
-        if (img2 != (CClickableImage*)(null))
+        if (box != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(box);
+            delete(box);
         }
 
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 56);
 
-        if (customButton != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cgm(customButton);
-            delete((void*)(customButton));
+            cgm(backButton);
+            delete(backButton);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cgm(customButton2);
-            delete((void*)(customButton2));
+            cgm(soundButton);
+            delete(soundButton);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 64);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cgm(customButton3);
-            delete((void*)(customButton3));
+            cgm(helpButton);
+            delete(helpButton);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
+        CCustomButton* startButton = (CCustomButton*)*(int*)((byte*)(minigame) + 68);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (startButton != null)
         {
-            cgm(customButton4);
-            delete((void*)(customButton4));
+            cgm(startButton);
+            delete(startButton);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* panel = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img3 != (CClickableImage*)(null))
+        if (panel != null)
         {
-            cek(img3);
-            delete((void*)(img3));
+            cek(panel);
+            delete(panel);
         }
 
-        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 76);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(minigame) + 76);
 
-        if (crosshairsIcon != (CCrosshairsIcon*)(null))
+        if (crosshairsIcon != null)
         {
             cgh(crosshairsIcon);
-            delete((void*)(crosshairsIcon));
+            delete(crosshairsIcon);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 48);
+        CClickableImage* flash = (CClickableImage*)*(int*)((byte*)(minigame) + 48);
 
-        if (img4 != (CClickableImage*)(null))
+        if (flash != null)
         {
-            cek(img4);
-            delete((void*)(img4));
+            cek(flash);
+            delete(flash);
         }
 
-        CDropDownMenu* dropDownMenu = (CDropDownMenu*)*(int*)((byte*)(a) + 88);
+        CDropDownMenu* dropDownMenu = (CDropDownMenu*)*(int*)((byte*)(minigame) + 88);
 
-        if (dropDownMenu != (CDropDownMenu*)(null))
+        if (dropDownMenu != null)
         {
             cgy(dropDownMenu);
-            delete((void*)(dropDownMenu));
+            delete(dropDownMenu);
         }
 
-        CDropDownMenu* dropDownMenu2 = (CDropDownMenu*)*(int*)((byte*)(a) + 92);
+        CDropDownMenu* dropDownMenu2 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 92);
 
-        if (dropDownMenu2 != (CDropDownMenu*)(null))
+        if (dropDownMenu2 != null)
         {
             cgy(dropDownMenu2);
-            delete((void*)(dropDownMenu2));
+            delete(dropDownMenu2);
         }
 
-        CDropDownMenu* dropDownMenu3 = (CDropDownMenu*)*(int*)((byte*)(a) + 96);
+        CDropDownMenu* dropDownMenu3 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 96);
 
-        if (dropDownMenu3 != (CDropDownMenu*)(null))
+        if (dropDownMenu3 != null)
         {
             cgy(dropDownMenu3);
-            delete((void*)(dropDownMenu3));
+            delete(dropDownMenu3);
         }
 
-        CDropDownMenu* dropDownMenu4 = (CDropDownMenu*)*(int*)((byte*)(a) + 100);
+        CDropDownMenu* dropDownMenu4 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 100);
 
-        if (dropDownMenu4 != (CDropDownMenu*)(null))
+        if (dropDownMenu4 != null)
         {
             cgy(dropDownMenu4);
-            delete((void*)(dropDownMenu4));
+            delete(dropDownMenu4);
         }
 
-        CDropDownMenu* dropDownMenu5 = (CDropDownMenu*)*(int*)((byte*)(a) + 104);
+        CDropDownMenu* dropDownMenu5 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 104);
 
-        if (dropDownMenu5 != (CDropDownMenu*)(null))
+        if (dropDownMenu5 != null)
         {
             cgy(dropDownMenu5);
-            delete((void*)(dropDownMenu5));
+            delete(dropDownMenu5);
         }
 
-        CDropDownMenu* dropDownMenu6 = (CDropDownMenu*)*(int*)((byte*)(a) + 108);
+        CDropDownMenu* dropDownMenu6 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 108);
 
-        if (dropDownMenu6 != (CDropDownMenu*)(null))
+        if (dropDownMenu6 != null)
         {
             cgy(dropDownMenu6);
-            delete((void*)(dropDownMenu6));
+            delete(dropDownMenu6);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
     /// Same fade as cnb, with the alpha at +300 and the hold counter at +304. The step sizes and
     /// the worked timing given for cnb apply here too.
     /// </summary>
-    internal static unsafe void cok(CMinigame1_2* a, CClickableImage* img, int framesIn)
+    internal static unsafe void cok(CMinigame1_2* minigame, CClickableImage* image, int holdFrames)
     {
-        int counterDown = *(int*)((byte*)(a) + 304);
+        int holdCount = *(int*)((byte*)(minigame) + 304);
 
-        if ((counterDown > framesIn) && (*(float*)((byte*)(a) + 300) > 0.0f))
+        if ((holdCount > holdFrames) && (*(float*)((byte*)(minigame) + 300) > 0.0f))
         {
-            var val = *(float*)((byte*)(a) + 300) - 0.02f;
-            *(float*)((byte*)(a) + 300) = val;
-            ceo(img, val);
-            ceu(img);
+            var alpha = *(float*)((byte*)(minigame) + 300) - 0.02f;
+            *(float*)((byte*)(minigame) + 300) = alpha;
+            ceo(image, alpha);
+            ceu(image);
         }
-        else if (*(float*)((byte*)(a) + 300) >= 1.0f)
+        else if (*(float*)((byte*)(minigame) + 300) >= 1.0f)
         {
-            *(int*)((byte*)(a) + 304) = counterDown + 1;
-            ceo(img, *(float*)((byte*)(a) + 300));
-            ceu(img);
+            *(int*)((byte*)(minigame) + 304) = holdCount + 1;
+            ceo(image, *(float*)((byte*)(minigame) + 300));
+            ceu(image);
         }
         else
         {
-            var val2 = *(float*)((byte*)(a) + 300) + 0.02f;
-            *(float*)((byte*)(a) + 300) = val2;
-            ceo(img, val2);
-            ceu(img);
+            var alpha = *(float*)((byte*)(minigame) + 300) + 0.02f;
+            *(float*)((byte*)(minigame) + 300) = alpha;
+            ceo(image, alpha);
+            ceu(image);
         }
     }
 
@@ -751,51 +750,51 @@ internal unsafe partial class Module1
     /// Hover handler, active only while the flag at +12 is 0. The five buttons are cleared, then
     /// tested in the order +72, +56, +68, +64, +60, and the first hit wins.
     /// </summary>
-    internal static unsafe void con(CMinigame1_2* a, CPoint point)
+    internal static unsafe void con(CMinigame1_2* minigame, CPoint point)
     {
-        if (*(byte*)((byte*)(a) + 12) == 0)
+        if (*(byte*)((byte*)(minigame) + 12) == 0)
         {
-            cgq(*(int*)((byte*)(a) + 56), false);
-            cgq(*(int*)((byte*)(a) + 68), false);
-            cgq(*(int*)((byte*)(a) + 64), false);
-            cgq(*(int*)((byte*)(a) + 60), false);
-            cgq(*(int*)((byte*)(a) + 72), false);
+            cgq(*(int*)((byte*)(minigame) + 56), false);
+            cgq(*(int*)((byte*)(minigame) + 68), false);
+            cgq(*(int*)((byte*)(minigame) + 64), false);
+            cgq(*(int*)((byte*)(minigame) + 60), false);
+            cgq(*(int*)((byte*)(minigame) + 72), false);
 
-            if (cgt(*(int*)((byte*)(a) + 72), point))
+            if (cgt(*(int*)((byte*)(minigame) + 72), point))
             {
-                cgq(*(int*)((byte*)(a) + 72), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 72), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 56), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 56), point))
             {
-                cgq(*(int*)((byte*)(a) + 56), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 56), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 68), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 68), point))
             {
-                cgq(*(int*)((byte*)(a) + 68), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 68), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 64), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 64), point))
             {
-                cgq(*(int*)((byte*)(a) + 64), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 64), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 60), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 60), point))
             {
-                cgq(*(int*)((byte*)(a) + 60), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 60), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
             else
             {
                 bool isDropDownHit = false;
-                int state = *(int*)((byte*)(a) + 24);
+                int state = *(int*)((byte*)(minigame) + 24);
 
                 if (state != 1)
                 {
                     if (state == 4)
                     {
-                        din(*(int*)((byte*)(a) + 80), point);
+                        din(*(int*)((byte*)(minigame) + 80), point);
                     }
                 }
                 else
@@ -804,54 +803,54 @@ internal unsafe partial class Module1
                     // finger cursor is shown whether or not chd found anything. Indexes 4 and 5
                     // map to +104 and +100, out of address order. An index outside 0 to 6 falls
                     // through to the point test below.
-                    switch (*(int*)((byte*)(a) + 180))
+                    switch (*(int*)((byte*)(minigame) + 180))
                     {
                     case 0:
                     {
-                        chd(*(int*)((byte*)(a) + 84), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 84), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 1:
                     {
-                        chd(*(int*)((byte*)(a) + 88), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 88), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 2:
                     {
-                        chd(*(int*)((byte*)(a) + 92), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 92), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 3:
                     {
-                        chd(*(int*)((byte*)(a) + 96), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 96), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 4:
                     {
-                        chd(*(int*)((byte*)(a) + 104), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 104), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 5:
                     {
-                        chd(*(int*)((byte*)(a) + 100), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 100), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 6:
                     {
-                        chd(*(int*)((byte*)(a) + 108), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 108), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                     }
@@ -859,11 +858,11 @@ internal unsafe partial class Module1
 
                 // State 4 skips this test and always ends on the arrow. The 14 points at +184 take
                 // 8 bytes each, filling +184 to +295 just below the fade fields at +300 and +304.
-                if (*(int*)((byte*)(a) + 24) != 4)
+                if (*(int*)((byte*)(minigame) + 24) != 4)
                 {
                     for (int i = 0; i < 14; i += 1)
                     {
-                        if (coi(a, point, *(CPoint*)((byte*)(a) + 8 * i + 184)))
+                        if (coi(minigame, point, *(CPoint*)((byte*)(minigame) + 8 * i + 184)))
                         {
                             isDropDownHit = true;
                             break;
@@ -872,12 +871,12 @@ internal unsafe partial class Module1
 
                     if (isDropDownHit == true)
                     {
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                 }
 
-                deu(*(int*)((byte*)(a) + 4), CursorState.POINTER_0);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
             }
         }
     }
@@ -885,284 +884,284 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same layout and ownership as cnu.
     /// </summary>
-    internal static unsafe CMinigame1_2Controller* cos(CMinigame1_2Controller* a, CModel* model)
+    internal static unsafe CMinigame1_2Controller* cos(CMinigame1_2Controller* controller, CModel* model)
     {
-        *(int*)(a) = (int)(model);
-        return a;
+        *(int*)(controller) = (int)(model);
+        return controller;
     }
 
-    internal static unsafe void cot(CMinigame1_2Controller* a)
+    internal static unsafe void cot(CMinigame1_2Controller* controller)
     {
     }
 
     /// <summary>
     /// Teardown with the same fields, null checks and closing state 0 and flag 1 as cog.
     /// </summary>
-    internal static unsafe void coy(CMinigame1_3* a)
+    internal static unsafe void coy(CMinigame1_3* minigame)
     {
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
+        CClickableImage* box = (CClickableImage*)*(int*)((byte*)(minigame) + 36);
 
-        if (img2 != (CClickableImage*)(null))
+        if (box != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(box);
+            delete(box);
         }
 
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 56);
 
-        if (customButton != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cgm(customButton);
-            delete((void*)(customButton));
+            cgm(backButton);
+            delete(backButton);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cgm(customButton2);
-            delete((void*)(customButton2));
+            cgm(soundButton);
+            delete(soundButton);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 64);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cgm(customButton3);
-            delete((void*)(customButton3));
+            cgm(helpButton);
+            delete(helpButton);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
+        CCustomButton* startButton = (CCustomButton*)*(int*)((byte*)(minigame) + 68);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (startButton != null)
         {
-            cgm(customButton4);
-            delete((void*)(customButton4));
+            cgm(startButton);
+            delete(startButton);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* panel = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img3 != (CClickableImage*)(null))
+        if (panel != null)
         {
-            cek(img3);
-            delete((void*)(img3));
+            cek(panel);
+            delete(panel);
         }
 
-        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 76);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(minigame) + 76);
 
-        if (crosshairsIcon != (CCrosshairsIcon*)(null))
+        if (crosshairsIcon != null)
         {
             cgh(crosshairsIcon);
-            delete((void*)(crosshairsIcon));
+            delete(crosshairsIcon);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 52);
+        CClickableImage* flash = (CClickableImage*)*(int*)((byte*)(minigame) + 52);
 
-        if (img4 != (CClickableImage*)(null))
+        if (flash != null)
         {
-            cek(img4);
-            delete((void*)(img4));
+            cek(flash);
+            delete(flash);
         }
 
-        CDropDownMenu* dropDownMenu = (CDropDownMenu*)*(int*)((byte*)(a) + 88);
+        CDropDownMenu* dropDownMenu = (CDropDownMenu*)*(int*)((byte*)(minigame) + 88);
 
-        if (dropDownMenu != (CDropDownMenu*)(null))
+        if (dropDownMenu != null)
         {
             cgy(dropDownMenu);
-            delete((void*)(dropDownMenu));
+            delete(dropDownMenu);
         }
 
-        CDropDownMenu* dropDownMenu2 = (CDropDownMenu*)*(int*)((byte*)(a) + 92);
+        CDropDownMenu* dropDownMenu2 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 92);
 
-        if (dropDownMenu2 != (CDropDownMenu*)(null))
+        if (dropDownMenu2 != null)
         {
             cgy(dropDownMenu2);
-            delete((void*)(dropDownMenu2));
+            delete(dropDownMenu2);
         }
 
-        CDropDownMenu* dropDownMenu3 = (CDropDownMenu*)*(int*)((byte*)(a) + 96);
+        CDropDownMenu* dropDownMenu3 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 96);
 
-        if (dropDownMenu3 != (CDropDownMenu*)(null))
+        if (dropDownMenu3 != null)
         {
             cgy(dropDownMenu3);
-            delete((void*)(dropDownMenu3));
+            delete(dropDownMenu3);
         }
 
-        CDropDownMenu* dropDownMenu4 = (CDropDownMenu*)*(int*)((byte*)(a) + 100);
+        CDropDownMenu* dropDownMenu4 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 100);
 
-        if (dropDownMenu4 != (CDropDownMenu*)(null))
+        if (dropDownMenu4 != null)
         {
             cgy(dropDownMenu4);
-            delete((void*)(dropDownMenu4));
+            delete(dropDownMenu4);
         }
 
-        CDropDownMenu* dropDownMenu5 = (CDropDownMenu*)*(int*)((byte*)(a) + 104);
+        CDropDownMenu* dropDownMenu5 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 104);
 
-        if (dropDownMenu5 != (CDropDownMenu*)(null))
+        if (dropDownMenu5 != null)
         {
             cgy(dropDownMenu5);
-            delete((void*)(dropDownMenu5));
+            delete(dropDownMenu5);
         }
 
-        CDropDownMenu* dropDownMenu6 = (CDropDownMenu*)*(int*)((byte*)(a) + 108);
+        CDropDownMenu* dropDownMenu6 = (CDropDownMenu*)*(int*)((byte*)(minigame) + 108);
 
-        if (dropDownMenu6 != (CDropDownMenu*)(null))
+        if (dropDownMenu6 != null)
         {
             cgy(dropDownMenu6);
-            delete((void*)(dropDownMenu6));
+            delete(dropDownMenu6);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
     /// Same fade as cnb and cok, with the alpha at +300 and the counter at +304.
     /// </summary>
-    internal static unsafe void cpc(CMinigame1_3* a, CClickableImage* img, int framesIn)
+    internal static unsafe void cpc(CMinigame1_3* minigame, CClickableImage* image, int holdFrames)
     {
-        int counterDown = *(int*)((byte*)(a) + 304);
+        int holdCount = *(int*)((byte*)(minigame) + 304);
 
-        if ((counterDown > framesIn) && (*(float*)((byte*)(a) + 300) > 0.0f))
+        if ((holdCount > holdFrames) && (*(float*)((byte*)(minigame) + 300) > 0.0f))
         {
-            var val = *(float*)((byte*)(a) + 300) - 0.02f;
-            *(float*)((byte*)(a) + 300) = val;
-            ceo(img, val);
-            ceu(img);
+            var alpha = *(float*)((byte*)(minigame) + 300) - 0.02f;
+            *(float*)((byte*)(minigame) + 300) = alpha;
+            ceo(image, alpha);
+            ceu(image);
         }
-        else if (*(float*)((byte*)(a) + 300) >= 1.0f)
+        else if (*(float*)((byte*)(minigame) + 300) >= 1.0f)
         {
-            *(int*)((byte*)(a) + 304) = counterDown + 1;
-            ceo(img, *(float*)((byte*)(a) + 300));
-            ceu(img);
+            *(int*)((byte*)(minigame) + 304) = holdCount + 1;
+            ceo(image, *(float*)((byte*)(minigame) + 300));
+            ceu(image);
         }
         else
         {
-            var val2 = *(float*)((byte*)(a) + 300) + 0.02f;
-            *(float*)((byte*)(a) + 300) = val2;
-            ceo(img, val2);
-            ceu(img);
+            var alpha = *(float*)((byte*)(minigame) + 300) + 0.02f;
+            *(float*)((byte*)(minigame) + 300) = alpha;
+            ceo(image, alpha);
+            ceu(image);
         }
     }
 
     /// <summary>
     /// Same hover rules as con, with cpa doing the point test.
     /// </summary>
-    internal static unsafe void cpf(CMinigame1_3* a, CPoint point)
+    internal static unsafe void cpf(CMinigame1_3* minigame, CPoint point)
     {
-        if (*(byte*)((byte*)(a) + 12) == 0)
+        if (*(byte*)((byte*)(minigame) + 12) == 0)
         {
-            cgq(*(int*)((byte*)(a) + 56), false);
-            cgq(*(int*)((byte*)(a) + 68), false);
-            cgq(*(int*)((byte*)(a) + 64), false);
-            cgq(*(int*)((byte*)(a) + 60), false);
-            cgq(*(int*)((byte*)(a) + 72), false);
+            cgq(*(int*)((byte*)(minigame) + 56), false);
+            cgq(*(int*)((byte*)(minigame) + 68), false);
+            cgq(*(int*)((byte*)(minigame) + 64), false);
+            cgq(*(int*)((byte*)(minigame) + 60), false);
+            cgq(*(int*)((byte*)(minigame) + 72), false);
 
-            if (cgt(*(int*)((byte*)(a) + 72), point))
+            if (cgt(*(int*)((byte*)(minigame) + 72), point))
             {
-                cgq(*(int*)((byte*)(a) + 72), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 72), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 56), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 56), point))
             {
-                cgq(*(int*)((byte*)(a) + 56), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 56), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 68), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 68), point))
             {
-                cgq(*(int*)((byte*)(a) + 68), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 68), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 64), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 64), point))
             {
-                cgq(*(int*)((byte*)(a) + 64), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 64), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(a) + 60), point))
+            else if (cgt(*(int*)((byte*)(minigame) + 60), point))
             {
-                cgq(*(int*)((byte*)(a) + 60), true);
-                deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                cgq(*(int*)((byte*)(minigame) + 60), true);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
             else
             {
                 bool isDropDownHit = false;
-                int state = *(int*)((byte*)(a) + 24);
+                int state = *(int*)((byte*)(minigame) + 24);
 
                 if (state != 1)
                 {
                     if (state == 4)
                     {
-                        din(*(int*)((byte*)(a) + 80), point);
+                        din(*(int*)((byte*)(minigame) + 80), point);
                     }
                 }
                 else
                 {
-                    switch (*(int*)((byte*)(a) + 180))
+                    switch (*(int*)((byte*)(minigame) + 180))
                     {
                     case 0:
                     {
-                        chd(*(int*)((byte*)(a) + 84), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 84), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 1:
                     {
-                        chd(*(int*)((byte*)(a) + 88), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 88), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 2:
                     {
-                        chd(*(int*)((byte*)(a) + 92), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 92), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 3:
                     {
-                        chd(*(int*)((byte*)(a) + 96), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 96), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 4:
                     {
-                        chd(*(int*)((byte*)(a) + 104), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 104), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 5:
                     {
-                        chd(*(int*)((byte*)(a) + 100), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 100), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 6:
                     {
-                        chd(*(int*)((byte*)(a) + 108), point);
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        chd(*(int*)((byte*)(minigame) + 108), point);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                     }
                 }
 
-                if (*(int*)((byte*)(a) + 24) != 4)
+                if (*(int*)((byte*)(minigame) + 24) != 4)
                 {
                     for (int i = 0; i < 14; i += 1)
                     {
-                        if (cpa(a, point, *(CPoint*)((byte*)(a) + 8 * i + 184)))
+                        if (cpa(minigame, point, *(CPoint*)((byte*)(minigame) + 8 * i + 184)))
                         {
                             isDropDownHit = true;
                             break;
@@ -1171,12 +1170,12 @@ internal unsafe partial class Module1
 
                     if (isDropDownHit == true)
                     {
-                        deu(*(int*)((byte*)(a) + 4), CursorState.FINGER_1);
+                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                 }
 
-                deu(*(int*)((byte*)(a) + 4), CursorState.POINTER_0);
+                deu(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
             }
         }
     }
@@ -1184,13 +1183,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same layout and ownership as cnu.
     /// </summary>
-    internal static unsafe CMinigame1_3Controller* cpk(CMinigame1_3Controller* a, CModel* model)
+    internal static unsafe CMinigame1_3Controller* cpk(CMinigame1_3Controller* controller, CModel* model)
     {
-        *(int*)(a) = (int)(model);
-        return a;
+        *(int*)(controller) = (int)(model);
+        return controller;
     }
 
-    internal static unsafe void cpl(CMinigame1_3Controller* a)
+    internal static unsafe void cpl(CMinigame1_3Controller* controller)
     {
     }
 
@@ -1198,86 +1197,86 @@ internal unsafe partial class Module1
     /// Teardown for this mini-game. Besides the named fields, the loop below covers the nine images
     /// at +100 to +132.
     /// </summary>
-    internal static unsafe void cpq(CMinigame1_4* a)
+    internal static unsafe void cpq(CMinigame1_4* minigame)
     {
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 32);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 36);
+        CClickableImage* box = (CClickableImage*)*(int*)((byte*)(minigame) + 36);
 
-        if (img2 != (CClickableImage*)(null))
+        if (box != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(box);
+            delete(box);
         }
 
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 56);
 
-        if (customButton != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cgm(customButton);
-            delete((void*)(customButton));
+            cgm(backButton);
+            delete(backButton);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cgm(customButton2);
-            delete((void*)(customButton2));
+            cgm(soundButton);
+            delete(soundButton);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 64);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cgm(customButton3);
-            delete((void*)(customButton3));
+            cgm(helpButton);
+            delete(helpButton);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
+        CCustomButton* startButton = (CCustomButton*)*(int*)((byte*)(minigame) + 68);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (startButton != null)
         {
-            cgm(customButton4);
-            delete((void*)(customButton4));
+            cgm(startButton);
+            delete(startButton);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* desktop = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img3 != (CClickableImage*)(null))
+        if (desktop != null)
         {
-            cek(img3);
-            delete((void*)(img3));
+            cek(desktop);
+            delete(desktop);
         }
 
-        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 76);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(minigame) + 76);
 
-        if (crosshairsIcon != (CCrosshairsIcon*)(null))
+        if (crosshairsIcon != null)
         {
             cgh(crosshairsIcon);
-            delete((void*)(crosshairsIcon));
+            delete(crosshairsIcon);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 48);
+        CClickableImage* floppyDrive = (CClickableImage*)*(int*)((byte*)(minigame) + 48);
 
-        if (img4 != (CClickableImage*)(null))
+        if (floppyDrive != null)
         {
-            cek(img4);
-            delete((void*)(img4));
+            cek(floppyDrive);
+            delete(floppyDrive);
         }
 
-        CClickableImage* img5 = (CClickableImage*)*(int*)((byte*)(a) + 96);
+        CClickableImage* shadow = (CClickableImage*)*(int*)((byte*)(minigame) + 96);
 
-        if (img5 != (CClickableImage*)(null))
+        if (shadow != null)
         {
-            cek(img5);
-            delete((void*)(img5));
+            cek(shadow);
+            delete(shadow);
         }
 
         // The offset is 100 + 36 - 4 * numIter. numIter = 9 gives +100 and numIter = 1 gives +132,
@@ -1287,296 +1286,296 @@ internal unsafe partial class Module1
 
         do
         {
-            CClickableImage* img6 = (CClickableImage*)*(int*)((byte*)(a) + 100 + 0x4 * 0x9 - 0x4 * numIter);
+            CClickableImage* icon = (CClickableImage*)*(int*)((byte*)(minigame) + 100 + 0x4 * 0x9 - 0x4 * numIter);
 
-            if (img6 != (CClickableImage*)(null))
+            if (icon != null)
             {
-                cek(img6);
-                delete((void*)(img6));
+                cek(icon);
+                delete(icon);
             }
 
             numIter -= 1;
         }
         while (numIter != 0);
 
-        CClickableImage* img7 = (CClickableImage*)*(int*)((byte*)(a) + 84);
+        CClickableImage* trash = (CClickableImage*)*(int*)((byte*)(minigame) + 84);
 
-        if (img7 != (CClickableImage*)(null))
+        if (trash != null)
         {
-            cek(img7);
-            delete((void*)(img7));
+            cek(trash);
+            delete(trash);
         }
 
-        CClickableImage* img8 = (CClickableImage*)*(int*)((byte*)(a) + 52);
+        CClickableImage* floppyDisk = (CClickableImage*)*(int*)((byte*)(minigame) + 52);
 
-        if (img8 != (CClickableImage*)(null))
+        if (floppyDisk != null)
         {
-            cek(img8);
-            delete((void*)(img8));
+            cek(floppyDisk);
+            delete(floppyDisk);
         }
 
-        CClickableImage* img9 = (CClickableImage*)*(int*)((byte*)(a) + 88);
+        CClickableImage* fullTrash = (CClickableImage*)*(int*)((byte*)(minigame) + 88);
 
-        if (img9 != (CClickableImage*)(null))
+        if (fullTrash != null)
         {
-            cek(img9);
-            delete((void*)(img9));
+            cek(fullTrash);
+            delete(fullTrash);
         }
 
-        CClickableImage* img10 = (CClickableImage*)*(int*)((byte*)(a) + 92);
+        CClickableImage* litTrash = (CClickableImage*)*(int*)((byte*)(minigame) + 92);
 
-        if (img10 != (CClickableImage*)(null))
+        if (litTrash != null)
         {
-            cek(img10);
-            delete((void*)(img10));
+            cek(litTrash);
+            delete(litTrash);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
     /// Same layout and ownership as cnu.
     /// </summary>
-    internal static unsafe CMinigame1_4Controller* cqa(CMinigame1_4Controller* a, CModel* model)
+    internal static unsafe CMinigame1_4Controller* cqa(CMinigame1_4Controller* controller, CModel* model)
     {
-        *(int*)(a) = (int)(model);
-        return a;
+        *(int*)(controller) = (int)(model);
+        return controller;
     }
 
-    internal static unsafe void cqb(CMinigame1_4Controller* a)
+    internal static unsafe void cqb(CMinigame1_4Controller* controller)
     {
     }
 
     /// <summary>
     /// Teardown with the same null check on every field and the same closing state 0 and flag 1.
     /// </summary>
-    internal static unsafe void cqh(CMinigame1_5* a)
+    internal static unsafe void cqh(CMinigame1_5* minigame)
     {
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 40);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 40);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
+        CCustomButton* enterButton = (CCustomButton*)*(int*)((byte*)(minigame) + 56);
 
-        if (customButton != (CCustomButton*)(null))
+        if (enterButton != null)
         {
-            cgm(customButton);
-            delete((void*)(customButton));
+            cgm(enterButton);
+            delete(enterButton);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* box = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img2 != (CClickableImage*)(null))
+        if (box != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(box);
+            delete(box);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 80);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 80);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cgm(customButton2);
-            delete((void*)(customButton2));
+            cgm(backButton);
+            delete(backButton);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 84);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 84);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cgm(customButton3);
-            delete((void*)(customButton3));
+            cgm(soundButton);
+            delete(soundButton);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 88);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 88);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cgm(customButton4);
-            delete((void*)(customButton4));
+            cgm(helpButton);
+            delete(helpButton);
         }
 
-        CCustomButton* customButton5 = (CCustomButton*)*(int*)((byte*)(a) + 92);
+        CCustomButton* startButton = (CCustomButton*)*(int*)((byte*)(minigame) + 92);
 
-        if (customButton5 != (CCustomButton*)(null))
+        if (startButton != null)
         {
-            cgm(customButton5);
-            delete((void*)(customButton5));
+            cgm(startButton);
+            delete(startButton);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 48);
+        CClickableImage* panel = (CClickableImage*)*(int*)((byte*)(minigame) + 48);
 
-        if (img3 != (CClickableImage*)(null))
+        if (panel != null)
         {
-            cek(img3);
-            delete((void*)(img3));
+            cek(panel);
+            delete(panel);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 52);
+        CClickableImage* keyboard = (CClickableImage*)*(int*)((byte*)(minigame) + 52);
 
-        if (img4 != (CClickableImage*)(null))
+        if (keyboard != null)
         {
-            cek(img4);
-            delete((void*)(img4));
+            cek(keyboard);
+            delete(keyboard);
         }
 
-        CClickableImage* img5 = (CClickableImage*)*(int*)((byte*)(a) + 60);
+        CClickableImage* firstSlot = (CClickableImage*)*(int*)((byte*)(minigame) + 60);
 
-        if (img5 != (CClickableImage*)(null))
+        if (firstSlot != null)
         {
-            cek(img5);
-            delete((void*)(img5));
+            cek(firstSlot);
+            delete(firstSlot);
         }
 
-        CClickableImage* img6 = (CClickableImage*)*(int*)((byte*)(a) + 72);
+        CClickableImage* fourthSlot = (CClickableImage*)*(int*)((byte*)(minigame) + 72);
 
-        if (img6 != (CClickableImage*)(null))
+        if (fourthSlot != null)
         {
-            cek(img6);
-            delete((void*)(img6));
+            cek(fourthSlot);
+            delete(fourthSlot);
         }
 
-        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(a) + 100);
+        CCrosshairsIcon* crosshairsIcon = (CCrosshairsIcon*)*(int*)((byte*)(minigame) + 100);
 
-        if (crosshairsIcon != (CCrosshairsIcon*)(null))
+        if (crosshairsIcon != null)
         {
             cgh(crosshairsIcon);
-            delete((void*)(crosshairsIcon));
+            delete(crosshairsIcon);
         }
 
-        CClickableImage* img7 = (CClickableImage*)*(int*)((byte*)(a) + 64);
+        CClickableImage* secondSlot = (CClickableImage*)*(int*)((byte*)(minigame) + 64);
 
-        if (img7 != (CClickableImage*)(null))
+        if (secondSlot != null)
         {
-            cek(img7);
-            delete((void*)(img7));
+            cek(secondSlot);
+            delete(secondSlot);
         }
 
-        CClickableImage* img8 = (CClickableImage*)*(int*)((byte*)(a) + 112);
+        CClickableImage* wrongMark = (CClickableImage*)*(int*)((byte*)(minigame) + 112);
 
-        if (img8 != (CClickableImage*)(null))
+        if (wrongMark != null)
         {
-            cek(img8);
-            delete((void*)(img8));
+            cek(wrongMark);
+            delete(wrongMark);
         }
 
-        CClickableImage* img9 = (CClickableImage*)*(int*)((byte*)(a) + 68);
+        CClickableImage* thirdSlot = (CClickableImage*)*(int*)((byte*)(minigame) + 68);
 
-        if (img9 != (CClickableImage*)(null))
+        if (thirdSlot != null)
         {
-            cek(img9);
-            delete((void*)(img9));
+            cek(thirdSlot);
+            delete(thirdSlot);
         }
 
-        CClickableImage* img10 = (CClickableImage*)*(int*)((byte*)(a) + 76);
+        CClickableImage* fifthSlot = (CClickableImage*)*(int*)((byte*)(minigame) + 76);
 
-        if (img10 != (CClickableImage*)(null))
+        if (fifthSlot != null)
         {
-            cek(img10);
-            delete((void*)(img10));
+            cek(fifthSlot);
+            delete(fifthSlot);
         }
 
-        CClickableImage* img11 = (CClickableImage*)*(int*)((byte*)(a) + 108);
+        CClickableImage* rightMark = (CClickableImage*)*(int*)((byte*)(minigame) + 108);
 
-        if (img11 != (CClickableImage*)(null))
+        if (rightMark != null)
         {
-            cek(img11);
-            delete((void*)(img11));
+            cek(rightMark);
+            delete(rightMark);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
     /// Same layout and ownership as cnu.
     /// </summary>
-    internal static unsafe CMinigame1_5Controller* cqt(CMinigame1_5Controller* a, CModel* model)
+    internal static unsafe CMinigame1_5Controller* cqt(CMinigame1_5Controller* controller, CModel* model)
     {
-        *(int*)(a) = (int)(model);
-        return a;
+        *(int*)(controller) = (int)(model);
+        return controller;
     }
 
-    internal static unsafe void cqu(CMinigame1_5Controller* a)
+    internal static unsafe void cqu(CMinigame1_5Controller* controller)
     {
     }
 
     /// <summary>
     /// Teardown with the same null-check rule and closing state 0 and flag 1.
     /// </summary>
-    internal static unsafe void cra(CMinigame1_6* a)
+    internal static unsafe void cra(CMinigame1_6* minigame)
     {
-        CClickableImage* img = (CClickableImage*)*(int*)((byte*)(a) + 36);
+        CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 36);
 
-        if (img != (CClickableImage*)(null))
+        if (background != null)
         {
-            cek(img);
-            delete((void*)(img));
+            cek(background);
+            delete(background);
         }
 
-        CClickableImage* img2 = (CClickableImage*)*(int*)((byte*)(a) + 40);
+        CClickableImage* box = (CClickableImage*)*(int*)((byte*)(minigame) + 40);
 
-        if (img2 != (CClickableImage*)(null))
+        if (box != null)
         {
-            cek(img2);
-            delete((void*)(img2));
+            cek(box);
+            delete(box);
         }
 
-        CCustomButton* customButton = (CCustomButton*)*(int*)((byte*)(a) + 56);
+        CCustomButton* backButton = (CCustomButton*)*(int*)((byte*)(minigame) + 56);
 
-        if (customButton != (CCustomButton*)(null))
+        if (backButton != null)
         {
-            cgm(customButton);
-            delete((void*)(customButton));
+            cgm(backButton);
+            delete(backButton);
         }
 
-        CCustomButton* customButton2 = (CCustomButton*)*(int*)((byte*)(a) + 60);
+        CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
-        if (customButton2 != (CCustomButton*)(null))
+        if (soundButton != null)
         {
-            cgm(customButton2);
-            delete((void*)(customButton2));
+            cgm(soundButton);
+            delete(soundButton);
         }
 
-        CCustomButton* customButton3 = (CCustomButton*)*(int*)((byte*)(a) + 64);
+        CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 64);
 
-        if (customButton3 != (CCustomButton*)(null))
+        if (helpButton != null)
         {
-            cgm(customButton3);
-            delete((void*)(customButton3));
+            cgm(helpButton);
+            delete(helpButton);
         }
 
-        CCustomButton* customButton4 = (CCustomButton*)*(int*)((byte*)(a) + 68);
+        CCustomButton* startButton = (CCustomButton*)*(int*)((byte*)(minigame) + 68);
 
-        if (customButton4 != (CCustomButton*)(null))
+        if (startButton != null)
         {
-            cgm(customButton4);
-            delete((void*)(customButton4));
+            cgm(startButton);
+            delete(startButton);
         }
 
-        CClickableImage* img3 = (CClickableImage*)*(int*)((byte*)(a) + 44);
+        CClickableImage* blueScreen = (CClickableImage*)*(int*)((byte*)(minigame) + 44);
 
-        if (img3 != (CClickableImage*)(null))
+        if (blueScreen != null)
         {
-            cek(img3);
-            delete((void*)(img3));
+            cek(blueScreen);
+            delete(blueScreen);
         }
 
-        CClickableImage* img4 = (CClickableImage*)*(int*)((byte*)(a) + 112);
+        CClickableImage* bar = (CClickableImage*)*(int*)((byte*)(minigame) + 112);
 
-        if (img4 != (CClickableImage*)(null))
+        if (bar != null)
         {
-            cek(img4);
-            delete((void*)(img4));
+            cek(bar);
+            delete(bar);
         }
 
-        *(int*)((byte*)(a) + 24) = 0;
-        *(byte*)((byte*)(a) + 12) = 1;
+        *(int*)((byte*)(minigame) + 24) = 0;
+        *(byte*)((byte*)(minigame) + 12) = 1;
     }
 
     /// <summary>
@@ -1587,33 +1586,33 @@ internal unsafe partial class Module1
     /// elements. For example, start 1000 and _Val at 1008 give index 2; after growth to start 2000
     /// the value is read from 2008.
     /// </summary>
-    internal static unsafe void crj(std.ff* a, int* _Val)
+    internal static unsafe void crj(std.ff* vector, int* _Val)
     {
-        uint oldSize = *(uint*)((byte*)(a) + 4);
+        uint last = *(uint*)((byte*)(vector) + 4);
 
-        if (((uint)(_Val) < oldSize) && (*(uint*)(a) <= (uint)(_Val)))
+        if (((uint)(_Val) < last) && (*(uint*)(vector) <= (uint)(_Val)))
         {
-            int idx = ((int)(_Val) - *(int*)(a)) / 0x4;
+            int index = ((int)(_Val) - *(int*)(vector)) / 0x4;
 
             // The end equal to the capacity end means the buffer is full, so crm grows it before
             // anything is built at the end.
-            if (oldSize == *(uint*)((byte*)(a) + 8))
+            if (last == *(uint*)((byte*)(vector) + 8))
             {
-                crm(a, 1);
+                crm(vector, 1);
             }
 
-            crq((std.fg*)((byte*)(a) + 12), *(int*)((byte*)(a) + 4), (int*)(0x4 * idx + *(int*)(a)));
-            *(int*)((byte*)(a) + 4) = *(int*)((byte*)(a) + 4) + 4;
+            crq((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), (int*)(0x4 * index + *(int*)(vector)));
+            *(int*)((byte*)(vector) + 4) = *(int*)((byte*)(vector) + 4) + 4;
         }
         else
         {
-            if (oldSize == *(uint*)((byte*)(a) + 8))
+            if (last == *(uint*)((byte*)(vector) + 8))
             {
-                crm(a, 1);
+                crm(vector, 1);
             }
 
-            crq((std.fg*)((byte*)(a) + 12), *(int*)((byte*)(a) + 4), _Val);
-            *(int*)((byte*)(a) + 4) = *(int*)((byte*)(a) + 4) + 4;
+            crq((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), _Val);
+            *(int*)((byte*)(vector) + 4) = *(int*)((byte*)(vector) + 4) + 4;
         }
     }
 
@@ -1621,16 +1620,16 @@ internal unsafe partial class Module1
     /// Releases the buffer and zeroes all three pointers. The vector is then empty, and a second
     /// call finds 0 at +0 and frees nothing.
     /// </summary>
-    internal static unsafe void crk(std.ff* a)
+    internal static unsafe void crk(std.ff* vector)
     {
-        if (*(int*)(a) != 0)
+        if (*(int*)(vector) != 0)
         {
-            dmc((std._Container_base0*)(a));
-            delete((void*)(*(int*)(a)));
+            dmc((std._Container_base0*)(vector));
+            delete((void*)(*(int*)(vector)));
         }
 
-        *(int*)(a) = 0;
-        *(int*)((byte*)(a) + 4) = 0;
-        *(int*)((byte*)(a) + 8) = 0;
+        *(int*)(vector) = 0;
+        *(int*)((byte*)(vector) + 4) = 0;
+        *(int*)((byte*)(vector) + 8) = 0;
     }
 }
