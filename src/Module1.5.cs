@@ -163,56 +163,56 @@ internal partial class Module1
         {
             cek(background);
 
-            delete((void*)background);
+            delete(background);
         }
         intro = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (92));
         if (intro != null)
         {
             cek(intro);
 
-            delete((void*)intro);
+            delete(intro);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (112));
         if (backButton != null)
         {
             cgm(backButton);
 
-            delete((void*)backButton);
+            delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (116));
         if (soundButton != null)
         {
             cgm(soundButton);
 
-            delete((void*)soundButton);
+            delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (120));
         if (helpButton != null)
         {
             cgm(helpButton);
 
-            delete((void*)helpButton);
+            delete(helpButton);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (124));
         if (startButton != null)
         {
             cgm(startButton);
 
-            delete((void*)startButton);
+            delete(startButton);
         }
         CClickableImage* panel = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (96));
         if (panel != null)
         {
             cek(panel);
 
-            delete((void*)panel);
+            delete(panel);
         }
         CClickableImage* computer = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (100));
         if (computer != null)
         {
             cek(computer);
 
-            delete((void*)computer);
+            delete(computer);
         }
 
         CClickableImage* hint;
@@ -606,56 +606,56 @@ internal partial class Module1
         {
             cek(background);
 
-            delete((void*)background);
+            delete(background);
         }
         intro = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (36));
         if (intro != null)
         {
             cek(intro);
 
-            delete((void*)intro);
+            delete(intro);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (60));
         if (backButton != null)
         {
             cgm(backButton);
 
-            delete((void*)backButton);
+            delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (64));
         if (soundButton != null)
         {
             cgm(soundButton);
 
-            delete((void*)soundButton);
+            delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (68));
         if (helpButton != null)
         {
             cgm(helpButton);
 
-            delete((void*)helpButton);
+            delete(helpButton);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (72));
         if (startButton != null)
         {
             cgm(startButton);
 
-            delete((void*)startButton);
+            delete(startButton);
         }
         dialog = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (48));
         if (dialog != null)
         {
             cek(dialog);
 
-            delete((void*)dialog);
+            delete(dialog);
         }
         crosshairs = (CCrosshairsIcon*)*(int*)((unchecked((uint)((int)minigame))) + (80));
         if (crosshairs != null)
         {
             cgh(crosshairs);
 
-            delete((void*)crosshairs);
+            delete(crosshairs);
         }
 
         CClickableImage* title;
@@ -898,42 +898,42 @@ internal partial class Module1
         {
             cek(background);
 
-            delete((void*)background);
+            delete(background);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (36));
         if (backButton != null)
         {
             cgm(backButton);
 
-            delete((void*)backButton);
+            delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (40));
         if (soundButton != null)
         {
             cgm(soundButton);
 
-            delete((void*)soundButton);
+            delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (44));
         if (helpButton != null)
         {
             cgm(helpButton);
 
-            delete((void*)helpButton);
+            delete(helpButton);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (48));
         if (startButton != null)
         {
             cgm(startButton);
 
-            delete((void*)startButton);
+            delete(startButton);
         }
         stamp = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (60));
         if (stamp != null)
         {
             cek(stamp);
 
-            delete((void*)stamp);
+            delete(stamp);
         }
         // Eight pointers start at 84, and each one's pair sits 32 bytes (eight pointers) later, at
         // 116 to 144. Each pass releases the pair before the first.
@@ -946,14 +946,14 @@ internal partial class Module1
             {
                 cek(copy);
 
-                delete((void*)copy);
+                delete(copy);
             }
             picture = (CClickableImage*)*(int*)pictureSlot;
             if (picture != null)
             {
                 cek(picture);
 
-                delete((void*)picture);
+                delete(picture);
             }
             pictureSlot += 4;
             --remainingPairs;
@@ -969,7 +969,7 @@ internal partial class Module1
             {
                 cek(choice);
 
-                delete((void*)choice);
+                delete(choice);
             }
             choiceSlot += 4;
             --remainingImages;
@@ -982,7 +982,7 @@ internal partial class Module1
         {
             cek(helpCentre);
 
-            delete((void*)helpCentre);
+            delete(helpCentre);
         }
         *(int*)((unchecked((uint)((int)minigame))) + (24)) = (0);
         *(sbyte*)(((unchecked((uint)((int)minigame))) + (12))) = (1);
@@ -1386,21 +1386,21 @@ internal partial class Module1
         {
             cek(background);
 
-            delete((void*)background);
+            delete(background);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (36));
         if (backButton != null)
         {
             cgm(backButton);
 
-            delete((void*)backButton);
+            delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (40));
         if (soundButton != null)
         {
             cgm(soundButton);
 
-            delete((void*)soundButton);
+            delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (44));
         if (helpButton != null)
