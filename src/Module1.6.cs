@@ -4,11 +4,11 @@ internal partial class Module1 {
         CMinigame3_2* cardSlot;
         // Only a value above 2 is reduced, by 0.5 per call. A value of 2 or less is written back
         // unchanged.
-        float highlightScale = cem(*(int*)((nint)minigame + 60));
-        if (highlightScale > 2f) {
-            highlightScale = highlightScale - 0.5f;
+        float stampScale = cem(*(int*)((nint)minigame + 60));
+        if (stampScale > 2f) {
+            stampScale = stampScale - 0.5f;
         }
-        ceq(*(int*)((nint)minigame + 60), highlightScale);
+        ceq(*(int*)((nint)minigame + 60), stampScale);
         int cardHeight = cen(*(int*)((nint)minigame + 84));
         double screenHeight;
         int posX, posY;
@@ -178,33 +178,33 @@ internal partial class Module1 {
         CClickableImage* background = (CClickableImage*)*(int*)((nint)minigame + 32);
         if (background != null) {
             cek(background);
-            delete((void*)background);
+            delete(background);
         }
         // Slots 32 to 44 are released with an explicit call followed by delete. The later slots go
         // to cmw or cck with 1, and no delete follows here.
         firstButton = (CCustomButton*)*(int*)((nint)minigame + 36);
         if (firstButton != null) {
             cgm(firstButton);
-            delete((void*)firstButton);
+            delete(firstButton);
         }
         secondButton = (CCustomButton*)*(int*)((nint)minigame + 40);
         if (secondButton != null) {
             cgm(secondButton);
-            delete((void*)secondButton);
+            delete(secondButton);
         }
         thirdButton = (CCustomButton*)*(int*)((nint)minigame + 44);
         if (thirdButton != null) {
             cgm(thirdButton);
-            delete((void*)thirdButton);
+            delete(thirdButton);
         }
-        CClickableImage* sixthImage, fifthImage, fourthImage, card, thirdImage, secondImage, firstImage, highlight;
+        CClickableImage* sixthImage, fifthImage, fourthImage, card, thirdImage, secondImage, firstImage, stamp;
         CCustomButton* fourthButton = (CCustomButton*)*(int*)((nint)minigame + 48);
         if (fourthButton != null) {
             cmw(fourthButton, 1u);
         }
-        highlight = (CClickableImage*)*(int*)((nint)minigame + 60);
-        if (highlight != null) {
-            cck(highlight, 1u);
+        stamp = (CClickableImage*)*(int*)((nint)minigame + 60);
+        if (stamp != null) {
+            cck(stamp, 1u);
         }
         firstImage = (CClickableImage*)*(int*)((nint)minigame + 124);
         if (firstImage != null) {
@@ -256,11 +256,11 @@ internal partial class Module1 {
     internal static unsafe void dck(CMinigame3_3* minigame, int w, int h) {
         CMinigame3_3* order;
         int index;
-        float highlightScale = cem(*(int*)((nint)minigame + 60));
-        if (highlightScale > 2f) {
-            highlightScale = highlightScale - 0.5f;
+        float stampScale = cem(*(int*)((nint)minigame + 60));
+        if (stampScale > 2f) {
+            stampScale = stampScale - 0.5f;
         }
-        ceq(*(int*)((nint)minigame + 60), highlightScale);
+        ceq(*(int*)((nint)minigame + 60), stampScale);
         int cardHeight = cen(*(int*)((nint)minigame + 64));
         double screenHeight;
         int posX, posY;
@@ -309,9 +309,9 @@ internal partial class Module1 {
         CClickableImage* background = (CClickableImage*)*(int*)((nint)minigame + 32);
         if (background != null) {
             cek(background);
-            delete((void*)background);
+            delete(background);
         }
-        CClickableImage* seventhImage, sixthImage, fifthImage, fourthImage, thirdImage, secondImage, firstImage, card, highlight;
+        CClickableImage* seventhImage, sixthImage, fifthImage, fourthImage, thirdImage, secondImage, firstImage, card, cardBack;
         CCustomButton* fourthButton, thirdButton, secondButton;
         CCustomButton* firstButton = (CCustomButton*)*(int*)((nint)minigame + 36);
         if (firstButton != null) {
@@ -329,9 +329,9 @@ internal partial class Module1 {
         if (fourthButton != null) {
             cmw(fourthButton, 1u);
         }
-        highlight = (CClickableImage*)*(int*)((nint)minigame + 60);
-        if (highlight != null) {
-            cck(highlight, 1u);
+        cardBack = (CClickableImage*)*(int*)((nint)minigame + 60);
+        if (cardBack != null) {
+            cck(cardBack, 1u);
         }
         // Twelve card slots from 72 to 116.
         slot = (CMinigame3_4*)((nint)minigame + 72);
@@ -380,11 +380,11 @@ internal partial class Module1 {
     internal static unsafe void dda(CMinigame3_4* minigame, int w, int h) {
         CMinigame3_4* order;
         int index;
-        float highlightScale = cem(*(int*)((nint)minigame + 60));
-        if (highlightScale > 2f) {
-            highlightScale = highlightScale - 0.5f;
+        float backScale = cem(*(int*)((nint)minigame + 60));
+        if (backScale > 2f) {
+            backScale = backScale - 0.5f;
         }
-        ceq(*(int*)((nint)minigame + 60), highlightScale);
+        ceq(*(int*)((nint)minigame + 60), backScale);
         index = 0;
         double width;
         int posX, posY;
@@ -430,39 +430,39 @@ internal partial class Module1 {
         CClickableImage* background = (CClickableImage*)*(int*)((nint)minigame + 32);
         if (background != null) {
             cek(background);
-            delete((void*)background);
+            delete(background);
         }
         firstButton = (CCustomButton*)*(int*)((nint)minigame + 36);
         if (firstButton != null) {
             cgm(firstButton);
-            delete((void*)firstButton);
+            delete(firstButton);
         }
         secondButton = (CCustomButton*)*(int*)((nint)minigame + 40);
         if (secondButton != null) {
             cgm(secondButton);
-            delete((void*)secondButton);
+            delete(secondButton);
         }
         thirdButton = (CCustomButton*)*(int*)((nint)minigame + 44);
         if (thirdButton != null) {
             cgm(thirdButton);
-            delete((void*)thirdButton);
+            delete(thirdButton);
         }
         fourthButton = (CCustomButton*)*(int*)((nint)minigame + 48);
         if (fourthButton != null) {
             cgm(fourthButton);
-            delete((void*)fourthButton);
+            delete(fourthButton);
         }
         firstOverlay = (CClickableImage*)*(int*)((nint)minigame + 60);
         if (firstOverlay != null) {
             cek(firstOverlay);
-            delete((void*)firstOverlay);
+            delete(firstOverlay);
         }
         secondOverlay = (CClickableImage*)*(int*)((nint)minigame + 68);
         if (secondOverlay != null) {
             cek(secondOverlay);
-            delete((void*)secondOverlay);
+            delete(secondOverlay);
         }
-        CClickableImage* result, item, secondChoice, firstChoice;
+        CClickableImage* help, item, secondChoice, firstChoice;
         CClickableImage* intro = (CClickableImage*)*(int*)((nint)minigame + 64);
         if (intro != null) {
             cck(intro, 1u);
@@ -489,9 +489,9 @@ internal partial class Module1 {
             choiceSlot = (CMinigame3_5*)((nint)choiceSlot + 8);
             remaining = remaining - 1u;
         } while (remaining > 0u);
-        result = (CClickableImage*)*(int*)((nint)minigame + 132);
-        if (result != null) {
-            cck(result, 1u);
+        help = (CClickableImage*)*(int*)((nint)minigame + 132);
+        if (help != null) {
+            cck(help, 1u);
         }
         *(int*)((nint)minigame + 24) = 0;
         *(sbyte*)((nint)minigame + 12) = 1;
@@ -609,8 +609,8 @@ internal partial class Module1 {
             cer(*(int*)((currentRound * 2 + *(int*)(currentRound * 4 + (nint)minigame + 140)) * 4 + (nint)minigame + 92), choiceX, (int)(centerY - h * 230 / 850));
             ceq(*(int*)(*(int*)((nint)minigame + 160) * 8 + (nint)minigame + 96), choiceScale);
             round = *(int*)((nint)minigame + 160);
-            int swapped = *(int*)(round * 4 + (nint)minigame + 140) == 0 ? 1 : 0;
-            cer(*(int*)((round * 2 + swapped) * 4 + (nint)minigame + 92), choiceX, (int)(h * 220 / 850 + centerY));
+            int bottomChoice = *(int*)(round * 4 + (nint)minigame + 140) == 0 ? 1 : 0;
+            cer(*(int*)((round * 2 + bottomChoice) * 4 + (nint)minigame + 92), choiceX, (int)(h * 220 / 850 + centerY));
             ceu(*(int*)(*(int*)((nint)minigame + 160) * 4 + (nint)minigame + 72));
             ceu(*(int*)(*(int*)((nint)minigame + 160) * 8 + (nint)minigame + 92));
             ceu(*(int*)(*(int*)((nint)minigame + 160) * 8 + (nint)minigame + 96));
@@ -647,27 +647,27 @@ internal partial class Module1 {
         CClickableImage* background = (CClickableImage*)*(int*)((nint)rewards + 28);
         if (background != null) {
             cek(background);
-            delete((void*)background);
+            delete(background);
         }
         firstButton = (CCustomButton*)*(int*)((nint)rewards + 56);
         if (firstButton != null) {
             cgm(firstButton);
-            delete((void*)firstButton);
+            delete(firstButton);
         }
         secondButton = (CCustomButton*)*(int*)((nint)rewards + 60);
         if (secondButton != null) {
             cgm(secondButton);
-            delete((void*)secondButton);
+            delete(secondButton);
         }
         thirdButton = (CCustomButton*)*(int*)((nint)rewards + 64);
         if (thirdButton != null) {
             cgm(thirdButton);
-            delete((void*)thirdButton);
+            delete(thirdButton);
         }
         fourthButton = (CCustomButton*)*(int*)((nint)rewards + 68);
         if (fourthButton != null) {
             cgm(fourthButton);
-            delete((void*)fourthButton);
+            delete(fourthButton);
         }
         *(int*)((nint)rewards + 24) = 0;
         *(sbyte*)((nint)rewards + 12) = 1;
@@ -781,11 +781,11 @@ internal partial class Module1 {
     internal static unsafe std.di* dfo(CModel* model) {
         return ced(dfn(model));
     }
-    internal static unsafe void dfq(CModel* model, float x, float y, void* font, sbyte* @string) {
+    internal static unsafe void dfq(CModel* model, float x, float y, void* font, sbyte* text) {
         glRasterPos2f(x, y);
         sbyte character;
-        sbyte* cursor = @string;
-        sbyte first = *@string;
+        sbyte* cursor = text;
+        sbyte first = *text;
         // A string whose first byte is 0 draws nothing, though the raster position is still set.
         // Each glutBitmapCharacter advances the raster position.
         if (first != 0) {
@@ -883,12 +883,12 @@ internal partial class Module1 {
         return vector;
     }
     internal static unsafe void dgg(std.ec* vector, CCategory** _Val) {
-        uint end = (uint)(*(int*)((nint)vector + 4));
+        uint last = (uint)(*(int*)((nint)vector + 4));
         int isInside;
         // True only when _Val points into this vector's own range, at or after begin and before
-        // end. Such a source can be moved when dhf grows the storage, so its position is kept as
+        // last. Such a source can be moved when dhf grows the storage, so its position is kept as
         // an index and its address is worked out again after the growth.
-        if (!((nuint)(nint)_Val >= end) && !((uint)(*(int*)vector) > (nuint)(nint)_Val)) {
+        if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vector) > (nuint)(nint)_Val)) {
             isInside = 1;
         } else {
             isInside = 0;
@@ -896,8 +896,8 @@ internal partial class Module1 {
         if ((byte)isInside != 0) {
             // Element index of _Val. For example, _Val 12 bytes past begin gives index 3.
             uint index = (uint)(int)((nint)_Val - *(int*)vector >> 2);
-            // Growth by one happens only when end has reached the capacity word at offset 8.
-            if ((int)end == *(int*)((nint)vector + 8)) {
+            // Growth by one happens only when last has reached the capacity word at offset 8.
+            if ((int)last == *(int*)((nint)vector + 8)) {
                 dhf(vector, 1u);
             }
             // The source address is rebuilt from the saved index and the begin pointer as it is
@@ -905,7 +905,7 @@ internal partial class Module1 {
             dhy((std.ed*)((nint)vector + 12), *(int*)((nint)vector + 4), (int)(index * 4u) + *(int*)vector);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
-            if ((int)end == *(int*)((nint)vector + 8)) {
+            if ((int)last == *(int*)((nint)vector + 8)) {
                 dhf(vector, 1u);
             }
             dhz((std.ed*)((nint)vector + 12), *(int*)((nint)vector + 4), _Val);
@@ -913,24 +913,24 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void dgi(std.di* vector, CAbstractMinigame** _Val) {
-        uint end = (uint)(*(int*)((nint)vector + 4));
+        uint last = (uint)(*(int*)((nint)vector + 4));
         int isInside;
         // Same guard as in dgg: an argument inside this vector's own range is kept as an index
         // while dhg may grow the storage.
-        if (!((nuint)(nint)_Val >= end) && !((uint)(*(int*)vector) > (nuint)(nint)_Val)) {
+        if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vector) > (nuint)(nint)_Val)) {
             isInside = 1;
         } else {
             isInside = 0;
         }
         if ((byte)isInside != 0) {
             uint index = (uint)(int)((nint)_Val - *(int*)vector >> 2);
-            if ((int)end == *(int*)((nint)vector + 8)) {
+            if ((int)last == *(int*)((nint)vector + 8)) {
                 dhg(vector, 1u);
             }
             dia((std.dj*)((nint)vector + 12), *(int*)((nint)vector + 4), (int)(index * 4u) + *(int*)vector);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
-            if ((int)end == *(int*)((nint)vector + 8)) {
+            if ((int)last == *(int*)((nint)vector + 8)) {
                 dhg(vector, 1u);
             }
             dia((std.dj*)((nint)vector + 12), *(int*)((nint)vector + 4), _Val);
