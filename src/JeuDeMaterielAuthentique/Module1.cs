@@ -236,31 +236,31 @@ using System;
             CClickableImage* panelImage;
             CClickableImage* checkImage;
             CClickableImage* titleImage;
-            CCustomButton* answerButton4;
-            CCustomButton* answerButton3;
-            CCustomButton* answerButton2;
-            CCustomButton* answerButton1 = (CCustomButton*)*(int*)((nint)game + 88);
-            if (answerButton1 != null)
+            CCustomButton* startButton;
+            CCustomButton* helpButton;
+            CCustomButton* soundButton;
+            CCustomButton* backButton = (CCustomButton*)*(int*)((nint)game + 88);
+            if (backButton != null)
             {
-                cmw(answerButton1, 1u);
+                cmw(backButton, 1u);
             }
 
-            answerButton2 = (CCustomButton*)*(int*)((nint)game + 92);
-            if (answerButton2 != null)
+            soundButton = (CCustomButton*)*(int*)((nint)game + 92);
+            if (soundButton != null)
             {
-                cmw(answerButton2, 1u);
+                cmw(soundButton, 1u);
             }
 
-            answerButton3 = (CCustomButton*)*(int*)((nint)game + 96);
-            if (answerButton3 != null)
+            helpButton = (CCustomButton*)*(int*)((nint)game + 96);
+            if (helpButton != null)
             {
-                cmw(answerButton3, 1u);
+                cmw(helpButton, 1u);
             }
 
-            answerButton4 = (CCustomButton*)*(int*)((nint)game + 100);
-            if (answerButton4 != null)
+            startButton = (CCustomButton*)*(int*)((nint)game + 100);
+            if (startButton != null)
             {
-                cmw(answerButton4, 1u);
+                cmw(startButton, 1u);
             }
 
             titleImage = (CClickableImage*)*(int*)((nint)game + 48);
@@ -406,20 +406,20 @@ using System;
                 delete(frame);
             }
 
-            CCustomButton* menuButton;
-            CCustomButton* quitButton;
-            quitButton = (CCustomButton*)*(int*)((nint)game + 52);
-            if (quitButton != null)
+            CCustomButton* startButton;
+            CCustomButton* backButton;
+            backButton = (CCustomButton*)*(int*)((nint)game + 52);
+            if (backButton != null)
             {
-                cgm(quitButton);
-                delete(quitButton);
+                cgm(backButton);
+                delete(backButton);
             }
 
-            menuButton = (CCustomButton*)*(int*)((nint)game + 64);
-            if (menuButton != null)
+            startButton = (CCustomButton*)*(int*)((nint)game + 64);
+            if (startButton != null)
             {
-                cgm(menuButton);
-                delete(menuButton);
+                cgm(startButton);
+                delete(startButton);
             }
 
             CCustomButton* helpButton;
@@ -465,34 +465,34 @@ using System;
         }
 
         /// <summary>
-        /// Runs one frame of a fade for img, with alpha at +252 and a frame counter at +256. Alpha
+        /// Runs one frame of a fade for image, with alpha at +252 and a frame counter at +256. Alpha
         /// rises by 0.02 a call until it reaches 1. It then holds at full alpha while the counter
-        /// is at most framesIn, and after that falls by 0.02 a call.
+        /// is at most holdFrames, and after that falls by 0.02 a call.
         /// </summary>
-        internal static unsafe void csy(CMinigame1_8* game, CClickableImage* img, int framesIn)
+        internal static unsafe void csy(CMinigame1_8* game, CClickableImage* image, int holdFrames)
         {
             float raisedAlpha;
             float loweredAlpha;
             int framesShown = *(int*)((nint)game + 256);
-            // The fade-out test comes first. Once the counter passes framesIn, the hold branch is
+            // The fade-out test comes first. Once the counter passes holdFrames, the hold branch is
             // never taken again and the counter stops growing.
-            if (framesShown > framesIn && *(float*)((nint)game + 252) > 0f)
+            if (framesShown > holdFrames && *(float*)((nint)game + 252) > 0f)
             {
                 loweredAlpha = *(float*)((nint)game + 252) - 0.02f;
                 *(float*)((nint)game + 252) = loweredAlpha;
-                ceo(img, loweredAlpha);
-                ceu(img);
+                ceo(image, loweredAlpha);
+                ceu(image);
                 return;
             }
 
-            // Frames are counted only while holding, so framesIn + 1 calls are spent at full
+            // Frames are counted only while holding, so holdFrames + 1 calls are spent at full
             // alpha. From 0, reaching 1 takes about 50 calls, since 50 steps of 0.02 make 1 and
             // float rounding may need one more.
             if (*(float*)((nint)game + 252) >= 1f)
             {
                 *(int*)((nint)game + 256) = framesShown + 1;
-                ceo(img, *(float*)((nint)game + 252));
-                ceu(img);
+                ceo(image, *(float*)((nint)game + 252));
+                ceu(image);
                 return;
             }
 
@@ -501,8 +501,8 @@ using System;
             // or the counter.
             raisedAlpha = *(float*)((nint)game + 252) + 0.02f;
             *(float*)((nint)game + 252) = raisedAlpha;
-            ceo(img, raisedAlpha);
-            ceu(img);
+            ceo(image, raisedAlpha);
+            ceu(image);
         }
 
         /// <summary>
@@ -617,10 +617,10 @@ using System;
         {
             CClickableImage* overlay;
             CClickableImage* panel;
-            CCustomButton* menuButton;
+            CCustomButton* startButton;
             CCustomButton* helpButton;
             CCustomButton* soundButton;
-            CCustomButton* quitButton;
+            CCustomButton* backButton;
             CClickableImage* frame;
             CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 36);
             if (background != null)
@@ -636,11 +636,11 @@ using System;
                 delete(frame);
             }
 
-            quitButton = (CCustomButton*)*(int*)((nint)game + 56);
-            if (quitButton != null)
+            backButton = (CCustomButton*)*(int*)((nint)game + 56);
+            if (backButton != null)
             {
-                cgm(quitButton);
-                delete(quitButton);
+                cgm(backButton);
+                delete(backButton);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 60);
@@ -657,11 +657,11 @@ using System;
                 delete(helpButton);
             }
 
-            menuButton = (CCustomButton*)*(int*)((nint)game + 68);
-            if (menuButton != null)
+            startButton = (CCustomButton*)*(int*)((nint)game + 68);
+            if (startButton != null)
             {
-                cgm(menuButton);
-                delete(menuButton);
+                cgm(startButton);
+                delete(startButton);
             }
 
             panel = (CClickableImage*)*(int*)((nint)game + 44);
@@ -717,12 +717,12 @@ using System;
             }
 
             CCustomButton* soundButton;
-            CCustomButton* quitButton;
-            quitButton = (CCustomButton*)*(int*)((nint)game + 56);
-            if (quitButton != null)
+            CCustomButton* backButton;
+            backButton = (CCustomButton*)*(int*)((nint)game + 56);
+            if (backButton != null)
             {
-                cgm(quitButton);
-                delete(quitButton);
+                cgm(backButton);
+                delete(backButton);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 60);
@@ -732,7 +732,7 @@ using System;
                 delete(soundButton);
             }
 
-            CCustomButton* menuButton;
+            CCustomButton* startButton;
             CCustomButton* helpButton;
             helpButton = (CCustomButton*)*(int*)((nint)game + 64);
             if (helpButton != null)
@@ -741,11 +741,11 @@ using System;
                 delete(helpButton);
             }
 
-            menuButton = (CCustomButton*)*(int*)((nint)game + 68);
-            if (menuButton != null)
+            startButton = (CCustomButton*)*(int*)((nint)game + 68);
+            if (startButton != null)
             {
-                cgm(menuButton);
-                delete(menuButton);
+                cgm(startButton);
+                delete(startButton);
             }
 
             CClickableImage* panel;
@@ -787,32 +787,32 @@ using System;
         /// <summary>
         /// Same fade as csy, with alpha at +624 and the counter at +628.
         /// </summary>
-        internal static unsafe void cuh(CMinigame2_1* game, CClickableImage* img, int framesIn)
+        internal static unsafe void cuh(CMinigame2_1* game, CClickableImage* image, int holdFrames)
         {
             float raisedAlpha;
             float loweredAlpha;
             int framesShown = *(int*)((nint)game + 628);
-            if (framesShown > framesIn && *(float*)((nint)game + 624) > 0f)
+            if (framesShown > holdFrames && *(float*)((nint)game + 624) > 0f)
             {
                 loweredAlpha = *(float*)((nint)game + 624) - 0.02f;
                 *(float*)((nint)game + 624) = loweredAlpha;
-                ceo(img, loweredAlpha);
-                ceu(img);
+                ceo(image, loweredAlpha);
+                ceu(image);
                 return;
             }
 
             if (*(float*)((nint)game + 624) >= 1f)
             {
                 *(int*)((nint)game + 628) = framesShown + 1;
-                ceo(img, *(float*)((nint)game + 624));
-                ceu(img);
+                ceo(image, *(float*)((nint)game + 624));
+                ceu(image);
                 return;
             }
 
             raisedAlpha = *(float*)((nint)game + 624) + 0.02f;
             *(float*)((nint)game + 624) = raisedAlpha;
-            ceo(img, raisedAlpha);
-            ceu(img);
+            ceo(image, raisedAlpha);
+            ceu(image);
         }
 
         /// <summary>
@@ -953,12 +953,12 @@ using System;
             }
 
             CCustomButton* soundButton;
-            CCustomButton* quitButton;
-            quitButton = (CCustomButton*)*(int*)((nint)game + 112);
-            if (quitButton != null)
+            CCustomButton* backButton;
+            backButton = (CCustomButton*)*(int*)((nint)game + 112);
+            if (backButton != null)
             {
-                cgm(quitButton);
-                delete(quitButton);
+                cgm(backButton);
+                delete(backButton);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 116);
@@ -968,7 +968,7 @@ using System;
                 delete(soundButton);
             }
 
-            CCustomButton* menuButton;
+            CCustomButton* startButton;
             CCustomButton* helpButton;
             helpButton = (CCustomButton*)*(int*)((nint)game + 120);
             if (helpButton != null)
@@ -977,11 +977,11 @@ using System;
                 delete(helpButton);
             }
 
-            menuButton = (CCustomButton*)*(int*)((nint)game + 124);
-            if (menuButton != null)
+            startButton = (CCustomButton*)*(int*)((nint)game + 124);
+            if (startButton != null)
             {
-                cgm(menuButton);
-                delete(menuButton);
+                cgm(startButton);
+                delete(startButton);
             }
 
             CClickableImage* panel;
@@ -1206,7 +1206,6 @@ using System;
             cgu(*(int*)((nint)game + 128), w - 58, 52);
             cer(*(int*)((nint)game + 104), centerX, 56);
             ceq(*(int*)((nint)game + 104), 2f);
-            int page;
             switch (*(int*)((nint)game + 76))
             {
             // States 0 and 2 draw the same picture.
@@ -1221,10 +1220,9 @@ using System;
                 ceu(*(int*)((nint)game + 96));
                 ceu(*(int*)((nint)game + 84));
                 ceu(*(int*)((nint)game + 140));
-                page = *(int*)((nint)game + 80);
                 // Only pages 3, 4 and 5 draw text. Any other page shows just the panel and
                 // buttons.
-                switch (page)
+                switch (*(int*)((nint)game + 80))
                 {
                 case 3:
                     // 3553 is GL_TEXTURE_2D. Texturing is turned off so the lines draw in the
