@@ -28,7 +28,7 @@ internal unsafe partial class Module1
     {
         for (int i = 0; i < 5; i++)
         {
-            cgu(*(int*)((byte*)minigame + offsets[i]), i == 0 ? 80 : w + TopRowX[i], 52);
+            CustomButtonSetPosition(*(int*)((byte*)minigame + offsets[i]), i == 0 ? 80 : w + TopRowX[i], 52);
         }
     }
 
@@ -38,7 +38,7 @@ internal unsafe partial class Module1
         {
             if ((shown >> i & 1) != 0)
             {
-                cgw(*(int*)((byte*)minigame + offsets[i]));
+                CustomButtonDraw(*(int*)((byte*)minigame + offsets[i]));
             }
         }
     }
@@ -48,7 +48,7 @@ internal unsafe partial class Module1
     {
         for (int i = 0; i < 5; i++)
         {
-            if ((shown >> i & 1) != 0 && cgt(*(int*)((byte*)minigame + offsets[i]), point))
+            if ((shown >> i & 1) != 0 && CustomButtonHitTest(*(int*)((byte*)minigame + offsets[i]), point))
             {
                 return i;
             }
@@ -59,18 +59,18 @@ internal unsafe partial class Module1
     /// <summary>The hover: the arrow and every button unlit, then the shown one under the point lit, with the hand. True when one is lit.</summary>
     private static bool TopRowHover(void* minigame, int[] offsets, int shown, CPoint point)
     {
-        deu(*(int*)((byte*)minigame + 4), CursorState.Normal);
+        ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
         for (int i = 0; i < 5; i++)
         {
-            cgq(*(int*)((byte*)minigame + offsets[i]), false);
+            CustomButtonSetLit(*(int*)((byte*)minigame + offsets[i]), false);
         }
         int hit = TopRowHit(minigame, offsets, shown, point);
         if (hit == TopRowNone)
         {
             return false;
         }
-        cgq(*(int*)((byte*)minigame + offsets[hit]), true);
-        deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+        CustomButtonSetLit(*(int*)((byte*)minigame + offsets[hit]), true);
+        ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
         return true;
     }
 
@@ -80,7 +80,7 @@ internal unsafe partial class Module1
         glDisable(3553u);
         glColor4f(shade, shade, shade, alpha);
         sbyte* line = Text(text);
-        dfq((CModel*)*(int*)((byte*)minigame + 4), x, y, (void*)font, line);
+        ModelDrawText((CModel*)*(int*)((byte*)minigame + 4), x, y, (void*)font, line);
         delete(line);
         glEnable(3553u);
     }
@@ -88,15 +88,15 @@ internal unsafe partial class Module1
     /// <summary>The end of a play: the points to the reward scene (which hands them to the model) and to the score table, then state 4.</summary>
     private static void MinigameEnd(void* minigame, int state, int scene, int category, int level, int points)
     {
-        dij((CRewardScene*)*(int*)((byte*)minigame + scene), points);
-        dfg((CModel*)*(int*)((byte*)minigame + 4), category, level, points);
+        RewardSceneSetPoints((CRewardScene*)*(int*)((byte*)minigame + scene), points);
+        ModelSetScore((CModel*)*(int*)((byte*)minigame + 4), category, level, points);
         *(int*)((byte*)minigame + state) = 4;
     }
 
     /// <summary>The minigame a controller drives (the model at its +0): the current category's vector at index.</summary>
     private static byte* ControlledMinigame(void* controller, uint index)
     {
-        return (byte*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), index);
+        return (byte*)*(int*)cnz(GetCategoryMinigames(dfn((CModel*)*(int*)controller)), index);
     }
 
     private static int LoadCrosshairs(string name)

@@ -19,7 +19,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// CMinigame1_2::CMinigame1_2: as 1_1, and the first of its seven menus (+84), which lives as
-    /// long as the minigame: its teardown (cog) frees the other six only, its hover (con) reads it.
+    /// long as the minigame: its teardown (Minigame1_2Teardown) frees the other six only, its hover (Minigame1_2OnMouseMove) reads it.
     /// </summary>
     internal static CMinigame1_2* Minigame1_2Construct(CMinigame1_2* minigame, CModel* model)
     {
@@ -28,7 +28,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>CMinigame1_3::CMinigame1_3: as 1_2 (coy frees what cog frees).</summary>
+    /// <summary>CMinigame1_3::CMinigame1_3: as 1_2 (Minigame1_3Teardown frees what Minigame1_2Teardown frees).</summary>
     internal static CMinigame1_3* Minigame1_3Construct(CMinigame1_3* minigame, CModel* model)
     {
         AbstractMinigameConstruct(minigame, model, "minigame1_3.png");
@@ -59,7 +59,7 @@ internal unsafe partial class Module1
 
     // ---- CMinigame1_1, crosshairs: the crosshairs stands on one of ten targets; click it, ten
     // times, as it jumps on; a click elsewhere on the panel is a miss. +28 hits, +32 background,
-    // +36 box, +40 panel, +44 a hit's flash (faded by cnb), +48 back, +52 sound, +56 help, +60
+    // +36 box, +40 panel, +44 a hit's flash (faded by Minigame1_1DrawFade), +48 back, +52 sound, +56 help, +60
     // start/next, +64 fifth, +68 crosshairs, +72 reward scene, +76 the ten targets, +160/+164
     // the fade, +168 misses, +172 help shown.
     private static readonly int[] Game1_1 = { 48, 52, 60, 56, 64, 172, 72, 0, 10 };
@@ -96,8 +96,8 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), hits = *(int*)(g + 28), misses = *(int*)(g + 168);
         if (state == 1 || state == 3)
         {
-            cer(ImageAt(g, 40), w / 2, h / 2 + 40);
-            ceu(ImageAt(g, 40));
+            SetImagePosition(ImageAt(g, 40), w / 2, h / 2 + 40);
+            DrawImage(ImageAt(g, 40));
             if (state == 1)
             {
                 var icon = (CCrosshairsIcon*)*(int*)(g + 68);
@@ -106,8 +106,8 @@ internal unsafe partial class Module1
             }
             if (hits > 0)
             {
-                cer(ImageAt(g, 44), w / 2, 115);
-                cnb(minigame, ImageAt(g, 44), 20);
+                SetImagePosition(ImageAt(g, 44), w / 2, 115);
+                Minigame1_1DrawFade(minigame, ImageAt(g, 44), 20);
             }
             Hw1to4Status(g, w, h, "Hits: " + hits + " of 10. Misses: " + misses + ".", "", "All ten hit. Misses: " + misses + ".");
         }
@@ -154,9 +154,9 @@ internal unsafe partial class Module1
     // fields): seven items, each with its menu; a click on an item (or its menu's title) opens
     // its menu, and the right choice settles the item; a wrong one is a wrong move and clears the
     // menu. +28 wrong moves, +32 background, +36 box, +40 items settled, +44 panel, +48 (1_2) or
-    // +52 (1_3) a wrong move's flash (faded by cok, cpc), +56 back, +60 sound, +64 help, +68
+    // +52 (1_3) a wrong move's flash (faded by Minigame1_2DrawFade, Minigame1_3DrawFade), +56 back, +60 sound, +64 help, +68
     // start/next, +72 fifth, +76 crosshairs (on each item not settled), +80 reward scene, +84 to
-    // +108 the seven menus (in the order of con), +112 settled flags, +120 help shown, +180 the
+    // +108 the seven menus (in the order of Minigame1_2OnMouseMove), +112 settled flags, +120 help shown, +180 the
     // open menu (-1 none), +184 fourteen points: the items (0-6) and their menus' titles (7-13),
     // +300/+304 the fade.
     private static readonly int[] Game1_2 = { 56, 60, 68, 64, 72, 120, 80, 1, 7 };
@@ -248,8 +248,8 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), open = *(int*)(g + 180), wrong = *(int*)(g + 28);
         if (state >= 1 && state <= 3)
         {
-            cer(ImageAt(g, 44), w / 2, h / 2 + 40);
-            ceu(ImageAt(g, 44));
+            SetImagePosition(ImageAt(g, 44), w / 2, h / 2 + 40);
+            DrawImage(ImageAt(g, 44));
             var icon = (CCrosshairsIcon*)*(int*)(g + 76);
             for (int i = 0; i < 7; i++)
             {
@@ -270,14 +270,14 @@ internal unsafe partial class Module1
             }
             if (wrong > 0)
             {
-                cer(ImageAt(g, flash), w / 2, 115);
+                SetImagePosition(ImageAt(g, flash), w / 2, 115);
                 if (game == 0)
                 {
-                    cok((CMinigame1_2*)g, ImageAt(g, flash), 20);
+                    Minigame1_2DrawFade((CMinigame1_2*)g, ImageAt(g, flash), 20);
                 }
                 else
                 {
-                    cpc((CMinigame1_3*)g, ImageAt(g, flash), 20);
+                    Minigame1_3DrawFade((CMinigame1_3*)g, ImageAt(g, flash), 20);
                 }
             }
             Hw1to4Status(g, w, h, *(int*)(g + 40) + " of 7" + Status1_2or3[game][0] + ". Wrong moves: " + wrong + " of 3.", Status1_2or3[game][1], Status1_2or3[game][2]);
@@ -397,7 +397,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < 9; i++)
         {
             *(int*)(g + 100 + 4 * i) = (int)LoadImage(i == 2 || i == Floppy1_4 ? "minigame1_4_disk.png" : "minigame1_4_file.png");
-            cer(ImageAt(g, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
+            SetImagePosition(ImageAt(g, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
             g[152 + i] = 0;
         }
         *(int*)(g + 140) = -1;
@@ -418,21 +418,21 @@ internal unsafe partial class Module1
             Minigame1_4Build(g, w, h);
         }
         HwBeginDraw(g, w, h, Game1_4, 32);
-        cer(ImageAt(g, 44), w / 2, h / 2 + 40);
-        cer(ImageAt(g, 48), w / 2 + 250, h / 2 - 140);
-        cer(ImageAt(g, 52), w / 2 + 250, h / 2 - 80);
+        SetImagePosition(ImageAt(g, 44), w / 2, h / 2 + 40);
+        SetImagePosition(ImageAt(g, 48), w / 2 + 250, h / 2 - 140);
+        SetImagePosition(ImageAt(g, 52), w / 2 + 250, h / 2 - 80);
         for (int offset = 84; offset <= 92; offset += 4)
         {
-            cer(ImageAt(g, offset), w / 2 + 300, h / 2 + 220);
+            SetImagePosition(ImageAt(g, offset), w / 2 + 300, h / 2 + 220);
         }
         int state = *(int*)(g + 24), dragged = *(int*)(g + 140);
         if (state >= 1 && state <= 3)
         {
-            ceu(ImageAt(g, 44));
-            ceu(ImageAt(g, 48));
+            DrawImage(ImageAt(g, 44));
+            DrawImage(ImageAt(g, 48));
             if (g[152 + Floppy1_4] != 0)
             {
-                ceu(ImageAt(g, 52));
+                DrawImage(ImageAt(g, 52));
             }
             CPoint pointer = default;
             if (dragged >= 0)
@@ -441,7 +441,7 @@ internal unsafe partial class Module1
                 pointer.x += *(int*)(g + 144);
                 pointer.y += *(int*)(g + 148);
             }
-            ceu(ImageAt(g, dragged >= 0 && ces(ImageAt(g, 84), pointer) ? 92 : *(int*)(g + 28) > 0 ? 88 : 84));
+            DrawImage(ImageAt(g, dragged >= 0 && ces(ImageAt(g, 84), pointer) ? 92 : *(int*)(g + 28) > 0 ? 88 : 84));
             MinigameText(g, w / 2 + 280, h / 2 + 290, "Trash");
             MinigameText(g, w / 2 + 200, h / 2 - 170, "Floppy drive");
             // The icon dragged comes last, over the others, on its shadow.
@@ -455,10 +455,10 @@ internal unsafe partial class Module1
                 CPoint at = Minigame1_4At(g, k);
                 if (i == 9)
                 {
-                    cer(ImageAt(g, 96), at.x, at.y);
-                    ceu(ImageAt(g, 96));
+                    SetImagePosition(ImageAt(g, 96), at.x, at.y);
+                    DrawImage(ImageAt(g, 96));
                 }
-                ceu(ImageAt(g, 100 + 4 * k));
+                DrawImage(ImageAt(g, 100 + 4 * k));
                 MinigameText(g, at.x - 40, at.y + 52, Icons1_4[k]);
             }
             if (dragged >= 0)
@@ -498,8 +498,8 @@ internal unsafe partial class Module1
         int dragged = *(int*)(g + 140);
         if (g[12] == 0 && dragged >= 0)
         {
-            cer(ImageAt(g, 100 + 4 * dragged), point.x - *(int*)(g + 144), point.y - *(int*)(g + 148));
-            deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+            SetImagePosition(ImageAt(g, 100 + 4 * dragged), point.x - *(int*)(g + 144), point.y - *(int*)(g + 148));
+            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
             return;
         }
         if (HwMove(g, point, Game1_4))
@@ -510,7 +510,7 @@ internal unsafe partial class Module1
         {
             if (g[152 + i] == 0 && ces(ImageAt(g, 100 + 4 * i), point))
             {
-                deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+                ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
             }
         }
     }

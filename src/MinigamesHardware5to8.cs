@@ -31,13 +31,13 @@ internal unsafe partial class Module1
         return 1 << TopRowBack | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound | 1 << TopRowHelp : state != 4 ? 1 << TopRowStart : 0);
     }
 
-    /// <summary>Marks pop in: the scale falls by 0.5 a frame while it is above 2 (as csl does).</summary>
+    /// <summary>Marks pop in: the scale falls by 0.5 a frame while it is above 2 (as Minigame1_7DrawMarks does).</summary>
     private static void HwShrink(int image)
     {
-        float scale = cem(image);
+        float scale = GetImageScale(image);
         if (scale > 2f)
         {
-            ceq(image, scale - 0.5f);
+            SetImageScale(image, scale - 0.5f);
         }
     }
 
@@ -47,7 +47,7 @@ internal unsafe partial class Module1
         byte* g = (byte*)minigame;
         *(int*)(g + 16) = w;
         *(int*)(g + 20) = h;
-        cev(*(int*)(g + background), w, h);
+        DrawImageStretched(*(int*)(g + background), w, h);
         TopRowPlace(g, game, w);
     }
 
@@ -61,14 +61,14 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24);
         if (state == 0)
         {
-            dfr((CModel*)*(int*)(g + 4), w, h);
+            ModelDimScreen((CModel*)*(int*)(g + 4), w, h);
         }
         if (state == 0 || (state == 1 && g[game[HwHelpShown]] != 0))
         {
-            cer(*(int*)(g + box), w / 2 - 9, h / 2 - 120);
-            ceq(*(int*)(g + box), 1f);
-            ceo(*(int*)(g + box), 1f);
-            ceu(*(int*)(g + box));
+            SetImagePosition(*(int*)(g + box), w / 2 - 9, h / 2 - 120);
+            SetImageScale(*(int*)(g + box), 1f);
+            SetImageAlpha(*(int*)(g + box), 1f);
+            DrawImage(*(int*)(g + box));
             // The help leaves out the intro's last line (Press Start).
             for (int i = 0; i < intro.Length - state; i++)
             {
@@ -77,7 +77,7 @@ internal unsafe partial class Module1
         }
         if (state == 4)
         {
-            dik(*(int*)(g + game[HwScene]), game[HwMost]);
+            RewardSceneSetMaxPoints(*(int*)(g + game[HwScene]), game[HwMost]);
             dip(*(int*)(g + game[HwScene]), w, h);
         }
         TopRowDraw(g, game, HwShown(state));
@@ -102,7 +102,7 @@ internal unsafe partial class Module1
         }
         if (state == 4)
         {
-            din(*(int*)(g + game[HwScene]), point);
+            RewardSceneOnMouseMove(*(int*)(g + game[HwScene]), point);
         }
         return state != 1;
     }
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
         int hit = TopRowHit(g, game, HwShown(state), point);
         if (state == 4 && hit == TopRowNone)
         {
-            dim((CRewardScene*)*(int*)(g + game[HwScene]), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(g + game[HwScene]), point);
             return true;
         }
         switch (hit)
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
                 dfp(model);
                 break;
             case TopRowSound:
-                dey(model);
+                ModelToggleMute(model);
                 break;
             case TopRowStart:
                 if (state == 0)
@@ -169,7 +169,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>The build: what cqh frees, the keyboard turned 180 degrees, nothing typed (the letters cleared).</summary>
+    /// <summary>The build: what Minigame1_5Teardown frees, the keyboard turned 180 degrees, nothing typed (the letters cleared).</summary>
     private static void Minigame1_5Build(CMinigame1_5* minigame)
     {
         byte* g = (byte*)minigame;
@@ -226,8 +226,8 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), cx = w / 2, cy = h / 2, typed = *(int*)(g + 116);
         if (state >= 1 && state <= 3)
         {
-            cer(*(int*)(g + 48), cx, cy + 40);
-            ceu(*(int*)(g + 48));
+            SetImagePosition(*(int*)(g + 48), cx, cy + 40);
+            DrawImage(*(int*)(g + 48));
             if (state == 1 && typed < 5)
             {
                 CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(g + 100), cx + (typed - 2) * 60, cy - 110);
@@ -235,8 +235,8 @@ internal unsafe partial class Module1
             }
             for (int i = 0; i < 5; i++)
             {
-                cer(*(int*)(g + 60 + 4 * i), cx + (i - 2) * 60, cy - 110);
-                ceu(*(int*)(g + 60 + 4 * i));
+                SetImagePosition(*(int*)(g + 60 + 4 * i), cx + (i - 2) * 60, cy - 110);
+                DrawImage(*(int*)(g + 60 + 4 * i));
                 if (i < typed)
                 {
                     MinigameText(g, cx + (i - 2) * 60 - 6, cy - 103, ((char)g[120 + i]).ToString());
@@ -246,8 +246,8 @@ internal unsafe partial class Module1
         if (state == 1)
         {
             MinigameText(g, cx - 320, cy - 140, "Type: " + Word1_5);
-            cer(*(int*)(g + 52), cx, cy + 110);
-            ceu(*(int*)(g + 52));
+            SetImagePosition(*(int*)(g + 52), cx, cy + 110);
+            DrawImage(*(int*)(g + 52));
             for (int row = 0; row < 3; row++)
             {
                 for (int i = 0; i < Rows1_5[row].Length; i++)
@@ -256,8 +256,8 @@ internal unsafe partial class Module1
                     MinigameText(g, key.x - 6, key.y + 6, Rows1_5[row][i].ToString());
                 }
             }
-            cgu(*(int*)(g + 56), cx + 240, cy - 110);
-            cgw(*(int*)(g + 56));
+            CustomButtonSetPosition(*(int*)(g + 56), cx + 240, cy - 110);
+            CustomButtonDraw(*(int*)(g + 56));
             MinigameText(g, cx + 222, cy - 104, "Enter");
         }
         if (state == 2 || state == 3)
@@ -268,8 +268,8 @@ internal unsafe partial class Module1
             for (int i = 0; i < 5; i++)
             {
                 int mark = *(int*)(g + (g[120 + i] == Word1_5[i] ? 108 : 112));
-                cer(mark, cx + (i - 2) * 60, cy - 160);
-                ceu(mark);
+                SetImagePosition(mark, cx + (i - 2) * 60, cy - 160);
+                DrawImage(mark);
             }
             MinigameText(g, cx - 150, cy, state == 3 ? "Well done: the word is right." : "Wrong word: " + Minigame1_5Points(minigame) + " of 5 letters right.");
             MinigameText(g, cx - 150, cy + 30, "Press Next.");
@@ -285,15 +285,15 @@ internal unsafe partial class Module1
         {
             return;
         }
-        cgq(*(int*)(g + 56), false);
-        if (cgt(*(int*)(g + 56), point))
+        CustomButtonSetLit(*(int*)(g + 56), false);
+        if (CustomButtonHitTest(*(int*)(g + 56), point))
         {
-            cgq(*(int*)(g + 56), true);
-            deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+            CustomButtonSetLit(*(int*)(g + 56), true);
+            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
         }
         else if (*(int*)(g + 116) < 5 && Minigame1_5KeyAt(minigame, point) != 0)
         {
-            deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
         }
     }
 
@@ -326,11 +326,11 @@ internal unsafe partial class Module1
         {
             return;
         }
-        if (cgt(*(int*)(g + 56), point))
+        if (CustomButtonHitTest(*(int*)(g + 56), point))
         {
             *(int*)(g + 24) = Minigame1_5Points(minigame) == 5 ? 3 : 2;
-            ceq(*(int*)(g + 108), 4f);
-            ceq(*(int*)(g + 112), 4f);
+            SetImageScale(*(int*)(g + 108), 4f);
+            SetImageScale(*(int*)(g + 112), 4f);
             return;
         }
         char letter = Minigame1_5KeyAt(minigame, point);
@@ -373,7 +373,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>The build: what cra frees, nothing read yet, and the steps 0 to 5 in the vector, shuffled (its old buffer freed first).</summary>
+    /// <summary>The build: what Minigame1_6Teardown frees, nothing read yet, and the steps 0 to 5 in the vector, shuffled (its old buffer freed first).</summary>
     private static void Minigame1_6Build(CMinigame1_6* minigame)
     {
         byte* g = (byte*)minigame;
@@ -383,12 +383,12 @@ internal unsafe partial class Module1
         *(int*)(g + 80) = 0;
         *(int*)(g + 84) = 0;
         var order = (std.ff*)(g + 96);
-        crk(order);
+        IntVectorTidy(order);
         for (int step = 0; step < 6; step++)
         {
-            drf(order, &step);
+            IntVectorPushBackCopy(order, &step);
         }
-        crv((int*)*(int*)(g + 96), (int*)*(int*)(g + 100), null);
+        IntRandomShuffle((int*)*(int*)(g + 96), (int*)*(int*)(g + 100), null);
     }
 
     /// <summary>The step shown on line i.</summary>
@@ -428,8 +428,8 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), cx = w / 2, cy = h / 2, read = *(int*)(g + 80);
         if (state >= 1 && state <= 3)
         {
-            cer(*(int*)(g + 44), cx, cy + 40);
-            ceu(*(int*)(g + 44));
+            SetImagePosition(*(int*)(g + 44), cx, cy + 40);
+            DrawImage(*(int*)(g + 44));
             MinigameText(g, cx - 320, cy - 130, "*** STOP: 0x0000001E  A fatal error has occurred.", 1f);
             for (int i = 0; i < 6; i++)
             {
@@ -437,8 +437,8 @@ internal unsafe partial class Module1
                 bool done = Minigame1_6Step(minigame, i) < read;
                 if (done)
                 {
-                    cer(*(int*)(g + 112), cx, cy - 70 + 40 * i);
-                    ceu(*(int*)(g + 112));
+                    SetImagePosition(*(int*)(g + 112), cx, cy - 70 + 40 * i);
+                    DrawImage(*(int*)(g + 112));
                 }
                 MinigameText(g, cx - 260, cy - 64 + 40 * i, Steps1_6[Minigame1_6Step(minigame, i)], done ? 0f : 1f);
             }
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
         int line = Minigame1_6LineAt(minigame, point);
         if (line >= 0 && Minigame1_6Step(minigame, line) >= *(int*)((byte*)minigame + 80))
         {
-            deu((CModel*)*(int*)((byte*)minigame + 4), CursorState.Hand);
+            ModelSetCursor((CModel*)*(int*)((byte*)minigame + 4), CursorState.Hand);
         }
     }
 
@@ -516,7 +516,7 @@ internal unsafe partial class Module1
     // of each, then Next. +40 background, +44 box, +48 title, +56 blue screen, +60 Next, +64
     // question (0 to 7), +68 the fix picked plus one (0: none yet), +72..+84 the four fixes,
     // +88 back, +92 sound, +96 help, +100 start/next, +104 fifth, +108..+136 for each error a
-    // pair: fixed the first time, the second time (csl marks an error fixed both times), +140
+    // pair: fixed the first time, the second time (Minigame1_7DrawMarks marks an error fixed both times), +140
     // reward scene, +144 help shown, +164 mark.
     private static readonly int[] Game1_7 = { 88, 92, 100, 96, 104, 144, 140, 6, 8 };
     private static readonly int[] Order1_7 = { 0, 1, 2, 3, 2, 0, 3, 1 };
@@ -531,7 +531,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>The build: what csd frees, the first question, no fix picked, every pair at 0.</summary>
+    /// <summary>The build: what Minigame1_7Teardown frees, the first question, no fix picked, every pair at 0.</summary>
     private static void Minigame1_7Build(CMinigame1_7* minigame)
     {
         byte* g = (byte*)minigame;
@@ -576,11 +576,11 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), cx = w / 2, cy = h / 2;
         if (state == 1 || state == 3)
         {
-            cer(*(int*)(g + 48), cx, 56);
-            ceq(*(int*)(g + 48), 2f);
-            ceu(*(int*)(g + 48));
-            cer(*(int*)(g + 56), cx, cy - 10);
-            ceu(*(int*)(g + 56));
+            SetImagePosition(*(int*)(g + 48), cx, 56);
+            SetImageScale(*(int*)(g + 48), 2f);
+            DrawImage(*(int*)(g + 48));
+            SetImagePosition(*(int*)(g + 56), cx, cy - 10);
+            DrawImage(*(int*)(g + 56));
             MinigameText(g, cx - 320, cy - 170, "OPERATION FAILED", 1f);
         }
         if (state == 1)
@@ -590,22 +590,22 @@ internal unsafe partial class Module1
             MinigameText(g, cx - 320, cy - 80, "Question " + (question + 1) + " of 8. Click its fix below.", 1f);
             for (int i = 0; i < 4; i++)
             {
-                cer(*(int*)(g + 72 + 4 * i), cx + (2 * i - 3) * 100, cy + 240);
-                ceu(*(int*)(g + 72 + 4 * i));
+                SetImagePosition(*(int*)(g + 72 + 4 * i), cx + (2 * i - 3) * 100, cy + 240);
+                DrawImage(*(int*)(g + 72 + 4 * i));
                 MinigameText(g, cx + (2 * i - 3) * 100 - 60, cy + 246, Fixes1_7[i]);
             }
             if (picked != 0)
             {
                 MinigameText(g, cx - 320, cy - 30, picked - 1 == error ? "Right." : "Wrong: the fix was " + Fixes1_7[error] + ".", 1f);
                 MinigameText(g, cx - 320, cy + 10, "Press Next.", 1f);
-                cgu(*(int*)(g + 60), cx + 280, cy + 150);
-                cgw(*(int*)(g + 60));
+                CustomButtonSetPosition(*(int*)(g + 60), cx + 280, cy + 150);
+                CustomButtonDraw(*(int*)(g + 60));
                 MinigameText(g, cx + 264, cy + 156, "Next");
             }
         }
         if (state == 3)
         {
-            csl(minigame, w, h);
+            Minigame1_7DrawMarks(minigame, w, h);
             MinigameText(g, cx - 320, cy - 120, "Errors fixed: " + Minigame1_7Points(minigame) + " of 8.", 1f);
             MinigameText(g, cx - 320, cy - 80, "A mark for each error fixed both times. Press Next.", 1f);
         }
@@ -620,18 +620,18 @@ internal unsafe partial class Module1
         {
             return;
         }
-        cgq(*(int*)(g + 60), false);
+        CustomButtonSetLit(*(int*)(g + 60), false);
         bool picked = *(int*)(g + 68) != 0;
-        if (picked && cgt(*(int*)(g + 60), point))
+        if (picked && CustomButtonHitTest(*(int*)(g + 60), point))
         {
-            cgq(*(int*)(g + 60), true);
-            deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+            CustomButtonSetLit(*(int*)(g + 60), true);
+            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
         }
         for (int i = 0; i < 4 && !picked; i++)
         {
             if (ces(*(int*)(g + 72 + 4 * i), point))
             {
-                deu((CModel*)*(int*)(g + 4), CursorState.Hand);
+                ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
             }
         }
     }
@@ -650,14 +650,14 @@ internal unsafe partial class Module1
         int question = *(int*)(g + 64), error = Order1_7[question];
         if (*(int*)(g + 68) != 0)
         {
-            if (cgt(*(int*)(g + 60), point))
+            if (CustomButtonHitTest(*(int*)(g + 60), point))
             {
                 *(int*)(g + 64) = question + 1;
                 *(int*)(g + 68) = 0;
                 if (question + 1 == 8)
                 {
                     *(int*)(g + 24) = 3;
-                    ceq(*(int*)(g + 164), 4f);
+                    SetImageScale(*(int*)(g + 164), 4f);
                 }
             }
             return;
@@ -686,10 +686,10 @@ internal unsafe partial class Module1
         Minigame1_7OnMouseUp((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
-    /// <summary>The press goes to csi.</summary>
+    /// <summary>The press goes to Minigame1_7OnMouseDown.</summary>
     internal static void csr(CMinigame1_7Controller* controller, CPoint point)
     {
-        csi((CMinigame1_7*)ControlledMinigame(controller, 6), point);
+        Minigame1_7OnMouseDown((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
     // ---- CMinigame1_8, BSOD file not found: find the folder the blue screen names among ten.
@@ -697,7 +697,7 @@ internal unsafe partial class Module1
     // (drawn at each place not searched), +52 back, +56 sound, +60 help, +64 start/next, +68
     // fifth, +72 crosshairs (on the folder found), +76 the folder of the file, +80 wrong
     // folders, +84 the last wrong one plus one, +88 help shown, +100 reward scene, +104..+183
-    // the ten folders' places, +184..+193 searched, +252/+256 the note's fade (csy).
+    // the ten folders' places, +184..+193 searched, +252/+256 the note's fade (Minigame1_8DrawFade).
     private static readonly int[] Game1_8 = { 52, 56, 64, 60, 68, 88, 100, 7, 3 };
     private static readonly string[] Folders1_8 = { "SYSTEM", "FONTS", "MUSIC", "GAMES", "PHOTOS", "DRIVERS", "TEMP", "BACKUP", "MAIL", "HELP" };
     private static readonly string[] Intro1_8 = { "A blue screen cannot find a file.", "It names the folder the file is in: click that folder.", "Three wrong folders and the file stays lost.", "Press Start." };
@@ -709,7 +709,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>The build: what csu frees, a folder picked at random, nothing searched, no note.</summary>
+    /// <summary>The build: what Minigame1_8Teardown frees, a folder picked at random, nothing searched, no note.</summary>
     private static void Minigame1_8Build(CMinigame1_8* minigame)
     {
         byte* g = (byte*)minigame;
@@ -741,7 +741,7 @@ internal unsafe partial class Module1
     internal static bool csw(CMinigame1_8* minigame, CPoint point, CPoint target)
     {
         int folder = *(int*)((byte*)minigame + 44);
-        return Math.Abs(point.x - target.x) <= cel(folder) / 2 && Math.Abs(point.y - target.y) <= cen(folder) / 2;
+        return Math.Abs(point.x - target.x) <= GetImageWidth(folder) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(folder) / 2;
     }
 
     /// <summary>Three for the first folder, one less for each wrong one; 0 once the file is lost.</summary>
@@ -762,8 +762,8 @@ internal unsafe partial class Module1
         int state = *(int*)(g + 24), cx = w / 2, cy = h / 2, target = *(int*)(g + 76);
         if (state >= 1 && state <= 3)
         {
-            cer(*(int*)(g + 40), cx, cy + 40);
-            ceu(*(int*)(g + 40));
+            SetImagePosition(*(int*)(g + 40), cx, cy + 40);
+            DrawImage(*(int*)(g + 40));
             MinigameText(g, cx - 320, cy - 130, "FILE NOT FOUND: C:\\" + Folders1_8[target] + "\\SETUP.DAT", 1f);
             string status = state == 1 ? "Click the folder that holds it. Wrong folders: " + *(int*)(g + 80) + " of 3." : state == 2 ? "Three wrong folders: the file stays lost. Press Next." : "Found. Press Next.";
             MinigameText(g, cx - 320, cy - 90, status, 1f);
@@ -778,8 +778,8 @@ internal unsafe partial class Module1
                 var place = (CPoint*)(g + 104 + 8 * i);
                 if (g[184 + i] == 0)
                 {
-                    cer(*(int*)(g + 44), place->x, place->y);
-                    ceu(*(int*)(g + 44));
+                    SetImagePosition(*(int*)(g + 44), place->x, place->y);
+                    DrawImage(*(int*)(g + 44));
                 }
                 MinigameText(g, place->x - 40, place->y + 52, Folders1_8[i], 1f);
             }
@@ -788,9 +788,9 @@ internal unsafe partial class Module1
             if (state == 1 && last != 0 && !(*(int*)(g + 256) > 40 && *(float*)(g + 252) <= 0f))
             {
                 var place = (CPoint*)(g + 104 + 8 * (last - 1));
-                cer(*(int*)(g + 36), place->x, place->y);
-                ceq(*(int*)(g + 36), 0.3f);
-                csy(minigame, (CClickableImage*)*(int*)(g + 36), 40);
+                SetImagePosition(*(int*)(g + 36), place->x, place->y);
+                SetImageScale(*(int*)(g + 36), 0.3f);
+                Minigame1_8DrawFade(minigame, (CClickableImage*)*(int*)(g + 36), 40);
                 MinigameText(g, place->x - 30, place->y + 6, "Not here", 0f, *(float*)(g + 252));
             }
         }

@@ -12,7 +12,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// The top-row buttons shown as the first commit's draws show the row: sound only in play
-    /// (state 1), start/next in the states of its mask (bit n for state n; cvk: 0, 2 and 3), the
+    /// (state 1), start/next in the states of its mask (bit n for state n; Minigame2_2Draw: 0, 2 and 3), the
     /// others always.
     /// </summary>
     private static int HwsTopRowShown(int state, int nextStates)
@@ -20,12 +20,12 @@ internal unsafe partial class Module1
         return 1 << TopRowBack | 1 << TopRowHelp | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound : 0) | (nextStates >> state & 1) << TopRowStart;
     }
 
-    /// <summary>The intro card over the dimmed screen (states 0 and 2), placed as in cvk, with its text.</summary>
+    /// <summary>The intro card over the dimmed screen (states 0 and 2), placed as in Minigame2_2Draw, with its text.</summary>
     private static void HwsDrawCard(void* minigame, int card, int w, int h, params string[] lines)
     {
-        dfr(HwsModel(minigame), w, h);
-        cer(ImageAt(minigame, card), w / 2 - 9, h / 2 - 120);
-        ceu(ImageAt(minigame, card));
+        ModelDimScreen(HwsModel(minigame), w, h);
+        SetImagePosition(ImageAt(minigame, card), w / 2 - 9, h / 2 - 120);
+        DrawImage(ImageAt(minigame, card));
         for (int i = 0; i < lines.Length; i++)
         {
             MinigameText(minigame, w / 2 - 250, h / 2 - 210 + i * 22, lines[i]);
@@ -34,7 +34,7 @@ internal unsafe partial class Module1
 
     // CMinigame1_9, the horn. +24 state (0 intro, 1 play, 2 failed, 4 reward scene), +36 background,
     // +40 intro card, +44 panel, +112 the horn; top row +56 back, +60 sound, +68 next, +64 help,
-    // +72 fifth button (not freed by ctm: made once); +76 honks asked, +80 honks made, +84 round,
+    // +72 fifth button (not freed by Minigame1_9Teardown: made once); +76 honks asked, +80 honks made, +84 round,
     // +88 rounds right, +92 reward scene. Three rounds: honk as many times as asked, then Next.
     private static readonly int[] HornTopRow = { 56, 60, 68, 64, 72 };
 
@@ -45,7 +45,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>What ctm frees, the reward scene, and a new game.</summary>
+    /// <summary>What Minigame1_9Teardown frees, the reward scene, and a new game.</summary>
     private static void Minigame1_9Build(CMinigame1_9* minigame)
     {
         HwsInt(minigame, 36) = (int)LoadImage("horn_background.png");
@@ -77,20 +77,20 @@ internal unsafe partial class Module1
         int state = HwsInt(minigame, 24);
         var horn = ImageAt(minigame, 112);
         TopRowPlace(minigame, HornTopRow, w);
-        cer(ImageAt(minigame, 44), w / 2, h / 2 + 30);
-        cer(horn, w / 2, h / 2 + 90);
-        cev(ImageAt(minigame, 36), w, h);
+        SetImagePosition(ImageAt(minigame, 44), w / 2, h / 2 + 30);
+        SetImagePosition(horn, w / 2, h / 2 + 90);
+        DrawImageStretched(ImageAt(minigame, 36), w, h);
         if (state == 4)
         {
-            dik(HwsScene(minigame, 92), 3);
+            RewardSceneSetMaxPoints(HwsScene(minigame, 92), 3);
             dip(HwsScene(minigame, 92), w, h);
         }
         else
         {
-            ceu(ImageAt(minigame, 44));
+            DrawImage(ImageAt(minigame, 44));
             // A honk swells the horn, which settles back over a few frames.
-            ceq(horn, Math.Max(1f, cem(horn) - 0.05f));
-            ceu(horn);
+            SetImageScale(horn, Math.Max(1f, GetImageScale(horn) - 0.05f));
+            DrawImage(horn);
             if (state == 1)
             {
                 MinigameText(minigame, w / 2 - 290, h / 2 - 130, "Round " + (HwsInt(minigame, 84) + 1) + " of 3: honk the horn "
@@ -141,7 +141,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(minigame, HornTopRow, HwsTopRowShown(state, 0b0111), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
-            case 1: dey(HwsModel(minigame)); return;
+            case 1: ModelToggleMute(HwsModel(minigame)); return;
             case 2:
                 if (state == 1)
                 {
@@ -164,28 +164,28 @@ internal unsafe partial class Module1
         {
             HwsInt(minigame, 80)++;
             dfa(HwsModel(minigame));
-            ceq(ImageAt(minigame, 112), 1.25f);
+            SetImageScale(ImageAt(minigame, 112), 1.25f);
         }
         else if (state == 4)
         {
-            dim(HwsScene(minigame, 92), point);
+            RewardSceneOnMouseUp(HwsScene(minigame, 92), point);
         }
     }
 
     private static void Minigame1_9OnMouseMove(CMinigame1_9* minigame, CPoint point)
     {
-        deu(HwsModel(minigame), CursorState.Normal);
+        ModelSetCursor(HwsModel(minigame), CursorState.Normal);
         if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, HornTopRow, TopRowAll, point))
         {
             return;
         }
         if (HwsInt(minigame, 24) == 1 && ces(ImageAt(minigame, 112), point))
         {
-            deu(HwsModel(minigame), CursorState.Hand);
+            ModelSetCursor(HwsModel(minigame), CursorState.Hand);
         }
         else if (HwsInt(minigame, 24) == 4)
         {
-            din(HwsScene(minigame, 92), point);
+            RewardSceneOnMouseMove(HwsScene(minigame, 92), point);
         }
     }
 
@@ -199,11 +199,11 @@ internal unsafe partial class Module1
 
     // CMinigame1_10, the backdoor: the back of the computer, four ports (+72..+84) labelled with
     // the cables' names (CStrings +140..+152, shuffled after each answer). Eight cables are asked
-    // for, each name twice; a click on a port is right when its label is the name (cnt). The pairs
-    // +108/+112 .. +132/+136 hold a name's first and second right answer: both give its mark (cnr).
+    // for, each name twice; a click on a port is right when its label is the name (StringEquals). The pairs
+    // +108/+112 .. +132/+136 hold a name's first and second right answer: both give its mark (Minigame1_10DrawMarks).
     // +24 state (0 intro, 1 play, 2 failed, 3 results, 4 reward scene), +28 cable asked (0..7),
     // +32 right answers, +36 reward scene, +40 background, +44 intro card, +48 title, +56 panel,
-    // +164 mark; top row +88 back, +92 sound, +60 next (cno), +96 help, +100 fifth button.
+    // +164 mark; top row +88 back, +92 sound, +60 next (Minigame1_10OnMouseDown), +96 help, +100 fifth button.
     private static readonly int[] BackdoorTopRow = { 88, 92, 60, 96, 100 };
     private static readonly string[] BackdoorCables = { "Screen", "Keyboard", "Mouse", "Printer" };
 
@@ -259,14 +259,14 @@ internal unsafe partial class Module1
     {
         int asked = HwsInt(minigame, 28), cable = asked % 4;
         sbyte* name = Text(BackdoorCables[cable]);
-        if (port >= 0 && cnt((ATL.at*)((byte*)minigame + 140 + port * 4), name))
+        if (port >= 0 && StringEquals((ATL.at*)((byte*)minigame + 140 + port * 4), name))
         {
             HwsInt(minigame, 32)++;
             HwsInt(minigame, 108 + cable * 8 + asked / 4 * 4) = 1;
-            // A name right twice gets its mark, which lands big and shrinks into place (cnr).
+            // A name right twice gets its mark, which lands big and shrinks into place (Minigame1_10DrawMarks).
             if (asked >= 4 && HwsInt(minigame, 108 + cable * 8) == 1)
             {
-                ceq(ImageAt(minigame, 164), 4f);
+                SetImageScale(ImageAt(minigame, 164), 4f);
             }
         }
         delete(name);
@@ -288,18 +288,18 @@ internal unsafe partial class Module1
         }
         int state = HwsInt(minigame, 24), cx = w / 2, cy = h / 2;
         TopRowPlace(minigame, BackdoorTopRow, w);
-        cer(ImageAt(minigame, 48), cx, 56);
-        ceq(ImageAt(minigame, 48), 2f);
-        cer(ImageAt(minigame, 56), cx, cy + 40);
-        cev(ImageAt(minigame, 40), w, h);
+        SetImagePosition(ImageAt(minigame, 48), cx, 56);
+        SetImageScale(ImageAt(minigame, 48), 2f);
+        SetImagePosition(ImageAt(minigame, 56), cx, cy + 40);
+        DrawImageStretched(ImageAt(minigame, 40), w, h);
         if (state == 4)
         {
-            dik(HwsScene(minigame, 36), 8);
+            RewardSceneSetMaxPoints(HwsScene(minigame, 36), 8);
             dip(HwsScene(minigame, 36), w, h);
         }
         else
         {
-            ceu(ImageAt(minigame, 56));
+            DrawImage(ImageAt(minigame, 56));
             if (state == 3)
             {
                 MinigameText(minigame, cx - 250, cy, "You plugged " + HwsInt(minigame, 32) + " of 8 cables into the right port.");
@@ -309,8 +309,8 @@ internal unsafe partial class Module1
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    cer(ImageAt(minigame, 72 + j * 4), cx - 240 + j * 160, cy + 40);
-                    ceu(ImageAt(minigame, 72 + j * 4));
+                    SetImagePosition(ImageAt(minigame, 72 + j * 4), cx - 240 + j * 160, cy + 40);
+                    DrawImage(ImageAt(minigame, 72 + j * 4));
                     MinigameText(minigame, cx - 280 + j * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + j * 4)));
                 }
                 if (state == 1)
@@ -321,8 +321,8 @@ internal unsafe partial class Module1
             }
             if (state == 1 || state == 3)
             {
-                cnr(minigame, w, h);
-                ceu(ImageAt(minigame, 48));
+                Minigame1_10DrawMarks(minigame, w, h);
+                DrawImage(ImageAt(minigame, 48));
             }
             else if (state == 0)
             {
@@ -347,7 +347,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(minigame, BackdoorTopRow, HwsTopRowShown(state, 0b1111), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
-            case 1: dey(HwsModel(minigame)); return;
+            case 1: ModelToggleMute(HwsModel(minigame)); return;
             case 2:
                 if (state == 1)
                 {
@@ -371,7 +371,7 @@ internal unsafe partial class Module1
         }
         if (state == 4)
         {
-            dim(HwsScene(minigame, 36), point);
+            RewardSceneOnMouseUp(HwsScene(minigame, 36), point);
             return;
         }
         for (int j = 0; j < 4 && state == 1; j++)
@@ -386,36 +386,36 @@ internal unsafe partial class Module1
 
     private static void Minigame1_10OnMouseMove(CMinigame1_10* minigame, CPoint point)
     {
-        deu(HwsModel(minigame), CursorState.Normal);
+        ModelSetCursor(HwsModel(minigame), CursorState.Normal);
         if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, BackdoorTopRow, TopRowAll, point))
         {
             return;
         }
         if (HwsInt(minigame, 24) == 4)
         {
-            din(HwsScene(minigame, 36), point);
+            RewardSceneOnMouseMove(HwsScene(minigame, 36), point);
         }
         for (int j = 0; j < 4 && HwsInt(minigame, 24) == 1; j++)
         {
             if (ces(ImageAt(minigame, 72 + j * 4), point))
             {
-                deu(HwsModel(minigame), CursorState.Hand);
+                ModelSetCursor(HwsModel(minigame), CursorState.Hand);
             }
         }
     }
 
     internal static void cnw(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseMove((CMinigame1_10*)ControlledMinigame(controller, 9), point);
     internal static void cnx(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseUp((CMinigame1_10*)ControlledMinigame(controller, 9), point);
-    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => cno((CMinigame1_10*)ControlledMinigame(controller, 9), point);
+    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseDown((CMinigame1_10*)ControlledMinigame(controller, 9), point);
 
     // CMinigame2_1, the start menu shutdown: a desktop (+44) whose Start button (place 0 of the 58
-    // at +156) opens a start menu (+52, faded in by cuh) of 57 programs (places 1 to 57). One of
+    // at +156) opens a start menu (+52, faded in by Minigame2_1DrawFade) of 57 programs (places 1 to 57). One of
     // them, at a new place each time (+88), is "Shut Down..."; it opens the drop-down menu +84,
     // where "Shut down" turns the computer off: the desktop fades out (state 3), then the reward
     // scene. Any other program or choice is a mistake (+96); the third fails the game (state 2).
     // +24 state, +92 step (0 desktop, 1 start menu, 2 drop-down), +32 background, +36 intro card,
     // +76 crosshairs on the Start button, +80 reward scene; top row +56 back, +60 sound, +68 start,
-    // +64 help, +72 fifth button (not freed by cuc: made once).
+    // +64 help, +72 fifth button (not freed by Minigame2_1Teardown: made once).
     private static readonly int[] StartMenuTopRow = { 56, 60, 68, 64, 72 };
     private static readonly string[] StartMenuChoices = { "Stand by", "Shut down", "Restart", "Log off" };
 
@@ -455,8 +455,8 @@ internal unsafe partial class Module1
     {
         int left = w / 2 - 430, bottom = h / 2 + 300;
         TopRowPlace(minigame, StartMenuTopRow, w);
-        cer(ImageAt(minigame, 44), w / 2, h / 2 + 40);
-        cer(ImageAt(minigame, 52), left + 255, bottom - 229);
+        SetImagePosition(ImageAt(minigame, 44), w / 2, h / 2 + 40);
+        SetImagePosition(ImageAt(minigame, 52), left + 255, bottom - 229);
         SetPoint(minigame, 156, left + 50, bottom);
         for (int i = 1; i < 58; i++)
         {
@@ -482,16 +482,16 @@ internal unsafe partial class Module1
         }
         Minigame2_1Layout(minigame, w, h);
         int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
-        cev(ImageAt(minigame, 32), w, h);
+        DrawImageStretched(ImageAt(minigame, 32), w, h);
         if (state == 4)
         {
-            dik(HwsScene(minigame, 80), 5);
+            RewardSceneSetMaxPoints(HwsScene(minigame, 80), 5);
             dip(HwsScene(minigame, 80), w, h);
         }
         else if (state == 3)
         {
             // Shut down: the desktop fades out, then the reward scene: 5 points less the mistakes.
-            cuh(minigame, ImageAt(minigame, 44), 0);
+            Minigame2_1DrawFade(minigame, ImageAt(minigame, 44), 0);
             if (*(float*)((byte*)minigame + 624) <= 0f)
             {
                 MinigameEnd(minigame, 24, 80, 1, 0, 5 - HwsInt(minigame, 96));
@@ -499,7 +499,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            ceu(ImageAt(minigame, 44));
+            DrawImage(ImageAt(minigame, 44));
             if (step == 0)
             {
                 CrosshairsIconDraw((CCrosshairsIcon*)HwsInt(minigame, 76));
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
             MinigameText(minigame, start.x - 25, start.y + 6, "Start");
             if (step == 1)
             {
-                cuh(minigame, ImageAt(minigame, 52), int.MaxValue);
+                Minigame2_1DrawFade(minigame, ImageAt(minigame, 52), int.MaxValue);
                 int shutDown = HwsInt(minigame, 88);
                 for (int i = 1; i < 58; i++)
                 {
@@ -555,7 +555,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(minigame, StartMenuTopRow, HwsTopRowShown(state, 0b0101), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
-            case 1: dey(HwsModel(minigame)); return;
+            case 1: ModelToggleMute(HwsModel(minigame)); return;
             case 2:
                 if (state == 2)
                 {
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
         }
         if (state == 4)
         {
-            dim(HwsScene(minigame, 80), point);
+            RewardSceneOnMouseUp(HwsScene(minigame, 80), point);
         }
         if (state != 1)
         {
@@ -632,7 +632,7 @@ internal unsafe partial class Module1
     // loses a mark (flags +148..+152, +212 misses). Five wipes end the game (state 3, the marks
     // left; then the reward scene, 2 points and 1 a mark left); five misses fail it (state 2).
     // Page +80: 0 play, 3 to 5 the help pages (texts +24..+72). Top row +112 back, +116 sound,
-    // +124 next, +120 help, +128 fifth button; +84, +140 and +128 are not freed by cuw: made once.
+    // +124 next, +120 help, +128 fifth button; +84, +140 and +128 are not freed by Minigame2_2Teardown: made once.
     private static readonly int[] AfterEffectTopRow = { 112, 116, 124, 120, 128 };
     private static readonly string[] AfterEffectHelp =
     {
@@ -652,7 +652,7 @@ internal unsafe partial class Module1
         return minigame;
     }
 
-    /// <summary>CMinigame2_2's build: what cuw frees and what cvk draws, its help texts, a new game.</summary>
+    /// <summary>CMinigame2_2's build: what Minigame2_2Teardown frees and what Minigame2_2Draw draws, its help texts, a new game.</summary>
     internal static void cuv(CMinigame2_2* minigame)
     {
         HwsInt(minigame, 88) = (int)LoadImage("aftereffect_background.png");
@@ -686,7 +686,7 @@ internal unsafe partial class Module1
         HwsInt(minigame, 204) = 0;
         HwsInt(minigame, 208) = 0;
         HwsInt(minigame, 212) = 0;
-        cer(ImageAt(minigame, 140), HwsInt(minigame, 156), HwsInt(minigame, 160));
+        SetImagePosition(ImageAt(minigame, 140), HwsInt(minigame, 156), HwsInt(minigame, 160));
     }
 
     /// <summary>CMinigame2_2's layout: the screen on the monitor and the spot's six places, three by two on it.</summary>
@@ -696,16 +696,16 @@ internal unsafe partial class Module1
         {
             SetPoint(minigame, 156 + i * 8, w / 2 - 180 + i % 3 * 180, h / 2 - 90 + i / 3 * 180);
         }
-        cer(ImageAt(minigame, 84), w / 2, h / 2);
+        SetImagePosition(ImageAt(minigame, 84), w / 2, h / 2);
         CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
-        cer(ImageAt(minigame, 140), spot.x, spot.y);
+        SetImagePosition(ImageAt(minigame, 140), spot.x, spot.y);
     }
 
     /// <summary>The hit test of a place: the spot's size centred on it.</summary>
     internal static bool cuy(CMinigame2_2* minigame, CPoint point, CPoint target)
     {
         var spot = ImageAt(minigame, 140);
-        return Math.Abs(point.x - target.x) <= cel(spot) / 2 && Math.Abs(point.y - target.y) <= cen(spot) / 2;
+        return Math.Abs(point.x - target.x) <= GetImageWidth(spot) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(spot) / 2;
     }
 
     private static void Minigame2_2OnMouseUp(CMinigame2_2* minigame, CPoint point)
@@ -718,7 +718,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(minigame, AfterEffectTopRow, HwsTopRowShown(state, 0b1101), point))
         {
             case 0: dfp(HwsModel(minigame)); return;
-            case 1: dey(HwsModel(minigame)); return;
+            case 1: ModelToggleMute(HwsModel(minigame)); return;
             case 2:
                 if (state == 3)
                 {
@@ -744,7 +744,7 @@ internal unsafe partial class Module1
         }
         if (state == 4)
         {
-            dim(HwsScene(minigame, 136), point);
+            RewardSceneOnMouseUp(HwsScene(minigame, 136), point);
         }
         else if (state == 1 && HwsInt(minigame, 80) < 3 && ces(ImageAt(minigame, 96), point))
         {
@@ -752,12 +752,12 @@ internal unsafe partial class Module1
             {
                 HwsInt(minigame, 204) = (HwsInt(minigame, 204) + 1 + rand() % 5) % 6;
                 CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
-                cer(ImageAt(minigame, 140), spot.x, spot.y);
+                SetImagePosition(ImageAt(minigame, 140), spot.x, spot.y);
                 if (++HwsInt(minigame, 208) == 5)
                 {
-                    // The marks left land big and shrink into place (cvj).
+                    // The marks left land big and shrink into place (Minigame2_2DrawMarks).
                     HwsInt(minigame, 76) = 3;
-                    ceq(ImageAt(minigame, 144), 4f);
+                    SetImageScale(ImageAt(minigame, 144), 4f);
                 }
             }
             else
@@ -771,7 +771,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => cvi((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseMove((CMinigame2_2*)ControlledMinigame(controller, 1), point);
     internal static void cvo(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseUp((CMinigame2_2*)ControlledMinigame(controller, 1), point);
-    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => cvg((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseDown((CMinigame2_2*)ControlledMinigame(controller, 1), point);
 }

@@ -6,7 +6,7 @@
 // back to the sub menu, +40 sound (drawn in play), +44 help, +48 start/next (drawn in 0, 2, 3),
 // +52 a fifth button that no code gives an action, and +56 the reward scene. The parts a teardown does not free (+52, the titles,
 // some labels) are made once and kept; the reward scene is made new at every build, since its
-// continue button frees its parts (dii).
+// continue button frees its parts (RewardSceneRelease).
 using System;
 
 internal unsafe partial class Module1
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
         TopRowBuild(m, LiesTopRowButtons, true);
         *(int*)(m + 56) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(m + 4));
         // Each play's random order comes from the time.
-        srand((uint)dbn(null));
+        srand((uint)time(null));
         *(m + 12) = 0;
     }
 
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
                 dfp(model);
                 return true;
             case TopRowSound:
-                dey(model);
+                ModelToggleMute(model);
                 return true;
             case TopRowHelp:
                 *(int*)(m + 24) = state == 2 ? 1 : 2;
@@ -127,26 +127,26 @@ internal unsafe partial class Module1
     {
         if (ces(image, point))
         {
-            deu(*(int*)(m + 4), CursorState.Hand);
+            ModelSetCursor(*(int*)(m + 4), CursorState.Hand);
         }
     }
 
     /// <summary>The top row's places and the title at (w/2, 64), as the first commit's draws set them.</summary>
     private static void LiesPlaceTop(byte* m, int title, int w)
     {
-        ceq(title, 2f);
-        cer(title, w / 2, 64);
+        SetImageScale(title, 2f);
+        SetImagePosition(title, w / 2, 64);
         TopRowPlace(m, LiesTopRowButtons, w);
     }
 
     /// <summary>A page over the dimmed screen (intro, help): its picture in the middle, start/next, title.</summary>
     private static void LiesDrawPage(byte* m, int picture, int title, int w, int h)
     {
-        dfr(*(int*)(m + 4), w, h);
-        cer(picture, w / 2, h / 2);
-        ceu(picture);
-        cgw(*(int*)(m + 48));
-        ceu(title);
+        ModelDimScreen(*(int*)(m + 4), w, h);
+        SetImagePosition(picture, w / 2, h / 2);
+        DrawImage(picture);
+        CustomButtonDraw(*(int*)(m + 48));
+        DrawImage(title);
     }
 
     // ---- Shared by 3_1 and 3_2: +60 the stamp on what was missed, +64..+76 the four pictures
@@ -170,7 +170,7 @@ internal unsafe partial class Module1
 
     private static bool LiesStartHit(byte* m, CPoint point)
     {
-        bool hit = cgt(*(int*)(m + 48), point) || ces(*(int*)(m + 80), point);
+        bool hit = CustomButtonHitTest(*(int*)(m + 48), point) || ces(*(int*)(m + 80), point);
         for (int i = 0; i < 4; i++)
         {
             hit |= ces(*(int*)(m + 64 + i * 4), point);
@@ -191,28 +191,28 @@ internal unsafe partial class Module1
                 }
                 break;
             case 3:
-                if (cgt(*(int*)(m + 48), point))
+                if (CustomButtonHitTest(*(int*)(m + 48), point))
                 {
                     MinigameEnd(m, 24, 56, 2, level, LiesCount(m + flags, 8));
                 }
                 break;
             case 4:
-                dim((CRewardScene*)*(int*)(m + 56), point);
+                RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 56), point);
                 break;
         }
     }
 
-    /// <summary>To the results: the stamps pop in, shrinking to scale 2 (dbf, dbw).</summary>
+    /// <summary>To the results: the stamps pop in, shrinking to scale 2 (Minigame3_1DrawResults, Minigame3_2DrawResults).</summary>
     private static void LiesToResults(byte* m)
     {
-        ceq(*(int*)(m + 60), 6f);
+        SetImageScale(*(int*)(m + 60), 6f);
         *(int*)(m + 24) = 3;
     }
 
-    // ---- CMinigame3_1, cursor offset: the eight pictures scroll past (dbg); the copy of the one
+    // ---- CMinigame3_1, cursor offset: the eight pictures scroll past (Minigame3_1Draw); the copy of the one
     // to catch (+420) shows below them; one click a round, on the strip: the right picture is
     // caught (its byte at +168 set), any other is that round lost. Eight rounds (+164 the round,
-    // +176..+204 their random order), then the results (dbf: stamps on the pictures missed), 8
+    // +176..+204 their random order), then the results (Minigame3_1DrawResults: stamps on the pictures missed), 8
     // points at most. +28 the label over the copy, +148 the help text, +152 the title. ----
 
     internal static void day(CMinigame3_1* minigame)
@@ -237,20 +237,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Places what dbg does not: the label, the help's pictures; the stamp's scale, and the strip's
-    /// pictures' scale, as dbg spaces them (w/1358).
+    /// Places what Minigame3_1Draw does not: the label, the help's pictures; the stamp's scale, and the strip's
+    /// pictures' scale, as Minigame3_1Draw spaces them (w/1358).
     /// </summary>
     internal static void dba(CMinigame3_1* minigame, int w, int h)
     {
         var m = (byte*)minigame;
         for (int i = 0; i < 8; i++)
         {
-            ceq(*(int*)(m + 84 + i * 4), w / 1358f);
+            SetImageScale(*(int*)(m + 84 + i * 4), w / 1358f);
         }
-        cer(*(int*)(m + 28), w / 2, h / 2 + 75);
-        cer(*(int*)(m + 80), w / 2, h / 2);
-        cer(*(int*)(m + 148), w / 2, h * 3 / 4);
-        ceq(*(int*)(m + 60), 2f);
+        SetImagePosition(*(int*)(m + 28), w / 2, h / 2 + 75);
+        SetImagePosition(*(int*)(m + 80), w / 2, h / 2);
+        SetImagePosition(*(int*)(m + 148), w / 2, h * 3 / 4);
+        SetImageScale(*(int*)(m + 60), 2f);
     }
 
     private static void Minigame3_1OnMouseUp(byte* m, CPoint point)
@@ -286,15 +286,15 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => dbe((int*)ControlledMinigame(controller, 0), point);
+    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseMove((int*)ControlledMinigame(controller, 0), point);
     internal static void dbl(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseUp(ControlledMinigame(controller, 0), point);
-    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => dbc((int*)ControlledMinigame(controller, 0), point);
+    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseDown((int*)ControlledMinigame(controller, 0), point);
 
     // ---- CMinigame3_2, caps lock off: the eight cards come one by one (+176) to (w/2, h/4)
-    // (+184 3); pressed (dbt, +184 2) a card follows the mouse and is let go on one of the two
+    // (+184 3); pressed (Minigame3_2OnMouseDown, +184 2) a card follows the mouse and is let go on one of the two
     // boxes, +148 "caps lock on" (upper-case cards) or +152 "caps lock off": the box of its kind
     // (+196..+203, 0 the first) sorts it right (its byte at +188 set); let go elsewhere it goes
-    // back. Then the results (dbw), 8 points at most. +28 a label between the boxes, +156 the
+    // back. Then the results (Minigame3_2DrawResults), 8 points at most. +28 a label between the boxes, +156 the
     // caps lock light, +160 the help text, +164 the title. ----
 
     internal static void dbp(CMinigame3_2* minigame)
@@ -315,7 +315,7 @@ internal unsafe partial class Module1
         LiesKeep(m, 28, "3_2_label");
         LiesKeep(m, 160, "3_2_help");
         LiesKeep(m, 164, "3_2_title");
-        cer(*(int*)(m + 28), *(int*)(m + 16) / 2, *(int*)(m + 20) / 2);
+        SetImagePosition(*(int*)(m + 28), *(int*)(m + 16) / 2, *(int*)(m + 20) / 2);
         *(int*)(m + 176) = 0;
         *(int*)(m + 184) = 3;
     }
@@ -329,7 +329,7 @@ internal unsafe partial class Module1
         int state = *(int*)(m + 24), card = *(int*)(m + 84 + *(int*)(m + 176) * 4);
         if (state == 1 && *(int*)(m + 184) == 2)
         {
-            cer(card, point.x, point.y);
+            SetImagePosition(card, point.x, point.y);
         }
         if (TopRowHover(m, LiesTopRowButtons, TopRowAll, point))
         {
@@ -348,7 +348,7 @@ internal unsafe partial class Module1
                 LiesHandOver(m, card, point);
                 break;
             case 4:
-                din(*(int*)(m + 56), point);
+                RewardSceneOnMouseMove(*(int*)(m + 56), point);
                 break;
         }
     }
@@ -385,13 +385,13 @@ internal unsafe partial class Module1
 
     internal static void dca(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseMove(ControlledMinigame(controller, 1), point);
     internal static void dcb(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseUp(ControlledMinigame(controller, 1), point);
-    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => dbt((int*)ControlledMinigame(controller, 1), point);
+    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseDown((int*)ControlledMinigame(controller, 1), point);
 
     // ---- CMinigame3_3, cursor movement: fifteen cards (+64..+120), each of one of three kinds
     // (+196..+252); eight of them (+256..+284) come one by one (+160) to (w/2, h/4) (+152 5);
-    // pressed (dch, +152 3) a card follows the mouse and is let go on one of the three boxes
+    // pressed (Minigame3_3OnMouseDown, +152 3) a card follows the mouse and is let go on one of the three boxes
     // (+124, +128, +132): the box is the answer (+164..+192), right when it is the card's kind
-    // (+156 counts them). Then the results (dck: stamps on the right ones), 8 points at most.
+    // (+156 counts them). Then the results (Minigame3_3DrawResults: stamps on the right ones), 8 points at most.
     // +136 the title, +140 the intro, +144 the help. ----
 
     private static void Minigame3_3Build(byte* m)
@@ -430,9 +430,9 @@ internal unsafe partial class Module1
         if (m[12] != 0)
         {
             Minigame3_3Build(m);
-            ceq(*(int*)(m + 60), 2f);
+            SetImageScale(*(int*)(m + 60), 2f);
         }
-        cev(*(int*)(m + 32), w, h);
+        DrawImageStretched(*(int*)(m + 32), w, h);
         LiesPlaceTop(m, *(int*)(m + 136), w);
         switch (*(int*)(m + 24))
         {
@@ -442,36 +442,36 @@ internal unsafe partial class Module1
             case 1:
                 for (int i = 0; i < 3; i++)
                 {
-                    cer(*(int*)(m + 124 + i * 4), w * (i + 1) / 4, h * 3 / 4);
-                    ceu(*(int*)(m + 124 + i * 4));
+                    SetImagePosition(*(int*)(m + 124 + i * 4), w * (i + 1) / 4, h * 3 / 4);
+                    DrawImage(*(int*)(m + 124 + i * 4));
                 }
                 // The card waits at its place until pressed; then the mouse moves it.
                 if (*(int*)(m + 152) == 5)
                 {
-                    cer(Minigame3_3Card(m), w / 2, h / 4);
+                    SetImagePosition(Minigame3_3Card(m), w / 2, h / 4);
                 }
-                ceu(Minigame3_3Card(m));
-                ceu(*(int*)(m + 136));
-                cgw(*(int*)(m + 36));
-                cgw(*(int*)(m + 40));
-                cgw(*(int*)(m + 44));
+                DrawImage(Minigame3_3Card(m));
+                DrawImage(*(int*)(m + 136));
+                CustomButtonDraw(*(int*)(m + 36));
+                CustomButtonDraw(*(int*)(m + 40));
+                CustomButtonDraw(*(int*)(m + 44));
                 break;
             case 2:
                 LiesDrawPage(m, *(int*)(m + 144), *(int*)(m + 136), w, h);
                 break;
             case 3:
-                cgw(*(int*)(m + 48));
-                dck(minigame, w, h);
-                ceu(*(int*)(m + 136));
+                CustomButtonDraw(*(int*)(m + 48));
+                Minigame3_3DrawResults(minigame, w, h);
+                DrawImage(*(int*)(m + 136));
                 break;
             case 4:
-                dik(*(int*)(m + 56), 8);
+                RewardSceneSetMaxPoints(*(int*)(m + 56), 8);
                 dip(*(int*)(m + 56), w, h);
                 break;
         }
-        cgw(*(int*)(m + 52));
-        cgw(*(int*)(m + 36));
-        cgw(*(int*)(m + 44));
+        CustomButtonDraw(*(int*)(m + 52));
+        CustomButtonDraw(*(int*)(m + 36));
+        CustomButtonDraw(*(int*)(m + 44));
     }
 
     private static void Minigame3_3OnMouseMove(byte* m, CPoint point)
@@ -483,7 +483,7 @@ internal unsafe partial class Module1
         int state = *(int*)(m + 24);
         if (state == 1 && *(int*)(m + 152) == 3)
         {
-            cer(Minigame3_3Card(m), point.x, point.y);
+            SetImagePosition(Minigame3_3Card(m), point.x, point.y);
         }
         if (!TopRowHover(m, LiesTopRowButtons, TopRowAll, point))
         {
@@ -493,7 +493,7 @@ internal unsafe partial class Module1
             }
             else if (state == 4)
             {
-                din(*(int*)(m + 56), point);
+                RewardSceneOnMouseMove(*(int*)(m + 56), point);
             }
         }
     }
@@ -531,26 +531,26 @@ internal unsafe partial class Module1
         {
             return;
         }
-        if ((state == 0 || state == 2) && cgt(*(int*)(m + 48), point))
+        if ((state == 0 || state == 2) && CustomButtonHitTest(*(int*)(m + 48), point))
         {
             *(int*)(m + 24) = 1;
         }
-        else if (state == 3 && cgt(*(int*)(m + 48), point))
+        else if (state == 3 && CustomButtonHitTest(*(int*)(m + 48), point))
         {
             MinigameEnd(m, 24, 56, 2, 2, *(int*)(m + 156));
         }
         else if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 56), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 56), point);
         }
     }
 
     internal static void dco(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseMove(ControlledMinigame(controller, 2), point);
     internal static void dcp(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseUp(ControlledMinigame(controller, 2), point);
-    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => dch((CMinigame3_3*)ControlledMinigame(controller, 2), point);
+    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseDown((CMinigame3_3*)ControlledMinigame(controller, 2), point);
 
     // ---- CMinigame3_4, BSOD never date: a memory game. Twelve faces (+72..+116, the slots 2k
-    // and 2k+1 a pair); eight places (dda's grid) hold four random pairs (+240..+268); +60, the
+    // and 2k+1 a pair); eight places (Minigame3_4DrawCards's grid) hold four random pairs (+240..+268); +60, the
     // card's back, covers a place until its byte (+272..+279) is set. Two cards a try: a pair
     // stays face up, two others turn back at the next click. Eight tries (+288 used, a mark +140
     // for each one left); when all four pairs are found or no try is left, every card shows
@@ -596,9 +596,9 @@ internal unsafe partial class Module1
         if (m[12] != 0)
         {
             Minigame3_4Build(m);
-            ceq(*(int*)(m + 60), 2f);
+            SetImageScale(*(int*)(m + 60), 2f);
         }
-        cev(*(int*)(m + 32), w, h);
+        DrawImageStretched(*(int*)(m + 32), w, h);
         LiesPlaceTop(m, *(int*)(m + 120), w);
         switch (*(int*)(m + 24))
         {
@@ -606,41 +606,41 @@ internal unsafe partial class Module1
                 LiesDrawPage(m, *(int*)(m + 68), *(int*)(m + 120), w, h);
                 break;
             case 1:
-                dda(minigame, w, h);
+                Minigame3_4DrawCards(minigame, w, h);
                 for (int i = *(int*)(m + 288); i < 8; i++)
                 {
-                    cer(*(int*)(m + 140), w / 2 - 105 + i * 30, h - 60);
-                    ceu(*(int*)(m + 140));
+                    SetImagePosition(*(int*)(m + 140), w / 2 - 105 + i * 30, h - 60);
+                    DrawImage(*(int*)(m + 140));
                 }
                 if (*(int*)(m + 296) != 0)
                 {
                     int message = *(int*)(m + 124 + *(int*)(m + 296) * 4);
-                    cer(message, w / 2, (int)(h * 0.46));
-                    ceu(message);
+                    SetImagePosition(message, w / 2, (int)(h * 0.46));
+                    DrawImage(message);
                 }
-                ceu(*(int*)(m + 120));
-                cgw(*(int*)(m + 36));
-                cgw(*(int*)(m + 40));
-                cgw(*(int*)(m + 44));
+                DrawImage(*(int*)(m + 120));
+                CustomButtonDraw(*(int*)(m + 36));
+                CustomButtonDraw(*(int*)(m + 40));
+                CustomButtonDraw(*(int*)(m + 44));
                 break;
             case 2:
                 LiesDrawPage(m, *(int*)(m + 124), *(int*)(m + 120), w, h);
                 break;
             case 3:
-                dda(minigame, w, h);
-                cer(*(int*)(m + 136), w / 2, (int)(h * 0.46));
-                ceu(*(int*)(m + 136));
-                cgw(*(int*)(m + 48));
-                ceu(*(int*)(m + 120));
+                Minigame3_4DrawCards(minigame, w, h);
+                SetImagePosition(*(int*)(m + 136), w / 2, (int)(h * 0.46));
+                DrawImage(*(int*)(m + 136));
+                CustomButtonDraw(*(int*)(m + 48));
+                DrawImage(*(int*)(m + 120));
                 break;
             case 4:
-                dik(*(int*)(m + 56), 8);
+                RewardSceneSetMaxPoints(*(int*)(m + 56), 8);
                 dip(*(int*)(m + 56), w, h);
                 break;
         }
-        cgw(*(int*)(m + 52));
-        cgw(*(int*)(m + 36));
-        cgw(*(int*)(m + 44));
+        CustomButtonDraw(*(int*)(m + 52));
+        CustomButtonDraw(*(int*)(m + 36));
+        CustomButtonDraw(*(int*)(m + 44));
     }
 
     /// <summary>The face-down place under the point, or -1.</summary>
@@ -664,11 +664,11 @@ internal unsafe partial class Module1
         }
         if (*(int*)(m + 24) == 1 && Minigame3_4Place(m, point) >= 0)
         {
-            deu(*(int*)(m + 4), CursorState.Hand);
+            ModelSetCursor(*(int*)(m + 4), CursorState.Hand);
         }
         else if (*(int*)(m + 24) == 4)
         {
-            din(*(int*)(m + 56), point);
+            RewardSceneOnMouseMove(*(int*)(m + 56), point);
         }
     }
 
@@ -679,17 +679,17 @@ internal unsafe partial class Module1
             return;
         }
         int state = *(int*)(m + 24);
-        if ((state == 0 || state == 2) && cgt(*(int*)(m + 48), point))
+        if ((state == 0 || state == 2) && CustomButtonHitTest(*(int*)(m + 48), point))
         {
             *(int*)(m + 24) = 1;
         }
-        else if (state == 3 && cgt(*(int*)(m + 48), point))
+        else if (state == 3 && CustomButtonHitTest(*(int*)(m + 48), point))
         {
             MinigameEnd(m, 24, 56, 2, 3, *(int*)(m + 292) * 2);
         }
         else if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 56), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 56), point);
         }
         else if (state == 1)
         {
@@ -701,7 +701,7 @@ internal unsafe partial class Module1
                 m[272 + *second] = 0;
                 *first = *second = -1;
                 *(int*)(m + 296) = 0;
-                ceq(*(int*)(m + 60), 3f);
+                SetImageScale(*(int*)(m + 60), 3f);
             }
             int place = Minigame3_4Place(m, point);
             if (place < 0)
@@ -740,7 +740,7 @@ internal unsafe partial class Module1
 
     internal static void dde(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseMove(ControlledMinigame(controller, 3), point);
     internal static void ddf(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseUp(ControlledMinigame(controller, 3), point);
-    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => dcx((CMinigame3_4*)ControlledMinigame(controller, 3), point);
+    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseDown((CMinigame3_4*)ControlledMinigame(controller, 3), point);
 
     // ---- CMinigame3_5, Windows sound: five rounds (+160); a round shows what happened (+72 +
     // 4r) and two sounds (+92 + 8r the right one, +96 + 8r another; +140 + 4r puts either on
@@ -769,16 +769,16 @@ internal unsafe partial class Module1
         *(int*)(m + 160) = 0;
     }
 
-    /// <summary>Places the label, and every round's sounds where ddr puts the current round's.</summary>
+    /// <summary>Places the label, and every round's sounds where Minigame3_5Draw puts the current round's.</summary>
     internal static void ddk(CMinigame3_5* minigame, int w, int h)
     {
         var m = (byte*)minigame;
-        cer(*(int*)(m + 28), w / 2, h - 60);
+        SetImagePosition(*(int*)(m + 28), w / 2, h - 60);
         for (int r = 0; r < 5; r++)
         {
             int top = *(int*)(m + 140 + r * 4);
-            cer(*(int*)(m + 92 + (r * 2 + top) * 4), h * 50 / 850 + w / 2, h / 2 - h * 230 / 850);
-            cer(*(int*)(m + 92 + (r * 2 + 1 - top) * 4), h * 50 / 850 + w / 2, h / 2 + h * 220 / 850);
+            SetImagePosition(*(int*)(m + 92 + (r * 2 + top) * 4), h * 50 / 850 + w / 2, h / 2 - h * 230 / 850);
+            SetImagePosition(*(int*)(m + 92 + (r * 2 + 1 - top) * 4), h * 50 / 850 + w / 2, h / 2 + h * 220 / 850);
         }
     }
 
@@ -789,13 +789,13 @@ internal unsafe partial class Module1
         for (int r = 0; r < 5; r++)
         {
             int x = w * (r + 1) / 6, item = *(int*)(m + 72 + r * 4), mark = *(int*)(m + (m[164 + r] != 0 ? 60 : 68));
-            ceq(item, 0.8f);
-            cer(item, x, h / 2);
-            ceu(item);
-            cer(mark, x, h / 2 + 110);
-            ceu(mark);
+            SetImageScale(item, 0.8f);
+            SetImagePosition(item, x, h / 2);
+            DrawImage(item);
+            SetImagePosition(mark, x, h / 2 + 110);
+            DrawImage(mark);
         }
-        ceu(*(int*)(m + 136));
+        DrawImage(*(int*)(m + 136));
     }
 
     private static void Minigame3_5OnMouseUp(byte* m, CPoint point)
@@ -805,7 +805,7 @@ internal unsafe partial class Module1
             return;
         }
         int state = *(int*)(m + 24), round = *(int*)(m + 160);
-        if ((state == 0 || state == 2) && cgt(*(int*)(m + 48), point))
+        if ((state == 0 || state == 2) && CustomButtonHitTest(*(int*)(m + 48), point))
         {
             *(int*)(m + 24) = 1;
         }
@@ -817,18 +817,18 @@ internal unsafe partial class Module1
                 *(int*)(m + 24) = 3;
             }
         }
-        else if (state == 3 && cgt(*(int*)(m + 48), point))
+        else if (state == 3 && CustomButtonHitTest(*(int*)(m + 48), point))
         {
-            dik(*(int*)(m + 56), 5);
+            RewardSceneSetMaxPoints(*(int*)(m + 56), 5);
             MinigameEnd(m, 24, 56, 2, 4, LiesCount(m + 164, 5));
         }
         else if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 56), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 56), point);
         }
     }
 
-    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => ddp((CMinigame3_5*)ControlledMinigame(controller, 4), point);
+    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseMove((CMinigame3_5*)ControlledMinigame(controller, 4), point);
     internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(ControlledMinigame(controller, 4), point);
-    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => ddn((CMinigame3_5*)ControlledMinigame(controller, 4), point);
+    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseDown((CMinigame3_5*)ControlledMinigame(controller, 4), point);
 }

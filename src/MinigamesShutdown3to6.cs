@@ -60,7 +60,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A click on the top row, the same for the four: back leaves for the sub menu (dfp); sound,
-    /// shown while playing, turns the sound off or on (dey); help, while playing, shows the intro
+    /// shown while playing, turns the sound off or on (ModelToggleMute); help, while playing, shows the intro
     /// card again (state 2) and a second click goes back; start, shown in states 0, 2 and 3, starts
     /// or resumes the play, and in state 3 leads on to the reward (the caller gives the points).
     /// The fifth button only lights up, as the hover code has it.
@@ -77,7 +77,7 @@ internal unsafe partial class Module1
                 dfp(model);
                 return TopRowTaken;
             case TopRowSound:
-                dey(model);
+                ModelToggleMute(model);
                 return TopRowTaken;
             case TopRowStart:
                 if (was == 3)
@@ -164,7 +164,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < LedCount; i++)
         {
             SetPoint(m, 168 + i * 8, w / 2 - 225 + i * 50, h / 2);
-            cer(*(int*)(m + 112 + i * 4), w / 2 - 225 + i * 50, h / 2);
+            SetImagePosition(*(int*)(m + 112 + i * 4), w / 2 - 225 + i * 50, h / 2);
         }
     }
 
@@ -186,49 +186,49 @@ internal unsafe partial class Module1
             Minigame2_3Build(minigame);
             Minigame2_3Layout(minigame, w, h);
         }
-        cev(*(int*)(m + 32), w, h);
+        DrawImageStretched(*(int*)(m + 32), w, h);
         TopRowPlace(m, LedTopRow, w);
         int state = *(int*)(m + 24), lit = 0;
         if (state == 4)
         {
-            dik(*(int*)(m + 56), LedPoints);
+            RewardSceneSetMaxPoints(*(int*)(m + 56), LedPoints);
             dip(*(int*)(m + 56), w, h);
         }
         else
         {
-            cer(*(int*)(m + 68), w / 2, h / 2);
-            ceu(*(int*)(m + 68));
+            SetImagePosition(*(int*)(m + 68), w / 2, h / 2);
+            DrawImage(*(int*)(m + 68));
             for (int i = 0; i < LedCount; i++)
             {
                 lit += m[248 + i];
-                ceo(*(int*)(m + 112 + i * 4), m[248 + i] != 0 ? 1f : 0.2f);
-                ceu(*(int*)(m + 112 + i * 4));
+                SetImageAlpha(*(int*)(m + 112 + i * 4), m[248 + i] != 0 ? 1f : 0.2f);
+                DrawImage(*(int*)(m + 112 + i * 4));
             }
             if (state == 1)
             {
                 MinigameText(m, w / 2 - 250, h / 2 + 110, "Switch off every LED. Clicks: " + *(int*)(m + 260) + ", LEDs lit: " + lit);
-                cgw(*(int*)(m + 36));
-                cgw(*(int*)(m + 40));
-                cgw(*(int*)(m + 44));
+                CustomButtonDraw(*(int*)(m + 36));
+                CustomButtonDraw(*(int*)(m + 40));
+                CustomButtonDraw(*(int*)(m + 44));
             }
             else if (state == 3)
             {
                 MinigameText(m, w / 2 - 250, h / 2 + 110, *(int*)(m + 264) > 0 ? "All LEDs are off: the computer shuts down." : "Too many clicks: the computer stays on.");
-                cgw(*(int*)(m + 48));
+                CustomButtonDraw(*(int*)(m + 48));
             }
             else
             {
-                dfr(*(int*)(m + 4), w, h);
-                cer(*(int*)(m + 60), w / 2, h / 2 - 160);
-                ceu(*(int*)(m + 60));
+                ModelDimScreen(*(int*)(m + 4), w, h);
+                SetImagePosition(*(int*)(m + 60), w / 2, h / 2 - 160);
+                DrawImage(*(int*)(m + 60));
                 MinigameText(m, w / 2 - 220, h / 2 - 170, "Switch off all ten LEDs to shut down.");
                 MinigameText(m, w / 2 - 220, h / 2 - 145, "A click flips an LED and its neighbours.");
-                cgw(*(int*)(m + 48));
+                CustomButtonDraw(*(int*)(m + 48));
             }
         }
-        cgw(*(int*)(m + 52));
-        cgw(*(int*)(m + 36));
-        cgw(*(int*)(m + 44));
+        CustomButtonDraw(*(int*)(m + 52));
+        CustomButtonDraw(*(int*)(m + 36));
+        CustomButtonDraw(*(int*)(m + 44));
     }
 
     internal static bool cvu(CMinigame2_3* minigame, CPoint target, CPoint point)
@@ -250,7 +250,7 @@ internal unsafe partial class Module1
         }
         if (*(int*)(m + 24) == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 56), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 56), point);
             return;
         }
         for (int i = 0; i < LedCount && *(int*)(m + 24) == 1; i++)
@@ -274,9 +274,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => cvz((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseMove((CMinigame2_3*)ControlledMinigame(controller, 2), point);
     internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseUp((CMinigame2_3*)ControlledMinigame(controller, 2), point);
-    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => cvw((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseDown((CMinigame2_3*)ControlledMinigame(controller, 2), point);
 
     // ---- CMinigame2_4, update disk ----
     // +24 state, +28 0 while the update runs (window +80), 1 once the disk is out (window +84),
@@ -311,13 +311,13 @@ internal unsafe partial class Module1
     internal static void cwl(CMinigame2_4* minigame, int w, int h)
     {
         byte* m = (byte*)minigame;
-        cer(*(int*)(m + 72), w / 2 - 250, h / 2 + 60);
-        cer(*(int*)(m + 76), w / 2 - 250, h / 2 + 10);
-        cer(*(int*)(m + 88), w / 2 - 250, h / 2 + 150);
-        cer(*(int*)(m + 32), w / 2 + 120, h / 2);
-        cer(*(int*)(m + 80), w / 2 + 120, h / 2 - 10);
-        cer(*(int*)(m + 84), w / 2 + 120, h / 2 - 10);
-        cer(*(int*)(m + 92), w / 2, h / 2 - 60);
+        SetImagePosition(*(int*)(m + 72), w / 2 - 250, h / 2 + 60);
+        SetImagePosition(*(int*)(m + 76), w / 2 - 250, h / 2 + 10);
+        SetImagePosition(*(int*)(m + 88), w / 2 - 250, h / 2 + 150);
+        SetImagePosition(*(int*)(m + 32), w / 2 + 120, h / 2);
+        SetImagePosition(*(int*)(m + 80), w / 2 + 120, h / 2 - 10);
+        SetImagePosition(*(int*)(m + 84), w / 2 + 120, h / 2 - 10);
+        SetImagePosition(*(int*)(m + 92), w / 2, h / 2 - 60);
     }
 
     /// <summary>The result on the window: its line and a mark for each point won out of 5.</summary>
@@ -328,9 +328,9 @@ internal unsafe partial class Module1
         MinigameText(m, w / 2 - 40, h / 2 - 50, points > 0 ? "The computer is off." : "The update restarted it.");
         for (int i = 0; i < UpdatePoints; i++)
         {
-            cer(*(int*)(m + 64), w / 2 + 20 + i * 50, h / 2 + 10);
-            ceo(*(int*)(m + 64), i < points ? 1f : 0.2f);
-            ceu(*(int*)(m + 64));
+            SetImagePosition(*(int*)(m + 64), w / 2 + 20 + i * 50, h / 2 + 10);
+            SetImageAlpha(*(int*)(m + 64), i < points ? 1f : 0.2f);
+            DrawImage(*(int*)(m + 64));
         }
     }
 
@@ -366,29 +366,29 @@ internal unsafe partial class Module1
         {
             return;
         }
-        deu(*(int*)(m + 4), CursorState.Normal);
+        ModelSetCursor(*(int*)(m + 4), CursorState.Normal);
         int[] buttons = { 40, 56, 52, 48, 44 };
         foreach (int button in buttons)
         {
-            cgq(*(int*)(m + button), false);
+            CustomButtonSetLit(*(int*)(m + button), false);
         }
         foreach (int button in buttons)
         {
-            if (cgt(*(int*)(m + button), point))
+            if (CustomButtonHitTest(*(int*)(m + button), point))
             {
-                cgq(*(int*)(m + button), true);
-                deu(*(int*)(m + 4), CursorState.Hand);
+                CustomButtonSetLit(*(int*)(m + button), true);
+                ModelSetCursor(*(int*)(m + 4), CursorState.Hand);
                 return;
             }
         }
         int state = *(int*)(m + 24);
         if (state == 1 && (ces(*(int*)(m + 76), point) || ces(*(int*)(m + 88), point)))
         {
-            deu(*(int*)(m + 4), CursorState.Hand);
+            ModelSetCursor(*(int*)(m + 4), CursorState.Hand);
         }
         else if (state == 4)
         {
-            din(*(int*)(m + 60), point);
+            RewardSceneOnMouseMove(*(int*)(m + 60), point);
         }
     }
 
@@ -411,7 +411,7 @@ internal unsafe partial class Module1
         int state = *(int*)(m + 24);
         if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 60), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 60), point);
         }
         else if (state == 1 && *(int*)(m + 28) == 0 && ces(*(int*)(m + 76), point))
         {
@@ -434,7 +434,7 @@ internal unsafe partial class Module1
 
     internal static void cwx(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseMove((CMinigame2_4*)ControlledMinigame(controller, 3), point);
     internal static void cwy(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseUp((CMinigame2_4*)ControlledMinigame(controller, 3), point);
-    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => cwp((CMinigame2_4*)ControlledMinigame(controller, 3), point);
+    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseDown((CMinigame2_4*)ControlledMinigame(controller, 3), point);
 
     // ---- CMinigame2_5, restart countdown ----
     // +24..+36 the text rows, +40 state, +44 page (0 the restart dialog, 1 the turn-off dialog, 2
@@ -492,9 +492,9 @@ internal unsafe partial class Module1
     {
         byte* m = (byte*)minigame;
         int cx = w / 2, cy = h / 2;
-        cer(*(int*)(m + 104), cx - 220, cy - 10);
-        cer(*(int*)(m + 48), cx - 270, cy - 100);
-        cer(*(int*)(m + 112), cx, cy);
+        SetImagePosition(*(int*)(m + 104), cx - 220, cy - 10);
+        SetImagePosition(*(int*)(m + 48), cx - 270, cy - 100);
+        SetImagePosition(*(int*)(m + 112), cx, cy);
         for (int i = 0; i < 3; i++)
         {
             SetPoint(m, 184 + i * 8, cx - 170 + i * 170, cy + 90);
@@ -532,7 +532,7 @@ internal unsafe partial class Module1
             var spot = *(CPoint*)(m + 208 + i * 8);
             if (cxf(minigame, spot, point))
             {
-                cer(*(int*)(m + 68), spot.x, spot.y - 40);
+                SetImagePosition(*(int*)(m + 68), spot.x, spot.y - 40);
                 *(int*)(m + 116) = *(int*)(m + 68);
             }
         }
@@ -579,7 +579,7 @@ internal unsafe partial class Module1
     private static void RestartEnd(byte* m)
     {
         *(int*)(m + 40) = 3;
-        ceq(*(int*)(m + 108), 5f);
+        SetImageScale(*(int*)(m + 108), 5f);
     }
 
     private static void RestartWrong(byte* m)
@@ -616,7 +616,7 @@ internal unsafe partial class Module1
         int state = *(int*)(m + 40), page = *(int*)(m + 44);
         if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 96), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 96), point);
             return;
         }
         for (int i = 0; i < RestartKeys.Length && state == 1 && page == 0; i++)
@@ -661,9 +661,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => cxp((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseMove((CMinigame2_5*)ControlledMinigame(controller, 4), point);
     internal static void cxw(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseUp((CMinigame2_5*)ControlledMinigame(controller, 4), point);
-    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => cxm((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseDown((CMinigame2_5*)ControlledMinigame(controller, 4), point);
 
     // ---- CMinigame2_6, file search ----
     // +24 state (1 after the teardown: a second play skips the intro), +32 background, +36 file
@@ -716,8 +716,8 @@ internal unsafe partial class Module1
             SetPoint(m, 156 + i * 8, w / 2 - 225 + i % 10 * 50, h / 2 - 95 + i / 10 * 50);
         }
         DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 84), w / 2 - 280, h / 2 - 180);
-        cer(*(int*)(m + 44), w / 2, h / 2 + 10);
-        cer(*(int*)(m + 52), w / 2, h / 2);
+        SetImagePosition(*(int*)(m + 44), w / 2, h / 2 + 10);
+        SetImagePosition(*(int*)(m + 52), w / 2, h / 2);
     }
 
     internal static void Minigame2_6Draw(CMinigame2_6* minigame, int w, int h)
@@ -730,21 +730,21 @@ internal unsafe partial class Module1
             Minigame2_6Build(minigame);
             Minigame2_6Layout(minigame, w, h);
         }
-        cev(*(int*)(m + 32), w, h);
+        DrawImageStretched(*(int*)(m + 32), w, h);
         TopRowPlace(m, SearchTopRow, w);
         int state = *(int*)(m + 24);
         if (state == 4)
         {
-            dik(*(int*)(m + 80), FilePoints);
+            RewardSceneSetMaxPoints(*(int*)(m + 80), FilePoints);
             dip(*(int*)(m + 80), w, h);
         }
         else
         {
-            ceu(*(int*)(m + 44));
+            DrawImage(*(int*)(m + 44));
             for (int i = 0; i < FileCount; i++)
             {
-                cer(*(int*)(m + 36), *(int*)(m + 156 + i * 8), *(int*)(m + 160 + i * 8));
-                ceu(*(int*)(m + 36));
+                SetImagePosition(*(int*)(m + 36), *(int*)(m + 156 + i * 8), *(int*)(m + 160 + i * 8));
+                DrawImage(*(int*)(m + 36));
             }
             if (*(int*)(m + 92) == 3)
             {
@@ -755,33 +755,33 @@ internal unsafe partial class Module1
             DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 84));
             if (state == 1 || state == 3)
             {
-                cyf(minigame, (CClickableImage*)*(int*)(m + 52), 60);
+                Minigame2_6DrawFade(minigame, (CClickableImage*)*(int*)(m + 52), 60);
                 string line = state == 3 ? (*(int*)(m + 104) > 0 ? "Found: the computer shuts down." : "Too many wrong files.")
                     : "Find the program that shuts the computer down. Wrong: " + *(int*)(m + 100);
                 MinigameText(m, w / 2 - 280, h / 2 + 200, line);
             }
             if (state == 1)
             {
-                cgw(*(int*)(m + 56));
-                cgw(*(int*)(m + 60));
-                cgw(*(int*)(m + 64));
+                CustomButtonDraw(*(int*)(m + 56));
+                CustomButtonDraw(*(int*)(m + 60));
+                CustomButtonDraw(*(int*)(m + 64));
             }
             else
             {
                 if (state != 3)
                 {
-                    dfr(*(int*)(m + 4), w, h);
-                    ceo(*(int*)(m + 52), 1f);
-                    ceu(*(int*)(m + 52));
+                    ModelDimScreen(*(int*)(m + 4), w, h);
+                    SetImageAlpha(*(int*)(m + 52), 1f);
+                    DrawImage(*(int*)(m + 52));
                     MinigameText(m, w / 2 - 165, h / 2 - 10, "Find the file that shuts the");
                     MinigameText(m, w / 2 - 165, h / 2 + 15, "computer down, then click it.");
                 }
-                cgw(*(int*)(m + 68));
+                CustomButtonDraw(*(int*)(m + 68));
             }
         }
-        cgw(*(int*)(m + 72));
-        cgw(*(int*)(m + 56));
-        cgw(*(int*)(m + 64));
+        CustomButtonDraw(*(int*)(m + 72));
+        CustomButtonDraw(*(int*)(m + 56));
+        CustomButtonDraw(*(int*)(m + 64));
     }
 
     internal static bool cyd(CMinigame2_6* minigame, CPoint point, CPoint target)
@@ -803,7 +803,7 @@ internal unsafe partial class Module1
         }
         if (*(int*)(m + 24) == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 80), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 80), point);
             return;
         }
         // right: 1 the wanted name or file, 0 a wrong one, -1 neither.

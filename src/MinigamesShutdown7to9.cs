@@ -27,20 +27,20 @@ internal unsafe partial class Module1
             Minigame2_7Build(m);
             Minigame2_7Layout(m, w, h);
         }
-        cev(*(int*)(m + 32), w, h);
+        DrawImageStretched(*(int*)(m + 32), w, h);
         TopRowPlace(m, FormatTopRow, w);
         switch (*(int*)(m + 24))
         {
             case 0:
             case 2:
                 Minigame2_7DrawTiles(m);
-                dfr(model, w, h);
-                cer(*(int*)(m + 60), w / 2, h / 2 - 200);
-                ceu(*(int*)(m + 60));
+                ModelDimScreen(model, w, h);
+                SetImagePosition(*(int*)(m + 60), w / 2, h / 2 - 200);
+                DrawImage(*(int*)(m + 60));
                 MinigameText(m, w / 2 - 210, h / 2 - 225, "Format in progress! Stop it before the countdown ends:");
                 MinigameText(m, w / 2 - 210, h / 2 - 200, "click the numbers from 10 down to 1.");
                 MinigameText(m, w / 2 - 210, h / 2 - 175, "Each wrong number costs one of the 10 points.");
-                cgw(*(int*)(m + 48));
+                CustomButtonDraw(*(int*)(m + 48));
                 break;
             case 1:
                 int frames = *(int*)(m + 244) - 1;
@@ -52,16 +52,16 @@ internal unsafe partial class Module1
                 }
                 Minigame2_7DrawTiles(m);
                 MinigameText(m, w / 2 - 60, 120, "Format in " + (frames + 59) / 60 + " s", font: 8);
-                cgw(*(int*)(m + 40));
+                CustomButtonDraw(*(int*)(m + 40));
                 break;
             case 4:
-                dik(*(int*)(m + 56), 10);
+                RewardSceneSetMaxPoints(*(int*)(m + 56), 10);
                 dip(*(int*)(m + 56), w, h);
                 break;
         }
-        cgw(*(int*)(m + 52));
-        cgw(*(int*)(m + 36));
-        cgw(*(int*)(m + 44));
+        CustomButtonDraw(*(int*)(m + 52));
+        CustomButtonDraw(*(int*)(m + 36));
+        CustomButtonDraw(*(int*)(m + 44));
     }
 
     /// <summary>The tiles not yet clicked (number 10 - i for tile i, at most the next number) with their numbers.</summary>
@@ -72,7 +72,7 @@ internal unsafe partial class Module1
             if (10 - i <= *(int*)(m + 240))
             {
                 int tile = *(int*)(m + 112 + i * 4);
-                ceu(tile);
+                DrawImage(tile);
                 CPoint place = ((CPoint*)(m + 160))[m[252 + i]];
                 MinigameText(m, place.x - 10, place.y + 6, (10 - i).ToString(), font: 8);
             }
@@ -80,9 +80,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// CMinigame2_7's build: what cyu frees (background, buttons, rules card, ten tiles), the reward
+    /// CMinigame2_7's build: what Minigame2_7Teardown frees (background, buttons, rules card, ten tiles), the reward
     /// scene; the next number 10, the countdown, no mistakes, the tiles shuffled over the places.
-    /// The state is left as cyu set it (1: a second play starts at once).
+    /// The state is left as Minigame2_7Teardown set it (1: a second play starts at once).
     /// </summary>
     private static void Minigame2_7Build(byte* m)
     {
@@ -119,7 +119,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 10; i++)
         {
-            cer(*(int*)(m + 112 + i * 4), places[m[252 + i]].x, places[m[252 + i]].y);
+            SetImagePosition(*(int*)(m + 112 + i * 4), places[m[252 + i]].x, places[m[252 + i]].y);
         }
     }
 
@@ -140,7 +140,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// CMinigame2_9's draw. State 0 intro and 2 (the rules again): the after-effects under the
     /// dimmed screen, the rules card and start. State 1: the shutdown dialog with its two menus and
-    /// the after-effects still on (daq). State 3: the screen goes off (dam: in, held 60 frames,
+    /// the after-effects still on (Minigame2_9DrawAfterEffects). State 3: the screen goes off (Minigame2_9DrawFade: in, held 60 frames,
     /// out), then the end with 5 points less one a wrong choice. State 4: the reward scene.
     /// </summary>
     internal static void Minigame2_9Draw(CMinigame2_9* minigame, int w, int h)
@@ -154,46 +154,46 @@ internal unsafe partial class Module1
             Minigame2_9Build(m);
             Minigame2_9Layout(m, w, h);
         }
-        cev(*(int*)(m + 32), w, h);
+        DrawImageStretched(*(int*)(m + 32), w, h);
         TopRowPlace(m, AfterEffectOffTopRow, w);
         switch (*(int*)(m + 24))
         {
             case 0:
             case 2:
-                daq((int*)m, w, h);
-                dfr(model, w, h);
-                ceu(*(int*)(m + 36));
+                Minigame2_9DrawAfterEffects((int*)m, w, h);
+                ModelDimScreen(model, w, h);
+                DrawImage(*(int*)(m + 36));
                 MinigameText(m, w / 2 - 210, h / 2 - 235, "Shut the computer down with its after-effects off:");
                 MinigameText(m, w / 2 - 210, h / 2 - 210, "click the five glowing after-effects away, then choose");
                 MinigameText(m, w / 2 - 210, h / 2 - 185, "Off for After-effects and Shut down for Action.");
                 MinigameText(m, w / 2 - 210, h / 2 - 160, "A wrong choice brings them back and costs one of 5 points.");
-                cgw(*(int*)(m + 72));
+                CustomButtonDraw(*(int*)(m + 72));
                 break;
             case 1:
-                ceu(*(int*)(m + 44));
-                ceu(*(int*)(m + 48));
+                DrawImage(*(int*)(m + 44));
+                DrawImage(*(int*)(m + 48));
                 MinigameText(m, w / 2 - 230, h / 2 - 110, "Shut down the computer, its after-effects off.");
-                daq((int*)m, w, h);
+                Minigame2_9DrawAfterEffects((int*)m, w, h);
                 DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 88));
                 DropDownMenuDraw((CDropDownMenu*)*(int*)(m + 92));
-                cgw(*(int*)(m + 64));
+                CustomButtonDraw(*(int*)(m + 64));
                 break;
             case 3:
-                ceu(*(int*)(m + 44));
-                dam((int*)m, (int*)*(int*)(m + 56), 60);
+                DrawImage(*(int*)(m + 44));
+                Minigame2_9DrawFade((int*)m, (int*)*(int*)(m + 56), 60);
                 if (*(int*)(m + 668) > 60 && *(float*)(m + 664) <= 0f)
                 {
                     MinigameEnd(m, 24, 84, 1, 8, 5 - *(int*)(m + 240));
                 }
                 break;
             case 4:
-                dik(*(int*)(m + 84), 5);
+                RewardSceneSetMaxPoints(*(int*)(m + 84), 5);
                 dip(*(int*)(m + 84), w, h);
                 break;
         }
-        cgw(*(int*)(m + 76));
-        cgw(*(int*)(m + 60));
-        cgw(*(int*)(m + 68));
+        CustomButtonDraw(*(int*)(m + 76));
+        CustomButtonDraw(*(int*)(m + 60));
+        CustomButtonDraw(*(int*)(m + 68));
     }
 
     /// <summary>A drop-down menu 200 pixels wide with its title and items.</summary>
@@ -212,8 +212,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// CMinigame2_9's build: what dai frees (images, buttons, crosshairs, the two menus), the
-    /// reward scene, and the after-effect image at 52 (not freed by dai: made once); the five
+    /// CMinigame2_9's build: what Minigame2_9Teardown frees (images, buttons, crosshairs, the two menus), the
+    /// reward scene, and the after-effect image at 52 (not freed by Minigame2_9Teardown: made once); the five
     /// after-effects on, the menus closed (128, 132), the fade at 0, no wrong choice (240).
     /// </summary>
     private static void Minigame2_9Build(byte* m)
@@ -227,7 +227,7 @@ internal unsafe partial class Module1
         {
             *(int*)(m + 52) = (int)LoadImage("minigame2_9_spot.png");
         }
-        ceq(*(int*)(m + 52), 2f);
+        SetImageScale(*(int*)(m + 52), 2f);
         *(int*)(m + 56) = (int)LoadImage("minigame2_9_screenoff.png");
         TopRowBuild(m, AfterEffectOffTopRow, true);
         *(int*)(m + 80) = LoadCrosshairs("shutdown79_crosshairs.png");
@@ -250,10 +250,10 @@ internal unsafe partial class Module1
     /// </summary>
     private static void Minigame2_9Layout(byte* m, int w, int h)
     {
-        cer(*(int*)(m + 36), w / 2, h / 2 - 200);
-        cer(*(int*)(m + 44), w / 2, 56);
-        ceq(*(int*)(m + 44), 2f);
-        cer(*(int*)(m + 48), w / 2, h / 2 - 60);
+        SetImagePosition(*(int*)(m + 36), w / 2, h / 2 - 200);
+        SetImagePosition(*(int*)(m + 44), w / 2, 56);
+        SetImageScale(*(int*)(m + 44), 2f);
+        SetImagePosition(*(int*)(m + 48), w / 2, h / 2 - 60);
         DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 88), w / 2 - 230, h / 2 - 80);
         DropDownMenuSetPosition((CDropDownMenu*)*(int*)(m + 92), w / 2 + 30, h / 2 - 80);
         var places = (CPoint*)(m + 196);
@@ -263,14 +263,14 @@ internal unsafe partial class Module1
             places[i].y = h / 2 + (i % 2 == 0 ? 150 : 230);
         }
         int screen = *(int*)(m + 56);
-        cer(screen, w / 2, h / 2);
-        ceq(screen, Math.Max((float)w / cel(screen), (float)h / cen(screen)));
+        SetImagePosition(screen, w / 2, h / 2);
+        SetImageScale(screen, Math.Max((float)w / GetImageWidth(screen), (float)h / GetImageHeight(screen)));
     }
     /// <summary>A place is hit within a tile's size around it.</summary>
     internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point)
     {
         int tile = *(int*)((byte*)minigame + 112);
-        return Math.Abs(point.x - target.x) <= cel(tile) / 2 && Math.Abs(point.y - target.y) <= cen(tile) / 2;
+        return Math.Abs(point.x - target.x) <= GetImageWidth(tile) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(tile) / 2;
     }
 
     /// <summary>
@@ -295,7 +295,7 @@ internal unsafe partial class Module1
             case TopRowFifth:
                 return;
             case TopRowSound:
-                dey(model);
+                ModelToggleMute(model);
                 return;
             case TopRowHelp:
                 *(int*)(m + 24) = 2;
@@ -337,13 +337,13 @@ internal unsafe partial class Module1
         }
         else if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 56), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 56), point);
         }
     }
 
-    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => czb((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseMove((CMinigame2_7*)ControlledMinigame(controller, 6), point);
     internal static void czi(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ControlledMinigame(controller, 6), point);
-    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => cyy((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseDown((CMinigame2_7*)ControlledMinigame(controller, 6), point);
 
     // Shared by the three: the top row (MinigameParts.cs) is five buttons at back, back+4 ..
     // back+16 (back, sound, help, start/next, and a fifth), as their hover functions test them.
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// CMinigame2_8's build: its texts (help pages 3 and 4, the line of page 5), images, buttons,
     /// crosshairs and reward scene; five marks, and the power-off and reset buttons on two of its
-    /// six places. The buttons at 84 and 140 and the fifth button are not freed by czm: made once.
+    /// six places. The buttons at 84 and 140 and the fifth button are not freed by Minigame2_8Teardown: made once.
     /// </summary>
     internal static void czl(CMinigame2_8* minigame)
     {
@@ -407,14 +407,14 @@ internal unsafe partial class Module1
             *(int*)(m + 140) = (int)LoadImage("minigame2_8_power.png");
         }
         *(int*)(m + 144) = (int)LoadImage("minigame2_8_mark.png");
-        ceq(*(int*)(m + 144), 2f);
+        SetImageScale(*(int*)(m + 144), 2f);
         *(int*)(m + 148) = 0;
         m[152] = 0;
         Minigame2_8MoveButtons(m);
         m[12] = 0;
     }
 
-    /// <summary>The marks left: those whose byte, 148 to 152, is 0 (czz draws them).</summary>
+    /// <summary>The marks left: those whose byte, 148 to 152, is 0 (Minigame2_8DrawMarks draws them).</summary>
     private static int Minigame2_8Marks(byte* m)
     {
         int marks = 0;
@@ -447,15 +447,15 @@ internal unsafe partial class Module1
             places[i].y = h / 2 + 90;
         }
         CPoint power = places[*(int*)(m + 204)], reset = places[*(int*)(m + 208)];
-        cer(*(int*)(m + 140), power.x, power.y);
-        cer(*(int*)(m + 84), reset.x, reset.y);
+        SetImagePosition(*(int*)(m + 140), power.x, power.y);
+        SetImagePosition(*(int*)(m + 84), reset.x, reset.y);
     }
 
     /// <summary>A place is hit within the power-off button's size around it.</summary>
     internal static bool czo(CMinigame2_8* minigame, CPoint point, CPoint target)
     {
         int button = *(int*)((byte*)minigame + 140);
-        return Math.Abs(point.x - target.x) <= cel(button) / 2 && Math.Abs(point.y - target.y) <= cen(button) / 2;
+        return Math.Abs(point.x - target.x) <= GetImageWidth(button) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(button) / 2;
     }
 
     /// <summary>
@@ -484,7 +484,7 @@ internal unsafe partial class Module1
             case TopRowFifth:
                 return;
             case TopRowSound:
-                dey(model);
+                ModelToggleMute(model);
                 return;
             case TopRowHelp:
                 int page = *(int*)(m + 80);
@@ -534,7 +534,7 @@ internal unsafe partial class Module1
                     last--;
                 }
                 m[last] = 1;
-                ceq(*(int*)(m + 144), 3f);
+                SetImageScale(*(int*)(m + 144), 3f);
                 *(int*)(m + 80) = 5;
                 *(int*)(m + 76) = 3;
                 Minigame2_8MoveButtons(m);
@@ -547,19 +547,19 @@ internal unsafe partial class Module1
         }
         else if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 136), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 136), point);
         }
     }
 
-    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => czy((int*)ControlledMinigame(controller, 7), point);
+    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseMove((int*)ControlledMinigame(controller, 7), point);
     internal static void dae(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ControlledMinigame(controller, 7), point);
-    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => czw((int*)ControlledMinigame(controller, 7), point);
+    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseDown((int*)ControlledMinigame(controller, 7), point);
     /// <summary>A place is hit within the after-effect image's drawn size around it.</summary>
     internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target)
     {
         int image = *(int*)((byte*)minigame + 52);
-        float scale = cem(image);
-        return Math.Abs(point.x - target.x) <= cel(image) * scale / 2 && Math.Abs(point.y - target.y) <= cen(image) * scale / 2;
+        float scale = GetImageScale(image);
+        return Math.Abs(point.x - target.x) <= GetImageWidth(image) * scale / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(image) * scale / 2;
     }
 
     /// <summary>
@@ -587,7 +587,7 @@ internal unsafe partial class Module1
             case TopRowFifth:
                 return;
             case TopRowSound:
-                dey(model);
+                ModelToggleMute(model);
                 return;
             case TopRowHelp:
                 *(int*)(m + 24) = 2;
@@ -637,7 +637,7 @@ internal unsafe partial class Module1
         }
         else if (state == 4)
         {
-            dim((CRewardScene*)*(int*)(m + 84), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 84), point);
         }
     }
 
@@ -659,7 +659,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)menu + 24) = -1;
         *(int*)(m + 682) = 0;
         m[686] = 0;
-        ceq(*(int*)(m + 52), 3f);
+        SetImageScale(*(int*)(m + 52), 3f);
         *(int*)(m + 240) += 1;
         if (*(int*)(m + 240) == 5)
         {

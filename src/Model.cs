@@ -14,20 +14,20 @@ internal unsafe partial class Module1
     internal static CModel* ModelConstruct(CModel* model)
     {
         *(int*)model = (int)GameState.SPLASH_0;
-        dfm(model, CategoryType.Categories_None_4);
-        // Prices of the four rewards, read by des and dev.
+        ModelSetCategory(model, CategoryType.Categories_None_4);
+        // Prices of the four rewards, read by ModelGetRewardPrice and ModelCanAffordReward.
         for (int i = 0; i < 4; i++)
         {
             *(int*)((byte*)model + 56 + i * 4) = 10 * (i + 1);
         }
         *(float*)((byte*)model + 748) = 0f;
         *(int*)((byte*)model + 216) = (int)cej((CClickableImage*)@new(32), Text("points.png"));
-        *(int*)((byte*)model + 240) = (int)diq((CSplash*)@new(28), model);
-        *(int*)((byte*)model + 244) = (int)djl((CTitle*)@new(24), model);
+        *(int*)((byte*)model + 240) = (int)SplashConstruct((CSplash*)@new(28), model);
+        *(int*)((byte*)model + 244) = (int)TitleConstruct((CTitle*)@new(24), model);
         *(int*)((byte*)model + 248) = (int)CreditsConstruct((CCredits*)@new(12), model);
         *(int*)((byte*)model + 252) = (int)MainMenuConstruct((CMainMenu*)@new(52), model);
-        *(int*)((byte*)model + 256) = (int)diw((CSubMenu*)@new(32), model);
-        var categories = dgf((std.ec*)((byte*)model + ModelCategories));
+        *(int*)((byte*)model + 256) = (int)SubMenuConstruct((CSubMenu*)@new(32), model);
+        var categories = CategoryVectorConstruct((std.ec*)((byte*)model + ModelCategories));
         CAbstractMinigame*[][] minigames =
         {
             new[]
@@ -74,9 +74,9 @@ internal unsafe partial class Module1
             foreach (CAbstractMinigame* minigame in minigames[type])
             {
                 CAbstractMinigame* slot = minigame;
-                dgi(ced(category), &slot);
+                MinigameVectorPushBack(GetCategoryMinigames(category), &slot);
             }
-            dgg(categories, &category);
+            CategoryVectorPushBack(categories, &category);
         }
         *(int*)((byte*)model + 752) = MCIWndCreateA(0, 0, 0, Text("music.wav"));
         *(int*)((byte*)model + 756) = MCIWndCreateA(0, 0, 0, Text("sound.wav"));
@@ -145,7 +145,7 @@ internal unsafe partial class Module1
     /// <summary>The current minigame: the category's vector at the type's place.</summary>
     internal static CAbstractMinigame* CurrentMinigame(CModel* model)
     {
-        return (CAbstractMinigame*)*(int*)cnz(dfo(model), MinigameIndex(dga(model)));
+        return (CAbstractMinigame*)*(int*)cnz(ModelGetCurrentMinigames(model), MinigameIndex(ModelGetMinigameType(model)));
     }
 
     /// <summary>Draws the current minigame (game state 5) through its own draw function.</summary>
@@ -156,7 +156,7 @@ internal unsafe partial class Module1
             return;
         }
         void* minigame = CurrentMinigame(model);
-        switch ((int)dga(model))
+        switch ((int)ModelGetMinigameType(model))
         {
             case 0: Minigame1_1Draw((CMinigame1_1*)minigame, w, h); break;
             case 1: Minigame1_2Draw((CMinigame1_2*)minigame, w, h); break;
@@ -169,19 +169,19 @@ internal unsafe partial class Module1
             case 8: Minigame1_9Draw((CMinigame1_9*)minigame, w, h); break;
             case 9: Minigame1_10Draw((CMinigame1_10*)minigame, w, h); break;
             case 11: Minigame2_1Draw((CMinigame2_1*)minigame, w, h); break;
-            case 12: cvk((CMinigame2_2*)minigame, w, h); break;
+            case 12: Minigame2_2Draw((CMinigame2_2*)minigame, w, h); break;
             case 13: Minigame2_3Draw((CMinigame2_3*)minigame, w, h); break;
-            case 14: cwu((CMinigame2_4*)minigame, w, h); break;
-            case 15: cxs((CMinigame2_5*)minigame, w, h); break;
+            case 14: Minigame2_4Draw((CMinigame2_4*)minigame, w, h); break;
+            case 15: Minigame2_5Draw((CMinigame2_5*)minigame, w, h); break;
             case 16: Minigame2_6Draw((CMinigame2_6*)minigame, w, h); break;
             case 17: Minigame2_7Draw((CMinigame2_7*)minigame, w, h); break;
-            case 18: daa((int*)minigame, w, h); break;
+            case 18: Minigame2_8Draw((int*)minigame, w, h); break;
             case 19: Minigame2_9Draw((CMinigame2_9*)minigame, w, h); break;
-            case 20: dbg((int*)minigame, w, h); break;
-            case 21: dbx((CMinigame3_2*)minigame, w, h); break;
+            case 20: Minigame3_1Draw((int*)minigame, w, h); break;
+            case 21: Minigame3_2Draw((CMinigame3_2*)minigame, w, h); break;
             case 22: Minigame3_3Draw((CMinigame3_3*)minigame, w, h); break;
             case 23: Minigame3_4Draw((CMinigame3_4*)minigame, w, h); break;
-            case 24: ddr((CMinigame3_5*)minigame, w, h); break;
+            case 24: Minigame3_5Draw((CMinigame3_5*)minigame, w, h); break;
             case 25: MinigameRewardsDraw((CMinigameRewards*)minigame, w, h); break;
         }
     }
@@ -190,33 +190,33 @@ internal unsafe partial class Module1
     internal static void TeardownCurrentMinigame(CModel* model)
     {
         void* minigame = CurrentMinigame(model);
-        switch ((int)dga(model))
+        switch ((int)ModelGetMinigameType(model))
         {
-            case 0: cmv((CMinigame1_1*)minigame); break;
-            case 1: cog((CMinigame1_2*)minigame); break;
-            case 2: coy((CMinigame1_3*)minigame); break;
-            case 3: cpq((CMinigame1_4*)minigame); break;
-            case 4: cqh((CMinigame1_5*)minigame); break;
-            case 5: cra((CMinigame1_6*)minigame); break;
-            case 6: csd((CMinigame1_7*)minigame); break;
-            case 7: csu((CMinigame1_8*)minigame); break;
-            case 8: ctm((CMinigame1_9*)minigame); break;
-            case 9: cni((CMinigame1_10*)minigame); break;
-            case 11: cuc((CMinigame2_1*)minigame); break;
-            case 12: cuw((CMinigame2_2*)minigame); break;
-            case 13: cvs((CMinigame2_3*)minigame); break;
-            case 14: cwk((CMinigame2_4*)minigame); break;
-            case 15: cxd((CMinigame2_5*)minigame); break;
-            case 16: cya((CMinigame2_6*)minigame); break;
-            case 17: cyu((CMinigame2_7*)minigame); break;
-            case 18: czm((int*)minigame); break;
-            case 19: dai((int*)minigame); break;
-            case 20: daz((int*)minigame); break;
-            case 21: dbq((int*)minigame); break;
-            case 22: dcf((CMinigame3_3*)minigame); break;
-            case 23: dct((CMinigame3_4*)minigame); break;
-            case 24: ddj((CMinigame3_5*)minigame); break;
-            case 25: ddz((CMinigameRewards*)minigame); break;
+            case 0: Minigame1_1Teardown((CMinigame1_1*)minigame); break;
+            case 1: Minigame1_2Teardown((CMinigame1_2*)minigame); break;
+            case 2: Minigame1_3Teardown((CMinigame1_3*)minigame); break;
+            case 3: Minigame1_4Teardown((CMinigame1_4*)minigame); break;
+            case 4: Minigame1_5Teardown((CMinigame1_5*)minigame); break;
+            case 5: Minigame1_6Teardown((CMinigame1_6*)minigame); break;
+            case 6: Minigame1_7Teardown((CMinigame1_7*)minigame); break;
+            case 7: Minigame1_8Teardown((CMinigame1_8*)minigame); break;
+            case 8: Minigame1_9Teardown((CMinigame1_9*)minigame); break;
+            case 9: Minigame1_10Teardown((CMinigame1_10*)minigame); break;
+            case 11: Minigame2_1Teardown((CMinigame2_1*)minigame); break;
+            case 12: Minigame2_2Teardown((CMinigame2_2*)minigame); break;
+            case 13: Minigame2_3Teardown((CMinigame2_3*)minigame); break;
+            case 14: Minigame2_4Teardown((CMinigame2_4*)minigame); break;
+            case 15: Minigame2_5Teardown((CMinigame2_5*)minigame); break;
+            case 16: Minigame2_6Teardown((CMinigame2_6*)minigame); break;
+            case 17: Minigame2_7Teardown((CMinigame2_7*)minigame); break;
+            case 18: Minigame2_8Teardown((int*)minigame); break;
+            case 19: Minigame2_9Teardown((int*)minigame); break;
+            case 20: Minigame3_1Teardown((int*)minigame); break;
+            case 21: Minigame3_2Teardown((int*)minigame); break;
+            case 22: Minigame3_3Teardown((CMinigame3_3*)minigame); break;
+            case 23: Minigame3_4Teardown((CMinigame3_4*)minigame); break;
+            case 24: Minigame3_5Teardown((CMinigame3_5*)minigame); break;
+            case 25: MinigameRewardsTeardown((CMinigameRewards*)minigame); break;
         }
     }
 

@@ -6,35 +6,35 @@ internal unsafe partial class Module1
     /// Hover handler for the main menu. Each of the four category buttons shows its description and
     /// the finger cursor. Anything else, including no button at all, falls to the default.
     /// </summary>
-    internal static unsafe void cmr(CMainMenuController* mainMenuController, CPoint point)
+    internal static unsafe void MainMenuControllerOnMouseDown(CMainMenuController* mainMenuController, CPoint point)
     {
-        switch (cmk(dfu(*(int*)(mainMenuController)), point))
+        switch (cmk(ModelGetMainMenu(*(int*)(mainMenuController)), point))
         {
         case MainMenuHit.BASIC_MATH_0:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
-            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
         case MainMenuHit.ADDITION_1:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
-            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
         case MainMenuHit.THE_TABLE_2:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
-            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
         case MainMenuHit.MULTIPLICATION_3:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
-            deu(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
             break;
         }
 
@@ -42,8 +42,8 @@ internal unsafe partial class Module1
         // category to None and restores the arrow pointer.
         default:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_None_4);
-            deu(*(int*)(mainMenuController), CursorState.POINTER_0);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_None_4);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.POINTER_0);
             break;
         }
         }
@@ -54,9 +54,9 @@ internal unsafe partial class Module1
     /// and put the menu into the restricted state. Multiplication skips that step and starts its
     /// mini-game at the splash screen.
     /// </summary>
-    internal static unsafe void cms(CMainMenuController* mainMenuController, CPoint point)
+    internal static unsafe void MainMenuControllerOnMouseUp(CMainMenuController* mainMenuController, CPoint point)
     {
-        CMainMenu* mainMenu = dfu(*(int*)(mainMenuController));
+        CMainMenu* mainMenu = ModelGetMainMenu(*(int*)(mainMenuController));
         // The hit is taken before cmj runs, so the switch acts on where the point fell in the menu
         // as it was before cmj. cmj itself runs on every click, whether or not anything was hit.
         MainMenuHit buttonHit = cmk(mainMenu, point);
@@ -66,22 +66,22 @@ internal unsafe partial class Module1
         {
         case MainMenuHit.BASIC_MATH_0:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
-            cmh(mainMenu, MainMenuState.RESTRICTED_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
+            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED_1);
             break;
         }
 
         case MainMenuHit.ADDITION_1:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
-            cmh(mainMenu, MainMenuState.RESTRICTED_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
+            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED_1);
             break;
         }
 
         case MainMenuHit.THE_TABLE_2:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
-            cmh(mainMenu, MainMenuState.RESTRICTED_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
+            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED_1);
             break;
         }
 
@@ -89,9 +89,9 @@ internal unsafe partial class Module1
         // directly instead of restricting the menu.
         case MainMenuHit.MULTIPLICATION_3:
         {
-            dfm(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
-            dgb(*(int*)(mainMenuController), MinigameType.MULTIPLICATION_25);
-            dfw(*(int*)(mainMenuController), GameState.MINIGAME_SPLASH_5);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
+            ModelSetMinigameType(*(int*)(mainMenuController), MinigameType.MULTIPLICATION_25);
+            ModelSetGameState(*(int*)(mainMenuController), GameState.MINIGAME_SPLASH_5);
             break;
         }
 
@@ -99,7 +99,7 @@ internal unsafe partial class Module1
         // menu state.
         case MainMenuHit.NONE_4:
         {
-            dfw(*(int*)(mainMenuController), GameState.MAIN_MENU_1);
+            ModelSetGameState(*(int*)(mainMenuController), GameState.MAIN_MENU_1);
             break;
         }
         }
@@ -108,16 +108,16 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees every button, image and crosshairs icon this mini-game holds; a null field is skipped.
     /// The pointers stay in their fields, so this must run only once per set of objects. Afterwards
-    /// the state at +24 becomes 0 and the flag at +12 becomes 1. cne does nothing while that flag
+    /// the state at +24 becomes 0 and the flag at +12 becomes 1. Minigame1_1OnMouseMove does nothing while that flag
     /// is nonzero, which keeps it off the freed buttons.
     /// </summary>
-    internal static unsafe void cmv(CMinigame1_1* minigame)
+    internal static unsafe void Minigame1_1Teardown(CMinigame1_1* minigame)
     {
         CCustomButton* fifthButton = (CCustomButton*)*(int*)((byte*)(minigame) + 64);
 
         if (fifthButton != null)
         {
-            cgm(fifthButton);
+            CustomButtonDestruct(fifthButton);
             delete(fifthButton);
         }
 
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -133,7 +133,7 @@ internal unsafe partial class Module1
 
         if (box != null)
         {
-            cek(box);
+            DestroyClickableImage(box);
             delete(box);
         }
 
@@ -141,7 +141,7 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
             delete(backButton);
         }
 
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
 
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
             delete(soundButton);
         }
 
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
 
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
             delete(helpButton);
         }
 
@@ -165,7 +165,7 @@ internal unsafe partial class Module1
 
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
             delete(startButton);
         }
 
@@ -173,7 +173,7 @@ internal unsafe partial class Module1
 
         if (panel != null)
         {
-            cek(panel);
+            DestroyClickableImage(panel);
             delete(panel);
         }
 
@@ -181,7 +181,7 @@ internal unsafe partial class Module1
 
         if (crosshairsIcon != null)
         {
-            cgh(crosshairsIcon);
+            CrosshairsIconDestruct(crosshairsIcon);
             delete(crosshairsIcon);
         }
 
@@ -189,7 +189,7 @@ internal unsafe partial class Module1
 
         if (flash != null)
         {
-            cek(flash);
+            DestroyClickableImage(flash);
             delete(flash);
         }
 
@@ -202,9 +202,9 @@ internal unsafe partial class Module1
     /// flags = 0 the storage stays allocated for whoever holds it. The same pointer is returned
     /// either way.
     /// </summary>
-    internal static unsafe void* cmw(CCustomButton* customButton, uint flags)
+    internal static unsafe void* DeleteCustomButton(CCustomButton* customButton, uint flags)
     {
-        cgm(customButton);
+        CustomButtonDestruct(customButton);
 
         if ((flags & 1) != 0)
         {
@@ -215,11 +215,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same rule as cmw, for a crosshairs icon: destroy, then free only if bit 0 of flags is set.
+    /// Same rule as DeleteCustomButton, for a crosshairs icon: destroy, then free only if bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void* cmx(CCrosshairsIcon* icon, uint flags)
+    internal static unsafe void* DeleteCrosshairsIcon(CCrosshairsIcon* icon, uint flags)
     {
-        cgh(icon);
+        CrosshairsIconDestruct(icon);
 
         if ((flags & 1) != 0)
         {
@@ -235,7 +235,7 @@ internal unsafe partial class Module1
     /// drops 0.02 per call. Starting from alpha 0 and counter 0 with holdFrames = 30, that is about
     /// 50 calls rising, 31 calls held and about 50 falling.
     /// </summary>
-    internal static unsafe void cnb(CMinigame1_1* minigame, CClickableImage* image, int holdFrames)
+    internal static unsafe void Minigame1_1DrawFade(CMinigame1_1* minigame, CClickableImage* image, int holdFrames)
     {
         int holdCount = *(int*)((byte*)(minigame) + 164);
 
@@ -245,8 +245,8 @@ internal unsafe partial class Module1
         {
             var alpha = *(float*)((byte*)(minigame) + 160) - 0.02f;
             *(float*)((byte*)(minigame) + 160) = alpha;
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
         else if (*(float*)((byte*)(minigame) + 160) >= 1.0f)
         {
@@ -255,15 +255,15 @@ internal unsafe partial class Module1
             // hold over is taken by the branch above. The check uses >= rather than == because 0.02
             // is not exact in binary floating point, so the running sum can pass 1.0 without
             // landing on it.
-            ceo(image, *(float*)((byte*)(minigame) + 160));
-            ceu(image);
+            SetImageAlpha(image, *(float*)((byte*)(minigame) + 160));
+            DrawImage(image);
         }
         else
         {
             var alpha = *(float*)((byte*)(minigame) + 160) + 0.02f;
             *(float*)((byte*)(minigame) + 160) = alpha;
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
     }
 
@@ -273,46 +273,46 @@ internal unsafe partial class Module1
     /// +64, +60, +56, +52 and the first hit wins, so this order decides which button lights up
     /// where they overlap.
     /// </summary>
-    internal static unsafe void cne(CMinigame1_1* minigame, CPoint point)
+    internal static unsafe void Minigame1_1OnMouseMove(CMinigame1_1* minigame, CPoint point)
     {
         if (*(byte*)((byte*)(minigame) + 12) == 0)
         {
-            cgq(*(int*)((byte*)(minigame) + 48), false);
-            cgq(*(int*)((byte*)(minigame) + 60), false);
-            cgq(*(int*)((byte*)(minigame) + 52), false);
-            cgq(*(int*)((byte*)(minigame) + 56), false);
-            cgq(*(int*)((byte*)(minigame) + 64), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 48), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 52), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), false);
 
-            if (cgt(*(int*)((byte*)(minigame) + 48), point))
+            if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 48), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 48), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 48), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 64), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 64), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 64), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 60), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 60), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 56), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 56), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 56), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 52), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 52), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 52), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 52), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
             else
             {
                 // No button was hit. In states 1 and 2 the ten points at +76 are tested, 8 bytes
                 // each, filling +76 to +155 just below the fade fields at +160 and +164. In state
-                // 4 din gets the point and the cursor stays the arrow. Any other state only sets
+                // 4 RewardSceneOnMouseMove gets the point and the cursor stays the arrow. Any other state only sets
                 // the arrow.
                 bool isTargetHit = false;
                 int state = *(int*)((byte*)(minigame) + 24);
@@ -336,18 +336,18 @@ internal unsafe partial class Module1
 
                 case 4:
                 {
-                    din(*(int*)((byte*)(minigame) + 72), point);
+                    RewardSceneOnMouseMove(*(int*)((byte*)(minigame) + 72), point);
                     break;
                 }
                 }
 
                 if (isTargetHit == true)
                 {
-                    deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                    ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                 }
                 else
                 {
-                    deu(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
+                    ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
                 }
             }
         }
@@ -355,16 +355,16 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Frees this mini-game's images and buttons, then sets the same state 0 and flag 1 as the
-    /// other teardowns. Buttons go through cmw with 1, which destroys and frees them. Images go
-    /// through cck with the same flag.
+    /// other teardowns. Buttons go through DeleteCustomButton with 1, which destroys and frees them. Images go
+    /// through DeleteClickableImage with the same flag.
     /// </summary>
-    internal static unsafe void cni(CMinigame1_10* minigame)
+    internal static unsafe void Minigame1_10Teardown(CMinigame1_10* minigame)
     {
         CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 40);
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -372,7 +372,7 @@ internal unsafe partial class Module1
 
         if (introCard != null)
         {
-            cek(introCard);
+            DestroyClickableImage(introCard);
             delete(introCard);
         }
 
@@ -380,84 +380,84 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cmw(backButton, 1);
+            DeleteCustomButton(backButton, 1);
         }
 
         CCustomButton* soundButton = (CCustomButton*)*(int*)((byte*)(minigame) + 92);
 
         if (soundButton != null)
         {
-            cmw(soundButton, 1);
+            DeleteCustomButton(soundButton, 1);
         }
 
         CCustomButton* helpButton = (CCustomButton*)*(int*)((byte*)(minigame) + 96);
 
         if (helpButton != null)
         {
-            cmw(helpButton, 1);
+            DeleteCustomButton(helpButton, 1);
         }
 
         CCustomButton* fifthButton = (CCustomButton*)*(int*)((byte*)(minigame) + 100);
 
         if (fifthButton != null)
         {
-            cmw(fifthButton, 1);
+            DeleteCustomButton(fifthButton, 1);
         }
 
         CClickableImage* title = (CClickableImage*)*(int*)((byte*)(minigame) + 48);
 
         if (title != null)
         {
-            cck(title, 1);
+            DeleteClickableImage(title, 1);
         }
 
         CClickableImage* mark = (CClickableImage*)*(int*)((byte*)(minigame) + 164);
 
         if (mark != null)
         {
-            cck(mark, 1);
+            DeleteClickableImage(mark, 1);
         }
 
         CClickableImage* panel = (CClickableImage*)*(int*)((byte*)(minigame) + 56);
 
         if (panel != null)
         {
-            cck(panel, 1);
+            DeleteClickableImage(panel, 1);
         }
 
         CCustomButton* nextButton = (CCustomButton*)*(int*)((byte*)(minigame) + 60);
 
         if (nextButton != null)
         {
-            cmw(nextButton, 1);
+            DeleteCustomButton(nextButton, 1);
         }
 
         CClickableImage* fourthPort = (CClickableImage*)*(int*)((byte*)(minigame) + 84);
 
         if (fourthPort != null)
         {
-            cck(fourthPort, 1);
+            DeleteClickableImage(fourthPort, 1);
         }
 
         CClickableImage* firstPort = (CClickableImage*)*(int*)((byte*)(minigame) + 72);
 
         if (firstPort != null)
         {
-            cck(firstPort, 1);
+            DeleteClickableImage(firstPort, 1);
         }
 
         CClickableImage* secondPort = (CClickableImage*)*(int*)((byte*)(minigame) + 76);
 
         if (secondPort != null)
         {
-            cck(secondPort, 1);
+            DeleteClickableImage(secondPort, 1);
         }
 
         CClickableImage* thirdPort = (CClickableImage*)*(int*)((byte*)(minigame) + 80);
 
         if (thirdPort != null)
         {
-            cck(thirdPort, 1);
+            DeleteClickableImage(thirdPort, 1);
         }
 
         *(int*)((byte*)(minigame) + 24) = 0;
@@ -465,9 +465,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same rule as cmw, for a drop-down menu.
+    /// Same rule as DeleteCustomButton, for a drop-down menu.
     /// </summary>
-    internal static unsafe void* cnn(CDropDownMenu* dropDownMenu, uint flags)
+    internal static unsafe void* DeleteDropDownMenu(CDropDownMenu* dropDownMenu, uint flags)
     {
         cgy(dropDownMenu);
 
@@ -482,29 +482,29 @@ internal unsafe partial class Module1
     /// <summary>
     /// Acts only in state 1.
     /// </summary>
-    internal static unsafe void cno(CMinigame1_10* minigame, CPoint point)
+    internal static unsafe void Minigame1_10OnMouseDown(CMinigame1_10* minigame, CPoint point)
     {
         if (*(int*)((byte*)(minigame) + 24) == 1)
         {
-            cgt(*(int*)((byte*)(minigame) + 60), point);
+            CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point);
         }
     }
 
     /// <summary>
-    /// Lowers the value cem reads from the image at +164 by 0.5 per call while it is above 2.0. For
+    /// Lowers the value GetImageScale reads from the image at +164 by 0.5 per call while it is above 2.0. For
     /// example 4.0 goes to 3.5, 3.0, 2.5, 2.0 and then stays. A value such as 2.3 steps once, to
     /// 1.8.
     /// </summary>
-    internal static unsafe void cnr(CMinigame1_10* minigame, int w, int h)
+    internal static unsafe void Minigame1_10DrawMarks(CMinigame1_10* minigame, int w, int h)
     {
-        float scale = cem(*(int*)((byte*)(minigame) + 164));
+        float scale = GetImageScale(*(int*)((byte*)(minigame) + 164));
 
         if (scale > 2.0f)
         {
             scale = scale - 0.5f;
         }
 
-        ceq(*(int*)((byte*)(minigame) + 164), scale);
+        SetImageScale(*(int*)((byte*)(minigame) + 164), scale);
 
         // Each of the four int pairs, from +108/+112 through +132/+136, whose sum reaches 2 places
         // the same image at y = 100. The x positions are w/2 - 90, - 40, + 10 and + 60, spaced 50
@@ -513,26 +513,26 @@ internal unsafe partial class Module1
         // slot.
         if ((*(int*)((byte*)(minigame) + 112) + *(int*)((byte*)(minigame) + 108)) >= 2)
         {
-            cer(*(int*)((byte*)(minigame) + 164), w / 2 - 90, 100);
-            ceu(*(int*)((byte*)(minigame) + 164));
+            SetImagePosition(*(int*)((byte*)(minigame) + 164), w / 2 - 90, 100);
+            DrawImage(*(int*)((byte*)(minigame) + 164));
         }
 
         if ((*(int*)((byte*)(minigame) + 120) + *(int*)((byte*)(minigame) + 116)) >= 2)
         {
-            cer(*(int*)((byte*)(minigame) + 164), w / 2 - 40, 100);
-            ceu(*(int*)((byte*)(minigame) + 164));
+            SetImagePosition(*(int*)((byte*)(minigame) + 164), w / 2 - 40, 100);
+            DrawImage(*(int*)((byte*)(minigame) + 164));
         }
 
         if ((*(int*)((byte*)(minigame) + 128) + *(int*)((byte*)(minigame) + 124)) >= 2)
         {
-            cer(*(int*)((byte*)(minigame) + 164), w / 2 + 10, 100);
-            ceu(*(int*)((byte*)(minigame) + 164));
+            SetImagePosition(*(int*)((byte*)(minigame) + 164), w / 2 + 10, 100);
+            DrawImage(*(int*)((byte*)(minigame) + 164));
         }
 
         if ((*(int*)((byte*)(minigame) + 136) + *(int*)((byte*)(minigame) + 132)) >= 2)
         {
-            cer(*(int*)((byte*)(minigame) + 164), w / 2 + 60, 100);
-            ceu(*(int*)((byte*)(minigame) + 164));
+            SetImagePosition(*(int*)((byte*)(minigame) + 164), w / 2 + 60, 100);
+            DrawImage(*(int*)((byte*)(minigame) + 164));
         }
     }
 
@@ -541,17 +541,17 @@ internal unsafe partial class Module1
     /// byte to native callers.
     /// </summary>
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool cnt(ATL.at* str1, sbyte* psz2)
+    internal static unsafe bool StringEquals(ATL.at* str1, sbyte* psz2)
     {
         return dnw(str1, psz2) == 0;
     }
 
     /// <summary>
-    /// Opposite sense to cnt: true when dnw reports nonzero. str2 goes through dmn before the
+    /// Opposite sense to StringEquals: true when dnw reports nonzero. str2 goes through dmn before the
     /// comparison.
     /// </summary>
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool clo(ATL.at* str1, ATL.at* str2)
+    internal static unsafe bool StringNotEqualsString(ATL.at* str1, ATL.at* str2)
     {
         return dnw(str1, dmn((ATL.au*)(str2))) != 0;
     }
@@ -561,42 +561,42 @@ internal unsafe partial class Module1
     /// because pointers here are 32 bits wide. The empty destructor that follows leaves the model
     /// alone, so the controller never frees it.
     /// </summary>
-    internal static unsafe CMinigame1_10Controller* cnu(CMinigame1_10Controller* controller, CModel* model)
+    internal static unsafe CMinigame1_10Controller* Minigame1_10ControllerConstruct(CMinigame1_10Controller* controller, CModel* model)
     {
         *(int*)(controller) = (int)(model);
         return controller;
     }
 
-    internal static unsafe void cnv(CMinigame1_10Controller* controller)
+    internal static unsafe void Minigame1_10ControllerDestruct(CMinigame1_10Controller* controller)
     {
     }
 
     /// <summary>
-    /// Same layout and ownership as cnu: the model pointer sits at offset 0 and is never freed
+    /// Same layout and ownership as Minigame1_10ControllerConstruct: the model pointer sits at offset 0 and is never freed
     /// here.
     /// </summary>
-    internal static unsafe CMinigame1_1Controller* coa(CMinigame1_1Controller* controller, CModel* model)
+    internal static unsafe CMinigame1_1Controller* Minigame1_1ControllerConstruct(CMinigame1_1Controller* controller, CModel* model)
     {
         *(int*)(controller) = (int)(model);
         return controller;
     }
 
-    internal static unsafe void cob(CMinigame1_1Controller* controller)
+    internal static unsafe void Minigame1_1ControllerDestruct(CMinigame1_1Controller* controller)
     {
     }
 
     /// <summary>
     /// Teardown for this mini-game. Frees the images, the buttons, the crosshairs icon and the six
     /// drop-down menus at +88 to +108, each only if non-null. Then it sets state 0 and flag 1 so
-    /// that con stops acting.
+    /// that Minigame1_2OnMouseMove stops acting.
     /// </summary>
-    internal static unsafe void cog(CMinigame1_2* minigame)
+    internal static unsafe void Minigame1_2Teardown(CMinigame1_2* minigame)
     {
         CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -604,7 +604,7 @@ internal unsafe partial class Module1
 
         if (box != null)
         {
-            cek(box);
+            DestroyClickableImage(box);
             delete(box);
         }
 
@@ -612,7 +612,7 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
             delete(backButton);
         }
 
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
 
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
             delete(soundButton);
         }
 
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
 
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
             delete(helpButton);
         }
 
@@ -636,7 +636,7 @@ internal unsafe partial class Module1
 
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
             delete(startButton);
         }
 
@@ -644,7 +644,7 @@ internal unsafe partial class Module1
 
         if (panel != null)
         {
-            cek(panel);
+            DestroyClickableImage(panel);
             delete(panel);
         }
 
@@ -652,7 +652,7 @@ internal unsafe partial class Module1
 
         if (crosshairsIcon != null)
         {
-            cgh(crosshairsIcon);
+            CrosshairsIconDestruct(crosshairsIcon);
             delete(crosshairsIcon);
         }
 
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
 
         if (flash != null)
         {
-            cek(flash);
+            DestroyClickableImage(flash);
             delete(flash);
         }
 
@@ -717,10 +717,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same fade as cnb, with the alpha at +300 and the hold counter at +304. The step sizes and
-    /// the worked timing given for cnb apply here too.
+    /// Same fade as Minigame1_1DrawFade, with the alpha at +300 and the hold counter at +304. The step sizes and
+    /// the worked timing given for Minigame1_1DrawFade apply here too.
     /// </summary>
-    internal static unsafe void cok(CMinigame1_2* minigame, CClickableImage* image, int holdFrames)
+    internal static unsafe void Minigame1_2DrawFade(CMinigame1_2* minigame, CClickableImage* image, int holdFrames)
     {
         int holdCount = *(int*)((byte*)(minigame) + 304);
 
@@ -728,21 +728,21 @@ internal unsafe partial class Module1
         {
             var alpha = *(float*)((byte*)(minigame) + 300) - 0.02f;
             *(float*)((byte*)(minigame) + 300) = alpha;
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
         else if (*(float*)((byte*)(minigame) + 300) >= 1.0f)
         {
             *(int*)((byte*)(minigame) + 304) = holdCount + 1;
-            ceo(image, *(float*)((byte*)(minigame) + 300));
-            ceu(image);
+            SetImageAlpha(image, *(float*)((byte*)(minigame) + 300));
+            DrawImage(image);
         }
         else
         {
             var alpha = *(float*)((byte*)(minigame) + 300) + 0.02f;
             *(float*)((byte*)(minigame) + 300) = alpha;
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
     }
 
@@ -750,40 +750,40 @@ internal unsafe partial class Module1
     /// Hover handler, active only while the flag at +12 is 0. The five buttons are cleared, then
     /// tested in the order +72, +56, +68, +64, +60, and the first hit wins.
     /// </summary>
-    internal static unsafe void con(CMinigame1_2* minigame, CPoint point)
+    internal static unsafe void Minigame1_2OnMouseMove(CMinigame1_2* minigame, CPoint point)
     {
         if (*(byte*)((byte*)(minigame) + 12) == 0)
         {
-            cgq(*(int*)((byte*)(minigame) + 56), false);
-            cgq(*(int*)((byte*)(minigame) + 68), false);
-            cgq(*(int*)((byte*)(minigame) + 64), false);
-            cgq(*(int*)((byte*)(minigame) + 60), false);
-            cgq(*(int*)((byte*)(minigame) + 72), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 68), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 72), false);
 
-            if (cgt(*(int*)((byte*)(minigame) + 72), point))
+            if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 72), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 72), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 72), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 56), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 56), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 56), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 68), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 68), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 68), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 68), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 64), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 64), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 64), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 60), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 60), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
             else
             {
@@ -794,7 +794,7 @@ internal unsafe partial class Module1
                 {
                     if (state == 4)
                     {
-                        din(*(int*)((byte*)(minigame) + 80), point);
+                        RewardSceneOnMouseMove(*(int*)((byte*)(minigame) + 80), point);
                     }
                 }
                 else
@@ -808,49 +808,49 @@ internal unsafe partial class Module1
                     case 0:
                     {
                         chd(*(int*)((byte*)(minigame) + 84), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 1:
                     {
                         chd(*(int*)((byte*)(minigame) + 88), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 2:
                     {
                         chd(*(int*)((byte*)(minigame) + 92), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 3:
                     {
                         chd(*(int*)((byte*)(minigame) + 96), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 4:
                     {
                         chd(*(int*)((byte*)(minigame) + 104), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 5:
                     {
                         chd(*(int*)((byte*)(minigame) + 100), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 6:
                     {
                         chd(*(int*)((byte*)(minigame) + 108), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                     }
@@ -871,39 +871,39 @@ internal unsafe partial class Module1
 
                     if (isDropDownHit == true)
                     {
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                 }
 
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
             }
         }
     }
 
     /// <summary>
-    /// Same layout and ownership as cnu.
+    /// Same layout and ownership as Minigame1_10ControllerConstruct.
     /// </summary>
-    internal static unsafe CMinigame1_2Controller* cos(CMinigame1_2Controller* controller, CModel* model)
+    internal static unsafe CMinigame1_2Controller* Minigame1_2ControllerConstruct(CMinigame1_2Controller* controller, CModel* model)
     {
         *(int*)(controller) = (int)(model);
         return controller;
     }
 
-    internal static unsafe void cot(CMinigame1_2Controller* controller)
+    internal static unsafe void Minigame1_2ControllerDestruct(CMinigame1_2Controller* controller)
     {
     }
 
     /// <summary>
-    /// Teardown with the same fields, null checks and closing state 0 and flag 1 as cog.
+    /// Teardown with the same fields, null checks and closing state 0 and flag 1 as Minigame1_2Teardown.
     /// </summary>
-    internal static unsafe void coy(CMinigame1_3* minigame)
+    internal static unsafe void Minigame1_3Teardown(CMinigame1_3* minigame)
     {
         CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -911,7 +911,7 @@ internal unsafe partial class Module1
 
         if (box != null)
         {
-            cek(box);
+            DestroyClickableImage(box);
             delete(box);
         }
 
@@ -919,7 +919,7 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
             delete(backButton);
         }
 
@@ -927,7 +927,7 @@ internal unsafe partial class Module1
 
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
             delete(soundButton);
         }
 
@@ -935,7 +935,7 @@ internal unsafe partial class Module1
 
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
             delete(helpButton);
         }
 
@@ -943,7 +943,7 @@ internal unsafe partial class Module1
 
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
             delete(startButton);
         }
 
@@ -951,7 +951,7 @@ internal unsafe partial class Module1
 
         if (panel != null)
         {
-            cek(panel);
+            DestroyClickableImage(panel);
             delete(panel);
         }
 
@@ -959,7 +959,7 @@ internal unsafe partial class Module1
 
         if (crosshairsIcon != null)
         {
-            cgh(crosshairsIcon);
+            CrosshairsIconDestruct(crosshairsIcon);
             delete(crosshairsIcon);
         }
 
@@ -967,7 +967,7 @@ internal unsafe partial class Module1
 
         if (flash != null)
         {
-            cek(flash);
+            DestroyClickableImage(flash);
             delete(flash);
         }
 
@@ -1024,9 +1024,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same fade as cnb and cok, with the alpha at +300 and the counter at +304.
+    /// Same fade as Minigame1_1DrawFade and Minigame1_2DrawFade, with the alpha at +300 and the counter at +304.
     /// </summary>
-    internal static unsafe void cpc(CMinigame1_3* minigame, CClickableImage* image, int holdFrames)
+    internal static unsafe void Minigame1_3DrawFade(CMinigame1_3* minigame, CClickableImage* image, int holdFrames)
     {
         int holdCount = *(int*)((byte*)(minigame) + 304);
 
@@ -1034,61 +1034,61 @@ internal unsafe partial class Module1
         {
             var alpha = *(float*)((byte*)(minigame) + 300) - 0.02f;
             *(float*)((byte*)(minigame) + 300) = alpha;
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
         else if (*(float*)((byte*)(minigame) + 300) >= 1.0f)
         {
             *(int*)((byte*)(minigame) + 304) = holdCount + 1;
-            ceo(image, *(float*)((byte*)(minigame) + 300));
-            ceu(image);
+            SetImageAlpha(image, *(float*)((byte*)(minigame) + 300));
+            DrawImage(image);
         }
         else
         {
             var alpha = *(float*)((byte*)(minigame) + 300) + 0.02f;
             *(float*)((byte*)(minigame) + 300) = alpha;
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
     }
 
     /// <summary>
-    /// Same hover rules as con, with cpa doing the point test.
+    /// Same hover rules as Minigame1_2OnMouseMove, with cpa doing the point test.
     /// </summary>
-    internal static unsafe void cpf(CMinigame1_3* minigame, CPoint point)
+    internal static unsafe void Minigame1_3OnMouseMove(CMinigame1_3* minigame, CPoint point)
     {
         if (*(byte*)((byte*)(minigame) + 12) == 0)
         {
-            cgq(*(int*)((byte*)(minigame) + 56), false);
-            cgq(*(int*)((byte*)(minigame) + 68), false);
-            cgq(*(int*)((byte*)(minigame) + 64), false);
-            cgq(*(int*)((byte*)(minigame) + 60), false);
-            cgq(*(int*)((byte*)(minigame) + 72), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 68), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), false);
+            CustomButtonSetLit(*(int*)((byte*)(minigame) + 72), false);
 
-            if (cgt(*(int*)((byte*)(minigame) + 72), point))
+            if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 72), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 72), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 72), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 56), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 56), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 56), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 68), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 68), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 68), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 68), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 64), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 64), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 64), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
-            else if (cgt(*(int*)((byte*)(minigame) + 60), point))
+            else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point))
             {
-                cgq(*(int*)((byte*)(minigame) + 60), true);
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), true);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
             }
             else
             {
@@ -1099,7 +1099,7 @@ internal unsafe partial class Module1
                 {
                     if (state == 4)
                     {
-                        din(*(int*)((byte*)(minigame) + 80), point);
+                        RewardSceneOnMouseMove(*(int*)((byte*)(minigame) + 80), point);
                     }
                 }
                 else
@@ -1109,49 +1109,49 @@ internal unsafe partial class Module1
                     case 0:
                     {
                         chd(*(int*)((byte*)(minigame) + 84), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 1:
                     {
                         chd(*(int*)((byte*)(minigame) + 88), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 2:
                     {
                         chd(*(int*)((byte*)(minigame) + 92), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 3:
                     {
                         chd(*(int*)((byte*)(minigame) + 96), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 4:
                     {
                         chd(*(int*)((byte*)(minigame) + 104), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 5:
                     {
                         chd(*(int*)((byte*)(minigame) + 100), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
 
                     case 6:
                     {
                         chd(*(int*)((byte*)(minigame) + 108), point);
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                     }
@@ -1170,26 +1170,26 @@ internal unsafe partial class Module1
 
                     if (isDropDownHit == true)
                     {
-                        deu(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
                         return;
                     }
                 }
 
-                deu(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
             }
         }
     }
 
     /// <summary>
-    /// Same layout and ownership as cnu.
+    /// Same layout and ownership as Minigame1_10ControllerConstruct.
     /// </summary>
-    internal static unsafe CMinigame1_3Controller* cpk(CMinigame1_3Controller* controller, CModel* model)
+    internal static unsafe CMinigame1_3Controller* Minigame1_3ControllerConstruct(CMinigame1_3Controller* controller, CModel* model)
     {
         *(int*)(controller) = (int)(model);
         return controller;
     }
 
-    internal static unsafe void cpl(CMinigame1_3Controller* controller)
+    internal static unsafe void Minigame1_3ControllerDestruct(CMinigame1_3Controller* controller)
     {
     }
 
@@ -1197,13 +1197,13 @@ internal unsafe partial class Module1
     /// Teardown for this mini-game. Besides the named fields, the loop below covers the nine images
     /// at +100 to +132.
     /// </summary>
-    internal static unsafe void cpq(CMinigame1_4* minigame)
+    internal static unsafe void Minigame1_4Teardown(CMinigame1_4* minigame)
     {
         CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 32);
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -1211,7 +1211,7 @@ internal unsafe partial class Module1
 
         if (box != null)
         {
-            cek(box);
+            DestroyClickableImage(box);
             delete(box);
         }
 
@@ -1219,7 +1219,7 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
             delete(backButton);
         }
 
@@ -1227,7 +1227,7 @@ internal unsafe partial class Module1
 
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
             delete(soundButton);
         }
 
@@ -1235,7 +1235,7 @@ internal unsafe partial class Module1
 
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
             delete(helpButton);
         }
 
@@ -1243,7 +1243,7 @@ internal unsafe partial class Module1
 
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
             delete(startButton);
         }
 
@@ -1251,7 +1251,7 @@ internal unsafe partial class Module1
 
         if (desktop != null)
         {
-            cek(desktop);
+            DestroyClickableImage(desktop);
             delete(desktop);
         }
 
@@ -1259,7 +1259,7 @@ internal unsafe partial class Module1
 
         if (crosshairsIcon != null)
         {
-            cgh(crosshairsIcon);
+            CrosshairsIconDestruct(crosshairsIcon);
             delete(crosshairsIcon);
         }
 
@@ -1267,7 +1267,7 @@ internal unsafe partial class Module1
 
         if (floppyDrive != null)
         {
-            cek(floppyDrive);
+            DestroyClickableImage(floppyDrive);
             delete(floppyDrive);
         }
 
@@ -1275,7 +1275,7 @@ internal unsafe partial class Module1
 
         if (shadow != null)
         {
-            cek(shadow);
+            DestroyClickableImage(shadow);
             delete(shadow);
         }
 
@@ -1290,7 +1290,7 @@ internal unsafe partial class Module1
 
             if (icon != null)
             {
-                cek(icon);
+                DestroyClickableImage(icon);
                 delete(icon);
             }
 
@@ -1302,7 +1302,7 @@ internal unsafe partial class Module1
 
         if (trash != null)
         {
-            cek(trash);
+            DestroyClickableImage(trash);
             delete(trash);
         }
 
@@ -1310,7 +1310,7 @@ internal unsafe partial class Module1
 
         if (floppyDisk != null)
         {
-            cek(floppyDisk);
+            DestroyClickableImage(floppyDisk);
             delete(floppyDisk);
         }
 
@@ -1318,7 +1318,7 @@ internal unsafe partial class Module1
 
         if (fullTrash != null)
         {
-            cek(fullTrash);
+            DestroyClickableImage(fullTrash);
             delete(fullTrash);
         }
 
@@ -1326,7 +1326,7 @@ internal unsafe partial class Module1
 
         if (litTrash != null)
         {
-            cek(litTrash);
+            DestroyClickableImage(litTrash);
             delete(litTrash);
         }
 
@@ -1335,28 +1335,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same layout and ownership as cnu.
+    /// Same layout and ownership as Minigame1_10ControllerConstruct.
     /// </summary>
-    internal static unsafe CMinigame1_4Controller* cqa(CMinigame1_4Controller* controller, CModel* model)
+    internal static unsafe CMinigame1_4Controller* Minigame1_4ControllerConstruct(CMinigame1_4Controller* controller, CModel* model)
     {
         *(int*)(controller) = (int)(model);
         return controller;
     }
 
-    internal static unsafe void cqb(CMinigame1_4Controller* controller)
+    internal static unsafe void Minigame1_4ControllerDestruct(CMinigame1_4Controller* controller)
     {
     }
 
     /// <summary>
     /// Teardown with the same null check on every field and the same closing state 0 and flag 1.
     /// </summary>
-    internal static unsafe void cqh(CMinigame1_5* minigame)
+    internal static unsafe void Minigame1_5Teardown(CMinigame1_5* minigame)
     {
         CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 40);
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -1364,7 +1364,7 @@ internal unsafe partial class Module1
 
         if (enterButton != null)
         {
-            cgm(enterButton);
+            CustomButtonDestruct(enterButton);
             delete(enterButton);
         }
 
@@ -1372,7 +1372,7 @@ internal unsafe partial class Module1
 
         if (box != null)
         {
-            cek(box);
+            DestroyClickableImage(box);
             delete(box);
         }
 
@@ -1380,7 +1380,7 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
             delete(backButton);
         }
 
@@ -1388,7 +1388,7 @@ internal unsafe partial class Module1
 
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
             delete(soundButton);
         }
 
@@ -1396,7 +1396,7 @@ internal unsafe partial class Module1
 
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
             delete(helpButton);
         }
 
@@ -1404,7 +1404,7 @@ internal unsafe partial class Module1
 
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
             delete(startButton);
         }
 
@@ -1412,7 +1412,7 @@ internal unsafe partial class Module1
 
         if (panel != null)
         {
-            cek(panel);
+            DestroyClickableImage(panel);
             delete(panel);
         }
 
@@ -1420,7 +1420,7 @@ internal unsafe partial class Module1
 
         if (keyboard != null)
         {
-            cek(keyboard);
+            DestroyClickableImage(keyboard);
             delete(keyboard);
         }
 
@@ -1428,7 +1428,7 @@ internal unsafe partial class Module1
 
         if (firstSlot != null)
         {
-            cek(firstSlot);
+            DestroyClickableImage(firstSlot);
             delete(firstSlot);
         }
 
@@ -1436,7 +1436,7 @@ internal unsafe partial class Module1
 
         if (fourthSlot != null)
         {
-            cek(fourthSlot);
+            DestroyClickableImage(fourthSlot);
             delete(fourthSlot);
         }
 
@@ -1444,7 +1444,7 @@ internal unsafe partial class Module1
 
         if (crosshairsIcon != null)
         {
-            cgh(crosshairsIcon);
+            CrosshairsIconDestruct(crosshairsIcon);
             delete(crosshairsIcon);
         }
 
@@ -1452,7 +1452,7 @@ internal unsafe partial class Module1
 
         if (secondSlot != null)
         {
-            cek(secondSlot);
+            DestroyClickableImage(secondSlot);
             delete(secondSlot);
         }
 
@@ -1460,7 +1460,7 @@ internal unsafe partial class Module1
 
         if (wrongMark != null)
         {
-            cek(wrongMark);
+            DestroyClickableImage(wrongMark);
             delete(wrongMark);
         }
 
@@ -1468,7 +1468,7 @@ internal unsafe partial class Module1
 
         if (thirdSlot != null)
         {
-            cek(thirdSlot);
+            DestroyClickableImage(thirdSlot);
             delete(thirdSlot);
         }
 
@@ -1476,7 +1476,7 @@ internal unsafe partial class Module1
 
         if (fifthSlot != null)
         {
-            cek(fifthSlot);
+            DestroyClickableImage(fifthSlot);
             delete(fifthSlot);
         }
 
@@ -1484,7 +1484,7 @@ internal unsafe partial class Module1
 
         if (rightMark != null)
         {
-            cek(rightMark);
+            DestroyClickableImage(rightMark);
             delete(rightMark);
         }
 
@@ -1493,28 +1493,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same layout and ownership as cnu.
+    /// Same layout and ownership as Minigame1_10ControllerConstruct.
     /// </summary>
-    internal static unsafe CMinigame1_5Controller* cqt(CMinigame1_5Controller* controller, CModel* model)
+    internal static unsafe CMinigame1_5Controller* Minigame1_5ControllerConstruct(CMinigame1_5Controller* controller, CModel* model)
     {
         *(int*)(controller) = (int)(model);
         return controller;
     }
 
-    internal static unsafe void cqu(CMinigame1_5Controller* controller)
+    internal static unsafe void Minigame1_5ControllerDestruct(CMinigame1_5Controller* controller)
     {
     }
 
     /// <summary>
     /// Teardown with the same null-check rule and closing state 0 and flag 1.
     /// </summary>
-    internal static unsafe void cra(CMinigame1_6* minigame)
+    internal static unsafe void Minigame1_6Teardown(CMinigame1_6* minigame)
     {
         CClickableImage* background = (CClickableImage*)*(int*)((byte*)(minigame) + 36);
 
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
 
@@ -1522,7 +1522,7 @@ internal unsafe partial class Module1
 
         if (box != null)
         {
-            cek(box);
+            DestroyClickableImage(box);
             delete(box);
         }
 
@@ -1530,7 +1530,7 @@ internal unsafe partial class Module1
 
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
             delete(backButton);
         }
 
@@ -1538,7 +1538,7 @@ internal unsafe partial class Module1
 
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
             delete(soundButton);
         }
 
@@ -1546,7 +1546,7 @@ internal unsafe partial class Module1
 
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
             delete(helpButton);
         }
 
@@ -1554,7 +1554,7 @@ internal unsafe partial class Module1
 
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
             delete(startButton);
         }
 
@@ -1562,7 +1562,7 @@ internal unsafe partial class Module1
 
         if (blueScreen != null)
         {
-            cek(blueScreen);
+            DestroyClickableImage(blueScreen);
             delete(blueScreen);
         }
 
@@ -1570,7 +1570,7 @@ internal unsafe partial class Module1
 
         if (bar != null)
         {
-            cek(bar);
+            DestroyClickableImage(bar);
             delete(bar);
         }
 
@@ -1586,7 +1586,7 @@ internal unsafe partial class Module1
     /// elements. For example, start 1000 and _Val at 1008 give index 2; after growth to start 2000
     /// the value is read from 2008.
     /// </summary>
-    internal static unsafe void crj(std.ff* vector, int* _Val)
+    internal static unsafe void IntVectorPushBackMove(std.ff* vector, int* _Val)
     {
         uint last = *(uint*)((byte*)(vector) + 4);
 
@@ -1601,7 +1601,7 @@ internal unsafe partial class Module1
                 crm(vector, 1);
             }
 
-            crq((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), (int*)(0x4 * index + *(int*)(vector)));
+            IntAllocatorConstructMoved((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), (int*)(0x4 * index + *(int*)(vector)));
             *(int*)((byte*)(vector) + 4) = *(int*)((byte*)(vector) + 4) + 4;
         }
         else
@@ -1611,7 +1611,7 @@ internal unsafe partial class Module1
                 crm(vector, 1);
             }
 
-            crq((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), _Val);
+            IntAllocatorConstructMoved((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), _Val);
             *(int*)((byte*)(vector) + 4) = *(int*)((byte*)(vector) + 4) + 4;
         }
     }
@@ -1620,7 +1620,7 @@ internal unsafe partial class Module1
     /// Releases the buffer and zeroes all three pointers. The vector is then empty, and a second
     /// call finds 0 at +0 and frees nothing.
     /// </summary>
-    internal static unsafe void crk(std.ff* vector)
+    internal static unsafe void IntVectorTidy(std.ff* vector)
     {
         if (*(int*)(vector) != 0)
         {

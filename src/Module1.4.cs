@@ -7,161 +7,161 @@ internal partial class Module1
 	/// flag at 12 to 1. Handles are read as 4-byte ints and offsets step by 4, so this layout
 	/// assumes 32-bit pointers.
 	/// </summary>
-	internal static unsafe void cvs(CMinigame2_3* minigame)
+	internal static unsafe void Minigame2_3Teardown(CMinigame2_3* minigame)
 	{
 		CClickableImage* background = (CClickableImage*)(*(int*)((byte*)minigame + 32));
 		if (background != null)
 		{
-			cek(background);
+			DestroyClickableImage(background);
 			delete(background);
 		}
 		CCustomButton* backButton = (CCustomButton*)(*(int*)((byte*)minigame + 36));
 		if (backButton != null)
 		{
-			cgm(backButton);
+			CustomButtonDestruct(backButton);
 			delete(backButton);
 		}
 		CCustomButton* soundButton = (CCustomButton*)(*(int*)((byte*)minigame + 40));
 		if (soundButton != null)
 		{
-			cgm(soundButton);
+			CustomButtonDestruct(soundButton);
 			delete(soundButton);
 		}
 		CCustomButton* helpButton = (CCustomButton*)(*(int*)((byte*)minigame + 44));
 		if (helpButton != null)
 		{
-			cgm(helpButton);
+			CustomButtonDestruct(helpButton);
 			delete(helpButton);
 		}
 		CCustomButton* startButton = (CCustomButton*)(*(int*)((byte*)minigame + 48));
 		if (startButton != null)
 		{
-			cgm(startButton);
+			CustomButtonDestruct(startButton);
 			delete(startButton);
 		}
 		CClickableImage* introCard = (CClickableImage*)(*(int*)((byte*)minigame + 60));
 		if (introCard != null)
 		{
-			cek(introCard);
+			DestroyClickableImage(introCard);
 			delete(introCard);
 		}
 		CClickableImage* frontPanel = (CClickableImage*)(*(int*)((byte*)minigame + 68));
 		if (frontPanel != null)
 		{
-			cek(frontPanel);
+			DestroyClickableImage(frontPanel);
 			delete(frontPanel);
 		}
 		CClickableImage* led1 = (CClickableImage*)(*(int*)((byte*)minigame + 112));
 		if (led1 != null)
 		{
-			cek(led1);
+			DestroyClickableImage(led1);
 			delete(led1);
 		}
 		CClickableImage* led2 = (CClickableImage*)(*(int*)((byte*)minigame + 116));
 		if (led2 != null)
 		{
-			cek(led2);
+			DestroyClickableImage(led2);
 			delete(led2);
 		}
 		CClickableImage* led3 = (CClickableImage*)(*(int*)((byte*)minigame + 120));
 		if (led3 != null)
 		{
-			cek(led3);
+			DestroyClickableImage(led3);
 			delete(led3);
 		}
 		CClickableImage* led4 = (CClickableImage*)(*(int*)((byte*)minigame + 124));
 		if (led4 != null)
 		{
-			cek(led4);
+			DestroyClickableImage(led4);
 			delete(led4);
 		}
 		CClickableImage* led5 = (CClickableImage*)(*(int*)((byte*)minigame + 128));
 		if (led5 != null)
 		{
-			cek(led5);
+			DestroyClickableImage(led5);
 			delete(led5);
 		}
 		CClickableImage* led6 = (CClickableImage*)(*(int*)((byte*)minigame + 132));
 		if (led6 != null)
 		{
-			cek(led6);
+			DestroyClickableImage(led6);
 			delete(led6);
 		}
 		CClickableImage* led7 = (CClickableImage*)(*(int*)((byte*)minigame + 136));
 		if (led7 != null)
 		{
-			cek(led7);
+			DestroyClickableImage(led7);
 			delete(led7);
 		}
 		CClickableImage* led8 = (CClickableImage*)(*(int*)((byte*)minigame + 140));
 		if (led8 != null)
 		{
-			cek(led8);
+			DestroyClickableImage(led8);
 			delete(led8);
 		}
 		CClickableImage* led9 = (CClickableImage*)(*(int*)((byte*)minigame + 144));
 		if (led9 != null)
 		{
-			cek(led9);
+			DestroyClickableImage(led9);
 			delete(led9);
 		}
 		CClickableImage* led10 = (CClickableImage*)(*(int*)((byte*)minigame + 148));
 		if (led10 != null)
 		{
-			cek(led10);
+			DestroyClickableImage(led10);
 			delete(led10);
 		}
 		*(int*)((byte*)minigame + 24) = 0;
 		*(sbyte*)((byte*)minigame + 12) = 1;
 	}
 
-	internal static unsafe void cvw(CMinigame2_3* minigame, CPoint point)
+	internal static unsafe void Minigame2_3OnMouseDown(CMinigame2_3* minigame, CPoint point)
 	{
 	}
 
-	internal static unsafe void cvz(CMinigame2_3* minigame, CPoint point)
+	internal static unsafe void Minigame2_3OnMouseMove(CMinigame2_3* minigame, CPoint point)
 	{
 		// While the flag at 12 is nonzero, as after release, pointer moves do nothing.
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
 			// The cursor and every button get the neutral state first, so a move off all targets
 			// leaves nothing marked. At most one button is then set to true.
-			deu(*(int*)((byte*)minigame + 4), CursorState.Normal);
-			cgq(*(int*)((byte*)minigame + 36), false);
-			cgq(*(int*)((byte*)minigame + 48), false);
-			cgq(*(int*)((byte*)minigame + 44), false);
-			cgq(*(int*)((byte*)minigame + 40), false);
-			cgq(*(int*)((byte*)minigame + 52), false);
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 36), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 48), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 44), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 40), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 52), false);
 			// The first button hit wins and returns at once. Later buttons and scene elements are
 			// not tested, so this order sets which one takes the pointer when they overlap.
-			if (cgt(*(int*)((byte*)minigame + 36), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 36), point))
 			{
-				cgq(*(int*)((byte*)minigame + 36), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 36), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 52), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 52), point))
 			{
-				cgq(*(int*)((byte*)minigame + 52), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 52), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 48), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 48), point))
 			{
-				cgq(*(int*)((byte*)minigame + 48), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 48), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 44), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 44), point))
 			{
-				cgq(*(int*)((byte*)minigame + 44), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 44), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 40), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 40), point))
 			{
-				cgq(*(int*)((byte*)minigame + 40), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 40), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
 			int state = *(int*)((byte*)minigame + 24);
@@ -174,28 +174,28 @@ internal partial class Module1
 				{
 					if (cvu(minigame, *(CPoint*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
 			}
 			else if (state == 1)
 			{
-				// These ten 4-byte handles at 112..148 are the same images that cvs releases.
+				// These ten 4-byte handles at 112..148 are the same images that Minigame2_3Teardown releases.
 				// Changing one list means changing the other.
 				byte* entry = (byte*)minigame + 112;
 				for (uint i = 10u; i > 0u; i -= 1u)
 				{
 					if (ces(*(int*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 4;
 				}
 			}
 			else if (state == 4)
 			{
-				din(*(int*)((byte*)minigame + 56), point);
+				RewardSceneOnMouseMove(*(int*)((byte*)minigame + 56), point);
 			}
 		}
 	}
@@ -204,91 +204,91 @@ internal partial class Module1
 	/// The model pointer is stored in the first 4 bytes as an int, which holds it whole only in a
 	/// 32-bit build.
 	/// </summary>
-	internal static unsafe CMinigame2_3Controller* cwd(CMinigame2_3Controller* controller, CModel* model)
+	internal static unsafe CMinigame2_3Controller* Minigame2_3ControllerConstruct(CMinigame2_3Controller* controller, CModel* model)
 	{
 		*(int*)controller = (int)model;
 		return controller;
 	}
 
-	internal static unsafe void cwe(CMinigame2_3Controller* controller)
+	internal static unsafe void Minigame2_3ControllerDestruct(CMinigame2_3Controller* controller)
 	{
 	}
 
 	/// <summary>
-	/// Same release pattern as cvs, for the handles at 36..84. It sets the stage at 24 to 0 and the
+	/// Same release pattern as Minigame2_3Teardown, for the handles at 36..84. It sets the stage at 24 to 0 and the
 	/// flag at 12 to 1.
 	/// </summary>
-	internal static unsafe void cwk(CMinigame2_4* minigame)
+	internal static unsafe void Minigame2_4Teardown(CMinigame2_4* minigame)
 	{
 		CClickableImage* background = (CClickableImage*)(*(int*)((byte*)minigame + 36));
 		if (background != null)
 		{
-			cek(background);
+			DestroyClickableImage(background);
 			delete(background);
 		}
 		CCustomButton* backButton = (CCustomButton*)(*(int*)((byte*)minigame + 40));
 		if (backButton != null)
 		{
-			cgm(backButton);
+			CustomButtonDestruct(backButton);
 			delete(backButton);
 		}
 		CCustomButton* soundButton = (CCustomButton*)(*(int*)((byte*)minigame + 44));
 		if (soundButton != null)
 		{
-			cgm(soundButton);
+			CustomButtonDestruct(soundButton);
 			delete(soundButton);
 		}
 		CCustomButton* helpButton = (CCustomButton*)(*(int*)((byte*)minigame + 48));
 		if (helpButton != null)
 		{
-			cgm(helpButton);
+			CustomButtonDestruct(helpButton);
 			delete(helpButton);
 		}
 		CCustomButton* startButton = (CCustomButton*)(*(int*)((byte*)minigame + 52));
 		if (startButton != null)
 		{
-			cgm(startButton);
+			CustomButtonDestruct(startButton);
 			delete(startButton);
 		}
 		CClickableImage* mark = (CClickableImage*)(*(int*)((byte*)minigame + 64));
 		if (mark != null)
 		{
-			cek(mark);
+			DestroyClickableImage(mark);
 			delete(mark);
 		}
 		CClickableImage* computer = (CClickableImage*)(*(int*)((byte*)minigame + 72));
 		if (computer != null)
 		{
-			cek(computer);
+			DestroyClickableImage(computer);
 			delete(computer);
 		}
 		CClickableImage* disk = (CClickableImage*)(*(int*)((byte*)minigame + 76));
 		if (disk != null)
 		{
-			cek(disk);
+			DestroyClickableImage(disk);
 			delete(disk);
 		}
 		CClickableImage* runningWindow = (CClickableImage*)(*(int*)((byte*)minigame + 80));
 		if (runningWindow != null)
 		{
-			cek(runningWindow);
+			DestroyClickableImage(runningWindow);
 			delete(runningWindow);
 		}
 		CClickableImage* stoppedWindow = (CClickableImage*)(*(int*)((byte*)minigame + 84));
 		if (stoppedWindow != null)
 		{
-			cek(stoppedWindow);
+			DestroyClickableImage(stoppedWindow);
 			delete(stoppedWindow);
 		}
 		*(int*)((byte*)minigame + 24) = 0;
 		*(sbyte*)((byte*)minigame + 12) = 1;
 	}
 
-	internal static unsafe void cwp(CMinigame2_4* minigame, CPoint point)
+	internal static unsafe void Minigame2_4OnMouseDown(CMinigame2_4* minigame, CPoint point)
 	{
 	}
 
-	internal static unsafe void cwu(CMinigame2_4* minigame, int width, int height)
+	internal static unsafe void Minigame2_4Draw(CMinigame2_4* minigame, int width, int height)
 	{
 		*(int*)((byte*)minigame + 16) = width;
 		*(int*)((byte*)minigame + 20) = height;
@@ -299,14 +299,14 @@ internal partial class Module1
 			cwj(minigame);
 			cwl(minigame, width, height);
 		}
-		cev(*(int*)((byte*)minigame + 36), width, height);
+		DrawImageStretched(*(int*)((byte*)minigame + 36), width, height);
 		// The buttons run in a row at y 52: one 80 px from the left, four counted from the right
 		// edge and spaced 96 px apart. Width 1024 puts them at 678, 774, 870 and 966.
-		cgu(*(int*)((byte*)minigame + 40), 80, 52);
-		cgu(*(int*)((byte*)minigame + 44), width - 346, 52);
-		cgu(*(int*)((byte*)minigame + 52), width - 250, 52);
-		cgu(*(int*)((byte*)minigame + 48), width - 154, 52);
-		cgu(*(int*)((byte*)minigame + 56), width - 58, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 40), 80, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 44), width - 346, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 52), width - 250, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 48), width - 154, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 56), width - 58, 52);
 		int state = *(int*)((byte*)minigame + 24);
 		// Stages 0 and 2 lay out the same way. Stage 3 draws 80 and 52 and then calls cws. Stage 4
 		// hands the whole size to the object at 60.
@@ -320,30 +320,30 @@ internal partial class Module1
 					{
 						if (state == 4)
 						{
-							dik(*(int*)((byte*)minigame + 60), 5);
+							RewardSceneSetMaxPoints(*(int*)((byte*)minigame + 60), 5);
 							dip(*(int*)((byte*)minigame + 60), width, height);
 						}
 					}
 					else
 					{
-						ceu(*(int*)((byte*)minigame + 80));
-						cgw(*(int*)((byte*)minigame + 52));
+						DrawImage(*(int*)((byte*)minigame + 80));
+						CustomButtonDraw(*(int*)((byte*)minigame + 52));
 						cws(minigame, width, height);
 					}
 				}
 				else
 				{
-					dfr(*(int*)((byte*)minigame + 4), width, height);
-					ceu(*(int*)((byte*)minigame + 92));
-					cgw(*(int*)((byte*)minigame + 52));
+					ModelDimScreen(*(int*)((byte*)minigame + 4), width, height);
+					DrawImage(*(int*)((byte*)minigame + 92));
+					CustomButtonDraw(*(int*)((byte*)minigame + 52));
 				}
 			}
 			else
 			{
-				cev(*(int*)((byte*)minigame + 68), width, height);
-				ceu(*(int*)((byte*)minigame + 72));
-				ceu(*(int*)((byte*)minigame + 76));
-				ceu(*(int*)((byte*)minigame + 32));
+				DrawImageStretched(*(int*)((byte*)minigame + 68), width, height);
+				DrawImage(*(int*)((byte*)minigame + 72));
+				DrawImage(*(int*)((byte*)minigame + 76));
+				DrawImage(*(int*)((byte*)minigame + 32));
 				// The image at 80 is drawn when the sub-state is 0 and the one at 84 when it is 1.
 				// Any other value draws neither.
 				int windowState = *(int*)((byte*)minigame + 28);
@@ -351,159 +351,159 @@ internal partial class Module1
 				{
 					if (windowState == 1)
 					{
-						ceu(*(int*)((byte*)minigame + 84));
+						DrawImage(*(int*)((byte*)minigame + 84));
 					}
 				}
 				else
 				{
-					ceu(*(int*)((byte*)minigame + 80));
+					DrawImage(*(int*)((byte*)minigame + 80));
 				}
-				ceu(*(int*)((byte*)minigame + 88));
+				DrawImage(*(int*)((byte*)minigame + 88));
 				cwt(minigame, *(int*)((byte*)minigame + 220));
-				cgw(*(int*)((byte*)minigame + 40));
-				cgw(*(int*)((byte*)minigame + 44));
-				cgw(*(int*)((byte*)minigame + 48));
+				CustomButtonDraw(*(int*)((byte*)minigame + 40));
+				CustomButtonDraw(*(int*)((byte*)minigame + 44));
+				CustomButtonDraw(*(int*)((byte*)minigame + 48));
 			}
 		}
 		else
 		{
-			dfr(*(int*)((byte*)minigame + 4), width, height);
-			ceu(*(int*)((byte*)minigame + 92));
-			cgw(*(int*)((byte*)minigame + 52));
+			ModelDimScreen(*(int*)((byte*)minigame + 4), width, height);
+			DrawImage(*(int*)((byte*)minigame + 92));
+			CustomButtonDraw(*(int*)((byte*)minigame + 52));
 		}
-		cgw(*(int*)((byte*)minigame + 56));
-		cgw(*(int*)((byte*)minigame + 40));
-		cgw(*(int*)((byte*)minigame + 48));
+		CustomButtonDraw(*(int*)((byte*)minigame + 56));
+		CustomButtonDraw(*(int*)((byte*)minigame + 40));
+		CustomButtonDraw(*(int*)((byte*)minigame + 48));
 	}
 
-	internal static unsafe CMinigame2_4Controller* cwv(CMinigame2_4Controller* controller, CModel* model)
+	internal static unsafe CMinigame2_4Controller* Minigame2_4ControllerConstruct(CMinigame2_4Controller* controller, CModel* model)
 	{
 		*(int*)controller = (int)model;
 		return controller;
 	}
 
-	internal static unsafe void cww(CMinigame2_4Controller* controller)
+	internal static unsafe void Minigame2_4ControllerDestruct(CMinigame2_4Controller* controller)
 	{
 	}
 
 	/// <summary>
 	/// This scene keeps its stage at 40, not 24, and this method resets it to 0. The object at 92
-	/// is released with cgh, not cek.
+	/// is released with CrosshairsIconDestruct, not DestroyClickableImage.
 	/// </summary>
-	internal static unsafe void cxd(CMinigame2_5* minigame)
+	internal static unsafe void Minigame2_5Teardown(CMinigame2_5* minigame)
 	{
 		CClickableImage* background = (CClickableImage*)(*(int*)((byte*)minigame + 52));
 		if (background != null)
 		{
-			cek(background);
+			DestroyClickableImage(background);
 			delete(background);
 		}
 		CClickableImage* introCard = (CClickableImage*)(*(int*)((byte*)minigame + 56));
 		if (introCard != null)
 		{
-			cek(introCard);
+			DestroyClickableImage(introCard);
 			delete(introCard);
 		}
 		CCustomButton* backButton = (CCustomButton*)(*(int*)((byte*)minigame + 72));
 		if (backButton != null)
 		{
-			cgm(backButton);
+			CustomButtonDestruct(backButton);
 			delete(backButton);
 		}
 		CCustomButton* soundButton = (CCustomButton*)(*(int*)((byte*)minigame + 76));
 		if (soundButton != null)
 		{
-			cgm(soundButton);
+			CustomButtonDestruct(soundButton);
 			delete(soundButton);
 		}
 		CCustomButton* helpButton = (CCustomButton*)(*(int*)((byte*)minigame + 80));
 		if (helpButton != null)
 		{
-			cgm(helpButton);
+			CustomButtonDestruct(helpButton);
 			delete(helpButton);
 		}
 		CCustomButton* startButton = (CCustomButton*)(*(int*)((byte*)minigame + 84));
 		if (startButton != null)
 		{
-			cgm(startButton);
+			CustomButtonDestruct(startButton);
 			delete(startButton);
 		}
 		CClickableImage* dialog = (CClickableImage*)(*(int*)((byte*)minigame + 60));
 		if (dialog != null)
 		{
-			cek(dialog);
+			DestroyClickableImage(dialog);
 			delete(dialog);
 		}
 		CClickableImage* title = (CClickableImage*)(*(int*)((byte*)minigame + 64));
 		if (title != null)
 		{
-			cek(title);
+			DestroyClickableImage(title);
 			delete(title);
 		}
 		CCrosshairsIcon* crosshairs = (CCrosshairsIcon*)(*(int*)((byte*)minigame + 92));
 		if (crosshairs != null)
 		{
-			cgh(crosshairs);
+			CrosshairsIconDestruct(crosshairs);
 			delete(crosshairs);
 		}
 		CClickableImage* hint = (CClickableImage*)(*(int*)((byte*)minigame + 68));
 		if (hint != null)
 		{
-			cek(hint);
+			DestroyClickableImage(hint);
 			delete(hint);
 		}
 		CClickableImage* mark = (CClickableImage*)(*(int*)((byte*)minigame + 108));
 		if (mark != null)
 		{
-			cek(mark);
+			DestroyClickableImage(mark);
 			delete(mark);
 		}
 		*(int*)((byte*)minigame + 40) = 0;
 		*(sbyte*)((byte*)minigame + 12) = 1;
 	}
 
-	internal static unsafe void cxm(CMinigame2_5* minigame, CPoint point)
+	internal static unsafe void Minigame2_5OnMouseDown(CMinigame2_5* minigame, CPoint point)
 	{
 	}
 
-	internal static unsafe void cxp(CMinigame2_5* minigame, CPoint point)
+	internal static unsafe void Minigame2_5OnMouseMove(CMinigame2_5* minigame, CPoint point)
 	{
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
-			deu(*(int*)((byte*)minigame + 4), CursorState.Normal);
-			cgq(*(int*)((byte*)minigame + 72), false);
-			cgq(*(int*)((byte*)minigame + 84), false);
-			cgq(*(int*)((byte*)minigame + 80), false);
-			cgq(*(int*)((byte*)minigame + 76), false);
-			cgq(*(int*)((byte*)minigame + 88), false);
-			if (cgt(*(int*)((byte*)minigame + 72), point))
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 72), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 84), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 80), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 76), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 88), false);
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 72), point))
 			{
-				cgq(*(int*)((byte*)minigame + 72), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 72), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 88), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 88), point))
 			{
-				cgq(*(int*)((byte*)minigame + 88), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 88), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 84), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 84), point))
 			{
-				cgq(*(int*)((byte*)minigame + 84), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 84), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 80), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 80), point))
 			{
-				cgq(*(int*)((byte*)minigame + 80), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 80), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 76), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 76), point))
 			{
-				cgq(*(int*)((byte*)minigame + 76), true);
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 76), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 				return;
 			}
 			int state = *(int*)((byte*)minigame + 40);
@@ -520,7 +520,7 @@ internal partial class Module1
 				{
 					if (cxf(minigame, *(CPoint*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
@@ -532,7 +532,7 @@ internal partial class Module1
 				{
 					if (cxf(minigame, *(CPoint*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
@@ -541,7 +541,7 @@ internal partial class Module1
 				{
 					if (cxg(minigame, *(CPoint*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
@@ -550,49 +550,49 @@ internal partial class Module1
 				{
 					if (cxf(minigame, *(CPoint*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
 			}
 			else if (state == 4)
 			{
-				din(*(int*)((byte*)minigame + 96), point);
+				RewardSceneOnMouseMove(*(int*)((byte*)minigame + 96), point);
 			}
 		}
 	}
 
-	internal static unsafe void cxq(CMinigame2_5* minigame, int width, int height)
+	internal static unsafe void Minigame2_5DrawMarks(CMinigame2_5* minigame, int width, int height)
 	{
 		// The value read from 108 drops by 0.5 on each call while it is above 2. A start of 3.0
 		// goes 2.5, 2.0, then stays. A start at or below 2 is never changed.
-		float scale = cem(*(int*)((byte*)minigame + 108));
+		float scale = GetImageScale(*(int*)((byte*)minigame + 108));
 		if (scale > 2f)
 		{
 			scale -= 0.5f;
 		}
-		ceq(*(int*)((byte*)minigame + 108), scale);
+		SetImageScale(*(int*)((byte*)minigame + 108), scale);
 		if (*(byte*)((byte*)minigame + 120) == 0)
 		{
 			// The one image at 108 is moved and drawn up to three times, once per zero flag at
 			// 120, 121 and 122. The slots are 51 px apart around the centre; width 800 gives x =
 			// 345, 396, 447.
-			cer(*(int*)((byte*)minigame + 108), width / 2 - 55, 92);
-			ceu(*(int*)((byte*)minigame + 108));
+			SetImagePosition(*(int*)((byte*)minigame + 108), width / 2 - 55, 92);
+			DrawImage(*(int*)((byte*)minigame + 108));
 		}
 		if (*(byte*)((byte*)minigame + 121) == 0)
 		{
-			cer(*(int*)((byte*)minigame + 108), width / 2 - 4, 92);
-			ceu(*(int*)((byte*)minigame + 108));
+			SetImagePosition(*(int*)((byte*)minigame + 108), width / 2 - 4, 92);
+			DrawImage(*(int*)((byte*)minigame + 108));
 		}
 		if (*(byte*)((byte*)minigame + 122) == 0)
 		{
-			cer(*(int*)((byte*)minigame + 108), width / 2 + 47, 92);
-			ceu(*(int*)((byte*)minigame + 108));
+			SetImagePosition(*(int*)((byte*)minigame + 108), width / 2 + 47, 92);
+			DrawImage(*(int*)((byte*)minigame + 108));
 		}
 	}
 
-	internal static unsafe void cxs(CMinigame2_5* minigame, int width, int height)
+	internal static unsafe void Minigame2_5Draw(CMinigame2_5* minigame, int width, int height)
 	{
 		*(int*)((byte*)minigame + 16) = width;
 		*(int*)((byte*)minigame + 20) = height;
@@ -603,40 +603,40 @@ internal partial class Module1
 			cxc(minigame);
 			cxe(minigame, width, height);
 		}
-		cev(*(int*)((byte*)minigame + 52), width, height);
+		DrawImageStretched(*(int*)((byte*)minigame + 52), width, height);
 		// Integer halves: an odd size rounds down, so width 801 gives centre 400.
 		int centerY = height / 2;
 		int centerX = width / 2;
-		cer(*(int*)((byte*)minigame + 60), centerX, centerY);
-		cgu(*(int*)((byte*)minigame + 72), 80, 52);
-		cgu(*(int*)((byte*)minigame + 76), width - 346, 52);
-		cgu(*(int*)((byte*)minigame + 84), width - 250, 52);
-		cgu(*(int*)((byte*)minigame + 80), width - 154, 52);
-		cgu(*(int*)((byte*)minigame + 88), width - 58, 52);
-		cer(*(int*)((byte*)minigame + 64), centerX, 56);
-		ceq(*(int*)((byte*)minigame + 64), 2f);
+		SetImagePosition(*(int*)((byte*)minigame + 60), centerX, centerY);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 72), 80, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 76), width - 346, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 84), width - 250, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 80), width - 154, 52);
+		CustomButtonSetPosition(*(int*)((byte*)minigame + 88), width - 58, 52);
+		SetImagePosition(*(int*)((byte*)minigame + 64), centerX, 56);
+		SetImageScale(*(int*)((byte*)minigame + 64), 2f);
 		switch (*(int*)((byte*)minigame + 40))
 		{
 		case 0:
 		{
-			dfr(*(int*)((byte*)minigame + 4), width, height);
-			cer(*(int*)((byte*)minigame + 56), centerX - 9, 300);
-			ceu(*(int*)((byte*)minigame + 56));
-			cgw(*(int*)((byte*)minigame + 84));
+			ModelDimScreen(*(int*)((byte*)minigame + 4), width, height);
+			SetImagePosition(*(int*)((byte*)minigame + 56), centerX - 9, 300);
+			DrawImage(*(int*)((byte*)minigame + 56));
+			CustomButtonDraw(*(int*)((byte*)minigame + 84));
 			// The image at 116 is optional; a zero handle means nothing is drawn.
 			uint hint = (uint)(*(int*)((byte*)minigame + 116));
 			if (hint != 0)
 			{
-				ceu(hint);
+				DrawImage(hint);
 			}
 			break;
 		}
 		case 1:
 		{
-			ceu(*(int*)((byte*)minigame + 60));
-			ceu(*(int*)((byte*)minigame + 104));
+			DrawImage(*(int*)((byte*)minigame + 60));
+			DrawImage(*(int*)((byte*)minigame + 104));
 			cxr(minigame, *(int*)((byte*)minigame + 624));
-			ceu(*(int*)((byte*)minigame + 48));
+			DrawImage(*(int*)((byte*)minigame + 48));
 			switch (*(int*)((byte*)minigame + 44))
 			{
 			case 0:
@@ -652,16 +652,16 @@ internal partial class Module1
 				// The four text rows sit 17 px apart, from centre-35 to centre+16. With height 600
 				// that is y = 265, 282, 299, 316.
 				float textX = (float)(centerX - 10);
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY - 35, 7, row1);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 35, 7, row1);
 				dmv((au*)((byte*)minigame + 24), -1);
 				sbyte* row2 = dmt((au*)((byte*)minigame + 28), dmu((au*)((byte*)minigame + 28)));
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY - 18, 7, row2);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 18, 7, row2);
 				dmv((au*)((byte*)minigame + 28), -1);
 				sbyte* row3 = dmt((au*)((byte*)minigame + 32), dmu((au*)((byte*)minigame + 32)));
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY - 1, 7, row3);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 1, 7, row3);
 				dmv((au*)((byte*)minigame + 32), -1);
 				sbyte* row4 = dmt((au*)((byte*)minigame + 36), dmu((au*)((byte*)minigame + 36)));
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY + 16, 7, row4);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY + 16, 7, row4);
 				dmv((au*)((byte*)minigame + 36), -1);
 				glEnable(3553u);
 				break;
@@ -672,51 +672,51 @@ internal partial class Module1
 				glColor4f(0f, 0f, 0f, 1f);
 				sbyte* row1 = dmt((au*)((byte*)minigame + 24), dmu((au*)((byte*)minigame + 24)));
 				float textX = (float)(centerX - 50);
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY - 35, 7, row1);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 35, 7, row1);
 				dmv((au*)((byte*)minigame + 24), -1);
 				sbyte* row2 = dmt((au*)((byte*)minigame + 28), dmu((au*)((byte*)minigame + 28)));
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY - 18, 7, row2);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 18, 7, row2);
 				dmv((au*)((byte*)minigame + 28), -1);
 				sbyte* row3 = dmt((au*)((byte*)minigame + 32), dmu((au*)((byte*)minigame + 32)));
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY - 1, 7, row3);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 1, 7, row3);
 				dmv((au*)((byte*)minigame + 32), -1);
 				sbyte* row4 = dmt((au*)((byte*)minigame + 36), dmu((au*)((byte*)minigame + 36)));
-				dfq(*(int*)((byte*)minigame + 4), textX, centerY + 16, 7, row4);
+				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY + 16, 7, row4);
 				dmv((au*)((byte*)minigame + 36), -1);
 				glEnable(3553u);
 				break;
 			}
 			case 2:
-				ceu(*(int*)((byte*)minigame + 112));
+				DrawImage(*(int*)((byte*)minigame + 112));
 				break;
 			}
-			cgw(*(int*)((byte*)minigame + 72));
-			cgw(*(int*)((byte*)minigame + 76));
-			cgw(*(int*)((byte*)minigame + 80));
+			CustomButtonDraw(*(int*)((byte*)minigame + 72));
+			CustomButtonDraw(*(int*)((byte*)minigame + 76));
+			CustomButtonDraw(*(int*)((byte*)minigame + 80));
 			break;
 		}
 		case 2:
 		{
-			dfr(*(int*)((byte*)minigame + 4), width, height);
+			ModelDimScreen(*(int*)((byte*)minigame + 4), width, height);
 			// Stage 2 centres this image vertically, while stage 0 fixes it at y 300. With height
 			// 600 the stage 2 y is 287.
-			cer(*(int*)((byte*)minigame + 56), centerX - 9, centerY - 13);
-			ceu(*(int*)((byte*)minigame + 56));
+			SetImagePosition(*(int*)((byte*)minigame + 56), centerX - 9, centerY - 13);
+			DrawImage(*(int*)((byte*)minigame + 56));
 			uint hint = (uint)(*(int*)((byte*)minigame + 116));
 			if (hint != 0u)
 			{
-				ceu(hint);
+				DrawImage(hint);
 			}
-			cgw(*(int*)((byte*)minigame + 84));
+			CustomButtonDraw(*(int*)((byte*)minigame + 84));
 			break;
 		}
 		case 3:
-			ceu(*(int*)((byte*)minigame + 60));
-			cgw(*(int*)((byte*)minigame + 84));
-			cxq(minigame, width, height);
+			DrawImage(*(int*)((byte*)minigame + 60));
+			CustomButtonDraw(*(int*)((byte*)minigame + 84));
+			Minigame2_5DrawMarks(minigame, width, height);
 			break;
 		case 4:
-			dik(*(int*)((byte*)minigame + 96), 9);
+			RewardSceneSetMaxPoints(*(int*)((byte*)minigame + 96), 9);
 			dip(*(int*)((byte*)minigame + 96), width, height);
 			break;
 		}
@@ -724,81 +724,81 @@ internal partial class Module1
 		// The image at 64 is drawn only in stages 1 and 3. Any other stage value skips it.
 		if (state != 0 && state != 2 && state != 4)
 		{
-			ceu(*(int*)((byte*)minigame + 64));
+			DrawImage(*(int*)((byte*)minigame + 64));
 		}
-		cgw(*(int*)((byte*)minigame + 88));
-		cgw(*(int*)((byte*)minigame + 72));
-		cgw(*(int*)((byte*)minigame + 80));
+		CustomButtonDraw(*(int*)((byte*)minigame + 88));
+		CustomButtonDraw(*(int*)((byte*)minigame + 72));
+		CustomButtonDraw(*(int*)((byte*)minigame + 80));
 	}
 
-	internal static unsafe CMinigame2_5Controller* cxt(CMinigame2_5Controller* controller, CModel* model)
+	internal static unsafe CMinigame2_5Controller* Minigame2_5ControllerConstruct(CMinigame2_5Controller* controller, CModel* model)
 	{
 		*(int*)controller = (int)model;
 		return controller;
 	}
 
-	internal static unsafe void cxu(CMinigame2_5Controller* controller)
+	internal static unsafe void Minigame2_5ControllerDestruct(CMinigame2_5Controller* controller)
 	{
 	}
 
 	/// <summary>
-	/// Unlike cvs and cwk, this sets the stage at 24 to 1, not 0. The object at 84 is released with
+	/// Unlike Minigame2_3Teardown and Minigame2_4Teardown, this sets the stage at 24 to 1, not 0. The object at 84 is released with
 	/// cgy.
 	/// </summary>
-	internal static unsafe void cya(CMinigame2_6* minigame)
+	internal static unsafe void Minigame2_6Teardown(CMinigame2_6* minigame)
 	{
 		CClickableImage* background = (CClickableImage*)(*(int*)((byte*)minigame + 32));
 		if (background != null)
 		{
-			cek(background);
+			DestroyClickableImage(background);
 			delete(background);
 		}
 		CClickableImage* fileIcon = (CClickableImage*)(*(int*)((byte*)minigame + 36));
 		if (fileIcon != null)
 		{
-			cek(fileIcon);
+			DestroyClickableImage(fileIcon);
 			delete(fileIcon);
 		}
 		CCustomButton* backButton = (CCustomButton*)(*(int*)((byte*)minigame + 56));
 		if (backButton != null)
 		{
-			cgm(backButton);
+			CustomButtonDestruct(backButton);
 			delete(backButton);
 		}
 		CCustomButton* soundButton = (CCustomButton*)(*(int*)((byte*)minigame + 60));
 		if (soundButton != null)
 		{
-			cgm(soundButton);
+			CustomButtonDestruct(soundButton);
 			delete(soundButton);
 		}
 		CCustomButton* helpButton = (CCustomButton*)(*(int*)((byte*)minigame + 64));
 		if (helpButton != null)
 		{
-			cgm(helpButton);
+			CustomButtonDestruct(helpButton);
 			delete(helpButton);
 		}
 		CCustomButton* startButton = (CCustomButton*)(*(int*)((byte*)minigame + 68));
 		if (startButton != null)
 		{
-			cgm(startButton);
+			CustomButtonDestruct(startButton);
 			delete(startButton);
 		}
 		CClickableImage* searchWindow = (CClickableImage*)(*(int*)((byte*)minigame + 44));
 		if (searchWindow != null)
 		{
-			cek(searchWindow);
+			DestroyClickableImage(searchWindow);
 			delete(searchWindow);
 		}
 		CCrosshairsIcon* crosshairs = (CCrosshairsIcon*)(*(int*)((byte*)minigame + 76));
 		if (crosshairs != null)
 		{
-			cgh(crosshairs);
+			CrosshairsIconDestruct(crosshairs);
 			delete(crosshairs);
 		}
 		CClickableImage* message = (CClickableImage*)(*(int*)((byte*)minigame + 52));
 		if (message != null)
 		{
-			cek(message);
+			DestroyClickableImage(message);
 			delete(message);
 		}
 		CDropDownMenu* searchMenu = (CDropDownMenu*)(*(int*)((byte*)minigame + 84));
@@ -812,10 +812,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Every path passes the current value at 624 to ceo before drawing the image, so ceu always
+	/// Every path passes the current value at 624 to SetImageAlpha before drawing the image, so DrawImage always
 	/// sees the value that was just updated.
 	/// </summary>
-	internal static unsafe void cyf(CMinigame2_6* minigame, CClickableImage* image, int framesIn)
+	internal static unsafe void Minigame2_6DrawFade(CMinigame2_6* minigame, CClickableImage* image, int framesIn)
 	{
 		int heldFrames = *(int*)((byte*)minigame + 628);
 		// The value at 624 steps up by 0.02 per call until it reaches 1 (about 50 calls). It then
@@ -825,8 +825,8 @@ internal partial class Module1
 		{
 			float fadingAlpha = *(float*)((byte*)minigame + 624) - 0.02f;
 			*(float*)((byte*)minigame + 624) = fadingAlpha;
-			ceo(image, fadingAlpha);
-			ceu(image);
+			SetImageAlpha(image, fadingAlpha);
+			DrawImage(image);
 			return;
 		}
 		// The check is >= 1 rather than == 1 because repeated 0.02 steps in float may land
@@ -834,54 +834,54 @@ internal partial class Module1
 		if (*(float*)((byte*)minigame + 624) >= 1f)
 		{
 			*(int*)((byte*)minigame + 628) = heldFrames + 1;
-			ceo(image, *(float*)((byte*)minigame + 624));
-			ceu(image);
+			SetImageAlpha(image, *(float*)((byte*)minigame + 624));
+			DrawImage(image);
 			return;
 		}
 		float risingAlpha = *(float*)((byte*)minigame + 624) + 0.02f;
 		*(float*)((byte*)minigame + 624) = risingAlpha;
-		ceo(image, risingAlpha);
-		ceu(image);
+		SetImageAlpha(image, risingAlpha);
+		DrawImage(image);
 	}
 
-	internal static unsafe void cyi(CMinigame2_6* minigame, CPoint point)
+	internal static unsafe void Minigame2_6OnMouseMove(CMinigame2_6* minigame, CPoint point)
 	{
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
-			deu(*(int*)((byte*)minigame + 4), CursorState.Normal);
-			cgq(*(int*)((byte*)minigame + 56), false);
-			cgq(*(int*)((byte*)minigame + 68), false);
-			cgq(*(int*)((byte*)minigame + 64), false);
-			cgq(*(int*)((byte*)minigame + 60), false);
-			cgq(*(int*)((byte*)minigame + 72), false);
-			if (cgt(*(int*)((byte*)minigame + 56), point))
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 56), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 68), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 64), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 60), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 72), false);
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 56), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 56), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 56), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 72), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 72), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 72), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 72), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 68), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 68), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 68), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 68), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 64), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 64), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 64), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 64), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 60), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 60), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 60), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 60), true);
 				return;
 			}
 			switch (*(int*)((byte*)minigame + 24))
@@ -895,7 +895,7 @@ internal partial class Module1
 				{
 					if (cyd(minigame, point, *(CPoint*)entry))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
@@ -915,7 +915,7 @@ internal partial class Module1
 				{
 					if (cyd(minigame, point, *(CPoint*)entry))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
@@ -925,7 +925,7 @@ internal partial class Module1
 			case 3:
 				break;
 			case 4:
-				din(*(int*)((byte*)minigame + 80), point);
+				RewardSceneOnMouseMove(*(int*)((byte*)minigame + 80), point);
 				break;
 			default:
 				return;
@@ -933,163 +933,163 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe CMinigame2_6Controller* cyo(CMinigame2_6Controller* controller, CModel* model)
+	internal static unsafe CMinigame2_6Controller* Minigame2_6ControllerConstruct(CMinigame2_6Controller* controller, CModel* model)
 	{
 		*(int*)controller = (int)model;
 		return controller;
 	}
 
-	internal static unsafe void cyp(CMinigame2_6Controller* controller)
+	internal static unsafe void Minigame2_6ControllerDestruct(CMinigame2_6Controller* controller)
 	{
 	}
 
 	/// <summary>
 	/// Sets the stage at 24 to 1, not 0, before setting the flag at 12.
 	/// </summary>
-	internal static unsafe void cyu(CMinigame2_7* minigame)
+	internal static unsafe void Minigame2_7Teardown(CMinigame2_7* minigame)
 	{
 		CClickableImage* background = (CClickableImage*)(*(int*)((byte*)minigame + 32));
 		if (background != null)
 		{
-			cek(background);
+			DestroyClickableImage(background);
 			delete(background);
 		}
 		CCustomButton* backButton = (CCustomButton*)(*(int*)((byte*)minigame + 36));
 		if (backButton != null)
 		{
-			cgm(backButton);
+			CustomButtonDestruct(backButton);
 			delete(backButton);
 		}
 		CCustomButton* soundButton = (CCustomButton*)(*(int*)((byte*)minigame + 40));
 		if (soundButton != null)
 		{
-			cgm(soundButton);
+			CustomButtonDestruct(soundButton);
 			delete(soundButton);
 		}
 		CCustomButton* helpButton = (CCustomButton*)(*(int*)((byte*)minigame + 44));
 		if (helpButton != null)
 		{
-			cgm(helpButton);
+			CustomButtonDestruct(helpButton);
 			delete(helpButton);
 		}
 		CCustomButton* startButton = (CCustomButton*)(*(int*)((byte*)minigame + 48));
 		if (startButton != null)
 		{
-			cgm(startButton);
+			CustomButtonDestruct(startButton);
 			delete(startButton);
 		}
 		CClickableImage* rulesCard = (CClickableImage*)(*(int*)((byte*)minigame + 60));
 		if (rulesCard != null)
 		{
-			cek(rulesCard);
+			DestroyClickableImage(rulesCard);
 			delete(rulesCard);
 		}
 		CClickableImage* tile1 = (CClickableImage*)(*(int*)((byte*)minigame + 112));
 		if (tile1 != null)
 		{
-			cek(tile1);
+			DestroyClickableImage(tile1);
 			delete(tile1);
 		}
 		CClickableImage* tile2 = (CClickableImage*)(*(int*)((byte*)minigame + 116));
 		if (tile2 != null)
 		{
-			cek(tile2);
+			DestroyClickableImage(tile2);
 			delete(tile2);
 		}
 		CClickableImage* tile3 = (CClickableImage*)(*(int*)((byte*)minigame + 120));
 		if (tile3 != null)
 		{
-			cek(tile3);
+			DestroyClickableImage(tile3);
 			delete(tile3);
 		}
 		CClickableImage* tile4 = (CClickableImage*)(*(int*)((byte*)minigame + 124));
 		if (tile4 != null)
 		{
-			cek(tile4);
+			DestroyClickableImage(tile4);
 			delete(tile4);
 		}
 		CClickableImage* tile5 = (CClickableImage*)(*(int*)((byte*)minigame + 128));
 		if (tile5 != null)
 		{
-			cek(tile5);
+			DestroyClickableImage(tile5);
 			delete(tile5);
 		}
 		CClickableImage* tile6 = (CClickableImage*)(*(int*)((byte*)minigame + 132));
 		if (tile6 != null)
 		{
-			cek(tile6);
+			DestroyClickableImage(tile6);
 			delete(tile6);
 		}
 		CClickableImage* tile7 = (CClickableImage*)(*(int*)((byte*)minigame + 136));
 		if (tile7 != null)
 		{
-			cek(tile7);
+			DestroyClickableImage(tile7);
 			delete(tile7);
 		}
 		CClickableImage* tile8 = (CClickableImage*)(*(int*)((byte*)minigame + 140));
 		if (tile8 != null)
 		{
-			cek(tile8);
+			DestroyClickableImage(tile8);
 			delete(tile8);
 		}
 		CClickableImage* tile9 = (CClickableImage*)(*(int*)((byte*)minigame + 144));
 		if (tile9 != null)
 		{
-			cek(tile9);
+			DestroyClickableImage(tile9);
 			delete(tile9);
 		}
 		CClickableImage* tile10 = (CClickableImage*)(*(int*)((byte*)minigame + 148));
 		if (tile10 != null)
 		{
-			cek(tile10);
+			DestroyClickableImage(tile10);
 			delete(tile10);
 		}
 		*(int*)((byte*)minigame + 24) = 1;
 		*(sbyte*)((byte*)minigame + 12) = 1;
 	}
 
-	internal static unsafe void cyy(CMinigame2_7* minigame, CPoint point)
+	internal static unsafe void Minigame2_7OnMouseDown(CMinigame2_7* minigame, CPoint point)
 	{
 	}
 
-	internal static unsafe void czb(CMinigame2_7* minigame, CPoint point)
+	internal static unsafe void Minigame2_7OnMouseMove(CMinigame2_7* minigame, CPoint point)
 	{
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
-			deu(*(int*)((byte*)minigame + 4), CursorState.Normal);
-			cgq(*(int*)((byte*)minigame + 36), false);
-			cgq(*(int*)((byte*)minigame + 48), false);
-			cgq(*(int*)((byte*)minigame + 44), false);
-			cgq(*(int*)((byte*)minigame + 40), false);
-			cgq(*(int*)((byte*)minigame + 52), false);
-			if (cgt(*(int*)((byte*)minigame + 36), point))
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 36), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 48), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 44), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 40), false);
+			CustomButtonSetLit(*(int*)((byte*)minigame + 52), false);
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 36), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 36), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 36), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 52), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 52), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 52), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 52), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 48), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 48), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 48), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 48), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 44), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 44), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 44), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 44), true);
 				return;
 			}
-			if (cgt(*(int*)((byte*)minigame + 40), point))
+			if (CustomButtonHitTest(*(int*)((byte*)minigame + 40), point))
 			{
-				deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
-				cgq(*(int*)((byte*)minigame + 40), true);
+				ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
+				CustomButtonSetLit(*(int*)((byte*)minigame + 40), true);
 				return;
 			}
 			int state = *(int*)((byte*)minigame + 24);
@@ -1100,38 +1100,38 @@ internal partial class Module1
 				{
 					if (cyw(minigame, *(CPoint*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 8;
 				}
 			}
 			else if (state == 1)
 			{
-				// The ten handles at 112..148 are the same images cyu releases.
+				// The ten handles at 112..148 are the same images Minigame2_7Teardown releases.
 				byte* entry = (byte*)minigame + 112;
 				for (uint i = 10u; i > 0u; i -= 1u)
 				{
 					if (ces(*(int*)entry, point))
 					{
-						deu(*(int*)((byte*)minigame + 4), CursorState.Hand);
+						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
 					entry += 4;
 				}
 			}
 			else if (state == 4)
 			{
-				din(*(int*)((byte*)minigame + 56), point);
+				RewardSceneOnMouseMove(*(int*)((byte*)minigame + 56), point);
 			}
 		}
 	}
 
-	internal static unsafe CMinigame2_7Controller* czf(CMinigame2_7Controller* controller, CModel* model)
+	internal static unsafe CMinigame2_7Controller* Minigame2_7ControllerConstruct(CMinigame2_7Controller* controller, CModel* model)
 	{
 		*(int*)controller = (int)model;
 		return controller;
 	}
 
-	internal static unsafe void czg(CMinigame2_7Controller* controller)
+	internal static unsafe void Minigame2_7ControllerDestruct(CMinigame2_7Controller* controller)
 	{
 	}
 }

@@ -143,13 +143,13 @@ internal partial class Module1
 
     //CMinigame2_8::~CMinigame2_8
 
-    internal static unsafe void czm(CMinigame2_8* minigame)
+    internal static unsafe void Minigame2_8Teardown(CMinigame2_8* minigame)
     {
         // Every field is a 4-byte int at a fixed offset from minigame, and pointers pass through int,
         // so this layout holds only in a 32-bit process. Each owned part is checked for null and
         // skipped if absent, so teardown works whatever subset was created. Afterwards the fields
         // keep their old addresses. The state at 76 goes back to 0 and the flag at 12 is set to 1.
-        // That flag makes onMouseMove do nothing and makes daa call czl and czn before placing
+        // That flag makes onMouseMove do nothing and makes Minigame2_8Draw call czl and czn before placing
         // anything.
         CCustomButton* startButton;
         CCustomButton* soundButton;
@@ -161,56 +161,56 @@ internal partial class Module1
         background = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (88));
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
 
             delete(background);
         }
         intro = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (92));
         if (intro != null)
         {
-            cek(intro);
+            DestroyClickableImage(intro);
 
             delete(intro);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (112));
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
 
             delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (116));
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
 
             delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (120));
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
 
             delete(helpButton);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (124));
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
 
             delete(startButton);
         }
         CClickableImage* panel = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (96));
         if (panel != null)
         {
-            cek(panel);
+            DestroyClickableImage(panel);
 
             delete(panel);
         }
         CClickableImage* computer = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (100));
         if (computer != null)
         {
-            cek(computer);
+            DestroyClickableImage(computer);
 
             delete(computer);
         }
@@ -223,22 +223,22 @@ internal partial class Module1
         CClickableImage* title = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (104));
         if (title != null)
         {
-            cck(title, 1);
+            DeleteClickableImage(title, 1);
         }
         crosshairs = (CCrosshairsIcon*)*(int*)((unchecked((uint)((int)minigame))) + (132));
         if (crosshairs != null)
         {
-            cmx(crosshairs, 1);
+            DeleteCrosshairsIcon(crosshairs, 1);
         }
         hint = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (108));
         if (hint != null)
         {
-            cck(hint, 1);
+            DeleteClickableImage(hint, 1);
         }
         mark = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (144));
         if (mark != null)
         {
-            cck(mark, 1);
+            DeleteClickableImage(mark, 1);
         }
         *(int*)((unchecked((uint)((int)minigame))) + (76)) = (0);
         *(sbyte*)(((unchecked((uint)((int)minigame))) + (12))) = (1);
@@ -246,45 +246,45 @@ internal partial class Module1
 
     //CMinigame2_8::onMouseDown
 
-    internal static unsafe void czw(CMinigame2_8* minigame, CPoint point)
+    internal static unsafe void Minigame2_8OnMouseDown(CMinigame2_8* minigame, CPoint point)
     {
     }
 
     //CMinigame2_8::onMouseMove
 
-    internal static unsafe void czy(CMinigame2_8* minigame, CPoint point)
+    internal static unsafe void Minigame2_8OnMouseMove(CMinigame2_8* minigame, CPoint point)
     {
         // Hover handling runs only while the flag at 12 is 0, so after teardown sets it to 1,
         // mouse moves change nothing here.
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (12))) == 0)
         {
             // All five highlights are cleared first, so at most one is on after this call.
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (112)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (124)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (120)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (116)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (128)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (112)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (124)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (120)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (116)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (128)), false);
             // Buttons are tested in this order and only the first hit is highlighted, so where two
             // overlap the earlier one wins. The per-state checks run only when no button is hit.
-            if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (112)), point)))
+            if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (112)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (112)), true);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (112)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (128)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (128)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (128)), true);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (128)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (124)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (124)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (124)), true);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (124)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (120)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (120)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (120)), true);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (120)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (116)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (116)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (116)), true);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (116)), true);
             }
             else
             {
@@ -302,7 +302,7 @@ internal partial class Module1
                         {
                             if (czo(minigame, point, *((CPoint*)(place))))
                             {
-                                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
                             place += 8;
                             --remaining;
@@ -314,33 +314,33 @@ internal partial class Module1
 
                         if ((ces(*(int*)((unchecked((uint)((int)minigame))) + (96)), point)))
                         {
-                            deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                         }
                         break;
                     case 3:
                         break;
                     case 4:
-                        din(*(int*)((unchecked((uint)((int)minigame))) + (136)), point);
+                        RewardSceneOnMouseMove(*(int*)((unchecked((uint)((int)minigame))) + (136)), point);
                         break;
                 }
             }
         }
     }
 
-    internal static unsafe void czz(CMinigame2_8* minigame, int w, int h)
+    internal static unsafe void Minigame2_8DrawMarks(CMinigame2_8* minigame, int w, int h)
     {
         float markScale;
 
         // The value read from the image at 144 drops by 0.5 per call while it is above 2, then is
         // written back. So 3.0 goes to 2.5 and then 2.0, and 2.0 is left alone. Because the test
         // comes before the subtraction, 2.3 ends at 1.8.
-        markScale = (cem(*(int*)((unchecked((uint)((int)minigame))) + (144))));
+        markScale = (GetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (144))));
         if ((float)(markScale) > (2.0))
         {
             markScale = (markScale) - (0.5f);
         }
 
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (144)), markScale);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (144)), markScale);
         // A single image object serves all five slots. It is moved and drawn once for each slot
         // whose flag byte at 148 to 152 is 0. Each draw must stay right after its own move, or
         // every copy lands at the last position.
@@ -349,41 +349,41 @@ internal partial class Module1
 
             // Slots are 51 pixels apart around w/2, all at y 99. For w 800 that gives x 295, 346,
             // 397, 448, 499.
-            cer(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) - (105), (99));
+            SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) - (105), (99));
 
-            ceu(*(int*)((unchecked((uint)((int)minigame))) + (144)));
+            DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (144)));
         }
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (149))) == 0)
         {
 
-            cer(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) - (54), (99));
+            SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) - (54), (99));
 
-            ceu(*(int*)((unchecked((uint)((int)minigame))) + (144)));
+            DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (144)));
         }
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (150))) == 0)
         {
 
-            cer(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) - (3), (99));
+            SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) - (3), (99));
 
-            ceu(*(int*)((unchecked((uint)((int)minigame))) + (144)));
+            DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (144)));
         }
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (151))) == 0)
         {
 
-            cer(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) + (48), (99));
+            SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) + (48), (99));
 
-            ceu(*(int*)((unchecked((uint)((int)minigame))) + (144)));
+            DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (144)));
         }
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (152))) == 0)
         {
 
-            cer(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) + (99), (99));
+            SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (144)), ((w) / (2)) + (99), (99));
 
-            ceu(*(int*)((unchecked((uint)((int)minigame))) + (144)));
+            DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (144)));
         }
     }
 
-    internal static unsafe void daa(CMinigame2_8* minigame, int w, int h)
+    internal static unsafe void Minigame2_8Draw(CMinigame2_8* minigame, int w, int h)
     {
         int halfHeight;
         float textX;
@@ -407,45 +407,45 @@ internal partial class Module1
         textX = (float)(double)((int)((w) / (2)));
         halfWidth = ((w) / (2));
 
-        cer(*(int*)((unchecked((uint)((int)minigame))) + (100)), (int)halfWidth, ((halfHeight) + (40)));
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (100)), 2f);
+        SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (100)), (int)halfWidth, ((halfHeight) + (40)));
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (100)), 2f);
 
-        cev(*(int*)((unchecked((uint)((int)minigame))) + (88)), w, h);
+        DrawImageStretched(*(int*)((unchecked((uint)((int)minigame))) + (88)), w, h);
 
-        cer(*(int*)((unchecked((uint)((int)minigame))) + (96)), (int)halfWidth, (int)halfHeight);
+        SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (96)), (int)halfWidth, (int)halfHeight);
 
         // The top button row is at y 52: one button at x 80 and four spaced 96 pixels apart from
         // the right edge. For w 1024 those four sit at x 678, 774, 870, 966.
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (112)), (80), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (116)), ((w) - (346)), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (124)), ((w) - (250)), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (120)), ((w) - (154)), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (128)), ((w) - (58)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (112)), (80), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (116)), ((w) - (346)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (124)), ((w) - (250)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (120)), ((w) - (154)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (128)), ((w) - (58)), (52));
 
-        cer(*(int*)((unchecked((uint)((int)minigame))) + (104)), (int)halfWidth, (52 + (4)));
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (104)), 2f);
+        SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (104)), (int)halfWidth, (52 + (4)));
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (104)), 2f);
 
         // The state at 76 decides the screen. States 0 and 2 draw the same content, and 1 draws
-        // images plus the text page chosen by the int at 80. State 3 draws through czz, and 4
+        // images plus the text page chosen by the int at 80. State 3 draws through Minigame2_8DrawMarks, and 4
         // hands drawing to the object at 136.
         switch ((int)(*(int*)((unchecked((uint)((int)minigame))) + (76))))
         {
             case 0:
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (100)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (100)));
 
-                dfr(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
+                ModelDimScreen(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
 
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (92)), ((halfWidth) - ((int)(9))), ((halfHeight) - ((int)(120))));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (92)), ((halfWidth) - ((int)(9))), ((halfHeight) - ((int)(120))));
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (92)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (92)));
 
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (124)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (124)));
                 break;
             case 1:
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (96)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (140)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (84)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (96)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (140)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (84)));
                 // Sub-states 3 and 4 each print six text fields, from offsets 24–44 and 48–68.
                 // Sub-state 5 prints the single field at 72, and any other value prints nothing.
                 switch ((int)(*(int*)((unchecked((uint)((int)minigame))) + (80))))
@@ -464,22 +464,22 @@ internal partial class Module1
                         // the text starts at x 220. The lines sit 135, 110, 90, 70, 50 and 30
                         // pixels above the middle.
                         textX -= 180;
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (135), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (135), (7), text);
                         dmv((au*)((byte*)minigame + 24), (-1));
                         text = dmt((au*)((byte*)minigame + 28), dmu((au*)((byte*)minigame + 28)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (110), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (110), (7), text);
                         dmv((au*)((byte*)minigame + 28), (-1));
                         text = dmt((au*)((byte*)minigame + 32), dmu((au*)((byte*)minigame + 32)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (90), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (90), (7), text);
                         dmv((au*)((byte*)minigame + 32), (-1));
                         text = dmt((au*)((byte*)minigame + 36), dmu((au*)((byte*)minigame + 36)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (70), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (70), (7), text);
                         dmv((au*)((byte*)minigame + 36), (-1));
                         text = dmt((au*)((byte*)minigame + 40), dmu((au*)((byte*)minigame + 40)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (50), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (50), (7), text);
                         dmv((au*)((byte*)minigame + 40), (-1));
                         text = dmt((au*)((byte*)minigame + 44), dmu((au*)((byte*)minigame + 44)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (30), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (30), (7), text);
                         dmv((au*)((byte*)minigame + 44), (-1));
                         // Texturing is switched back on before the buttons below are drawn.
                         glEnable(3553);
@@ -490,22 +490,22 @@ internal partial class Module1
                         glColor4f(0.0f, 0.0f, 0.0f, 1.0f);
                         text = dmt((au*)((byte*)minigame + 48), dmu((au*)((byte*)minigame + 48)));
                         textX -= 180;
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (135), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (135), (7), text);
                         dmv((au*)((byte*)minigame + 48), (-1));
                         text = dmt((au*)((byte*)minigame + 52), dmu((au*)((byte*)minigame + 52)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (110), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (110), (7), text);
                         dmv((au*)((byte*)minigame + 52), (-1));
                         text = dmt((au*)((byte*)minigame + 56), dmu((au*)((byte*)minigame + 56)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (90), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (90), (7), text);
                         dmv((au*)((byte*)minigame + 56), (-1));
                         text = dmt((au*)((byte*)minigame + 60), dmu((au*)((byte*)minigame + 60)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (70), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (70), (7), text);
                         dmv((au*)((byte*)minigame + 60), (-1));
                         text = dmt((au*)((byte*)minigame + 64), dmu((au*)((byte*)minigame + 64)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (50), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (50), (7), text);
                         dmv((au*)((byte*)minigame + 64), (-1));
                         text = dmt((au*)((byte*)minigame + 68), dmu((au*)((byte*)minigame + 68)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (30), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (30), (7), text);
                         dmv((au*)((byte*)minigame + 68), (-1));
                         glEnable(3553);
                         break;
@@ -514,7 +514,7 @@ internal partial class Module1
                         glDisable(3553);
                         glColor4f(0.0f, 0.0f, 0.0f, 1.0f);
                         text = dmt((au*)((byte*)minigame + 72), dmu((au*)((byte*)minigame + 72)));
-                        dfq(*(int*)((unchecked((uint)((int)minigame))) + (4)), (halfWidth) - (180), (halfHeight) - (100), (7), text);
+                        ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), (halfWidth) - (180), (halfHeight) - (100), (7), text);
                         dmv((au*)((byte*)minigame + 72), (-1));
                         glEnable(3553);
                         break;
@@ -522,32 +522,32 @@ internal partial class Module1
                     default:
                         break;
                 }
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (112)));
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (116)));
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (120)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (112)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (116)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (120)));
                 break;
             case 2:
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (100)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (100)));
 
-                dfr(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
+                ModelDimScreen(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
 
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (92)), ((halfWidth) - ((int)(9))), ((halfHeight) - ((int)(120))));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (92)), ((halfWidth) - ((int)(9))), ((halfHeight) - ((int)(120))));
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (92)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (92)));
 
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (124)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (124)));
                 break;
 
             case 3:
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (96)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (140)));
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (124)));
-                czz(minigame, (int)w, (int)h);
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (96)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (140)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (124)));
+                Minigame2_8DrawMarks(minigame, (int)w, (int)h);
                 break;
             case 4:
-                dik(*(int*)((unchecked((uint)((int)minigame))) + (136)), (7));
+                RewardSceneSetMaxPoints(*(int*)((unchecked((uint)((int)minigame))) + (136)), (7));
                 dip(*(int*)((unchecked((uint)((int)minigame))) + (136)), w, h);
                 break;
         }
@@ -562,18 +562,18 @@ internal partial class Module1
 
                 break;
             default:
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (104)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (104)));
                 break;
         }
         // These three buttons are drawn last in every state, after the state's own content.
-        cgw(*(int*)((unchecked((uint)((int)minigame))) + (128)));
-        cgw(*(int*)((unchecked((uint)((int)minigame))) + (112)));
-        cgw(*(int*)((unchecked((uint)((int)minigame))) + (120)));
+        CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (128)));
+        CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (112)));
+        CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (120)));
     }
 
     //CMinigame2_8Controller::CMinigame2_8Controller
 
-    internal static unsafe CMinigame2_8Controller* dab(CMinigame2_8Controller* controller, CModel* model)
+    internal static unsafe CMinigame2_8Controller* Minigame2_8ControllerConstruct(CMinigame2_8Controller* controller, CModel* model)
     {
         *(int*)(unchecked((uint)((int)controller))) = (int)(model);
         // The model pointer is stored in the first four bytes, and controller is returned so the call
@@ -583,15 +583,15 @@ internal partial class Module1
 
     //CMinigame2_8Controller::~CMinigame2_8Controller
 
-    internal static unsafe void dac(CMinigame2_8Controller* controller)
+    internal static unsafe void Minigame2_8ControllerDestruct(CMinigame2_8Controller* controller)
     {
     }
 
     //CMinigame2_9::~CMinigame2_9
 
-    internal static unsafe void dai(CMinigame2_9* minigame)
+    internal static unsafe void Minigame2_9Teardown(CMinigame2_9* minigame)
     {
-        // The null-skip and end state work as in czm, with the state kept at 24.
+        // The null-skip and end state work as in Minigame2_8Teardown, with the state kept at 24.
         CClickableImage* background;
         CClickableImage* intro;
         CCustomButton* backButton;
@@ -604,56 +604,56 @@ internal partial class Module1
         background = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (32));
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
 
             delete(background);
         }
         intro = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (36));
         if (intro != null)
         {
-            cek(intro);
+            DestroyClickableImage(intro);
 
             delete(intro);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (60));
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
 
             delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (64));
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
 
             delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (68));
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
 
             delete(helpButton);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (72));
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
 
             delete(startButton);
         }
         dialog = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (48));
         if (dialog != null)
         {
-            cek(dialog);
+            DestroyClickableImage(dialog);
 
             delete(dialog);
         }
         crosshairs = (CCrosshairsIcon*)*(int*)((unchecked((uint)((int)minigame))) + (80));
         if (crosshairs != null)
         {
-            cgh(crosshairs);
+            CrosshairsIconDestruct(crosshairs);
 
             delete(crosshairs);
         }
@@ -664,22 +664,22 @@ internal partial class Module1
         CClickableImage* screenOff = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (56));
         if (screenOff != null)
         {
-            cck(screenOff, 1);
+            DeleteClickableImage(screenOff, 1);
         }
         afterEffectsMenu = (CDropDownMenu*)*(int*)((unchecked((uint)((int)minigame))) + (88));
         if (afterEffectsMenu != null)
         {
-            cnn(afterEffectsMenu, 1);
+            DeleteDropDownMenu(afterEffectsMenu, 1);
         }
         actionMenu = (CDropDownMenu*)*(int*)((unchecked((uint)((int)minigame))) + (92));
         if (actionMenu != null)
         {
-            cnn(actionMenu, 1);
+            DeleteDropDownMenu(actionMenu, 1);
         }
         title = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (44));
         if (title != null)
         {
-            cck(title, 1);
+            DeleteClickableImage(title, 1);
         }
         *(int*)((unchecked((uint)((int)minigame))) + (24)) = (0);
         *(sbyte*)(((unchecked((uint)((int)minigame))) + (12))) = (1);
@@ -687,7 +687,7 @@ internal partial class Module1
 
     //CMinigame2_9::fadeIn
 
-    internal static unsafe void dam(CMinigame2_9* minigame, CClickableImage* image, int heldFrames)
+    internal static unsafe void Minigame2_9DrawFade(CMinigame2_9* minigame, CClickableImage* image, int heldFrames)
     {
         float alpha;
         float nextAlpha;
@@ -709,8 +709,8 @@ internal partial class Module1
 
             *(float*)((unchecked((uint)((int)minigame))) + (664)) = alpha;
 
-            ceo(image, alpha);
-            ceu(image);
+            SetImageAlpha(image, alpha);
+            DrawImage(image);
         }
         else if (((float)(double)(*(float*)((unchecked((uint)((int)minigame))) + (664)))) >= (1.0f))
         {
@@ -718,8 +718,8 @@ internal partial class Module1
 
             // Steps of 0.02 in float need not land exactly on 1, so alpha can settle slightly
             // above 1. The >= test still catches that, and the held value is passed on unchanged.
-            ceo(image, (float)(double)(*(float*)((unchecked((uint)((int)minigame))) + (664))));
-            ceu(image);
+            SetImageAlpha(image, (float)(double)(*(float*)((unchecked((uint)((int)minigame))) + (664))));
+            DrawImage(image);
         }
         else
         {
@@ -730,50 +730,50 @@ internal partial class Module1
 
             *(float*)((unchecked((uint)((int)minigame))) + (664)) = nextAlpha;
 
-            ceo(image, nextAlpha);
-            ceu(image);
+            SetImageAlpha(image, nextAlpha);
+            DrawImage(image);
         }
     }
 
     //CMinigame2_9::onMouseMove
 
-    internal static unsafe void dap(CMinigame2_9* minigame, CPoint point)
+    internal static unsafe void Minigame2_9OnMouseMove(CMinigame2_9* minigame, CPoint point)
     {
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (12))) == 0)
         {
             // The cursor is put back to Default first, so it shows Hand only while one of the
             // tests below hits.
-            deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Default);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (60)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (72)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (68)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (64)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (76)), false);
+            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Default);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (60)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (72)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (68)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (64)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (76)), false);
             // The test order is 60, 76, 72, 68, 64, and the first hit wins.
-            if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (60)), point)))
+            if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (60)), point)))
             {
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (60)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (60)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (76)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (76)), point)))
             {
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (76)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (76)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (72)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (72)), point)))
             {
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (72)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (72)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (68)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (68)), point)))
             {
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (68)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (68)), true);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (64)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (64)), point)))
             {
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (64)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (64)), true);
             }
             else
             {
@@ -788,7 +788,7 @@ internal partial class Module1
                         {
                             if (dak(minigame, point, *((CPoint*)(place))))
                             {
-                                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
                             place += 8;
                             --remaining;
@@ -804,7 +804,7 @@ internal partial class Module1
                         {
                             if (dak(minigame, point, *((CPoint*)(place))))
                             {
-                                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
                             place += 8;
                             --remaining;
@@ -825,27 +825,27 @@ internal partial class Module1
                     case 3:
                         break;
                     case 4:
-                        din(*(int*)((unchecked((uint)((int)minigame))) + (84)), point);
+                        RewardSceneOnMouseMove(*(int*)((unchecked((uint)((int)minigame))) + (84)), point);
                         break;
                 }
             }
         }
     }
 
-    internal static unsafe void daq(CMinigame2_9* minigame, int w, int h)
+    internal static unsafe void Minigame2_9DrawAfterEffects(CMinigame2_9* minigame, int w, int h)
     {
         float effectScale;
         var index = 0;
         var place = (byte*)minigame + 196;
 
         // This is the same step-down as above: above 2 the value falls by 0.5 per call.
-        effectScale = (cem(*(int*)((unchecked((uint)((int)minigame))) + (52))));
+        effectScale = (GetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (52))));
         if ((float)(effectScale) > (2.0))
         {
             effectScale = (effectScale) - (0.5f);
         }
 
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (52)), effectScale);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (52)), effectScale);
         // The five points start at offset 196, 8 bytes each, with x at +0 and y at +4. The image
         // at 52 is moved to each point and drawn only where the byte at 682 + index is 0, so each
         // draw must follow its own move.
@@ -853,9 +853,9 @@ internal partial class Module1
         {
             if ((int)(*((byte*)minigame + 682 + (index))) == 0)
             {
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (52)), *(int*)(place),
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (52)), *(int*)(place),
                     *(int*)((unchecked((uint)(place))) + (4)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (52)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (52)));
             }
             ++index;
             place += 8;
@@ -865,7 +865,7 @@ internal partial class Module1
 
     //CMinigame2_9Controller::CMinigame2_9Controller
 
-    internal static unsafe CMinigame2_9Controller* dat(CMinigame2_9Controller* controller, CModel* model)
+    internal static unsafe CMinigame2_9Controller* Minigame2_9ControllerConstruct(CMinigame2_9Controller* controller, CModel* model)
     {
         *(int*)(unchecked((uint)((int)controller))) = (int)(model);
         return controller;
@@ -873,13 +873,13 @@ internal partial class Module1
 
     //CMinigame2_9Controller::~CMinigame2_9Controller
 
-    internal static unsafe void dau(CMinigame2_9Controller* controller)
+    internal static unsafe void Minigame2_9ControllerDestruct(CMinigame2_9Controller* controller)
     {
     }
 
     //CMinigame3_1::~CMinigame3_1
 
-    internal static unsafe void daz(CMinigame3_1* minigame)
+    internal static unsafe void Minigame3_1Teardown(CMinigame3_1* minigame)
     {
         CClickableImage* choice;
         uint remainingImages;
@@ -896,42 +896,42 @@ internal partial class Module1
         background = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (32));
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
 
             delete(background);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (36));
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
 
             delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (40));
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
 
             delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (44));
         if (helpButton != null)
         {
-            cgm(helpButton);
+            CustomButtonDestruct(helpButton);
 
             delete(helpButton);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (48));
         if (startButton != null)
         {
-            cgm(startButton);
+            CustomButtonDestruct(startButton);
 
             delete(startButton);
         }
         stamp = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (60));
         if (stamp != null)
         {
-            cek(stamp);
+            DestroyClickableImage(stamp);
 
             delete(stamp);
         }
@@ -944,14 +944,14 @@ internal partial class Module1
             copy = (CClickableImage*)*(int*)((unchecked((uint)(pictureSlot))) + (32));
             if (copy != null)
             {
-                cek(copy);
+                DestroyClickableImage(copy);
 
                 delete(copy);
             }
             picture = (CClickableImage*)*(int*)pictureSlot;
             if (picture != null)
             {
-                cek(picture);
+                DestroyClickableImage(picture);
 
                 delete(picture);
             }
@@ -967,7 +967,7 @@ internal partial class Module1
             choice = (CClickableImage*)*(int*)choiceSlot;
             if (choice != null)
             {
-                cek(choice);
+                DestroyClickableImage(choice);
 
                 delete(choice);
             }
@@ -980,7 +980,7 @@ internal partial class Module1
         helpCentre = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (80));
         if (helpCentre != null)
         {
-            cek(helpCentre);
+            DestroyClickableImage(helpCentre);
 
             delete(helpCentre);
         }
@@ -990,48 +990,48 @@ internal partial class Module1
 
     //CMinigame3_1::onMouseDown
 
-    internal static unsafe void dbc(CMinigame3_1* minigame, CPoint point)
+    internal static unsafe void Minigame3_1OnMouseDown(CMinigame3_1* minigame, CPoint point)
     {
     }
 
     //CMinigame3_1::onMouseMove
 
-    internal static unsafe void dbe(CMinigame3_1* minigame, CPoint point)
+    internal static unsafe void Minigame3_1OnMouseMove(CMinigame3_1* minigame, CPoint point)
     {
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (12))) == 0)
         {
-            // The cursor resets to Default first, as in dap, and the test order is 36, 52, 48, 44,
+            // The cursor resets to Default first, as in Minigame2_9OnMouseMove, and the test order is 36, 52, 48, 44,
             // 40.
-            deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Default);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (36)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (48)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (44)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (40)), false);
-            cgq(*(int*)((unchecked((uint)((int)minigame))) + (52)), false);
-            if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (36)), point)))
+            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Default);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (36)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (48)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (44)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (40)), false);
+            CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (52)), false);
+            if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (36)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (36)), true);
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (36)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (52)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (52)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (52)), true);
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (52)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (48)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (48)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (48)), true);
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (48)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (44)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (44)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (44)), true);
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (44)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
             }
-            else if ((cgt(*(int*)((unchecked((uint)((int)minigame))) + (40)), point)))
+            else if ((CustomButtonHitTest(*(int*)((unchecked((uint)((int)minigame))) + (40)), point)))
             {
-                cgq(*(int*)((unchecked((uint)((int)minigame))) + (40)), true);
-                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (40)), true);
+                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
             }
             else
             {
@@ -1048,7 +1048,7 @@ internal partial class Module1
                         {
                             if ((ces(*(int*)choiceImage, point)))
                             {
-                                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
                             choiceImage += 4;
                             --remaining;
@@ -1056,7 +1056,7 @@ internal partial class Module1
                         while ((int)(remaining) > 0);
                         if ((ces(*(int*)((unchecked((uint)((int)minigame))) + (80)), point)))
                         {
-                            deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                         }
                         break;
                     }
@@ -1068,7 +1068,7 @@ internal partial class Module1
                         {
                             if ((ces(*(int*)scrollImage, point)))
                             {
-                                deu(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
+                                ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
                             scrollImage += 4;
                             --remaining;
@@ -1079,14 +1079,14 @@ internal partial class Module1
                     case 3:
                         break;
                     case 4:
-                        din(*(int*)((unchecked((uint)((int)minigame))) + (56)), point);
+                        RewardSceneOnMouseMove(*(int*)((unchecked((uint)((int)minigame))) + (56)), point);
                         break;
                 }
             }
         }
     }
 
-    internal static unsafe void dbf(CMinigame3_1* minigame, int w, int h)
+    internal static unsafe void Minigame3_1DrawResults(CMinigame3_1* minigame, int w, int h)
     {
         float stampScale;
         var index = 0;
@@ -1095,16 +1095,16 @@ internal partial class Module1
         var pictureSlot = (byte*)minigame + 84;
         var caughtFlags = (byte*)minigame + 168;
 
-        stampScale = (cem(*(int*)((unchecked((uint)((int)minigame))) + (60))));
+        stampScale = (GetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (60))));
         if ((float)(stampScale) > (2.0))
         {
             stampScale = (stampScale) - (0.5f);
         }
 
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (60)), stampScale);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (60)), stampScale);
         // Only the first image at offset 84 is measured. All eight images are scaled and spaced
         // using its height and width, so they are laid out as if they were the same size.
-        var imageHeight = cen(*(int*)((unchecked((uint)((int)minigame))) + (84)));
+        var imageHeight = GetImageHeight(*(int*)((unchecked((uint)((int)minigame))) + (84)));
         var height = (double)(h);
         var rowSpan = (double)(imageHeight) * 3;
         // The scale is h divided by three image heights: h 600 with an image height of 100 gives a
@@ -1115,11 +1115,11 @@ internal partial class Module1
         var rowStep = (double)((int)(h) * 5) / 12;
         var rowOffset = (double)((int)(h) * 2) / 12;
         var centerX = (double)(w) * 0.5;
-        var imageWidth = cel(*(int*)((unchecked((uint)((int)minigame))) + (84)));
+        var imageWidth = GetImageWidth(*(int*)((unchecked((uint)((int)minigame))) + (84)));
         var columnWidth = (double)((int)(imageWidth));
         do
         {
-            ceq(*(int*)pictureSlot, scale);
+            SetImageScale(*(int*)pictureSlot, scale);
 
             // index >> 2 is the row: 0 for indices 0–3 and 1 for indices 4–7. Row 0 sits at h/2 +
             // h/6 and row 1 at h/2 − 5h/12 + h/6, so h 600 gives y 400 and y 150.
@@ -1136,14 +1136,14 @@ internal partial class Module1
             // The image at offset 60 is moved to each cell in turn, so each draw must follow its
             // own move. It is drawn only where the byte at 168 + index is 0, and always after that
             // cell's image.
-            cer(*(int*)((unchecked((uint)((int)minigame))) + (60)), (int)x, (int)y);
+            SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (60)), (int)x, (int)y);
 
-            cer(*(int*)pictureSlot, x, y);
-            ceu(*(int*)pictureSlot);
+            SetImagePosition(*(int*)pictureSlot, x, y);
+            DrawImage(*(int*)pictureSlot);
 
             if ((int)(*(sbyte*)(caughtFlags + (index))) == 0)
             {
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (60)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (60)));
             }
 
             index += 1;
@@ -1152,7 +1152,7 @@ internal partial class Module1
         while ((int)(index) < 8);
     }
 
-    internal static unsafe void dbg(CMinigame3_1* minigame, int w, int h)
+    internal static unsafe void Minigame3_1Draw(CMinigame3_1* minigame, int w, int h)
     {
         int buttonY;
 
@@ -1165,49 +1165,49 @@ internal partial class Module1
         }
         // The eight images from offset 116 and the one at 152 are set to scale 2 on every call,
         // not just once.
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (116)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (120)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (124)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (128)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (132)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (136)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (140)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (144)), 2f);
-        ceq(*(int*)((unchecked((uint)((int)minigame))) + (152)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (116)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (120)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (124)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (128)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (132)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (136)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (140)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (144)), 2f);
+        SetImageScale(*(int*)((unchecked((uint)((int)minigame))) + (152)), 2f);
         int buttonWidth, centerX;
         var halfWidth = (int)(w) / 2;
-        cer(*(int*)((unchecked((uint)((int)minigame))) + (152)), halfWidth, 64);
-        cev(*(int*)((unchecked((uint)((int)minigame))) + (32)), w, h);
+        SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (152)), halfWidth, 64);
+        DrawImageStretched(*(int*)((unchecked((uint)((int)minigame))) + (32)), w, h);
 
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (36)), (80), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (40)), ((w) - (346)), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (48)), ((w) - (250)), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (44)), ((w) - (154)), (52));
-        cgu(*(int*)((unchecked((uint)((int)minigame))) + (52)), ((w) - (58)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (36)), (80), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (40)), ((w) - (346)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (48)), ((w) - (250)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (44)), ((w) - (154)), (52));
+        CustomButtonSetPosition(*(int*)((unchecked((uint)((int)minigame))) + (52)), ((w) - (58)), (52));
         // Each width is read from the first image of its group, and the rest of the group is
         // placed as if it had that width.
-        var buttonImageWidth = cel(*(int*)((unchecked((uint)((int)minigame))) + (64)));
-        var scrollImageWidth = cel(*(int*)((unchecked((uint)((int)minigame))) + (84)));
+        var buttonImageWidth = GetImageWidth(*(int*)((unchecked((uint)((int)minigame))) + (64)));
+        var scrollImageWidth = GetImageWidth(*(int*)((unchecked((uint)((int)minigame))) + (84)));
         switch ((int)(*(int*)((unchecked((uint)((int)minigame))) + (24))))
         {
             case 0:
             {
-                dfr(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (48)));
+                ModelDimScreen(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (48)));
 
                 var rowY = ((h) / (2));
                 var width = (double)(w);
                 // The four choices sit at w/5, 2w/5, 3w/5 and 4w/5 on the middle row, so w 1000
                 // gives x 200, 400, 600, 800.
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (64)), (int)((width) / (double)(5)), ((rowY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (68)), (int)((width) * (double)(2) / (double)(5)), ((rowY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (72)), (int)((width) * (double)(3) / (double)(5)), ((rowY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (76)), (int)((width) * (double)(4) / (double)(5)), ((rowY)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (64)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (68)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (72)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (76)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (152)));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (64)), (int)((width) / (double)(5)), ((rowY)));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (68)), (int)((width) * (double)(2) / (double)(5)), ((rowY)));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (72)), (int)((width) * (double)(3) / (double)(5)), ((rowY)));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (76)), (int)((width) * (double)(4) / (double)(5)), ((rowY)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (64)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (68)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (72)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (76)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (152)));
                 break;
             }
             // The scroll offset at 160 grows by 2 on every call in this state. The strip therefore
@@ -1236,10 +1236,10 @@ internal partial class Module1
                     // w/1358. Example with width 100, offset 50, index 3 and w 1358: (360 + 50) %
                     // 960 − 100 = 310, times 1.0, gives 310. At w 679 the factor is 0.5 and the
                     // same image lands at 155.
-                    cer(*(int*)scrollImage, (int)((int)(((int)((double)((int)(index)) * 1.2 * imageWidth) +
+                    SetImagePosition(*(int*)scrollImage, (int)((int)(((int)((double)((int)(index)) * 1.2 * imageWidth) +
                                           *(int*)((unchecked((uint)((int)minigame))) + (160))) % (int)(viewRange) - (int)(scrollImageWidth)) *
                                widthScale), (int)rowY);
-                    ceu(*(int*)scrollImage);
+                    DrawImage(*(int*)scrollImage);
 
                     // Wrapping the offset moves no image, because for non-negative values (a +
                     // offset) mod R equals (a + offset mod R) mod R. It only keeps the counter
@@ -1259,25 +1259,25 @@ internal partial class Module1
                 // The int at offset 420 picks one of the eight pointers starting at offset 116,
                 // the ones set to scale 2 above. It must stay within 0 to 7 for the read to land
                 // on one of them. The picked image is placed 200 pixels below the row.
-                cer(*(int*)(((*(int*)((unchecked((uint)((int)minigame))) + (420))) * 4) +
+                SetImagePosition(*(int*)(((*(int*)((unchecked((uint)((int)minigame))) + (420))) * 4) +
                         ((unchecked((uint)((int)minigame))) + (116))), ((halfWidth)), (int)((double)((int)(rowY)) + 200.0));
-                ceu(*(int*)(((*(int*)((unchecked((uint)((int)minigame))) + (420))) * 4) +
+                DrawImage(*(int*)(((*(int*)((unchecked((uint)((int)minigame))) + (420))) * 4) +
                             ((unchecked((uint)((int)minigame))) + (116))));
 
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (36)));
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (40)));
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (44)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (36)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (40)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (44)));
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (28)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (152)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (28)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (152)));
                 break;
             }
             case 2:
             {
-                dfr(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (48)));
+                ModelDimScreen(*(int*)((unchecked((uint)((int)minigame))) + (4)), (int)w, (int)h);
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (48)));
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (148)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (148)));
 
                 var halfHeight = ((h) / (2));
                 // buttonY is a quarter of the height above the middle: h 600 gives 300 − 150 =
@@ -1291,57 +1291,57 @@ internal partial class Module1
                 // three, so neighbours are two widths apart. Example with w 1358, button width 100
                 // and centre 679: x 379, 579, 779, 979.
                 var outerOffset = (double)((int)(buttonWidth)) * 3 / 1358 * (int)width;
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (64)),
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (64)),
                     (int)((double)((int)(centerX)) - outerOffset), (int)((double)(buttonY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (68)),
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (68)),
                     (int)((double)((int)(centerX)) - (double)((int)(buttonWidth)) / 1358 * width), (int)((double)(buttonY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (72)),
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (72)),
                     (int)((double)((int)(buttonWidth)) / 1358 * width + (double)((int)(centerX))), (int)((double)(buttonY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (76)),
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (76)),
                     (int)(outerOffset + (double)((int)(centerX))), (int)((double)(buttonY)));
-                cer(*(int*)((unchecked((uint)((int)minigame))) + (80)), ((halfWidth)), (int)((double)((int)(halfHeight))));
+                SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (80)), ((halfWidth)), (int)((double)((int)(halfHeight))));
 
                 var choiceImage = (byte*)minigame + 64;
                 var remaining = (int)(4);
                 do
                 {
-                    ceu(*(int*)choiceImage);
+                    DrawImage(*(int*)choiceImage);
                     choiceImage += 4;
                     remaining = ((remaining) - (1));
                 }
                 while ((int)(remaining) > 0);
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (80)));
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (152)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (80)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (152)));
                 break;
             }
             case 3:
             {
-                cgw(*(int*)((unchecked((uint)((int)minigame))) + (48)));
+                CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (48)));
 
-                dbf(minigame, w, h);
+                Minigame3_1DrawResults(minigame, w, h);
 
-                ceu(*(int*)((unchecked((uint)((int)minigame))) + (152)));
+                DrawImage(*(int*)((unchecked((uint)((int)minigame))) + (152)));
                 break;
             }
 
             case 4:
             {
-                dik(*(int*)((unchecked((uint)((int)minigame))) + (56)), (8));
+                RewardSceneSetMaxPoints(*(int*)((unchecked((uint)((int)minigame))) + (56)), (8));
                 dip(*(int*)((unchecked((uint)((int)minigame))) + (56)), w, h);
                 break;
             }
         }
 
         // These three buttons are drawn after the state's content in every state.
-        cgw(*(int*)((unchecked((uint)((int)minigame))) + (52)));
-        cgw(*(int*)((unchecked((uint)((int)minigame))) + (36)));
-        cgw(*(int*)((unchecked((uint)((int)minigame))) + (44)));
+        CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (52)));
+        CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (36)));
+        CustomButtonDraw(*(int*)((unchecked((uint)((int)minigame))) + (44)));
     }
 
     //CMinigame3_1Controller::CMinigame3_1Controller
 
-    internal static unsafe CMinigame3_1Controller* dbi(CMinigame3_1Controller* controller, CModel* model)
+    internal static unsafe CMinigame3_1Controller* Minigame3_1ControllerConstruct(CMinigame3_1Controller* controller, CModel* model)
     {
         *(int*)(unchecked((uint)((int)controller))) = (int)(model);
         return controller;
@@ -1349,13 +1349,13 @@ internal partial class Module1
 
     //CMinigame3_1Controller::~CMinigame3_1Controller
 
-    internal static unsafe void dbj(CMinigame3_1Controller* controller)
+    internal static unsafe void Minigame3_1ControllerDestruct(CMinigame3_1Controller* controller)
     {
     }
 
     //time
 
-    internal static unsafe long dbn(long* _Time)
+    internal static unsafe long time(long* _Time)
     {
         // _time64 returns the current time and also writes it through _Time when that pointer is
         // not null.
@@ -1364,7 +1364,7 @@ internal partial class Module1
 
     //CMinigame3_2::~CMinigame3_2
 
-    internal static unsafe void dbq(CMinigame3_2* minigame)
+    internal static unsafe void Minigame3_2Teardown(CMinigame3_2* minigame)
     {
         CClickableImage* card;
         uint remainingImages;
@@ -1384,55 +1384,55 @@ internal partial class Module1
         background = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (32));
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
 
             delete(background);
         }
         backButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (36));
         if (backButton != null)
         {
-            cgm(backButton);
+            CustomButtonDestruct(backButton);
 
             delete(backButton);
         }
         soundButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (40));
         if (soundButton != null)
         {
-            cgm(soundButton);
+            CustomButtonDestruct(soundButton);
 
             delete(soundButton);
         }
         helpButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (44));
         if (helpButton != null)
         {
-            cmw(helpButton, 1);
+            DeleteCustomButton(helpButton, 1);
         }
         startButton = (CCustomButton*)*(int*)((unchecked((uint)((int)minigame))) + (48));
         if (startButton != null)
         {
-            cmw(startButton, 1);
+            DeleteCustomButton(startButton, 1);
         }
         stamp = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (60));
         if (stamp != null)
         {
-            cck(stamp, 1);
+            DeleteClickableImage(stamp, 1);
         }
         offBox = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (152));
         if (offBox != null)
         {
-            cck(offBox, 1);
+            DeleteClickableImage(offBox, 1);
         }
         onBox = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (148));
         if (onBox != null)
         {
-            cck(onBox, 1);
+            DeleteClickableImage(onBox, 1);
         }
         capsLockLight = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (156));
         if (capsLockLight != null)
         {
-            cck(capsLockLight, 1);
+            DeleteClickableImage(capsLockLight, 1);
         }
-        // This uses the same pairing as daz: slots 84 to 112 and their partners 32 bytes later.
+        // This uses the same pairing as Minigame3_1Teardown: slots 84 to 112 and their partners 32 bytes later.
         var cardSlot = (byte*)minigame + 84;
         remainingPairs = 8;
         do
@@ -1440,12 +1440,12 @@ internal partial class Module1
             copy = (CClickableImage*)*(int*)((unchecked((uint)(cardSlot))) + (32));
             if (copy != null)
             {
-                cck(copy, 1);
+                DeleteClickableImage(copy, 1);
             }
             card = (CClickableImage*)*(int*)cardSlot;
             if (card != null)
             {
-                cck(card, 1);
+                DeleteClickableImage(card, 1);
             }
             cardSlot += 4;
             --remainingPairs;
@@ -1458,7 +1458,7 @@ internal partial class Module1
             choice = (CClickableImage*)*(int*)choiceSlot;
             if (choice != null)
             {
-                cck(choice, 1);
+                DeleteClickableImage(choice, 1);
             }
             choiceSlot += 4;
             --remainingImages;
@@ -1469,20 +1469,20 @@ internal partial class Module1
         helpCentre = (CClickableImage*)*(int*)((unchecked((uint)((int)minigame))) + (80));
         if (helpCentre != null)
         {
-            cck(helpCentre, 1);
+            DeleteClickableImage(helpCentre, 1);
         }
         *(int*)((unchecked((uint)((int)minigame))) + (24)) = (0);
         *(sbyte*)(((unchecked((uint)((int)minigame))) + (12))) = (1);
     }
 
-    internal static unsafe void dbr(CMinigame3_2* minigame, int w, int h)
+    internal static unsafe void Minigame3_2Layout(CMinigame3_2* minigame, int w, int h)
     {
         // h * 3 is computed before dividing by 4. For h 602 this gives 451 − 25, whereas h / 4 * 3
         // would give 450 − 25. For w 800 and h 600 the image sits at (200, 425).
-        cer(*(int*)((unchecked((uint)((int)minigame))) + (160)), ((w) / (4)), (h * 3 / 4 - (25)));
+        SetImagePosition(*(int*)((unchecked((uint)((int)minigame))) + (160)), ((w) / (4)), (h * 3 / 4 - (25)));
     }
 
-    internal static unsafe void dbt(CMinigame3_2* minigame, CPoint point)
+    internal static unsafe void Minigame3_2OnMouseDown(CMinigame3_2* minigame, CPoint point)
     {
         // This acts only in state 1. The int at 176 picks one of the eight images from offset 84
         // and must stay within 0 to 7 to land on one of them. A hit sets the int at 184 to 2; a

@@ -5,7 +5,7 @@ using System.Security;
 
 internal partial class Module1
 {
-    internal static unsafe int dgo(std.fz* buffer, int _Meta)
+    internal static unsafe int FileBufferPbackfail(std.fz* buffer, int _Meta)
     {
         int result;
 
@@ -36,7 +36,7 @@ internal partial class Module1
             return -1;
         }
 
-        // Offset 68 is zero only when no conversion object is in use (see dgv). Only then can the
+        // Offset 68 is zero only when no conversion object is in use (see FileBufferImbue). Only then can the
         // raw byte go back into the file through ungetc.
         if (*(int*)((int)buffer + 68) == 0)
         {
@@ -63,7 +63,7 @@ internal partial class Module1
         {
             *(sbyte*)pushBackSlot = (sbyte)_Meta;
 
-            dhm(buffer);
+            FileBufferSetBack(buffer);
 
             return _Meta;
         }
@@ -73,7 +73,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.et* dgt(std.fz* buffer, sbyte* _Buffer, long _Count)
+    internal static unsafe std.et* FileBufferSetbuf(std.fz* buffer, sbyte* _Buffer, long _Count)
     {
         int mode;
         uint file = *(uint*)((int)buffer + 84);
@@ -94,7 +94,7 @@ internal partial class Module1
         {
             // After setvbuf succeeds, the buffer pointers are re-read from the file, because the
             // FILE's internal buffer fields have changed.
-            dhj(buffer, (_iobuf*)*(int*)((int)buffer + 84), std.fz._Initfl._Openfl);
+            FileBufferInit(buffer, (_iobuf*)*(int*)((int)buffer + 84), std.fz._Initfl._Openfl);
             return (std.et*)buffer;
         }
 
@@ -103,10 +103,10 @@ internal partial class Module1
 
     /// <summary>
     /// If the locale's conversion facet reports that it never converts, offset 68 is cleared so the
-    /// direct ungetc path in dgo stays usable. Otherwise the facet is kept and the read and write
+    /// direct ungetc path in FileBufferPbackfail stays usable. Otherwise the facet is kept and the read and write
     /// areas are reset.
     /// </summary>
-    internal static unsafe void dgv(std.fz* buffer, std.locale* _Loc)
+    internal static unsafe void FileBufferImbue(std.fz* buffer, std.locale* _Loc)
     {
         std.es* facet = dib(_Loc);
 
@@ -125,7 +125,7 @@ internal partial class Module1
     /// Resets to the empty state: capacity field 15, length 0, and the first byte as the
     /// terminator.
     /// </summary>
-    internal static unsafe std.av* dha(std.av* text)
+    internal static unsafe std.av* StdStringConstruct(std.av* text)
     {
         *(int*)((int)text + 20) = 15;
         *(int*)((int)text + 16) = 0;
@@ -139,7 +139,7 @@ internal partial class Module1
     /// any failure gives null. fclose still runs after a failed dhk, and every field is reset
     /// whatever the result.
     /// </summary>
-    internal static unsafe std.fz* dhi(std.fz* buffer)
+    internal static unsafe std.fz* FileBufferClose(std.fz* buffer)
     {
         
         std.fz* result = buffer;
@@ -176,10 +176,10 @@ internal partial class Module1
     /// go through the FILE's pointer, count and base fields (offsets 0, 4 and 8) without a second
     /// copy.
     /// </summary>
-    internal static unsafe void dhj(std.fz* buffer, _iobuf* _File, std.fz._Initfl _Which)
+    internal static unsafe void FileBufferInit(std.fz* buffer, _iobuf* _File, std.fz._Initfl _Which)
     {
 
-      // Offset 80 is set only for the open-file case, and the close path (dhi) clears it again.
+      // Offset 80 is set only for the open-file case, and the close path (FileBufferClose) clears it again.
       *(sbyte*)((int)buffer + 80) = (sbyte)((_Which == std.fz._Initfl._Openfl) ? 1 : 0);
       *(sbyte*)((int)buffer + 73) = 0;
       dqk((std.et*)buffer);
@@ -200,10 +200,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Undoes dhm. When reading from the push-back slot, the read area saved at offsets 60 and 64
+    /// Undoes FileBufferSetBack. When reading from the push-back slot, the read area saved at offsets 60 and 64
     /// is restored. The end pointer is passed twice, so reading resumes at that saved end.
     /// </summary>
-    internal static unsafe void dhl(std.fz* buffer)
+    internal static unsafe void FileBufferResetBack(std.fz* buffer)
     {
       if ((int)dpu((std.et*)buffer) == (int)buffer + 72)
       {
@@ -217,7 +217,7 @@ internal partial class Module1
     /// at offsets 60 and 64 first, but only when it is not already the slot; otherwise the saved
     /// pointers would be overwritten with the slot itself.
     /// </summary>
-    internal static unsafe void dhm(std.fz* buffer)
+    internal static unsafe void FileBufferSetBack(std.fz* buffer)
     {
         int pushBackSlot = (int)buffer + 72;
 
@@ -234,12 +234,12 @@ internal partial class Module1
     /// True when the two positions differ; only their first words are compared.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dhs(std.fw* iterator, std.fw* _Right)
+    internal static unsafe bool CategoryIteratorNotEquals(std.fw* iterator, std.fw* _Right)
     {
         return ((*(int*)_Right == *(int*)iterator) ? 1 : 0) == 0;
     }
 
-    internal static unsafe CCategory** dhx(std.ec* vector, std.fw _First, std.fw _Last, CCategory** _Ptr)
+    internal static unsafe CCategory** CategoryVectorUcopy(std.ec* vector, std.fw _First, std.fw _Last, CCategory** _Ptr)
     {
 
       return dig(_First, _Last, _Ptr, (std.ed*)((int)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
@@ -248,7 +248,7 @@ internal partial class Module1
     /// <summary>
     /// Copies one pointer into the slot; a null slot is left untouched.
     /// </summary>
-    internal static unsafe void dhy(std.ed* _Alval, CCategory** _Pdest, CCategory** _Src)
+    internal static unsafe void CategoryPointerConstruct(std.ed* _Alval, CCategory** _Pdest, CCategory** _Src)
     {
       void* place = _Pdest;
       CCategory** destination = _Pdest;
@@ -274,7 +274,7 @@ internal partial class Module1
       }
     }
 
-    internal static unsafe void dhz(std.ed* _Alval, CCategory** _Pdest, CCategory** _Src)
+    internal static unsafe void CategoryPointerConstructCopy(std.ed* _Alval, CCategory** _Pdest, CCategory** _Src)
     {
       void* place = _Pdest;
       CCategory** destination = _Pdest;
@@ -300,7 +300,7 @@ internal partial class Module1
       }
     }
 
-    internal static unsafe void dia(std.dj* _Alval, CAbstractMinigame** _Pdest, CAbstractMinigame** _Src)
+    internal static unsafe void MinigamePointerConstruct(std.dj* _Alval, CAbstractMinigame** _Pdest, CAbstractMinigame** _Src)
     {
       void* place = _Pdest;
       CAbstractMinigame** destination = _Pdest;
@@ -330,93 +330,93 @@ internal partial class Module1
     /// The byte count is rounded down to whole pointers. memmove allows the source and destination
     /// to overlap. Example: 3 pointers move 12 bytes and return _Ptr + 3.
     /// </summary>
-    internal static unsafe CCategory** dic(std.ec* vector, CCategory** _First, CCategory** _Last, CCategory** _Ptr)
+    internal static unsafe CCategory** CategoryVectorUmove(std.ec* vector, CCategory** _First, CCategory** _Last, CCategory** _Ptr)
     {
       int byteCount = (int)((uint)(((uint)_Last - (uint)_First >> 2) * 4));
       return (CCategory**)((int)memmove(_Ptr, _First, (uint)byteCount) + byteCount);
     }
 
-    internal static unsafe CAbstractMinigame** die(std.di* vector, CAbstractMinigame** _First, CAbstractMinigame** _Last, CAbstractMinigame** _Ptr)
+    internal static unsafe CAbstractMinigame** MinigameVectorUmove(std.di* vector, CAbstractMinigame** _First, CAbstractMinigame** _Last, CAbstractMinigame** _Ptr)
     {
       int byteCount = (int)((uint)(((uint)_Last - (uint)_First >> 2) * 4));
       return (CAbstractMinigame**)((int)memmove(_Ptr, _First, (uint)byteCount) + byteCount);
     }
 
     /// <summary>
-    /// Each widget goes through its own cleanup call before being freed: cgm for buttons, cek for
+    /// Each widget goes through its own cleanup call before being freed: CustomButtonDestruct for buttons, DestroyClickableImage for
     /// images.
     /// </summary>
-    internal static unsafe void dii(CRewardScene* scene)
+    internal static unsafe void RewardSceneRelease(CRewardScene* scene)
     {
 
       CCustomButton* continueButton = (CCustomButton*)*(int*)((int)scene + 32);
 
       if (continueButton != null)
       {
-        cgm(continueButton);
+        CustomButtonDestruct(continueButton);
         delete(continueButton);
       }
 
       CCustomButton* pointsButton = (CCustomButton*)*(int*)((int)scene + 36);
       if (pointsButton != null)
       {
-        cgm(pointsButton);
+        CustomButtonDestruct(pointsButton);
         delete(pointsButton);
       }
 
       CClickableImage* titleImage = (CClickableImage*)*(int*)((int)scene + 40);
       if (titleImage != null)
       {
-        cek(titleImage);
+        DestroyClickableImage(titleImage);
         delete(titleImage);
       }
 
       CClickableImage* firstMark = (CClickableImage*)*(int*)((int)scene + 44);
       if (firstMark != null)
       {
-        cek(firstMark);
+        DestroyClickableImage(firstMark);
         delete(firstMark);
       }
 
       CClickableImage* secondMark = (CClickableImage*)*(int*)((int)scene + 48);
       if (secondMark != null)
       {
-        cek(secondMark);
+        DestroyClickableImage(secondMark);
         delete(secondMark);
       }
 
       CClickableImage* thirdMark = (CClickableImage*)*(int*)((int)scene + 52);
       if (thirdMark != null)
       {
-        cek(thirdMark);
+        DestroyClickableImage(thirdMark);
         delete(thirdMark);
       }
 
       CClickableImage* fourthMark = (CClickableImage*)*(int*)((int)scene + 56);
       if (fourthMark != null)
       {
-        cek(fourthMark);
+        DestroyClickableImage(fourthMark);
         delete(fourthMark);
       }
     }
 
     /// <summary>
-    /// Only an increase is forwarded: going from 3 to 5 passes 2 to dfh. Lowering or repeating the
+    /// Only an increase is forwarded: going from 3 to 5 passes 2 to ModelAddPoints. Lowering or repeating the
     /// value forwards nothing.
     /// </summary>
-    internal static unsafe void dij(CRewardScene* scene, int points)
+    internal static unsafe void RewardSceneSetPoints(CRewardScene* scene, int points)
     {
 
       int oldPoints = *(int*)((int)scene + 12);
       if (points > oldPoints)
       {
-        dfh(*(int*)scene, points - oldPoints);
+        ModelAddPoints(*(int*)scene, points - oldPoints);
       }
 
       *(int*)((int)scene + 12) = points;
     }
 
-    internal static unsafe void dik(CRewardScene* scene, int maxPoints)
+    internal static unsafe void RewardSceneSetMaxPoints(CRewardScene* scene, int maxPoints)
     {
       *(int*)((int)scene + 16) = maxPoints;
     }
@@ -425,7 +425,7 @@ internal partial class Module1
     /// Draws a dark frame inset 60 by 110 pixels, then a lighter panel 5 pixels further in.
     /// Texturing is turned off for the flat colours and turned back on at the end.
     /// </summary>
-    internal static unsafe void dil(CRewardScene* scene, int w, int h)
+    internal static unsafe void RewardSceneDrawPanel(CRewardScene* scene, int w, int h)
     {
 
         glDisable(3553u);
@@ -455,14 +455,14 @@ internal partial class Module1
     /// dfa runs on every click. A hit on the button at offset 32 releases the scene's widgets
     /// before dfp is called.
     /// </summary>
-    internal static unsafe void dim(CRewardScene* scene, CPoint point)
+    internal static unsafe void RewardSceneOnMouseUp(CRewardScene* scene, CPoint point)
         {
 
             dfa(*(int*)scene);
-            cgt(*(int*)((int)scene + 36), point);
-            if (cgt(*(int*)((int)scene + 32), point))
+            CustomButtonHitTest(*(int*)((int)scene + 36), point);
+            if (CustomButtonHitTest(*(int*)((int)scene + 32), point))
             {
-                dii(scene);
+                RewardSceneRelease(scene);
                 dfp(*(int*)scene);
             }
         }
@@ -471,25 +471,25 @@ internal partial class Module1
     /// Both highlights are cleared first, so only the button at offset 32 can end up highlighted,
     /// and only while under the point.
     /// </summary>
-    internal static unsafe void din(CRewardScene* scene, CPoint point)
+    internal static unsafe void RewardSceneOnMouseMove(CRewardScene* scene, CPoint point)
         {
             
-            cgq(*(int*)((int)scene + 36), false);
-            cgq(*(int*)((int)scene + 32), false);
-            cgt(*(int*)((int)scene + 36), point);
-            if (cgt(*(int*)((int)scene + 32), point))
+            CustomButtonSetLit(*(int*)((int)scene + 36), false);
+            CustomButtonSetLit(*(int*)((int)scene + 32), false);
+            CustomButtonHitTest(*(int*)((int)scene + 36), point);
+            if (CustomButtonHitTest(*(int*)((int)scene + 32), point))
             {
-                cgq(*(int*)((int)scene + 32), true);
+                CustomButtonSetLit(*(int*)((int)scene + 32), true);
             }
         }
     
-    internal static unsafe int dio(CRewardScene* scene)
+    internal static unsafe int RewardSceneGetPoints(CRewardScene* scene)
     {
             
             return *(int*)((int)scene + 12);
         }
     
-    internal static unsafe CSplash* diq(CSplash* splash, CModel* model)
+    internal static unsafe CSplash* SplashConstruct(CSplash* splash, CModel* model)
         {
             
             *(int*)((int)splash + 4) = (int)model;
@@ -500,7 +500,7 @@ internal partial class Module1
             return splash;
         }
     
-    internal static unsafe void dis(CSplash* splash)
+    internal static unsafe void SplashRelease(CSplash* splash)
         {
             CAnimation* animation = (CAnimation*)*(int*)((int)splash + 20);
 
@@ -513,27 +513,27 @@ internal partial class Module1
             *(sbyte*)((int)splash + 8) = 0;
         }
     
-    internal static unsafe void dit(CSplash* splash)
+    internal static unsafe void SplashDestruct(CSplash* splash)
         {
             
-            dis(splash);
+            SplashRelease(splash);
         }
     
     /// <summary>
-    /// Splash state at offset 0 works like this. In state 0, frames on which ccu is true are
+    /// Splash state at offset 0 works like this. In state 0, frames on which IsAnimationOnLastFrame is true are
     /// counted at offset 12, and after 91 of them the state becomes 1. In state 1 the value from
-    /// cct drops by 0.04 each frame. Once it is below zero the state becomes 2, which moves the
+    /// GetAnimationScale drops by 0.04 each frame. Once it is below zero the state becomes 2, which moves the
     /// game to state 1.
     /// </summary>
-    internal static unsafe void div(CSplash* splash, int screenWidth, int screenHeight)
+    internal static unsafe void SplashDraw(CSplash* splash, int screenWidth, int screenHeight)
         {
 
-            // The animation is created lazily on the first draw. dis clears offset 8, so the next
+            // The animation is created lazily on the first draw. SplashRelease clears offset 8, so the next
             // draw builds it again.
             if (*(sbyte*)((int)splash + 8) == 0)
                 dir(splash);
             
-            ccr(*(int*)((int)splash + 20), screenWidth / 2, screenHeight / 2);
+            SetAnimationPosition(*(int*)((int)splash + 20), screenWidth / 2, screenHeight / 2);
             ccv(*(int*)((int)splash + 20));
 
             // Offset 24 is set by the constructor and cleared here, so diu runs exactly once after
@@ -544,9 +544,9 @@ internal partial class Module1
                 *(sbyte*)((int)splash + 24) = 0;
             }
 
-            float scale = cct(*(int*)((int)splash + 20));
+            float scale = GetAnimationScale(*(int*)((int)splash + 20));
 
-            if ((*(int*)splash == 0) && ccu(*(int*)((int)splash + 20)))
+            if ((*(int*)splash == 0) && IsAnimationOnLastFrame(*(int*)((int)splash + 20)))
             {
                 *(int*)((int)splash + 12) = (*(int*)((int)splash + 12) + 1);
                 if (*(int*)((int)splash + 12) > 90)
@@ -566,17 +566,17 @@ internal partial class Module1
             {
                 if ((uint)state == 2u)
                 {
-                    dfw(*(int*)((int)splash + 4), (GameState)1);
+                    ModelSetGameState(*(int*)((int)splash + 4), (GameState)1);
                 }
             }
             else
             {
-                ccs(*(int*)((int)splash + 20), scale - 0.04f);
+                SetAnimationScale(*(int*)((int)splash + 20), scale - 0.04f);
             }
 
         }
     
-    internal static unsafe CSubMenu* diw(CSubMenu* subMenu, CModel* model)
+    internal static unsafe CSubMenu* SubMenuConstruct(CSubMenu* subMenu, CModel* model)
         {
             
             *(int*)subMenu = (int)model;
@@ -589,53 +589,53 @@ internal partial class Module1
             return subMenu;
         }
     
-    internal static unsafe void dix(CSubMenu* subMenu)
+    internal static unsafe void SubMenuDestruct(CSubMenu* subMenu)
         {
             
-            diz(subMenu);
+            SubMenuRelease(subMenu);
         }
     
-    internal static unsafe void diz(CSubMenu* subMenu)
+    internal static unsafe void SubMenuRelease(CSubMenu* subMenu)
         {
 
             uint hardwareBackground = (uint)(*(int*)((int)subMenu + 8));
 
             if (hardwareBackground != 0)
             {
-                cek((CClickableImage*)hardwareBackground);
+                DestroyClickableImage((CClickableImage*)hardwareBackground);
                 delete((void*)hardwareBackground);
             }
 
             uint mustShutDownBackground = (uint)(*(int*)((int)subMenu + 12));
             if (mustShutDownBackground != 0)
             {
-                cek((CClickableImage*)mustShutDownBackground);
+                DestroyClickableImage((CClickableImage*)mustShutDownBackground);
                 delete((void*)mustShutDownBackground);
             }
 
             uint liesBackground = (uint)(*(int*)((int)subMenu + 16));
             if (liesBackground != 0)
             {
-                cek((CClickableImage*)liesBackground);
+                DestroyClickableImage((CClickableImage*)liesBackground);
                 delete((void*)liesBackground);
             }
 
             uint loadingImage = (uint)(*(int*)((int)subMenu + 20));
             if (loadingImage != 0)
             {
-                cek((CClickableImage*)loadingImage);
+                DestroyClickableImage((CClickableImage*)loadingImage);
                 delete((void*)loadingImage);
             }
 
             uint backButton = (uint)(*(int*)((int)subMenu + 4));
             if (backButton != 0)
             {
-                cek((CClickableImage*)backButton);
+                DestroyClickableImage((CClickableImage*)backButton);
                 delete((void*)backButton);
             }
         }
     
-    internal static unsafe void djc(CSubMenu* subMenu, SubMenuHit item)
+    internal static unsafe void SubMenuSetChosenItem(CSubMenu* subMenu, SubMenuHit item)
         {
 
             *(int*)((int)subMenu + 28) = (int)item;
@@ -646,85 +646,85 @@ internal partial class Module1
     /// and only for as many entries as exist. Example: with w = 1000 and h = 800, the first entry
     /// of category 0 lands at (50, 548), because the casts truncate.
     /// </summary>
-    internal static unsafe void djd(CSubMenu* subMenu, int w, int h)
+    internal static unsafe void SubMenuLayout(CSubMenu* subMenu, int w, int h)
         {
             int index;
-            std.di* minigames = dfo(*(int*)subMenu);
+            std.di* minigames = ModelGetCurrentMinigames(*(int*)subMenu);
             // The entry count is the vector's byte span divided by 4, one pointer per entry.
             int count = *(int*)((int)minigames + 4) - *(int*)minigames >> 2;
-            CategoryType categoryType = cef(dfn(*(int*)subMenu));
+            CategoryType categoryType = GetCategoryType(dfn(*(int*)subMenu));
             
             if ((int)categoryType == 0)
             {
                 if (count >= 1)
                 {
-                    cer(ccl(*(int*)(cnz(minigames, 0u))), (int)(w * 0.05066079295154185), (int)(h * 0.6859504132231405));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0u))), (int)(w * 0.05066079295154185), (int)(h * 0.6859504132231405));
                 }
 
                 if (count >= 2)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 1u))), (int)(w * 0.3502202643171806), (int)(h * 0.8223140495867769));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 1u))), (int)(w * 0.3502202643171806), (int)(h * 0.8223140495867769));
                 }
 
                 if (count >= 3)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 2u))), (int)(w * 0.38252569750367105), (int)(h * 0.9256198347107438));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 2u))), (int)(w * 0.38252569750367105), (int)(h * 0.9256198347107438));
                 }
 
                 if (count >= 4)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 3u))), (int)(w * 0.49265785609397944), (int)(h * 0.5));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 3u))), (int)(w * 0.49265785609397944), (int)(h * 0.5));
                 }
 
                 if (count >= 5)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 4u))), (int)(w * 0.4170337738619677), (int)(h * 0.6046831955922864));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 4u))), (int)(w * 0.4170337738619677), (int)(h * 0.6046831955922864));
                 }
 
                 if (count >= 6)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 5u))), (int)(w * 0.16593245227606462), (int)(h * 0.5661157024793388));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 5u))), (int)(w * 0.16593245227606462), (int)(h * 0.5661157024793388));
                 }
 
                 if (count >= 7)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 6u))), (int)(w * 0.6938325991189427), (int)(h * 0.5798898071625345));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 6u))), (int)(w * 0.6938325991189427), (int)(h * 0.5798898071625345));
                 }
 
                 if (count >= 8)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 7u))), (int)(w * 0.06240822320117474), (int)(h * 0.7823691460055097));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 7u))), (int)(w * 0.06240822320117474), (int)(h * 0.7823691460055097));
                 }
 
                 if (count >= 9)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 8u))), (int)(w * 0.1196769456681351), (int)(h * 0.4931129476584022));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 8u))), (int)(w * 0.1196769456681351), (int)(h * 0.4931129476584022));
                 }
 
                 if (count >= 10)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 9u))), (int)(w * 0.7026431718061674), (int)(h * 0.6776859504132231));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 9u))), (int)(w * 0.7026431718061674), (int)(h * 0.6776859504132231));
                 }
 
                 if (count >= 11)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 0xAu))), (int)(w * 0.45301027900146845), (int)(h * 0.5234159779614325));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0xAu))), (int)(w * 0.45301027900146845), (int)(h * 0.5234159779614325));
                 }
 
                 if (count >= 12)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 0xBu))), (int)(w * 0.5998531571218796), (int)(h * 0.5234159779614325));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0xBu))), (int)(w * 0.5998531571218796), (int)(h * 0.5234159779614325));
                 }
             }
             else if (categoryType == (CategoryType)1)
@@ -733,54 +733,54 @@ internal partial class Module1
                 if (count >= 1)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 0u))), (int)(w * 0.19897209985315711), (int)(h * 0.8815426997245179));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0u))), (int)(w * 0.19897209985315711), (int)(h * 0.8815426997245179));
                 }
 
                 if (count >= 2)
                 {
-                    cer(ccl(*(int*)(cnz(minigames, 1u))), (int)(w * 0.577826725403818), (int)(h * 0.8071625344352618));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 1u))), (int)(w * 0.577826725403818), (int)(h * 0.8071625344352618));
                 }
 
                 if (count >= 3)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 2u))), (int)(w * 0.6541850220264317), (int)(h * 0.3526170798898072));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 2u))), (int)(w * 0.6541850220264317), (int)(h * 0.3526170798898072));
                 }
 
                 if (count >= 4)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 3u))), (int)(w * 0.41923641703377384), (int)(h * 0.6528925619834711));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 3u))), (int)(w * 0.41923641703377384), (int)(h * 0.6528925619834711));
                 }
 
                 if (count >= 5)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 4u))), (int)(w * 0.6365638766519823), (int)(h * 0.6942148760330579));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 4u))), (int)(w * 0.6365638766519823), (int)(h * 0.6942148760330579));
                 }
 
                 if (count >= 6)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 5u))), (int)(w * 0.2936857562408223), (int)(h * 0.8856749311294766));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 5u))), (int)(w * 0.2936857562408223), (int)(h * 0.8856749311294766));
                 }
 
                 if (count >= 7)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 6u))), (int)(w * 0.5873715124816447), (int)(h * 0.4462809917355372));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 6u))), (int)(w * 0.5873715124816447), (int)(h * 0.4462809917355372));
                 }
 
                 if (count >= 8)
                 {
 
-                    cer(ccl(*(int*)(cnz(minigames, 7u))), (int)(w * 0.5044052863436124), (int)(h * 0.9201101928374655));
+                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 7u))), (int)(w * 0.5044052863436124), (int)(h * 0.9201101928374655));
                 }
 
                 if (count >= 9)
                 {
 
-                    cer(ccl(*(int*)cnz(minigames, 8u)), (int)(w * 0.35829662261380324), (int)(h * 0.7947658402203857));
+                    SetImagePosition(GetMinigameImage(*(int*)cnz(minigames, 8u)), (int)(w * 0.35829662261380324), (int)(h * 0.7947658402203857));
                 }
             }
             else
@@ -797,7 +797,7 @@ internal partial class Module1
                     do
                     {
                         
-                        cer(ccl(*(int*)cnz(minigames, (uint)index)), x, y);
+                        SetImagePosition(GetMinigameImage(*(int*)cnz(minigames, (uint)index)), x, y);
                         ++index;
                         x = spacing + x;
                     } while (index < count);
@@ -809,7 +809,7 @@ internal partial class Module1
     /// Each frame the slide offset at 24 grows by 20 until it reaches twice the width. Example: w =
     /// 800 takes 80 frames from 0 to 1600. Only then is the chosen item at offset 28 acted on.
     /// </summary>
-    internal static unsafe void dje(CSubMenu* subMenu, int w, int h)
+    internal static unsafe void SubMenuDrawTransition(CSubMenu* subMenu, int w, int h)
         {
 
             glPushMatrix();
@@ -827,7 +827,7 @@ internal partial class Module1
             else
             {
 
-                CategoryType categoryType = cef(dfn(*(int*)subMenu));
+                CategoryType categoryType = GetCategoryType(dfn(*(int*)subMenu));
                 if ((int)categoryType == 0)
                 {
                     // Items map to minigames by category: category 0 item i gives minigame i (0 to
@@ -837,51 +837,51 @@ internal partial class Module1
                     switch (*(int*)((int)subMenu + 28))
                     {
                         case 0:
-                            dgb(*(int*)subMenu, (MinigameType)0);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)0);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 1:
-                            dgb(*(int*)subMenu, (MinigameType)1);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)1);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 2:
-                            dgb(*(int*)subMenu, (MinigameType)2);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)2);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 3:
-                            dgb(*(int*)subMenu, (MinigameType)3);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)3);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 4:
-                            dgb(*(int*)subMenu, (MinigameType)4);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)4);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 5:
-                            dgb(*(int*)subMenu, (MinigameType)5);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)5);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 6:
-                            dgb(*(int*)subMenu, (MinigameType)6);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)6);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 7:
-                            dgb(*(int*)subMenu, (MinigameType)7);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)7);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 8:
-                            dgb(*(int*)subMenu, (MinigameType)8);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)8);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 9:
-                            dgb(*(int*)subMenu, (MinigameType)9);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)9);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 10:
-                            dgb(*(int*)subMenu, (MinigameType)10);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)10);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 0xB:
-                            dfw(*(int*)subMenu, (GameState)3);
+                            ModelSetGameState(*(int*)subMenu, (GameState)3);
                             break;
                         default:
                             break;
@@ -892,47 +892,47 @@ internal partial class Module1
                     switch (*(int*)((int)subMenu + 28))
                     {
                         case 0:
-                            dgb(*(int*)subMenu, (MinigameType)11);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)11);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 1:
-                            dgb(*(int*)subMenu, (MinigameType)12);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)12);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 2:
-                            dgb(*(int*)subMenu, (MinigameType)13);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)13);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 3:
-                            dgb(*(int*)subMenu, (MinigameType)14);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)14);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 4:
-                            dgb(*(int*)subMenu, (MinigameType)15);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)15);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 5:
-                            dgb(*(int*)subMenu, (MinigameType)16);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)16);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 6:
-                            dgb(*(int*)subMenu, (MinigameType)17);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)17);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 7:
-                            dgb(*(int*)subMenu, (MinigameType)18);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)18);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 8:
-                            dgb(*(int*)subMenu, (MinigameType)19);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)19);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 9:
                             break;
                         case 10:
                             break;
                         case 0xB:
-                            dfw(*(int*)subMenu, (GameState)3);
+                            ModelSetGameState(*(int*)subMenu, (GameState)3);
                             break;
                         default:
                             break;
@@ -943,24 +943,24 @@ internal partial class Module1
                     switch (*(int*)((int)subMenu + 28))
                     {
                         case 0:
-                            dgb(*(int*)subMenu, (MinigameType)20);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)20);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 1:
-                            dgb(*(int*)subMenu, (MinigameType)21);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)21);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 2:
-                            dgb(*(int*)subMenu, (MinigameType)22);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)22);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 3:
-                            dgb(*(int*)subMenu, (MinigameType)23);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)23);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 4:
-                            dgb(*(int*)subMenu, (MinigameType)24);
-                            dfw(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)24);
+                            ModelSetGameState(*(int*)subMenu, (GameState)5);
                             break;
                         case 5:
                             break;
@@ -976,7 +976,7 @@ internal partial class Module1
                             break;
                         case 11:
                         
-                            dfw(*(int*)subMenu, (GameState)3);
+                            ModelSetGameState(*(int*)subMenu, (GameState)3);
                             break;
                         default:
                             break;
@@ -1008,18 +1008,18 @@ internal partial class Module1
             glEnd();
             glEnable(3553u);
             glPopMatrix();
-            cer(*(int*)((int)subMenu + 20), w - 90, h - 40);
-            ceu(*(int*)((int)subMenu + 20));
+            SetImagePosition(*(int*)((int)subMenu + 20), w - 90, h - 40);
+            DrawImage(*(int*)((int)subMenu + 20));
         }
     
-    internal static unsafe CSubMenuController* djh(CSubMenuController* controller, CModel* model)
+    internal static unsafe CSubMenuController* SubMenuControllerConstruct(CSubMenuController* controller, CModel* model)
         {
             
             *(int*)controller = (int)model;
             return controller;
         }
     
-    internal static unsafe void dji(CSubMenuController* controller)
+    internal static unsafe void SubMenuControllerDestruct(CSubMenuController* controller)
         {
         }
     
@@ -1027,34 +1027,34 @@ internal partial class Module1
     /// The unsigned compare treats negative results as misses, so only hits 0 to 11 show the active
     /// cursor.
     /// </summary>
-    internal static unsafe void djj(CSubMenuController* controller, CPoint point)
+    internal static unsafe void SubMenuControllerOnMouseDown(CSubMenuController* controller, CPoint point)
         {
-            if ((uint)djb(dfk(*(int*)controller), point) <= 0xBu)
-                deu(*(int*)controller, (CursorState)1);
+            if ((uint)djb(ModelGetSubMenu(*(int*)controller), point) <= 0xBu)
+                ModelSetCursor(*(int*)controller, (CursorState)1);
             else
-                deu(*(int*)controller, (CursorState)0);
+                ModelSetCursor(*(int*)controller, (CursorState)0);
         }
 
     /// <summary>
     /// A hit of 11 from dja takes priority over the item hit test. The stored choice is acted on
-    /// only after the slide in dje finishes.
+    /// only after the slide in SubMenuDrawTransition finishes.
     /// </summary>
-    internal static unsafe void djk(CSubMenuController* controller, CPoint point)
+    internal static unsafe void SubMenuControllerOnMouseUp(CSubMenuController* controller, CPoint point)
     {
-      CSubMenu* subMenu = dfk(*(int*)controller);
+      CSubMenu* subMenu = ModelGetSubMenu(*(int*)controller);
       SubMenuHit hit = dja(subMenu, point);
       if ((int)hit == 11)
       {
-        djc(subMenu, (SubMenuHit)11);
+        SubMenuSetChosenItem(subMenu, (SubMenuHit)11);
       }
       else
       {
         hit = djb(subMenu, point);
-        djc(subMenu, hit);
+        SubMenuSetChosenItem(subMenu, hit);
       }
     }
     
-    internal static unsafe CTitle* djl(CTitle* title, CModel* model)
+    internal static unsafe CTitle* TitleConstruct(CTitle* title, CModel* model)
         {
             
             *(int*)title = (int)model;
@@ -1066,46 +1066,46 @@ internal partial class Module1
             return title;
         }
     
-    internal static unsafe void djm(CTitle* title)
+    internal static unsafe void TitleDestruct(CTitle* title)
         {
             
-            djo(title);
+            TitleRelease(title);
         }
     
-    internal static unsafe void djo(CTitle* title)
+    internal static unsafe void TitleRelease(CTitle* title)
         {
 
           int background = *(int*)((int)title + 16);
           if (background != 0)
           {
-            cek((CClickableImage*)background);
+            DestroyClickableImage((CClickableImage*)background);
             delete((void*)background);
           }
           int playButton = *(int*)((int)title + 4);
           if (playButton != 0)
           {
-            cgm((CCustomButton*)playButton);
+            CustomButtonDestruct((CCustomButton*)playButton);
             delete((void*)playButton);
           }
 
           int quitButton = *(int*)((int)title + 8);
           if (quitButton != 0)
           {
-            cgm((CCustomButton*)quitButton);
+            CustomButtonDestruct((CCustomButton*)quitButton);
             delete((void*)quitButton);
           }
 
           int creditsButton = *(int*)((int)title + 12);
           if (creditsButton != 0)
           {
-            cgm((CCustomButton*)creditsButton);
+            CustomButtonDestruct((CCustomButton*)creditsButton);
             delete((void*)creditsButton);
           }
 
           int logo = *(int*)((int)title + 20);
           if (logo != 0)
           {
-            cek((CClickableImage*)logo);
+            DestroyClickableImage((CClickableImage*)logo);
             delete((void*)logo);
           }
         }
@@ -1114,7 +1114,7 @@ internal partial class Module1
     /// Reports "none" (3) while any of the three buttons is missing, so callers never touch a null
     /// button. The button at offset 8 is tested first and wins if buttons overlap.
     /// </summary>
-    internal static unsafe TitleHit djp(CTitle* title, CPoint point)
+    internal static unsafe TitleHit TitleHitTest(CTitle* title, CPoint point)
         {
 
           int quitButton = *(int*)((int)title + 8);
@@ -1124,18 +1124,18 @@ internal partial class Module1
             return (TitleHit)3;
           if (*(int*)((int)title + 12) == 0)
             return (TitleHit)3;
-          if (cgt(quitButton, point))
+          if (CustomButtonHitTest(quitButton, point))
             return (TitleHit)2;
-          if (cgt(*(int*)((int)title + 4), point))
+          if (CustomButtonHitTest(*(int*)((int)title + 4), point))
             return (TitleHit)0;
-          return cgt(*(int*)((int)title + 12), point) ? (TitleHit)1 : (TitleHit)3;
+          return CustomButtonHitTest(*(int*)((int)title + 12), point) ? (TitleHit)1 : (TitleHit)3;
         }
     
     /// <summary>
     /// Highlights at most one button and clears the rest. Nothing happens until all three buttons
     /// exist.
     /// </summary>
-    internal static unsafe void djq(CTitle* title, TitleHit hit)
+    internal static unsafe void TitleSetLitButton(CTitle* title, TitleHit hit)
         {
 
           int playButton = *(int*)((int)title + 4);
@@ -1153,40 +1153,40 @@ internal partial class Module1
           switch (hit)
           {
             case (TitleHit)0:
-              cgq(playButton, true);
-              cgq(*(int*)((int)title + 8), false);
-              cgq(*(int*)((int)title + 12), false);
+              CustomButtonSetLit(playButton, true);
+              CustomButtonSetLit(*(int*)((int)title + 8), false);
+              CustomButtonSetLit(*(int*)((int)title + 12), false);
               break;
             case (TitleHit)1:
-              cgq(playButton, false);
-              cgq(*(int*)((int)title + 8), false);
-              cgq(*(int*)((int)title + 12), true);
+              CustomButtonSetLit(playButton, false);
+              CustomButtonSetLit(*(int*)((int)title + 8), false);
+              CustomButtonSetLit(*(int*)((int)title + 12), true);
               break;
             case (TitleHit)2:
-              cgq(quitButton, true);
-              cgq(*(int*)((int)title + 12), false);
-              cgq(*(int*)((int)title + 4), false);
+              CustomButtonSetLit(quitButton, true);
+              CustomButtonSetLit(*(int*)((int)title + 12), false);
+              CustomButtonSetLit(*(int*)((int)title + 4), false);
               break;
             default:
-              cgq(*(int*)((int)title + 4), false);
-              cgq(*(int*)((int)title + 8), false);
-              cgq(*(int*)((int)title + 12), false);
+              CustomButtonSetLit(*(int*)((int)title + 4), false);
+              CustomButtonSetLit(*(int*)((int)title + 8), false);
+              CustomButtonSetLit(*(int*)((int)title + 12), false);
               break;
           }
         }
     
-    internal static unsafe CTitleController* djs(CTitleController* controller, CModel* model)
+    internal static unsafe CTitleController* TitleControllerConstruct(CTitleController* controller, CModel* model)
         {
             
             *(int*)controller = (int)model;
             return controller;
         }
         
-    internal static unsafe void djt(CTitleController* controller)
+    internal static unsafe void TitleControllerDestruct(CTitleController* controller)
         {
         }
     
-    internal static unsafe void dju(CTitleController* controller, CPoint point)
+    internal static unsafe void TitleControllerOnMouseMove(CTitleController* controller, CPoint point)
         {
         }
     
@@ -1194,10 +1194,10 @@ internal partial class Module1
     /// Title clicks: hit 0 runs djv, hit 1 moves to game state 2, hit 2 closes the main window, and
     /// anything else is ignored.
     /// </summary>
-    internal static unsafe void djw(CTitleController* controller, CPoint point)
+    internal static unsafe void TitleControllerOnMouseUp(CTitleController* controller, CPoint point)
         {
 
-            TitleHit hit = djp(dfs(*(int*)controller), point);
+            TitleHit hit = TitleHitTest(ModelGetTitle(*(int*)controller), point);
             if ((int)hit != 0)
             {
                 if (hit != (TitleHit)1)
@@ -1211,33 +1211,33 @@ internal partial class Module1
                     PostMessageA(*(int*)((int)AfxGetMainWnd() + 32), 16u, 0u, 0);
                 }
                 else
-                    dfw(*(int*)controller, (GameState)2);
+                    ModelSetGameState(*(int*)controller, (GameState)2);
             }
             else
                 djv(controller);
         }
     
-    internal static unsafe void djx(CTitleController* controller, CPoint point)
+    internal static unsafe void TitleControllerOnMouseDown(CTitleController* controller, CPoint point)
         {
 
-            CTitle* title = dfs(*(int*)controller);
+            CTitle* title = ModelGetTitle(*(int*)controller);
             if (title == null)
                 return;
-            TitleHit hit = djp(title, point);
+            TitleHit hit = TitleHitTest(title, point);
             if ((int)hit != 0)
             {
                 if (hit != (TitleHit)1)
                 {
                     if (hit != (TitleHit)2)
-                        djq(title, (TitleHit)3);
+                        TitleSetLitButton(title, (TitleHit)3);
                     else
-                        djq(title, (TitleHit)2);
+                        TitleSetLitButton(title, (TitleHit)2);
                 }
                 else
-                    djq(title, (TitleHit)1);
+                    TitleSetLitButton(title, (TitleHit)1);
             }
             else
-                djq(title, (TitleHit)0);
+                TitleSetLitButton(title, (TitleHit)0);
         }
 
     /// <summary>
@@ -1246,7 +1246,7 @@ internal partial class Module1
     /// process detach (0).
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool djy()
+    internal static bool NativeDllIsSafeForManagedCode()
     {
       if (__native_dllmain_reason == uint.MaxValue)
         return true;
@@ -1266,7 +1266,7 @@ internal partial class Module1
     /// <summary>
     /// Keeps both the original load failure and the later one in the thrown exception.
     /// </summary>
-    internal static void djz(Exception innerException, Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
       string message = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
       throw new d.ModuleLoadExceptionHandlerException(message, innerException, nestedException);
@@ -1277,13 +1277,13 @@ internal partial class Module1
     /// single bytes from 8 to 15.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe Guid dka(_GUID* guid)
+    internal static unsafe Guid GuidFromNativeGuid(_GUID* guid)
     {
       return new Guid((uint) *(int*)guid, *(ushort*) ((int) guid + 4), *(ushort*) ((int) guid + 6), *(byte*) ((int) guid + 8), *(byte*) ((int) guid + 9), *(byte*) ((int) guid + 10), *(byte*) ((int) guid + 11), *(byte*) ((int) guid + 12), *(byte*) ((int) guid + 13), *(byte*) ((int) guid + 14), *(byte*) ((int) guid + 15));
     }
 
     [SecuritySafeCritical]
-    internal static unsafe int dkd(void* cookie)
+    internal static unsafe int DefaultDomainDoNothing(void* cookie)
     {
       GC.KeepAlive((object) int.MaxValue);
       return 0;
@@ -1295,29 +1295,29 @@ internal partial class Module1
     /// </summary>
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool dkg() =>
+    internal static bool DefaultDomainNeedsInitialization() =>
 
       dke() && !caf || dkf() && !cah && ((int) __native_startup_state == 0);
 
-    internal static void dki() => bzx = 0;
+    internal static void CurrentDomainResetInitialized() => CurrentDomainInitialized = 0;
 
-    internal static void dkj() => bzn = 0;
+    internal static void CurrentDomainResetUninitialized() => CurrentDomainUninitialized = 0;
 
-    internal static void dkk() => bzs = false;
+    internal static void CurrentDomainResetIsDefaultDomain() => CurrentDomainIsDefaultDomain = false;
 
-    internal static void dkl() => caa = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedVtables() => CurrentDomainInitializedVtables = (d.Progress.State) 0;
 
-    internal static void dkm() => bzv = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedNative() => CurrentDomainInitializedNative = (d.Progress.State) 0;
 
-    internal static void dkn() => cad = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedPerProcess() => CurrentDomainInitializedPerProcess = (d.Progress.State) 0;
 
-    internal static void dko() => bzq = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedPerAppDomain() => CurrentDomainInitializedPerAppDomain = (d.Progress.State) 0;
 
     /// <summary>
     /// The failure text for this step is handed over before the step itself runs.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void dkq(d.LanguageSupport* languageSupport)
+    internal static unsafe void LanguageSupportInitializeDefaultAppDomain(d.LanguageSupport* languageSupport)
     {
         dlg((gc*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         dkh();
@@ -1329,7 +1329,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void dku(d.LanguageSupport* languageSupport)
+    internal static unsafe void LanguageSupportInitializeUninitializer(d.LanguageSupport* languageSupport)
     {
       dlg((gc*) languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 
@@ -1338,5 +1338,5 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static void dkw() => _app_exit_callback();
+    internal static void LanguageSupportUninitializeAppDomain() => _app_exit_callback();
 }

@@ -248,7 +248,7 @@ internal partial class Module1
 	}
 	internal static unsafe void DestroyCategory( CCategory *category )
 	{
-		cec(category);
+		GetCategoryFlag(category);
 	}
 	/// <summary>
 	/// The flag is stored as a single byte at offset 16.
@@ -421,7 +421,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			title = titleAllocated!=null ? djs(titleAllocated, model) : null;
+			title = titleAllocated!=null ? TitleControllerConstruct(titleAllocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -438,7 +438,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			mainMenu = mainMenuAllocated!=null ? cmp(mainMenuAllocated, model) : null;
+			mainMenu = mainMenuAllocated!=null ? MainMenuControllerConstruct(mainMenuAllocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -457,7 +457,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			credits = creditsAllocated!=null ? cgd(creditsAllocated, model) : null;
+			credits = creditsAllocated!=null ? CreditsControllerConstruct(creditsAllocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -474,7 +474,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			subMenu = subMenuAllocated!=null ? djh(subMenuAllocated, model) : null;
+			subMenu = subMenuAllocated!=null ? SubMenuControllerConstruct(subMenuAllocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -491,7 +491,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_1 = minigame1_1Allocated!=null ? coa(minigame1_1Allocated, model) : null;
+			minigame1_1 = minigame1_1Allocated!=null ? Minigame1_1ControllerConstruct(minigame1_1Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -508,7 +508,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_2 = minigame1_2Allocated!=null ? cos(minigame1_2Allocated, model) : null;
+			minigame1_2 = minigame1_2Allocated!=null ? Minigame1_2ControllerConstruct(minigame1_2Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -525,7 +525,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_3 = minigame1_3Allocated!=null ? cpk(minigame1_3Allocated, model) : null;
+			minigame1_3 = minigame1_3Allocated!=null ? Minigame1_3ControllerConstruct(minigame1_3Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -542,7 +542,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_4 = minigame1_4Allocated!=null ? cqa(minigame1_4Allocated, model) : null;
+			minigame1_4 = minigame1_4Allocated!=null ? Minigame1_4ControllerConstruct(minigame1_4Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -559,7 +559,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_5 = minigame1_5Allocated!=null ? cqt(minigame1_5Allocated, model) : null;
+			minigame1_5 = minigame1_5Allocated!=null ? Minigame1_5ControllerConstruct(minigame1_5Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -576,7 +576,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_6 = minigame1_6Allocated!=null ? crw(minigame1_6Allocated, model) : null;
+			minigame1_6 = minigame1_6Allocated!=null ? Minigame1_6ControllerConstruct(minigame1_6Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -593,7 +593,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_7 = minigame1_7Allocated!=null ? csn(minigame1_7Allocated, model) : null;
+			minigame1_7 = minigame1_7Allocated!=null ? Minigame1_7ControllerConstruct(minigame1_7Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -610,7 +610,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_8 = minigame1_8Allocated!=null ? ctg(minigame1_8Allocated, model) : null;
+			minigame1_8 = minigame1_8Allocated!=null ? Minigame1_8ControllerConstruct(minigame1_8Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -627,7 +627,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_9 = minigame1_9Allocated!=null ? ctv(minigame1_9Allocated, model) : null;
+			minigame1_9 = minigame1_9Allocated!=null ? Minigame1_9ControllerConstruct(minigame1_9Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -644,7 +644,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame1_10 = minigame1_10Allocated!=null ? cnu(minigame1_10Allocated, model) : null;
+			minigame1_10 = minigame1_10Allocated!=null ? Minigame1_10ControllerConstruct(minigame1_10Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -661,7 +661,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_1 = minigame2_1Allocated!=null ? cuq(minigame2_1Allocated, model) : null;
+			minigame2_1 = minigame2_1Allocated!=null ? Minigame2_1ControllerConstruct(minigame2_1Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -678,7 +678,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_2 = minigame2_2Allocated!=null ? cvl(minigame2_2Allocated, model) : null;
+			minigame2_2 = minigame2_2Allocated!=null ? Minigame2_2ControllerConstruct(minigame2_2Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -695,7 +695,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_3 = minigame2_3Allocated!=null ? cwd(minigame2_3Allocated, model) : null;
+			minigame2_3 = minigame2_3Allocated!=null ? Minigame2_3ControllerConstruct(minigame2_3Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -712,7 +712,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_4 = minigame2_4Allocated!=null ? cwv(minigame2_4Allocated, model) : null;
+			minigame2_4 = minigame2_4Allocated!=null ? Minigame2_4ControllerConstruct(minigame2_4Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -729,7 +729,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_5 = minigame2_5Allocated!=null ? cxt(minigame2_5Allocated, model) : null;
+			minigame2_5 = minigame2_5Allocated!=null ? Minigame2_5ControllerConstruct(minigame2_5Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -746,7 +746,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_6 = minigame2_6Allocated!=null ? cyo(minigame2_6Allocated, model) : null;
+			minigame2_6 = minigame2_6Allocated!=null ? Minigame2_6ControllerConstruct(minigame2_6Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -763,7 +763,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_7 = minigame2_7Allocated!=null ? czf(minigame2_7Allocated, model) : null;
+			minigame2_7 = minigame2_7Allocated!=null ? Minigame2_7ControllerConstruct(minigame2_7Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -780,7 +780,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_8 = minigame2_8Allocated!=null ? dab(minigame2_8Allocated, model) : null;
+			minigame2_8 = minigame2_8Allocated!=null ? Minigame2_8ControllerConstruct(minigame2_8Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -797,7 +797,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame2_9 = minigame2_9Allocated!=null ? dat(minigame2_9Allocated, model) : null;
+			minigame2_9 = minigame2_9Allocated!=null ? Minigame2_9ControllerConstruct(minigame2_9Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -814,7 +814,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame3_1 = minigame3_1Allocated!=null ? dbi(minigame3_1Allocated, model) : null;
+			minigame3_1 = minigame3_1Allocated!=null ? Minigame3_1ControllerConstruct(minigame3_1Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -831,7 +831,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame3_2 = minigame3_2Allocated!=null ? dby(minigame3_2Allocated, model) : null;
+			minigame3_2 = minigame3_2Allocated!=null ? Minigame3_2ControllerConstruct(minigame3_2Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -848,7 +848,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame3_3 = minigame3_3Allocated!=null ? dcm(minigame3_3Allocated, model) : null;
+			minigame3_3 = minigame3_3Allocated!=null ? Minigame3_3ControllerConstruct(minigame3_3Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -865,7 +865,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame3_4 = minigame3_4Allocated!=null ? ddc(minigame3_4Allocated, model) : null;
+			minigame3_4 = minigame3_4Allocated!=null ? Minigame3_4ControllerConstruct(minigame3_4Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -882,7 +882,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			minigame3_5 = minigame3_5Allocated!=null ? dds(minigame3_5Allocated, model) : null;
+			minigame3_5 = minigame3_5Allocated!=null ? Minigame3_5ControllerConstruct(minigame3_5Allocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -899,7 +899,7 @@ internal partial class Module1
 		constructed = false;
 		try
 		{
-			rewards = rewardsAllocated!=null ? deh(rewardsAllocated, model) : null;
+			rewards = rewardsAllocated!=null ? MinigameRewardsControllerConstruct(rewardsAllocated, model) : null;
 			constructed = true;
 		}
 		finally
@@ -928,37 +928,37 @@ internal partial class Module1
 		title = (CTitleController *)*(int *)((byte *)controller+4) ;
 		if (title!=null)
 		{
-			djt(title);
+			TitleControllerDestruct(title);
 			delete(title);
 		}
 		mainMenu = (CMainMenuController *)*(int *)((byte *)controller+8) ;
 		if (mainMenu!=null)
 		{
-			cmq(mainMenu);
+			MainMenuControllerDestruct(mainMenu);
 			delete(mainMenu);
 		}
 		subMenu = (CSubMenuController *)*(int *)((byte *)controller+12) ;
 		if (subMenu!=null)
 		{
-			dji(subMenu);
+			SubMenuControllerDestruct(subMenu);
 			delete(subMenu);
 		}
 		credits = (CCreditsController *)*(int *)((byte *)controller+16) ;
 		if (credits!=null)
 		{
-			cge(credits);
+			CreditsControllerDestruct(credits);
 			delete(credits);
 		}
 		minigame1_1 = (CMinigame1_1Controller *)*(int *)((byte *)controller+20) ;
 		if (minigame1_1!=null)
 		{
-			cob(minigame1_1);
+			Minigame1_1ControllerDestruct(minigame1_1);
 			delete(minigame1_1);
 		}
 		minigame1_2 = (CMinigame1_2Controller *)*(int *)((byte *)controller+24) ;
 		if (minigame1_2!=null)
 		{
-			cot(minigame1_2);
+			Minigame1_2ControllerDestruct(minigame1_2);
 			delete(minigame1_2);
 		}
 		CMinigameRewardsController *rewards;
@@ -1106,7 +1106,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void * DeleteMinigame1_3Controller( CMinigame1_3Controller *controller, uint  flags )
 	{
-		cpl(controller);
+		Minigame1_3ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1115,7 +1115,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_4Controller( CMinigame1_4Controller *controller, uint  flags )
 	{
-		cqb(controller);
+		Minigame1_4ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1124,7 +1124,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_5Controller( CMinigame1_5Controller *controller, uint  flags )
 	{
-		cqu(controller);
+		Minigame1_5ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1133,7 +1133,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_6Controller( CMinigame1_6Controller *controller, uint  flags )
 	{
-		crx(controller);
+		Minigame1_6ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1142,7 +1142,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_7Controller( CMinigame1_7Controller *controller, uint  flags )
 	{
-		cso(controller);
+		Minigame1_7ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1151,7 +1151,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_8Controller( CMinigame1_8Controller *controller, uint  flags )
 	{
-		cth(controller);
+		Minigame1_8ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1160,7 +1160,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_9Controller( CMinigame1_9Controller *controller, uint  flags )
 	{
-		ctw(controller);
+		Minigame1_9ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1169,7 +1169,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame1_10Controller( CMinigame1_10Controller *controller, uint  flags )
 	{
-		cnv(controller);
+		Minigame1_10ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1178,7 +1178,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_1Controller( CMinigame2_1Controller *controller, uint  flags )
 	{
-		cur(controller);
+		Minigame2_1ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1187,7 +1187,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_2Controller( CMinigame2_2Controller *controller, uint  flags )
 	{
-		cvm(controller);
+		Minigame2_2ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1196,7 +1196,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_3Controller( CMinigame2_3Controller *controller, uint  flags )
 	{
-		cwe(controller);
+		Minigame2_3ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1205,7 +1205,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_4Controller( CMinigame2_4Controller *controller, uint  flags )
 	{
-		cww(controller);
+		Minigame2_4ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1214,7 +1214,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_5Controller( CMinigame2_5Controller *controller, uint  flags )
 	{
-		cxu(controller);
+		Minigame2_5ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1223,7 +1223,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_6Controller( CMinigame2_6Controller *controller, uint  flags )
 	{
-		cyp(controller);
+		Minigame2_6ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1232,7 +1232,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_7Controller( CMinigame2_7Controller *controller, uint  flags )
 	{
-		czg(controller);
+		Minigame2_7ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1241,7 +1241,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_8Controller( CMinigame2_8Controller *controller, uint  flags )
 	{
-		dac(controller);
+		Minigame2_8ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1250,7 +1250,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame2_9Controller( CMinigame2_9Controller *controller, uint  flags )
 	{
-		dau(controller);
+		Minigame2_9ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1259,7 +1259,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame3_1Controller( CMinigame3_1Controller *controller, uint  flags )
 	{
-		dbj(controller);
+		Minigame3_1ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1268,7 +1268,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame3_2Controller( CMinigame3_2Controller *controller, uint  flags )
 	{
-		dbz(controller);
+		Minigame3_2ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1277,7 +1277,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame3_3Controller( CMinigame3_3Controller *controller, uint  flags )
 	{
-		dcn(controller);
+		Minigame3_3ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1286,7 +1286,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame3_4Controller( CMinigame3_4Controller *controller, uint  flags )
 	{
-		ddd(controller);
+		Minigame3_4ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1295,7 +1295,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigame3_5Controller( CMinigame3_5Controller *controller, uint  flags )
 	{
-		ddt(controller);
+		Minigame3_5ControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);
@@ -1304,7 +1304,7 @@ internal partial class Module1
 	}
 	internal static unsafe void * DeleteMinigameRewardsController( CMinigameRewardsController *controller, uint  flags )
 	{
-		dei(controller);
+		MinigameRewardsControllerDestruct(controller);
 		if ((flags&1U)!=0U)
 		{
 			delete(controller);

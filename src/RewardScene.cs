@@ -26,29 +26,29 @@ internal unsafe partial class Module1
     /// <summary>Draws the scene: its panel, the title, one mark for each quarter of the most points won, the points and the buttons.</summary>
     internal static void dip(CRewardScene* scene, int w, int h)
     {
-        dil(scene, w, h);
+        RewardSceneDrawPanel(scene, w, h);
         var title = (CClickableImage*)*(int*)((byte*)scene + 40);
-        cer(title, w / 2, 170);
-        ceu(title);
-        int points = dio(scene), most = *(int*)((byte*)scene + 16);
+        SetImagePosition(title, w / 2, 170);
+        DrawImage(title);
+        int points = RewardSceneGetPoints(scene), most = *(int*)((byte*)scene + 16);
         for (int i = 0; i < 4; i++)
         {
             var mark = (CClickableImage*)*(int*)((byte*)scene + 44 + i * 4);
-            cer(mark, w / 2 - 120 + i * 80, h / 2 - 20);
-            ceo(mark, most > 0 && points * 4 >= most * (i + 1) ? 1f : 0.2f);
-            ceu(mark);
+            SetImagePosition(mark, w / 2 - 120 + i * 80, h / 2 - 20);
+            SetImageAlpha(mark, most > 0 && points * 4 >= most * (i + 1) ? 1f : 0.2f);
+            DrawImage(mark);
         }
         var model = (CModel*)*(int*)scene;
         glDisable(3553u);
         glColor4f(0f, 0f, 0f, 1f);
-        sbyte* text = Text("Points: " + points + " / " + most + "    Total: " + dfi(model));
-        dfq(model, w / 2 - 120, h / 2 + 50, (void*)8, text);
+        sbyte* text = Text("Points: " + points + " / " + most + "    Total: " + ModelGetPointsLeft(model));
+        ModelDrawText(model, w / 2 - 120, h / 2 + 50, (void*)8, text);
         delete(text);
         glEnable(3553u);
-        cgu(*(int*)((byte*)scene + 36), w / 2 - 100, h - 170);
-        cgw(*(int*)((byte*)scene + 36));
-        cgu(*(int*)((byte*)scene + 32), w / 2 + 100, h - 170);
-        cgw(*(int*)((byte*)scene + 32));
+        CustomButtonSetPosition(*(int*)((byte*)scene + 36), w / 2 - 100, h - 170);
+        CustomButtonDraw(*(int*)((byte*)scene + 36));
+        CustomButtonSetPosition(*(int*)((byte*)scene + 32), w / 2 + 100, h - 170);
+        CustomButtonDraw(*(int*)((byte*)scene + 32));
     }
 
     /// <summary>On every click in a reward scene: the click sound, on the second sound window, unless muted.</summary>
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
     internal static void dfp(CModel* model)
     {
         TeardownCurrentMinigame(model);
-        deu(model, CursorState.Arrow);
-        dfw(model, GameState.SubMenu);
+        ModelSetCursor(model, CursorState.Arrow);
+        ModelSetGameState(model, GameState.SubMenu);
     }
 }

@@ -17,7 +17,7 @@ internal unsafe partial class Module1
         glDisable(3553u);
         glColor4f(0f, 0f, 0f, 1f);
         sbyte* data = Text(text);
-        dfq(model, x - text.Length * 3, y + 5, (void*)7, data);
+        ModelDrawText(model, x - text.Length * 3, y + 5, (void*)7, data);
         delete(data);
         glEnable(3553u);
     }
@@ -97,35 +97,35 @@ internal unsafe partial class Module1
         CModel* model = mainMenu->model;
         int category = *(int*)((byte*)model + 4);
         mainMenu->hoveredButton = category >= 0 && category < 4 ? category : -1;
-        cev(mainMenu->backgroundImage, w, h);
-        cer(mainMenu->titleImage, w / 2, 80);
-        ceu(mainMenu->titleImage);
+        DrawImageStretched(mainMenu->backgroundImage, w, h);
+        SetImagePosition(mainMenu->titleImage, w / 2, 80);
+        DrawImage(mainMenu->titleImage);
         ScreenText(model, w / 2, 80, "Main menu");
         for (int i = 0; i < 4; i++)
         {
             var button = (CClickableImage*)*(int*)((byte*)mainMenu + 12 + i * 4);
             if (mainMenu->hoveredButton == i)
             {
-                cer(mainMenu->highlightImage, w / 2, 180 + i * 65);
-                ceu(mainMenu->highlightImage);
+                SetImagePosition(mainMenu->highlightImage, w / 2, 180 + i * 65);
+                DrawImage(mainMenu->highlightImage);
             }
-            cer(button, w / 2, 180 + i * 65);
-            ceu(button);
+            SetImagePosition(button, w / 2, 180 + i * 65);
+            DrawImage(button);
             ScreenText(model, w / 2, 180 + i * 65, CategoryNames[i]);
         }
         if (mainMenu->hoveredButton >= 0)
         {
-            cer(mainMenu->firstExtraImage, w / 2, h - 130);
-            ceu(mainMenu->firstExtraImage);
+            SetImagePosition(mainMenu->firstExtraImage, w / 2, h - 130);
+            DrawImage(mainMenu->firstExtraImage);
             ScreenText(model, w / 2, h - 130, CategoryDescriptions[mainMenu->hoveredButton]);
         }
-        cer(mainMenu->secondExtraImage, 90, h - 40);
-        ceu(mainMenu->secondExtraImage);
+        SetImagePosition(mainMenu->secondExtraImage, 90, h - 40);
+        DrawImage(mainMenu->secondExtraImage);
         ScreenText(model, 90, h - 40, "Back");
         if (mainMenu->state == MainMenuState.RESTRICTED_1)
         {
-            cmh(mainMenu, MainMenuState.NORMAL_0);
-            dfw(model, GameState.SubMenu);
+            MainMenuSetState(mainMenu, MainMenuState.NORMAL_0);
+            ModelSetGameState(model, GameState.SubMenu);
         }
     }
 
@@ -138,8 +138,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Draws the sub menu, built on the first draw: +4 the back button, +8/+12/+16 the backgrounds
-    /// of categories 0 to 2 (djd places the minigame images on them), +20 the image dje shows while
-    /// the chosen minigame starts. Once a choice is made, dje slides and acts on it.
+    /// of categories 0 to 2 (SubMenuLayout places the minigame images on them), +20 the image SubMenuDrawTransition shows while
+    /// the chosen minigame starts. Once a choice is made, SubMenuDrawTransition slides and acts on it.
     /// </summary>
     internal static void djg(CSubMenu* subMenu, int w, int h)
     {
@@ -154,25 +154,25 @@ internal unsafe partial class Module1
         }
         var model = (CModel*)*(int*)subMenu;
         CCategory* category = dfn(model);
-        int type = (int)cef(category);
-        cev((CClickableImage*)*(int*)((byte*)subMenu + 8 + type * 4), w, h);
-        cer(GetCategoryImage(category), w / 2, 50);
-        ceu(GetCategoryImage(category));
+        int type = (int)GetCategoryType(category);
+        DrawImageStretched((CClickableImage*)*(int*)((byte*)subMenu + 8 + type * 4), w, h);
+        SetImagePosition(GetCategoryImage(category), w / 2, 50);
+        DrawImage(GetCategoryImage(category));
         ScreenText(model, w / 2, 50, CategoryNames[type]);
-        djd(subMenu, w, h);
-        std.di* minigames = dfo(model);
+        SubMenuLayout(subMenu, w, h);
+        std.di* minigames = ModelGetCurrentMinigames(model);
         int count = *(int*)((byte*)minigames + 4) - *(int*)minigames >> 2;
         for (int i = 0; i < count; i++)
         {
-            ceu(ccl((CAbstractMinigame*)*(int*)cnz(minigames, (uint)i)));
+            DrawImage(GetMinigameImage((CAbstractMinigame*)*(int*)cnz(minigames, (uint)i)));
         }
         var back = (CClickableImage*)*(int*)((byte*)subMenu + 4);
-        cer(back, 90, h - 40);
-        ceu(back);
+        SetImagePosition(back, 90, h - 40);
+        DrawImage(back);
         ScreenText(model, 90, h - 40, "Back");
         if ((uint)*(int*)((byte*)subMenu + 28) <= 11u)
         {
-            dje(subMenu, w, h);
+            SubMenuDrawTransition(subMenu, w, h);
         }
     }
 
@@ -186,11 +186,11 @@ internal unsafe partial class Module1
     /// <summary>The index of the minigame image under the point; otherwise as dja.</summary>
     internal static SubMenuHit djb(CSubMenu* subMenu, CPoint point)
     {
-        std.di* minigames = dfo((CModel*)*(int*)subMenu);
+        std.di* minigames = ModelGetCurrentMinigames((CModel*)*(int*)subMenu);
         int count = *(int*)((byte*)minigames + 4) - *(int*)minigames >> 2;
         for (int i = 0; i < count; i++)
         {
-            if (ces(ccl((CAbstractMinigame*)*(int*)cnz(minigames, (uint)i)), point))
+            if (ces(GetMinigameImage((CAbstractMinigame*)*(int*)cnz(minigames, (uint)i)), point))
             {
                 return (SubMenuHit)i;
             }
@@ -211,18 +211,18 @@ internal unsafe partial class Module1
             }
         }
         var model = (CModel*)*(int*)title;
-        cev((CClickableImage*)*(int*)((byte*)title + 16), w, h);
+        DrawImageStretched((CClickableImage*)*(int*)((byte*)title + 16), w, h);
         var logo = (CClickableImage*)*(int*)((byte*)title + 20);
-        cer(logo, w / 2, h / 4);
-        ceu(logo);
+        SetImagePosition(logo, w / 2, h / 4);
+        DrawImage(logo);
         ScreenText(model, w / 2, h / 4, "Jeu de Materiel Authentique");
         string[] labels = { "Play", "Quit", "Credits" };
         int[] rows = { 0, 2, 1 };
         for (int i = 0; i < 3; i++)
         {
             var button = (CCustomButton*)*(int*)((byte*)title + 4 + i * 4);
-            cgu(button, w / 2, h / 2 + rows[i] * 70);
-            cgw(button);
+            CustomButtonSetPosition(button, w / 2, h / 2 + rows[i] * 70);
+            CustomButtonDraw(button);
             ScreenText(model, w / 2, h / 2 + rows[i] * 70, labels[i]);
         }
     }
@@ -230,12 +230,12 @@ internal unsafe partial class Module1
     /// <summary>Play: on to the main menu.</summary>
     internal static void djv(CTitleController* controller)
     {
-        dfw((CModel*)*(int*)controller, GameState.GAME_STATE_MAIN_MENU);
+        ModelSetGameState((CModel*)*(int*)controller, GameState.GAME_STATE_MAIN_MENU);
     }
 
     private static CMinigameRewards* RewardsOf(CMinigameRewardsController* controller)
     {
-        return (CMinigameRewards*)*(int*)cnz(ced(dfn((CModel*)*(int*)controller)), 0u);
+        return (CMinigameRewards*)*(int*)cnz(GetCategoryMinigames(dfn((CModel*)*(int*)controller)), 0u);
     }
 
     internal static void dej(CMinigameRewardsController* controller, CPoint point)
@@ -285,22 +285,22 @@ internal unsafe partial class Module1
             MinigameRewardsBuild(minigame);
         }
         var model = (CModel*)*(int*)((byte*)minigame + 4);
-        cev((CClickableImage*)*(int*)((byte*)minigame + 28), w, h);
-        ScreenText(model, w / 2, 80, "Rewards shop. Your points: " + dfi(model));
+        DrawImageStretched((CClickableImage*)*(int*)((byte*)minigame + 28), w, h);
+        ScreenText(model, w / 2, 80, "Rewards shop. Your points: " + ModelGetPointsLeft(model));
         string[] outcomes = { "", "Bought!", "You do not have enough points.", "You have this reward already." };
         ScreenText(model, w / 2, 130, outcomes[*(int*)((byte*)minigame + 24)]);
         for (int i = 0; i < 4; i++)
         {
             var button = (CCustomButton*)*(int*)((byte*)minigame + 56 + i * 4);
             int x = w / 2 - 130 + i % 2 * 260, y = h / 2 - 50 + i / 2 * 110;
-            CustomButtonSetSelected(button, dew(model, i));
-            cgu(button, x, y);
-            cgw(button);
+            CustomButtonSetSelected(button, ModelIsRewardBought(model, i));
+            CustomButtonSetPosition(button, x, y);
+            CustomButtonDraw(button);
             ScreenText(model, x, y, "Reward " + (i + 1));
-            ScreenText(model, x, y + 40, dew(model, i) ? "Bought" : des(model, i) + " points");
+            ScreenText(model, x, y + 40, ModelIsRewardBought(model, i) ? "Bought" : ModelGetRewardPrice(model, i) + " points");
         }
         ScreenText(model, w / 2, h - 60, "Click a reward to buy it. Click anywhere else to go back.");
-        dfe(model, w, h);
+        ModelDrawFloatingImage(model, w, h);
     }
 
     /// <summary>Lights the button under the point, with the hand cursor.</summary>
@@ -311,14 +311,14 @@ internal unsafe partial class Module1
             return;
         }
         var model = (CModel*)*(int*)((byte*)minigame + 4);
-        deu(model, CursorState.Arrow);
+        ModelSetCursor(model, CursorState.Arrow);
         for (int i = 0; i < 4; i++)
         {
             var button = (CCustomButton*)*(int*)((byte*)minigame + 56 + i * 4);
-            cgq(button, cgt(button, point));
-            if (cgt(button, point))
+            CustomButtonSetLit(button, CustomButtonHitTest(button, point));
+            if (CustomButtonHitTest(button, point))
             {
-                deu(model, CursorState.Hand);
+                ModelSetCursor(model, CursorState.Hand);
             }
         }
     }
@@ -336,15 +336,15 @@ internal unsafe partial class Module1
         var model = (CModel*)*(int*)((byte*)minigame + 4);
         for (int i = 0; i < 4; i++)
         {
-            if (cgt((CCustomButton*)*(int*)((byte*)minigame + 56 + i * 4), point))
+            if (CustomButtonHitTest((CCustomButton*)*(int*)((byte*)minigame + 56 + i * 4), point))
             {
-                if (dew(model, i))
+                if (ModelIsRewardBought(model, i))
                 {
                     *(int*)((byte*)minigame + 24) = 3;
                 }
-                else if (dev(model, i))
+                else if (ModelCanAffordReward(model, i))
                 {
-                    dex(model, i);
+                    ModelBuyReward(model, i);
                     *(int*)((byte*)minigame + 24) = 1;
                     *(int*)((byte*)model + 744) = 0;
                     *(float*)((byte*)model + 748) = 1f;
@@ -356,8 +356,8 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        ddz(minigame);
-        deu(model, CursorState.Arrow);
-        dfw(model, GameState.GAME_STATE_MAIN_MENU);
+        MinigameRewardsTeardown(minigame);
+        ModelSetCursor(model, CursorState.Arrow);
+        ModelSetGameState(model, GameState.GAME_STATE_MAIN_MENU);
     }
 }

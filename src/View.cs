@@ -87,7 +87,7 @@ internal unsafe partial class Module1
         }
         // GL_COLOR_BUFFER_BIT | GL_DEPTH_BUFFER_BIT.
         glClear(0x4100u);
-        dgd(view->controller->model, view->lastWidth, view->lastHeight);
+        ModelDraw(view->controller->model, view->lastWidth, view->lastHeight);
         SwapBuffers(view->hDC);
     }
 

@@ -13,7 +13,7 @@ internal unsafe partial class Module1
 
     internal static void CrosshairsIconSetPosition(CCrosshairsIcon* icon, int x, int y)
     {
-        cer(icon->image, x, y);
+        SetImagePosition(icon->image, x, y);
     }
 
     internal static bool CrosshairsIconHitTest(CCrosshairsIcon* icon, CPoint point)
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)menu + 20) = row - 1;
         if (row >= 0)
         {
-            deu((CModel*)*(int*)menu, CursorState.Hand);
+            ModelSetCursor((CModel*)*(int*)menu, CursorState.Hand);
         }
     }
 
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
         glVertex2i(x + 1, y + DropDownRowHeight - 1);
         glEnd();
         glColor4f(0f, 0f, 0f, 1f);
-        dfq((CModel*)*(int*)menu, x + 6, y + 17, (void*)7, text);
+        ModelDrawText((CModel*)*(int*)menu, x + 6, y + 17, (void*)7, text);
     }
 
     /// <summary>Draws the title row (the chosen item once there is one) and, while open, the list.</summary>

@@ -10,51 +10,51 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ControllerOnMouseDown(CController* controller, CPoint point)
     {
-        switch (dfl(controller->model))
+        switch (ModelGetGameState(controller->model))
         {
-            case GameState.GAME_STATE_START_MENU: djx(controller->startMenuController, point); break;
+            case GameState.GAME_STATE_START_MENU: TitleControllerOnMouseDown(controller->startMenuController, point); break;
             case GameState.GAME_STATE_CREDITS: break;
-            case GameState.GAME_STATE_MAIN_MENU: cmr(controller->mainMenuController, point); break;
-            case GameState.GAME_STATE_RESULTS: djj(controller->resultsController, point); break;
+            case GameState.GAME_STATE_MAIN_MENU: MainMenuControllerOnMouseDown(controller->mainMenuController, point); break;
+            case GameState.GAME_STATE_RESULTS: SubMenuControllerOnMouseDown(controller->resultsController, point); break;
             case GameState.GAME_STATE_MINIGAMES:
                 CCategory* category;
                 category = dfn(controller->model);
-                if (cef(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
+                if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
                 {
-                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) cod(controller->crosshairsController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cov(controller->cableUnpluggingController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpn(controller->floppyDiskInsertionController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqe(controller->trashingDiskController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqx(controller->upsideDownKeyboardController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) csa(controller->bsodInfoController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csr(controller->bsodOpFailedInfoController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) ctj(controller->bsodFileNotFoundController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_HORN) ctz(controller->hornController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cny(controller->backdoorController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) cod(controller->crosshairsController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cov(controller->cableUnpluggingController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpn(controller->floppyDiskInsertionController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqe(controller->trashingDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqx(controller->upsideDownKeyboardController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) csa(controller->bsodInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csr(controller->bsodOpFailedInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) ctj(controller->bsodFileNotFoundController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN) ctz(controller->hornController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cny(controller->backdoorController, point);
                 }
-                else if (cef(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
+                else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
                 {
                     del(controller->bossKeyController, point);
                 }
-                else if (cef(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
+                else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
                 {
-                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cut(controller->startMenuShutdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvp(controller->afterEffectOnShutdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwh(controller->ledShutdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwz(controller->updateDiskController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxx(controller->restartCountdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyr(controller->fileSearchController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czj(controller->formatCountdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) daf(controller->powerOffButtonController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) daw(controller->afterEffectOffShutdownController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cut(controller->startMenuShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvp(controller->afterEffectOnShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwh(controller->ledShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwz(controller->updateDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxx(controller->restartCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyr(controller->fileSearchController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czj(controller->formatCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) daf(controller->powerOffButtonController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) daw(controller->afterEffectOffShutdownController, point);
                 }
-                else if (cef(category) == CategoryType.CATEGORY_TYPE_LIES)
+                else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_LIES)
                 {
-                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbm(controller->cursorOffsetController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcc(controller->capsLockOffController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcq(controller->cursorMovementController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddg(controller->bsodNeverDateController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddw(controller->windowsSoundController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbm(controller->cursorOffsetController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcc(controller->capsLockOffController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcq(controller->cursorMovementController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddg(controller->bsodNeverDateController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddw(controller->windowsSoundController, point);
                 }
                 break;
         }
@@ -66,94 +66,94 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ControllerOnMouseMove(CController* controller, CPoint point)
     {
-        if (dfl(controller->model) == GameState.GAME_STATE_START_MENU)
+        if (ModelGetGameState(controller->model) == GameState.GAME_STATE_START_MENU)
         {
-            dju(controller->startMenuController, point);
+            TitleControllerOnMouseMove(controller->startMenuController, point);
         }
-        else if (dfl(controller->model) == GameState.GAME_STATE_MINIGAMES)
+        else if (ModelGetGameState(controller->model) == GameState.GAME_STATE_MINIGAMES)
         {
             CCategory* category;
             category = dfn(controller->model);
-            if (cef(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
+            if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
             {
-                if (dga(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK)
+                if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK)
                 {
                     cqc(controller->trashingDiskController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD)
                 {
                     cqv(controller->upsideDownKeyboardController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO)
                 {
                     cry(controller->bsodInfoController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO)
                 {
                     csp(controller->bsodOpFailedInfoController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) { }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_HORN)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) { }
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN)
                 {
                     ctx(controller->hornController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR)
                 {
                     cnw(controller->backdoorController, point);
                 }
             }
-            else if (cef(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
+            else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
             {
                 dej(controller->bossKeyController, point);
             }
-            else if (cef(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
+            else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
             {
-                if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN)
+                if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN)
                 {
                     cvn(controller->afterEffectOnShutdownController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN)
                 {
                     cwf(controller->ledShutdownController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK)
                 {
                     cwx(controller->updateDiskController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN)
                 {
                     cxv(controller->restartCountdownController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) { }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) { }
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN)
                 {
                     czh(controller->formatCountdownController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON)
                 {
                     dad(controller->powerOffButtonController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) { }
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) { }
             }
-            else if (cef(category) == CategoryType.CATEGORY_TYPE_LIES)
+            else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_LIES)
             {
-                if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET)
+                if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET)
                 {
                     dbk(controller->cursorOffsetController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF)
                 {
                     dca(controller->capsLockOffController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT)
                 {
                     dco(controller->cursorMovementController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE)
                 {
                     dde(controller->bsodNeverDateController, point);
                 }
-                else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND)
+                else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND)
                 {
                     ddu(controller->windowsSoundController, point);
                 }
@@ -166,51 +166,51 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ControllerOnMouseUp(CController* controller, CPoint point)
     {
-        switch (dfl(controller->model))
+        switch (ModelGetGameState(controller->model))
         {
-            case GameState.GAME_STATE_START_MENU: djw(controller->startMenuController, point); break;
+            case GameState.GAME_STATE_START_MENU: TitleControllerOnMouseUp(controller->startMenuController, point); break;
             case GameState.GAME_STATE_CREDITS: CreditsControllerOnMouseUp(controller->creditsController, point); break;
-            case GameState.GAME_STATE_MAIN_MENU: cms(controller->mainMenuController, point); break;
-            case GameState.GAME_STATE_RESULTS: djk(controller->resultsController, point); break;
+            case GameState.GAME_STATE_MAIN_MENU: MainMenuControllerOnMouseUp(controller->mainMenuController, point); break;
+            case GameState.GAME_STATE_RESULTS: SubMenuControllerOnMouseUp(controller->resultsController, point); break;
             case GameState.GAME_STATE_MINIGAMES:
                 CCategory* category;
                 category = dfn(controller->model);
-                if (cef(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
+                if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
                 {
-                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) coc(controller->crosshairsController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cou(controller->cableUnpluggingController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpm(controller->floppyDiskInsertionController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqd(controller->trashingDiskController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqw(controller->upsideDownKeyboardController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) crz(controller->bsodInfoController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csq(controller->bsodOpFailedInfoController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) cti(controller->bsodFileNotFoundController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_HORN) cty(controller->hornController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cnx(controller->backdoorController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) coc(controller->crosshairsController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cou(controller->cableUnpluggingController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpm(controller->floppyDiskInsertionController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqd(controller->trashingDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqw(controller->upsideDownKeyboardController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) crz(controller->bsodInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csq(controller->bsodOpFailedInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) cti(controller->bsodFileNotFoundController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN) cty(controller->hornController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cnx(controller->backdoorController, point);
                 }
-                else if (cef(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
+                else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
                 {
                     dek(controller->bossKeyController, point);
                 }
-                else if (cef(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
+                else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
                 {
-                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cus(controller->startMenuShutdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvo(controller->afterEffectOnShutdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwg(controller->ledShutdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwy(controller->updateDiskController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxw(controller->restartCountdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyq(controller->fileSearchController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czi(controller->formatCountdownController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) dae(controller->powerOffButtonController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) dav(controller->afterEffectOffShutdownController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cus(controller->startMenuShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvo(controller->afterEffectOnShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwg(controller->ledShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwy(controller->updateDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxw(controller->restartCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyq(controller->fileSearchController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czi(controller->formatCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) dae(controller->powerOffButtonController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) dav(controller->afterEffectOffShutdownController, point);
                 }
-                else if (cef(category) == CategoryType.CATEGORY_TYPE_LIES)
+                else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_LIES)
                 {
-                    if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbl(controller->cursorOffsetController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcb(controller->capsLockOffController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcp(controller->cursorMovementController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddf(controller->bsodNeverDateController, point);
-                    else if (dga(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddv(controller->windowsSoundController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbl(controller->cursorOffsetController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcb(controller->capsLockOffController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcp(controller->cursorMovementController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddf(controller->bsodNeverDateController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddv(controller->windowsSoundController, point);
                 }
                 break;
         }
@@ -228,7 +228,7 @@ internal unsafe partial class Module1
         background = credits->background;
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
     }
@@ -241,12 +241,12 @@ internal unsafe partial class Module1
             cga(credits);
         }
         // Both coordinates are half the screen size, so a 1024x768 screen gives (512, 384).
-        cer(credits->background, (screenWidth / 2), (screenHeight / 2));
-        ceu(credits->background);
-        // Half of cel and of cen is taken off the screen size. With an 800x600 screen, cel 100 and
-        // cen 40, the button goes to (750, 580).
-        cer(credits->menuButton, screenWidth - (cel(credits->menuButton) / 2), screenHeight - (cen(credits->menuButton) / 2));
-        ceu(credits->menuButton);
+        SetImagePosition(credits->background, (screenWidth / 2), (screenHeight / 2));
+        DrawImage(credits->background);
+        // Half of GetImageWidth and of GetImageHeight is taken off the screen size. With an 800x600 screen, GetImageWidth 100 and
+        // GetImageHeight 40, the button goes to (750, 580).
+        SetImagePosition(credits->menuButton, screenWidth - (GetImageWidth(credits->menuButton) / 2), screenHeight - (GetImageHeight(credits->menuButton) / 2));
+        DrawImage(credits->menuButton);
     }
     internal static CreditsHit CreditsHitTest(CCredits* credits, CPoint point)
     {
@@ -274,9 +274,9 @@ internal unsafe partial class Module1
     internal static void CreditsControllerOnMouseUp(CCreditsController* creditsController, CPoint point)
     {
         // Only a release over the menu button leaves the credits, going back to the start menu.
-        if (CreditsHitTest(dft(creditsController->model), point) == CreditsHit.CREDITS_MENU_HIT)
+        if (CreditsHitTest(ModelGetCredits(creditsController->model), point) == CreditsHit.CREDITS_MENU_HIT)
         {
-            dfw(creditsController->model, GameState.GAME_STATE_START_MENU);
+            ModelSetGameState(creditsController->model, GameState.GAME_STATE_START_MENU);
         }
     }
     internal static void CrosshairsIconDestruct(CCrosshairsIcon* icon)
@@ -285,7 +285,7 @@ internal unsafe partial class Module1
         image = icon->image;
         if (image != null)
         {
-            cek(image);
+            DestroyClickableImage(image);
             delete(image);
         }
     }
@@ -307,8 +307,8 @@ internal unsafe partial class Module1
         {
             icon->pulsePhase = (0);
         }
-        ceq(icon->image, (float)pulsedScale);
-        ceu(icon->image);
+        SetImageScale(icon->image, (float)pulsedScale);
+        DrawImage(icon->image);
     }
     internal static CCustomButton* CustomButtonConstruct(CCustomButton* customButton, sbyte* button, sbyte* light)
     {
@@ -371,13 +371,13 @@ internal unsafe partial class Module1
         buttonImage = customButton->buttonImage;
         if (buttonImage != null)
         {
-            cek(buttonImage);
+            DestroyClickableImage(buttonImage);
             delete(buttonImage);
         }
         lightImage = customButton->lightImage;
         if (lightImage != null)
         {
-            cek(lightImage);
+            DestroyClickableImage(lightImage);
             delete(lightImage);
         }
     }
@@ -406,8 +406,8 @@ internal unsafe partial class Module1
     internal static void CustomButtonSetScale(CCustomButton* customButton, float scale)
     {
         // Both images get the same scale so they stay the same size.
-        ceq(customButton->buttonImage, scale);
-        ceq(customButton->lightImage, scale);
+        SetImageScale(customButton->buttonImage, scale);
+        SetImageScale(customButton->lightImage, scale);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CustomButtonHitTest(CCustomButton* customButton, CPoint point)
@@ -427,14 +427,14 @@ internal unsafe partial class Module1
     internal static void CustomButtonSetPosition(CCustomButton* customButton, int x, int y)
     {
         // Both images are moved together so the light stays aligned with the button.
-        cer(customButton->buttonImage, x, y);
-        cer(customButton->lightImage, x, y);
+        SetImagePosition(customButton->buttonImage, x, y);
+        SetImagePosition(customButton->lightImage, x, y);
     }
     internal static CPoint* CustomButtonGetPosition(CCustomButton* customButton, CPoint* position)
     {
         // The position is read from the button image and written into the caller's buffer, which
         // is also returned.
-        cet(customButton->buttonImage, position);
+        GetImagePosition(customButton->buttonImage, position);
         return position;
     }
     /// <summary>
@@ -449,17 +449,17 @@ internal unsafe partial class Module1
         }
         if (customButton->lit)
         {
-            ceu(customButton->lightImage);
+            DrawImage(customButton->lightImage);
         }
         else
         {
-            ceu(customButton->buttonImage);
+            DrawImage(customButton->buttonImage);
         }
         // Unless the light is kept on top, the plain button image is drawn last and covers
         // whatever was drawn before it.
         if (!customButton->lightOnTop)
         {
-            ceu(customButton->buttonImage);
+            DrawImage(customButton->buttonImage);
         }
     }
     internal static void StringVectorDestruct(std.dl* vector)
@@ -1017,55 +1017,55 @@ internal unsafe partial class Module1
         firstExtra = mainMenu->firstExtraImage;
         if (firstExtra != null)
         {
-            cek(firstExtra);
+            DestroyClickableImage(firstExtra);
             delete(firstExtra);
         }
         secondExtra = mainMenu->secondExtraImage;
         if (secondExtra != null)
         {
-            cek(secondExtra);
+            DestroyClickableImage(secondExtra);
             delete(secondExtra);
         }
         background = mainMenu->backgroundImage;
         if (background != null)
         {
-            cek(background);
+            DestroyClickableImage(background);
             delete(background);
         }
         title = mainMenu->titleImage;
         if (title != null)
         {
-            cek(title);
+            DestroyClickableImage(title);
             delete(title);
         }
         highlight = mainMenu->highlightImage;
         if (highlight != null)
         {
-            cek(highlight);
+            DestroyClickableImage(highlight);
             delete(highlight);
         }
         thirdButton = mainMenu->thirdButtonImage;
         if (thirdButton != null)
         {
-            cek(thirdButton);
+            DestroyClickableImage(thirdButton);
             delete(thirdButton);
         }
         secondButton = mainMenu->secondButtonImage;
         if (secondButton != null)
         {
-            cek(secondButton);
+            DestroyClickableImage(secondButton);
             delete(secondButton);
         }
         firstButton = mainMenu->firstButtonImage;
         if (firstButton != null)
         {
-            cek(firstButton);
+            DestroyClickableImage(firstButton);
             delete(firstButton);
         }
         fourthButton = mainMenu->fourthButtonImage;
         if (fourthButton != null)
         {
-            cek(fourthButton);
+            DestroyClickableImage(fourthButton);
             delete(fourthButton);
         }
         mainMenu->backgroundImage = null;

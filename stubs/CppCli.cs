@@ -46,26 +46,26 @@ internal unsafe partial class Module1
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static int __native_startup_state;
-    internal static int bzn;
-    internal static int bzx;
-    internal static bool bzs;
+    internal static int CurrentDomainUninitialized;
+    internal static int CurrentDomainInitialized;
+    internal static bool CurrentDomainIsDefaultDomain;
     internal static bool caf;
     internal static bool cah;
-    internal static d.Progress.State bzq;
-    internal static d.Progress.State bzv;
-    internal static d.Progress.State caa;
-    internal static d.Progress.State cad;
+    internal static d.Progress.State CurrentDomainInitializedPerAppDomain;
+    internal static d.Progress.State CurrentDomainInitializedNative;
+    internal static d.Progress.State CurrentDomainInitializedVtables;
+    internal static d.Progress.State CurrentDomainInitializedPerProcess;
     // The closed-file value (-1) of the stream buffer's state.
     internal static int buv = -1;
 
-    internal static bool dke() => bzn != 0;
-    internal static bool dkf() => bzx != 0;
+    internal static bool dke() => CurrentDomainUninitialized != 0;
+    internal static bool dkf() => CurrentDomainInitialized != 0;
     internal static void dkh()
     {
     }
     internal static void dkz(object sender, System.EventArgs e)
     {
-        dkw();
+        LanguageSupportUninitializeAppDomain();
     }
     internal static void _app_exit_callback()
     {

@@ -12,9 +12,9 @@ public unsafe class HardwareMinigames1to4Tests
     private byte* Start(MinigameType type)
     {
         model = Module1.ModelConstruct((CModel*)Module1.@new(760));
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_HARDWARE);
-        Module1.dgb(model, type);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_HARDWARE);
+        Module1.ModelSetMinigameType(model, type);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
         Module1.dgc(model, W, H);
         var minigame = (byte*)Module1.CurrentMinigame(model);
@@ -43,7 +43,7 @@ public unsafe class HardwareMinigames1to4Tests
         Assert.Equal(end, State(minigame));
         Click(W - 250, 52);
         Assert.Equal(4, State(minigame));
-        Assert.Equal(points, Module1.dfi(model));
+        Assert.Equal(points, Module1.ModelGetPointsLeft(model));
     }
 
     [Fact]

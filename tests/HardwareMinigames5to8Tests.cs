@@ -10,9 +10,9 @@ public unsafe class HardwareMinigames5to8Tests
     private byte* Open(MinigameType type)
     {
         model = Module1.ModelConstruct((CModel*)Module1.@new(760));
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_HARDWARE);
-        Module1.dgb(model, type);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_HARDWARE);
+        Module1.ModelSetMinigameType(model, type);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
         Draw();
         return (byte*)Module1.CurrentMinigame(model);
@@ -52,8 +52,8 @@ public unsafe class HardwareMinigames5to8Tests
     {
         Start();
         Assert.Equal(4, *(int*)(minigame + 24));
-        Assert.Equal(points, Module1.dfi(model));
-        Assert.Equal(points, *(int*)((byte*)model + 260 + 4 * (int)Module1.dga(model)));
+        Assert.Equal(points, Module1.ModelGetPointsLeft(model));
+        Assert.Equal(points, *(int*)((byte*)model + 260 + 4 * (int)Module1.ModelGetMinigameType(model)));
     }
 
     [Fact]
@@ -163,7 +163,7 @@ public unsafe class HardwareMinigames5to8Tests
         Folder1_8(minigame, *(int*)(minigame + 76));
         Finish(minigame, 3);
         Click(80, 52);
-        Assert.Equal(GameState.SubMenu, Module1.dfl(model));
+        Assert.Equal(GameState.SubMenu, Module1.ModelGetGameState(model));
         Assert.Equal(0, *(int*)(minigame + 24));
     }
 

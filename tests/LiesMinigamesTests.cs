@@ -10,9 +10,9 @@ public unsafe class LiesMinigamesTests
     {
         model = Module1.ModelConstruct((CModel*)Module1.@new(760));
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_LIES);
-        Module1.dgb(model, type);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_LIES);
+        Module1.ModelSetMinigameType(model, type);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         Draw();
         Click(1024 - 250, 52);
         Draw();
@@ -49,8 +49,8 @@ public unsafe class LiesMinigamesTests
         Click(1024 - 250, 52);
         Draw();
         Assert.Equal(4, *(int*)(minigame + 24));
-        Assert.Equal(points, Module1.dio((CRewardScene*)*(int*)(minigame + 56)));
-        Assert.Equal(points, Module1.dfi(model));
+        Assert.Equal(points, Module1.RewardSceneGetPoints((CRewardScene*)*(int*)(minigame + 56)));
+        Assert.Equal(points, Module1.ModelGetPointsLeft(model));
     }
 
     private void CatchPictures(byte* m, bool right)
@@ -79,7 +79,7 @@ public unsafe class LiesMinigamesTests
         Finish(m, 0);
         // Continue: back to the sub menu; played again, it starts clean.
         Click(612, 598);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         Draw();
         Assert.Equal(0, *(int*)(m + 24));
         Assert.Equal(0, *(int*)(m + 164) + m[168] + m[12]);

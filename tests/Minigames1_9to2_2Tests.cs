@@ -10,9 +10,9 @@ public unsafe class Minigames1_9to2_2Tests
     private byte* Open(CategoryType category, MinigameType type)
     {
         model = Module1.ModelConstruct((CModel*)Module1.@new(760));
-        Module1.dfm(model, category);
-        Module1.dgb(model, type);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetCategory(model, category);
+        Module1.ModelSetMinigameType(model, type);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
         Module1.dgc(model, 1024, 768);
         return (byte*)Module1.CurrentMinigame(model);
@@ -34,7 +34,7 @@ public unsafe class Minigames1_9to2_2Tests
     /// <summary>The points reached the model and its score table (category, level).</summary>
     private void Scored(int category, int level, int points)
     {
-        Assert.Equal(points, Module1.dfi(model));
+        Assert.Equal(points, Module1.ModelGetPointsLeft(model));
         Assert.Equal(points, *(int*)((byte*)model + 260 + (category * 11 + level) * 4));
     }
 

@@ -13,9 +13,9 @@ public unsafe class ScreensTests
 
     private GameState Show(GameState state)
     {
-        Module1.dfw(model, state);
-        Module1.dgd(model, 1024, 768);
-        return Module1.dfl(model);
+        Module1.ModelSetGameState(model, state);
+        Module1.ModelDraw(model, 1024, 768);
+        return Module1.ModelGetGameState(model);
     }
 
     private void Click(int x, int y)
@@ -27,9 +27,9 @@ public unsafe class ScreensTests
     // The sub menu slides to black before it acts on the choice.
     private void DrawWhileInSubMenu()
     {
-        for (int frame = 0; frame < 200 && Module1.dfl(model) == GameState.SubMenu; frame++)
+        for (int frame = 0; frame < 200 && Module1.ModelGetGameState(model) == GameState.SubMenu; frame++)
         {
-            Module1.dgd(model, 1024, 768);
+            Module1.ModelDraw(model, 1024, 768);
         }
     }
 
@@ -38,10 +38,10 @@ public unsafe class ScreensTests
     {
         Show(GameState.GAME_STATE_START_MENU);
         Click(512, 454);
-        Assert.Equal(GameState.GAME_STATE_CREDITS, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_CREDITS, Module1.ModelGetGameState(model));
         Show(GameState.GAME_STATE_START_MENU);
         Click(512, 384);
-        Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.ModelGetGameState(model));
     }
 
     [Fact]
@@ -49,9 +49,9 @@ public unsafe class ScreensTests
     {
         Show(GameState.GAME_STATE_CREDITS);
         Click(300, 300);
-        Assert.Equal(GameState.GAME_STATE_CREDITS, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_CREDITS, Module1.ModelGetGameState(model));
         Click(1000, 750);
-        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.ModelGetGameState(model));
     }
 
     [Fact]
@@ -61,37 +61,37 @@ public unsafe class ScreensTests
         Module1.ControllerOnMouseDown(controller, new CPoint { x = 512, y = 245 });
         Assert.Equal(1, *(int*)((byte*)model + 12));
         Module1.ControllerOnMouseUp(controller, new CPoint { x = 512, y = 245 });
-        Module1.dgd(model, 1024, 768);
-        Assert.Equal(GameState.SubMenu, Module1.dfl(model));
-        Assert.Equal(CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN, Module1.cef(Module1.dfn(model)));
+        Module1.ModelDraw(model, 1024, 768);
+        Assert.Equal(GameState.SubMenu, Module1.ModelGetGameState(model));
+        Assert.Equal(CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN, Module1.GetCategoryType(Module1.dfn(model)));
         Show(GameState.GAME_STATE_MAIN_MENU);
         Click(90, 728);
-        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.ModelGetGameState(model));
     }
 
     [Fact]
     public void SubMenuStartsTheChosenMinigameAndBackGoesToMainMenu()
     {
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_LIES);
+        Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_LIES);
         Show(GameState.SubMenu);
         // Five lies spaced evenly: the second at x = 2 * 1024 / 6.
         Click(341, 645);
         DrawWhileInSubMenu();
-        Assert.Equal(GameState.GAME_STATE_MINIGAMES, Module1.dfl(model));
-        Assert.Equal(MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF, Module1.dga(model));
+        Assert.Equal(GameState.GAME_STATE_MINIGAMES, Module1.ModelGetGameState(model));
+        Assert.Equal(MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF, Module1.ModelGetMinigameType(model));
         Show(GameState.SubMenu);
         Click(90, 728);
         DrawWhileInSubMenu();
-        Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.ModelGetGameState(model));
     }
 
     private void OpenShop(int points)
     {
-        Module1.dfh(model, points);
+        Module1.ModelAddPoints(model, points);
         Show(GameState.GAME_STATE_MAIN_MENU);
         Click(512, 375);
-        Assert.Equal(MinigameType.MULTIPLICATION_25, Module1.dga(model));
-        Module1.dgd(model, 1024, 768);
+        Assert.Equal(MinigameType.MULTIPLICATION_25, Module1.ModelGetMinigameType(model));
+        Module1.ModelDraw(model, 1024, 768);
     }
 
     [Fact]
@@ -99,8 +99,8 @@ public unsafe class ScreensTests
     {
         OpenShop(15);
         Click(382, 334);
-        Assert.True(Module1.dew(model, 0));
-        Assert.Equal(5, Module1.dfi(model));
+        Assert.True(Module1.ModelIsRewardBought(model, 0));
+        Assert.Equal(5, Module1.ModelGetPointsLeft(model));
     }
 
     [Fact]
@@ -108,9 +108,9 @@ public unsafe class ScreensTests
     {
         OpenShop(15);
         Click(642, 334);
-        Assert.False(Module1.dew(model, 1));
-        Assert.Equal(15, Module1.dfi(model));
+        Assert.False(Module1.ModelIsRewardBought(model, 1));
+        Assert.Equal(15, Module1.ModelGetPointsLeft(model));
         Click(10, 10);
-        Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.ModelGetGameState(model));
     }
 }

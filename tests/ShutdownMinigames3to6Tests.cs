@@ -9,9 +9,9 @@ public unsafe class ShutdownMinigames3to6Tests
     private byte* Open(MinigameType type)
     {
         model = Module1.ModelConstruct((CModel*)Module1.@new(760));
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
-        Module1.dgb(model, type);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+        Module1.ModelSetMinigameType(model, type);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
         Module1.dgc(model, 1024, 768);
         return (byte*)Module1.CurrentMinigame(model);
@@ -31,7 +31,7 @@ public unsafe class ShutdownMinigames3to6Tests
 
     private void Start() => Click(1024 - 250, 52);
 
-    private int RewardPoints(byte* m, int scene) => Module1.dio((CRewardScene*)*(int*)(m + scene));
+    private int RewardPoints(byte* m, int scene) => Module1.RewardSceneGetPoints((CRewardScene*)*(int*)(m + scene));
 
     [Fact]
     public void LedShutdownEndsWithAllLedsOff()
@@ -65,7 +65,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Start();
         Assert.Equal(4, *(int*)(m + 24));
         Assert.Equal(5, RewardPoints(m, 56));
-        Assert.Equal(5, Module1.dfi(model));
+        Assert.Equal(5, Module1.ModelGetPointsLeft(model));
     }
 
     [Fact]

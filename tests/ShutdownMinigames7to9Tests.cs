@@ -10,9 +10,9 @@ public unsafe class ShutdownMinigames7to9Tests
     private void Open(MinigameType type)
     {
         model = Module1.ModelConstruct((CModel*)Module1.@new(760));
-        Module1.dfm(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
-        Module1.dgb(model, type);
-        Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
+        Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+        Module1.ModelSetMinigameType(model, type);
+        Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
         Module1.dgc(model, 1024, 768);
         minigame = (byte*)Module1.CurrentMinigame(model);
@@ -42,7 +42,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Assert.Equal(1, *(int*)(minigame + 76));
         Click(Place(156, *(int*)(minigame + 204)));
         Assert.Equal(4, *(int*)(minigame + 76));
-        Assert.Equal(7, Module1.dfi(model));
+        Assert.Equal(7, Module1.ModelGetPointsLeft(model));
         Assert.Equal(7, Score(7));
     }
 
@@ -58,7 +58,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Assert.Equal(2, *(int*)(minigame + 76));
         Click(1024 - 250, 52);
         Click(Place(156, *(int*)(minigame + 204)));
-        Assert.Equal(6, Module1.dfi(model));
+        Assert.Equal(6, Module1.ModelGetPointsLeft(model));
     }
 
     [Fact]
@@ -78,7 +78,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Assert.Equal(3, *(int*)(minigame + 76));
         Click(1024 - 250, 52);
         Assert.Equal(4, *(int*)(minigame + 76));
-        Assert.Equal(0, Module1.dfi(model));
+        Assert.Equal(0, Module1.ModelGetPointsLeft(model));
     }
 
     // 2_7: tile i shows 10 - i and sits on the place at byte 252 + i.
@@ -95,7 +95,7 @@ public unsafe class ShutdownMinigames7to9Tests
             ClickTile(number);
         }
         Assert.Equal(4, *(int*)(minigame + 24));
-        Assert.Equal(10, Module1.dfi(model));
+        Assert.Equal(10, Module1.ModelGetPointsLeft(model));
         Assert.Equal(10, Score(6));
     }
 
@@ -110,7 +110,7 @@ public unsafe class ShutdownMinigames7to9Tests
         {
             ClickTile(number);
         }
-        Assert.Equal(9, Module1.dfi(model));
+        Assert.Equal(9, Module1.ModelGetPointsLeft(model));
     }
 
     [Fact]
@@ -122,7 +122,7 @@ public unsafe class ShutdownMinigames7to9Tests
         *(int*)(minigame + 244) = 1;
         Module1.dgc(model, 1024, 768);
         Assert.Equal(4, *(int*)(minigame + 24));
-        Assert.Equal(0, Module1.dfi(model));
+        Assert.Equal(0, Module1.ModelGetPointsLeft(model));
     }
 
     // 2_9: the menus' rows are 24 pixels from (282, 304) and (542, 304) at 1024 x 768.
@@ -149,7 +149,7 @@ public unsafe class ShutdownMinigames7to9Tests
             Module1.dgc(model, 1024, 768);
         }
         Assert.Equal(4, *(int*)(minigame + 24));
-        Assert.Equal(5, Module1.dfi(model));
+        Assert.Equal(5, Module1.ModelGetPointsLeft(model));
         Assert.Equal(5, Score(8));
     }
 

@@ -10,8 +10,8 @@ public unsafe class StartTests
     public void ScaledImageIsHitOnlyInsideItsScaledRectangle()
     {
         var image = Module1.cej((CClickableImage*)Module1.@new(32), Module1.Text("points.png"));
-        Module1.cer(image, 400, 300);
-        Module1.ceq(image, 2f);
+        Module1.SetImagePosition(image, 400, 300);
+        Module1.SetImageScale(image, 2f);
         // 64 by 64 at scale 2 covers 336..464 both ways.
         Assert.True(Module1.ces(image, new CPoint { x = 460, y = 340 }));
         Assert.False(Module1.ces(image, new CPoint { x = 470, y = 300 }));
@@ -23,12 +23,12 @@ public unsafe class StartTests
     {
         var model = Module1.ModelConstruct((CModel*)Module1.@new(760));
         int frames = 0;
-        while (Module1.dfl(model) == (GameState)0 && frames < 1000)
+        while (Module1.ModelGetGameState(model) == (GameState)0 && frames < 1000)
         {
-            Module1.dgd(model, 1024, 768);
+            Module1.ModelDraw(model, 1024, 768);
             frames++;
         }
-        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+        Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.ModelGetGameState(model));
         // 3 frames to the last one, 91 counted there, then 26 shrinking by 0.04 below zero.
         Assert.InRange(frames, 110, 130);
     }
@@ -50,11 +50,11 @@ public unsafe class StartTests
             var view = (CJeuView*)frame.Controls.OfType<Module1.ViewControl>().Single().view;
             Assert.Equal(1, view->controllerReady);
             var model = view->controller->model;
-            Module1.dfw(model, GameState.GAME_STATE_CREDITS);
-            Module1.dgd(model, view->lastWidth, view->lastHeight);
-            var button = Module1.dft(model)->menuButton;
+            Module1.ModelSetGameState(model, GameState.GAME_STATE_CREDITS);
+            Module1.ModelDraw(model, view->lastWidth, view->lastHeight);
+            var button = Module1.ModelGetCredits(model)->menuButton;
             Module1.AfxDispatch(view, Module1.WM_LBUTTONUP, 0, *(int*)((byte*)button + 12), *(int*)((byte*)button + 16), out _);
-            Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.dfl(model));
+            Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.ModelGetGameState(model));
         }
         finally
         {
@@ -71,10 +71,10 @@ public unsafe class StartTests
             var control = frame.Controls.OfType<Module1.ViewControl>().Single();
             var view = (CJeuView*)control.view;
             var model = view->controller->model;
-            Module1.dfm(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
-            Module1.dgb(model, MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
-            Module1.dfw(model, GameState.GAME_STATE_MINIGAMES);
-            Module1.dgd(model, view->lastWidth, view->lastHeight);
+            Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+            Module1.ModelSetMinigameType(model, MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
+            Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
+            Module1.ModelDraw(model, view->lastWidth, view->lastHeight);
             var place = *(CPoint*)((byte*)Module1.CurrentMinigame(model) + 156);
             var move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
             move.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.None, 0, place.x, place.y, 0) });

@@ -6,7 +6,7 @@ using System;
         /// Appends the int at _Val and moves last on by one element, growing the storage first when
         /// it is full.
         /// </summary>
-        internal static unsafe void drf(std.ff* vector, int* _Val)
+        internal static unsafe void IntVectorPushBackCopy(std.ff* vector, int* _Val)
         {
             // The vector is read as 32-bit words: first at +0, last at +4, end of storage at +8,
             // with the allocator at +12. Every pointer here is taken as 4 bytes wide.
@@ -34,7 +34,7 @@ using System;
                 {
                     crm(vector, 1u);
                 }
-                crr((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), (int*)((int)(index * 4u) + *(int*)vector));
+                IntAllocatorConstructFromElement((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), (int*)((int)(index * 4u) + *(int*)vector));
                 *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
             }
             else
@@ -45,12 +45,12 @@ using System;
                 {
                     crm(vector, 1u);
                 }
-                crs((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), _Val);
+                IntAllocatorConstructFromValue((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), _Val);
                 *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
             }
         }
 
-        internal static unsafe void cro(std.fg* allocator, int* _Ptr, uint count)
+        internal static unsafe void IntAllocatorDeallocate(std.fg* allocator, int* _Ptr, uint count)
         {
             delete(_Ptr);
         }
@@ -59,7 +59,7 @@ using System;
         /// Writes *_Src into the int at _Pdest. A null _Pdest writes nothing yet still counts as
         /// done, so the finally block frees only when the copy itself throws.
         /// </summary>
-        internal static unsafe void crq(std.fg* _Alval, int* _Pdest, int* _Src)
+        internal static unsafe void IntAllocatorConstructMoved(std.fg* _Alval, int* _Pdest, int* _Src)
         {
             int* place = _Pdest;
             bool constructed = false;
@@ -81,9 +81,9 @@ using System;
         }
 
         /// <summary>
-        /// Same rule as crq.
+        /// Same rule as IntAllocatorConstructMoved.
         /// </summary>
-        internal static unsafe void crr(std.fg* _Alval, int* _Pdest, int* _Src)
+        internal static unsafe void IntAllocatorConstructFromElement(std.fg* _Alval, int* _Pdest, int* _Src)
         {
             int* place = _Pdest;
             bool constructed = false;
@@ -105,10 +105,10 @@ using System;
         }
 
         /// <summary>
-        /// Same rule as crq. The release in the finally block passes the saved memory pointer,
+        /// Same rule as IntAllocatorConstructMoved. The release in the finally block passes the saved memory pointer,
         /// which equals _Pdest.
         /// </summary>
-        internal static unsafe void crs(std.fg* _Alval, int* _Pdest, int* _Src)
+        internal static unsafe void IntAllocatorConstructFromValue(std.fg* _Alval, int* _Pdest, int* _Src)
         {
             int* place;
             void* memory = _Pdest;
@@ -134,7 +134,7 @@ using System;
         /// <summary>
         /// Copies the ints in [_First, _Last) to _Ptr.
         /// </summary>
-        internal static unsafe int* crt(std.ff* vector, int* _First, int* _Last, int* _Ptr)
+        internal static unsafe int* IntVectorUmove(std.ff* vector, int* _First, int* _Last, int* _Ptr)
         {
             // The byte gap is rounded down to whole ints before copying: a gap of 14 bytes gives 3
             // ints, or 12 bytes.
@@ -148,7 +148,7 @@ using System;
         /// Shuffles the ints from _First up to _Last in place. Each element from the second onwards
         /// is swapped with one chosen from itself and the elements before it. distance is not read.
         /// </summary>
-        internal static unsafe void crv(int* _First, int* _Last, int* distance)
+        internal static unsafe void IntRandomShuffle(int* _First, int* _Last, int* distance)
         {
             int* current;
             // count is always the 1-based position of current, so the swap target ranges over
@@ -194,37 +194,37 @@ using System;
         /// <summary>
         /// Stores the model pointer in the controller's first word and returns the same controller.
         /// </summary>
-        internal static unsafe CMinigame1_6Controller* crw(CMinigame1_6Controller* controller, CModel* model)
+        internal static unsafe CMinigame1_6Controller* Minigame1_6ControllerConstruct(CMinigame1_6Controller* controller, CModel* model)
         {
             *(int*)controller = (int)model;
             return controller;
         }
 
-        internal static unsafe void crx(CMinigame1_6Controller* controller)
+        internal static unsafe void Minigame1_6ControllerDestruct(CMinigame1_6Controller* controller)
         {
         }
 
         /// <summary>
-        /// Releases this game's objects. Images at +40 and +44 go to cek and are then deleted. The
-        /// rest go through cmw or cck with 1u and get no separate delete here. The fields are not
+        /// Releases this game's objects. Images at +40 and +44 go to DestroyClickableImage and are then deleted. The
+        /// rest go through DeleteCustomButton or DeleteClickableImage with 1u and get no separate delete here. The fields are not
         /// cleared. Instead, the state at +24 returns to 0 and the flag at +12 is set: the hover
-        /// handlers skip their button work while it is set, and cvk calls cuv and cux before
+        /// handlers skip their button work while it is set, and Minigame2_2Draw calls cuv and cux before
         /// drawing.
         /// </summary>
-        internal static unsafe void csd(CMinigame1_7* game)
+        internal static unsafe void Minigame1_7Teardown(CMinigame1_7* game)
         {
             CClickableImage* foreground;
             CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 40);
             if (background != null)
             {
-                cek(background);
+                DestroyClickableImage(background);
                 delete(background);
             }
 
             foreground = (CClickableImage*)*(int*)((nint)game + 44);
             if (foreground != null)
             {
-                cek(foreground);
+                DestroyClickableImage(foreground);
                 delete(foreground);
             }
 
@@ -242,73 +242,73 @@ using System;
             CCustomButton* backButton = (CCustomButton*)*(int*)((nint)game + 88);
             if (backButton != null)
             {
-                cmw(backButton, 1u);
+                DeleteCustomButton(backButton, 1u);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 92);
             if (soundButton != null)
             {
-                cmw(soundButton, 1u);
+                DeleteCustomButton(soundButton, 1u);
             }
 
             helpButton = (CCustomButton*)*(int*)((nint)game + 96);
             if (helpButton != null)
             {
-                cmw(helpButton, 1u);
+                DeleteCustomButton(helpButton, 1u);
             }
 
             startButton = (CCustomButton*)*(int*)((nint)game + 100);
             if (startButton != null)
             {
-                cmw(startButton, 1u);
+                DeleteCustomButton(startButton, 1u);
             }
 
             titleImage = (CClickableImage*)*(int*)((nint)game + 48);
             if (titleImage != null)
             {
-                cck(titleImage, 1u);
+                DeleteClickableImage(titleImage, 1u);
             }
 
             checkImage = (CClickableImage*)*(int*)((nint)game + 164);
             if (checkImage != null)
             {
-                cck(checkImage, 1u);
+                DeleteClickableImage(checkImage, 1u);
             }
 
             panelImage = (CClickableImage*)*(int*)((nint)game + 56);
             if (panelImage != null)
             {
-                cck(panelImage, 1u);
+                DeleteClickableImage(panelImage, 1u);
             }
 
             nextButton = (CCustomButton*)*(int*)((nint)game + 60);
             if (nextButton != null)
             {
-                cmw(nextButton, 1u);
+                DeleteCustomButton(nextButton, 1u);
             }
 
             slotImage4 = (CClickableImage*)*(int*)((nint)game + 84);
             if (slotImage4 != null)
             {
-                cck(slotImage4, 1u);
+                DeleteClickableImage(slotImage4, 1u);
             }
 
             slotImage1 = (CClickableImage*)*(int*)((nint)game + 72);
             if (slotImage1 != null)
             {
-                cck(slotImage1, 1u);
+                DeleteClickableImage(slotImage1, 1u);
             }
 
             slotImage2 = (CClickableImage*)*(int*)((nint)game + 76);
             if (slotImage2 != null)
             {
-                cck(slotImage2, 1u);
+                DeleteClickableImage(slotImage2, 1u);
             }
 
             slotImage3 = (CClickableImage*)*(int*)((nint)game + 80);
             if (slotImage3 != null)
             {
-                cck(slotImage3, 1u);
+                DeleteClickableImage(slotImage3, 1u);
             }
 
             *(int*)((nint)game + 24) = 0;
@@ -318,11 +318,11 @@ using System;
         /// <summary>
         /// The button at +60 is hit-tested only in state 1.
         /// </summary>
-        internal static unsafe void csi(CMinigame1_7* game, CPoint point)
+        internal static unsafe void Minigame1_7OnMouseDown(CMinigame1_7* game, CPoint point)
         {
             if (*(int*)((nint)game + 24) == 1)
             {
-                cgt(*(int*)((nint)game + 60), point);
+                CustomButtonHitTest(*(int*)((nint)game + 60), point);
             }
         }
 
@@ -330,9 +330,9 @@ using System;
         /// Draws the check image at +164 once for each of four items whose two counters sum to at
         /// least 2. h is not read.
         /// </summary>
-        internal static unsafe void csl(CMinigame1_7* game, int w, int h)
+        internal static unsafe void Minigame1_7DrawMarks(CMinigame1_7* game, int w, int h)
         {
-            float scale = cem(*(int*)((nint)game + 164));
+            float scale = GetImageScale(*(int*)((nint)game + 164));
             // The scale shrinks by 0.5 a call while it is above 2: 3.0 goes to 2.5, then 2.0, and
             // stays there. A start between 2 and 2.5 ends below 2; for example, 2.2 gives 1.7.
             if (scale > 2f)
@@ -340,47 +340,47 @@ using System;
                 scale = scale - 0.5f;
             }
 
-            ceq(*(int*)((nint)game + 164), scale);
+            SetImageScale(*(int*)((nint)game + 164), scale);
             // The counter pairs are +108/+112, +116/+120, +124/+128 and +132/+136. Marks sit 50
             // pixels apart at x = w/2 - 90, -40, +10 and +60, with y = 100. With w = 800, the
             // first is at x = 310.
             if (*(int*)((nint)game + 112) + *(int*)((nint)game + 108) >= 2)
             {
-                // One image is moved and drawn again for each mark, so its cer must come before
-                // each ceu.
-                cer(*(int*)((nint)game + 164), w / 2 - 90, 100);
-                ceu(*(int*)((nint)game + 164));
+                // One image is moved and drawn again for each mark, so its SetImagePosition must come before
+                // each DrawImage.
+                SetImagePosition(*(int*)((nint)game + 164), w / 2 - 90, 100);
+                DrawImage(*(int*)((nint)game + 164));
             }
 
             if (*(int*)((nint)game + 120) + *(int*)((nint)game + 116) >= 2)
             {
-                cer(*(int*)((nint)game + 164), w / 2 - 40, 100);
-                ceu(*(int*)((nint)game + 164));
+                SetImagePosition(*(int*)((nint)game + 164), w / 2 - 40, 100);
+                DrawImage(*(int*)((nint)game + 164));
             }
 
             if (*(int*)((nint)game + 128) + *(int*)((nint)game + 124) >= 2)
             {
-                cer(*(int*)((nint)game + 164), w / 2 + 10, 100);
-                ceu(*(int*)((nint)game + 164));
+                SetImagePosition(*(int*)((nint)game + 164), w / 2 + 10, 100);
+                DrawImage(*(int*)((nint)game + 164));
             }
 
             if (*(int*)((nint)game + 136) + *(int*)((nint)game + 132) >= 2)
             {
-                cer(*(int*)((nint)game + 164), w / 2 + 60, 100);
-                ceu(*(int*)((nint)game + 164));
+                SetImagePosition(*(int*)((nint)game + 164), w / 2 + 60, 100);
+                DrawImage(*(int*)((nint)game + 164));
             }
         }
 
         /// <summary>
-        /// Same as crw.
+        /// Same as Minigame1_6ControllerConstruct.
         /// </summary>
-        internal static unsafe CMinigame1_7Controller* csn(CMinigame1_7Controller* controller, CModel* model)
+        internal static unsafe CMinigame1_7Controller* Minigame1_7ControllerConstruct(CMinigame1_7Controller* controller, CModel* model)
         {
             *(int*)controller = (int)model;
             return controller;
         }
 
-        internal static unsafe void cso(CMinigame1_7Controller* controller)
+        internal static unsafe void Minigame1_7ControllerDestruct(CMinigame1_7Controller* controller)
         {
         }
 
@@ -388,13 +388,13 @@ using System;
         /// Releases this game's images, buttons and crosshairs, each through its own routine
         /// followed by delete. Only the flag at +12 is set; the state at +24 is left as it is.
         /// </summary>
-        internal static unsafe void csu(CMinigame1_8* game)
+        internal static unsafe void Minigame1_8Teardown(CMinigame1_8* game)
         {
             CClickableImage* overlay;
             CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 32);
             if (background != null)
             {
-                cek(background);
+                DestroyClickableImage(background);
                 delete(background);
             }
 
@@ -402,7 +402,7 @@ using System;
             frame = (CClickableImage*)*(int*)((nint)game + 36);
             if (frame != null)
             {
-                cek(frame);
+                DestroyClickableImage(frame);
                 delete(frame);
             }
 
@@ -411,14 +411,14 @@ using System;
             backButton = (CCustomButton*)*(int*)((nint)game + 52);
             if (backButton != null)
             {
-                cgm(backButton);
+                CustomButtonDestruct(backButton);
                 delete(backButton);
             }
 
             startButton = (CCustomButton*)*(int*)((nint)game + 64);
             if (startButton != null)
             {
-                cgm(startButton);
+                CustomButtonDestruct(startButton);
                 delete(startButton);
             }
 
@@ -427,14 +427,14 @@ using System;
             soundButton = (CCustomButton*)*(int*)((nint)game + 56);
             if (soundButton != null)
             {
-                cgm(soundButton);
+                CustomButtonDestruct(soundButton);
                 delete(soundButton);
             }
 
             helpButton = (CCustomButton*)*(int*)((nint)game + 60);
             if (helpButton != null)
             {
-                cgm(helpButton);
+                CustomButtonDestruct(helpButton);
                 delete(helpButton);
             }
 
@@ -442,7 +442,7 @@ using System;
             panel = (CClickableImage*)*(int*)((nint)game + 40);
             if (panel != null)
             {
-                cek(panel);
+                DestroyClickableImage(panel);
                 delete(panel);
             }
 
@@ -450,14 +450,14 @@ using System;
             crosshairs = (CCrosshairsIcon*)*(int*)((nint)game + 72);
             if (crosshairs != null)
             {
-                cgh(crosshairs);
+                CrosshairsIconDestruct(crosshairs);
                 delete(crosshairs);
             }
 
             overlay = (CClickableImage*)*(int*)((nint)game + 44);
             if (overlay != null)
             {
-                cek(overlay);
+                DestroyClickableImage(overlay);
                 delete(overlay);
             }
 
@@ -469,7 +469,7 @@ using System;
         /// rises by 0.02 a call until it reaches 1. It then holds at full alpha while the counter
         /// is at most holdFrames, and after that falls by 0.02 a call.
         /// </summary>
-        internal static unsafe void csy(CMinigame1_8* game, CClickableImage* image, int holdFrames)
+        internal static unsafe void Minigame1_8DrawFade(CMinigame1_8* game, CClickableImage* image, int holdFrames)
         {
             float raisedAlpha;
             float loweredAlpha;
@@ -480,8 +480,8 @@ using System;
             {
                 loweredAlpha = *(float*)((nint)game + 252) - 0.02f;
                 *(float*)((nint)game + 252) = loweredAlpha;
-                ceo(image, loweredAlpha);
-                ceu(image);
+                SetImageAlpha(image, loweredAlpha);
+                DrawImage(image);
                 return;
             }
 
@@ -491,8 +491,8 @@ using System;
             if (*(float*)((nint)game + 252) >= 1f)
             {
                 *(int*)((nint)game + 256) = framesShown + 1;
-                ceo(image, *(float*)((nint)game + 252));
-                ceu(image);
+                SetImageAlpha(image, *(float*)((nint)game + 252));
+                DrawImage(image);
                 return;
             }
 
@@ -501,63 +501,63 @@ using System;
             // or the counter.
             raisedAlpha = *(float*)((nint)game + 252) + 0.02f;
             *(float*)((nint)game + 252) = raisedAlpha;
-            ceo(image, raisedAlpha);
-            ceu(image);
+            SetImageAlpha(image, raisedAlpha);
+            DrawImage(image);
         }
 
         /// <summary>
         /// Mouse-move handler. It sets the cursor to a hand over a button or hotspot and highlights
         /// at most one button.
         /// </summary>
-        internal static unsafe void ctd(CMinigame1_8* game, CPoint point)
+        internal static unsafe void Minigame1_8OnMouseMove(CMinigame1_8* game, CPoint point)
         {
             // The cursor goes back to Normal first, so it stays Normal when nothing below is hit.
             // This reset happens even while the flag at +12 is set.
-            deu(*(int*)((nint)game + 4), CursorState.Normal);
+            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Normal);
             // A set flag at +12 means the game's objects were released, so no button is touched.
             if (*(byte*)((nint)game + 12) == 0)
             {
                 // Every button is unhighlighted before testing, so only the first hit below keeps
                 // its highlight.
-                cgq(*(int*)((nint)game + 52), false);
-                cgq(*(int*)((nint)game + 64), false);
-                cgq(*(int*)((nint)game + 56), false);
-                cgq(*(int*)((nint)game + 60), false);
-                cgq(*(int*)((nint)game + 68), false);
+                CustomButtonSetLit(*(int*)((nint)game + 52), false);
+                CustomButtonSetLit(*(int*)((nint)game + 64), false);
+                CustomButtonSetLit(*(int*)((nint)game + 56), false);
+                CustomButtonSetLit(*(int*)((nint)game + 60), false);
+                CustomButtonSetLit(*(int*)((nint)game + 68), false);
                 // Buttons are tested in the order +52, +68, +64, +60, +56. The first hit returns,
                 // and the hotspots are then not tested.
-                if (cgt(*(int*)((nint)game + 52), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 52), point))
                 {
-                    cgq(*(int*)((nint)game + 52), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 52), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 68), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 68), point))
                 {
-                    cgq(*(int*)((nint)game + 68), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 68), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 64), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 64), point))
                 {
-                    cgq(*(int*)((nint)game + 64), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 64), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 60), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 60), point))
                 {
-                    cgq(*(int*)((nint)game + 60), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 60), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 56), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 56), point))
                 {
-                    cgq(*(int*)((nint)game + 56), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 56), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
@@ -576,7 +576,7 @@ using System;
                         {
                             if (csw(game, point, *(CPoint*)hotspot))
                             {
-                                deu(*(int*)((nint)game + 4), CursorState.Hand);
+                                ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                             }
 
                             hotspot = (CMinigame1_8*)((nint)hotspot + 8);
@@ -591,29 +591,29 @@ using System;
                         return;
                     }
 
-                    din(*(int*)((nint)game + 100), point);
+                    RewardSceneOnMouseMove(*(int*)((nint)game + 100), point);
                 }
             }
         }
 
         /// <summary>
-        /// Same as crw.
+        /// Same as Minigame1_6ControllerConstruct.
         /// </summary>
-        internal static unsafe CMinigame1_8Controller* ctg(CMinigame1_8Controller* controller, CModel* model)
+        internal static unsafe CMinigame1_8Controller* Minigame1_8ControllerConstruct(CMinigame1_8Controller* controller, CModel* model)
         {
             *(int*)controller = (int)model;
             return controller;
         }
 
-        internal static unsafe void cth(CMinigame1_8Controller* controller)
+        internal static unsafe void Minigame1_8ControllerDestruct(CMinigame1_8Controller* controller)
         {
         }
 
         /// <summary>
-        /// Releases this game's images and buttons, each through cek or cgm followed by delete.
+        /// Releases this game's images and buttons, each through DestroyClickableImage or CustomButtonDestruct followed by delete.
         /// Then the state at +24 is reset and the flag at +12 is set.
         /// </summary>
-        internal static unsafe void ctm(CMinigame1_9* game)
+        internal static unsafe void Minigame1_9Teardown(CMinigame1_9* game)
         {
             CClickableImage* overlay;
             CClickableImage* panel;
@@ -625,56 +625,56 @@ using System;
             CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 36);
             if (background != null)
             {
-                cek(background);
+                DestroyClickableImage(background);
                 delete(background);
             }
 
             frame = (CClickableImage*)*(int*)((nint)game + 40);
             if (frame != null)
             {
-                cek(frame);
+                DestroyClickableImage(frame);
                 delete(frame);
             }
 
             backButton = (CCustomButton*)*(int*)((nint)game + 56);
             if (backButton != null)
             {
-                cgm(backButton);
+                CustomButtonDestruct(backButton);
                 delete(backButton);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 60);
             if (soundButton != null)
             {
-                cgm(soundButton);
+                CustomButtonDestruct(soundButton);
                 delete(soundButton);
             }
 
             helpButton = (CCustomButton*)*(int*)((nint)game + 64);
             if (helpButton != null)
             {
-                cgm(helpButton);
+                CustomButtonDestruct(helpButton);
                 delete(helpButton);
             }
 
             startButton = (CCustomButton*)*(int*)((nint)game + 68);
             if (startButton != null)
             {
-                cgm(startButton);
+                CustomButtonDestruct(startButton);
                 delete(startButton);
             }
 
             panel = (CClickableImage*)*(int*)((nint)game + 44);
             if (panel != null)
             {
-                cek(panel);
+                DestroyClickableImage(panel);
                 delete(panel);
             }
 
             overlay = (CClickableImage*)*(int*)((nint)game + 112);
             if (overlay != null)
             {
-                cek(overlay);
+                DestroyClickableImage(overlay);
                 delete(overlay);
             }
 
@@ -683,28 +683,28 @@ using System;
         }
 
         /// <summary>
-        /// Same as crw.
+        /// Same as Minigame1_6ControllerConstruct.
         /// </summary>
-        internal static unsafe CMinigame1_9Controller* ctv(CMinigame1_9Controller* controller, CModel* model)
+        internal static unsafe CMinigame1_9Controller* Minigame1_9ControllerConstruct(CMinigame1_9Controller* controller, CModel* model)
         {
             *(int*)controller = (int)model;
             return controller;
         }
 
-        internal static unsafe void ctw(CMinigame1_9Controller* controller)
+        internal static unsafe void Minigame1_9ControllerDestruct(CMinigame1_9Controller* controller)
         {
         }
 
         /// <summary>
-        /// Same pattern as ctm. It also releases the drop-down menu at +84 through cgy before
+        /// Same pattern as Minigame1_9Teardown. It also releases the drop-down menu at +84 through cgy before
         /// deleting it.
         /// </summary>
-        internal static unsafe void cuc(CMinigame2_1* game)
+        internal static unsafe void Minigame2_1Teardown(CMinigame2_1* game)
         {
             CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 32);
             if (background != null)
             {
-                cek(background);
+                DestroyClickableImage(background);
                 delete(background);
             }
 
@@ -712,7 +712,7 @@ using System;
             frame = (CClickableImage*)*(int*)((nint)game + 36);
             if (frame != null)
             {
-                cek(frame);
+                DestroyClickableImage(frame);
                 delete(frame);
             }
 
@@ -721,14 +721,14 @@ using System;
             backButton = (CCustomButton*)*(int*)((nint)game + 56);
             if (backButton != null)
             {
-                cgm(backButton);
+                CustomButtonDestruct(backButton);
                 delete(backButton);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 60);
             if (soundButton != null)
             {
-                cgm(soundButton);
+                CustomButtonDestruct(soundButton);
                 delete(soundButton);
             }
 
@@ -737,14 +737,14 @@ using System;
             helpButton = (CCustomButton*)*(int*)((nint)game + 64);
             if (helpButton != null)
             {
-                cgm(helpButton);
+                CustomButtonDestruct(helpButton);
                 delete(helpButton);
             }
 
             startButton = (CCustomButton*)*(int*)((nint)game + 68);
             if (startButton != null)
             {
-                cgm(startButton);
+                CustomButtonDestruct(startButton);
                 delete(startButton);
             }
 
@@ -752,7 +752,7 @@ using System;
             panel = (CClickableImage*)*(int*)((nint)game + 44);
             if (panel != null)
             {
-                cek(panel);
+                DestroyClickableImage(panel);
                 delete(panel);
             }
 
@@ -760,7 +760,7 @@ using System;
             crosshairs = (CCrosshairsIcon*)*(int*)((nint)game + 76);
             if (crosshairs != null)
             {
-                cgh(crosshairs);
+                CrosshairsIconDestruct(crosshairs);
                 delete(crosshairs);
             }
 
@@ -768,7 +768,7 @@ using System;
             overlay = (CClickableImage*)*(int*)((nint)game + 52);
             if (overlay != null)
             {
-                cek(overlay);
+                DestroyClickableImage(overlay);
                 delete(overlay);
             }
 
@@ -785,9 +785,9 @@ using System;
         }
 
         /// <summary>
-        /// Same fade as csy, with alpha at +624 and the counter at +628.
+        /// Same fade as Minigame1_8DrawFade, with alpha at +624 and the counter at +628.
         /// </summary>
-        internal static unsafe void cuh(CMinigame2_1* game, CClickableImage* image, int holdFrames)
+        internal static unsafe void Minigame2_1DrawFade(CMinigame2_1* game, CClickableImage* image, int holdFrames)
         {
             float raisedAlpha;
             float loweredAlpha;
@@ -796,72 +796,72 @@ using System;
             {
                 loweredAlpha = *(float*)((nint)game + 624) - 0.02f;
                 *(float*)((nint)game + 624) = loweredAlpha;
-                ceo(image, loweredAlpha);
-                ceu(image);
+                SetImageAlpha(image, loweredAlpha);
+                DrawImage(image);
                 return;
             }
 
             if (*(float*)((nint)game + 624) >= 1f)
             {
                 *(int*)((nint)game + 628) = framesShown + 1;
-                ceo(image, *(float*)((nint)game + 624));
-                ceu(image);
+                SetImageAlpha(image, *(float*)((nint)game + 624));
+                DrawImage(image);
                 return;
             }
 
             raisedAlpha = *(float*)((nint)game + 624) + 0.02f;
             *(float*)((nint)game + 624) = raisedAlpha;
-            ceo(image, raisedAlpha);
-            ceu(image);
+            SetImageAlpha(image, raisedAlpha);
+            DrawImage(image);
         }
 
         /// <summary>
-        /// Mouse-move handler in the same pattern as ctd: the cursor is reset to Normal, all five
+        /// Mouse-move handler in the same pattern as Minigame1_8OnMouseMove: the cursor is reset to Normal, all five
         /// buttons are unhighlighted, and the first button hit wins.
         /// </summary>
-        internal static unsafe void cuk(CMinigame2_1* game, CPoint point)
+        internal static unsafe void Minigame2_1OnMouseMove(CMinigame2_1* game, CPoint point)
         {
-            deu(*(int*)((nint)game + 4), CursorState.Normal);
+            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Normal);
             if (*(byte*)((nint)game + 12) == 0)
             {
-                cgq(*(int*)((nint)game + 56), false);
-                cgq(*(int*)((nint)game + 68), false);
-                cgq(*(int*)((nint)game + 64), false);
-                cgq(*(int*)((nint)game + 60), false);
-                cgq(*(int*)((nint)game + 72), false);
+                CustomButtonSetLit(*(int*)((nint)game + 56), false);
+                CustomButtonSetLit(*(int*)((nint)game + 68), false);
+                CustomButtonSetLit(*(int*)((nint)game + 64), false);
+                CustomButtonSetLit(*(int*)((nint)game + 60), false);
+                CustomButtonSetLit(*(int*)((nint)game + 72), false);
                 // Test order is +56, +72, +68, +64, +60.
-                if (cgt(*(int*)((nint)game + 56), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 56), point))
                 {
-                    cgq(*(int*)((nint)game + 56), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 56), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 72), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 72), point))
                 {
-                    cgq(*(int*)((nint)game + 72), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 72), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 68), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 68), point))
                 {
-                    cgq(*(int*)((nint)game + 68), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 68), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 64), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 64), point))
                 {
-                    cgq(*(int*)((nint)game + 64), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 64), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 60), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 60), point))
                 {
-                    cgq(*(int*)((nint)game + 60), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 60), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
@@ -879,7 +879,7 @@ using System;
                     {
                         if (cuf(game, point, *(CPoint*)hotspot))
                         {
-                            deu(*(int*)((nint)game + 4), CursorState.Hand);
+                            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         }
 
                         hotspot = (CMinigame2_1*)((nint)hotspot + 8);
@@ -894,7 +894,7 @@ using System;
                     {
                         if (cuf(game, point, *(CPoint*)choiceHotspot))
                         {
-                            deu(*(int*)((nint)game + 4), CursorState.Hand);
+                            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         }
 
                         choiceHotspot = (CMinigame2_1*)((nint)choiceHotspot + 8);
@@ -911,36 +911,36 @@ using System;
                 case 3:
                     return;
                 case 4:
-                    din(*(int*)((nint)game + 80), point);
+                    RewardSceneOnMouseMove(*(int*)((nint)game + 80), point);
                     return;
                 }
             }
         }
 
         /// <summary>
-        /// Same as crw.
+        /// Same as Minigame1_6ControllerConstruct.
         /// </summary>
-        internal static unsafe CMinigame2_1Controller* cuq(CMinigame2_1Controller* controller, CModel* model)
+        internal static unsafe CMinigame2_1Controller* Minigame2_1ControllerConstruct(CMinigame2_1Controller* controller, CModel* model)
         {
             *(int*)controller = (int)model;
             return controller;
         }
 
-        internal static unsafe void cur(CMinigame2_1Controller* controller)
+        internal static unsafe void Minigame2_1ControllerDestruct(CMinigame2_1Controller* controller)
         {
         }
 
         /// <summary>
-        /// Mixes two patterns. The first six objects go through cek or cgm and are then deleted;
-        /// the last four go through cck or cmx with 1u alone. This game keeps its state at +76, so
+        /// Mixes two patterns. The first six objects go through DestroyClickableImage or CustomButtonDestruct and are then deleted;
+        /// the last four go through DeleteClickableImage or DeleteCrosshairsIcon with 1u alone. This game keeps its state at +76, so
         /// that is the field reset.
         /// </summary>
-        internal static unsafe void cuw(CMinigame2_2* game)
+        internal static unsafe void Minigame2_2Teardown(CMinigame2_2* game)
         {
             CClickableImage* background = (CClickableImage*)*(int*)((nint)game + 88);
             if (background != null)
             {
-                cek(background);
+                DestroyClickableImage(background);
                 delete(background);
             }
 
@@ -948,7 +948,7 @@ using System;
             frame = (CClickableImage*)*(int*)((nint)game + 92);
             if (frame != null)
             {
-                cek(frame);
+                DestroyClickableImage(frame);
                 delete(frame);
             }
 
@@ -957,14 +957,14 @@ using System;
             backButton = (CCustomButton*)*(int*)((nint)game + 112);
             if (backButton != null)
             {
-                cgm(backButton);
+                CustomButtonDestruct(backButton);
                 delete(backButton);
             }
 
             soundButton = (CCustomButton*)*(int*)((nint)game + 116);
             if (soundButton != null)
             {
-                cgm(soundButton);
+                CustomButtonDestruct(soundButton);
                 delete(soundButton);
             }
 
@@ -973,14 +973,14 @@ using System;
             helpButton = (CCustomButton*)*(int*)((nint)game + 120);
             if (helpButton != null)
             {
-                cgm(helpButton);
+                CustomButtonDestruct(helpButton);
                 delete(helpButton);
             }
 
             startButton = (CCustomButton*)*(int*)((nint)game + 124);
             if (startButton != null)
             {
-                cgm(startButton);
+                CustomButtonDestruct(startButton);
                 delete(startButton);
             }
 
@@ -988,7 +988,7 @@ using System;
             panel = (CClickableImage*)*(int*)((nint)game + 96);
             if (panel != null)
             {
-                cek(panel);
+                DestroyClickableImage(panel);
                 delete(panel);
             }
 
@@ -996,7 +996,7 @@ using System;
             overlay = (CClickableImage*)*(int*)((nint)game + 100);
             if (overlay != null)
             {
-                cek(overlay);
+                DestroyClickableImage(overlay);
                 delete(overlay);
             }
 
@@ -1007,87 +1007,87 @@ using System;
             titleImage = (CClickableImage*)*(int*)((nint)game + 104);
             if (titleImage != null)
             {
-                cck(titleImage, 1u);
+                DeleteClickableImage(titleImage, 1u);
             }
 
             crosshairs = (CCrosshairsIcon*)*(int*)((nint)game + 132);
             if (crosshairs != null)
             {
-                cmx(crosshairs, 1u);
+                DeleteCrosshairsIcon(crosshairs, 1u);
             }
 
             hintImage = (CClickableImage*)*(int*)((nint)game + 108);
             if (hintImage != null)
             {
-                cck(hintImage, 1u);
+                DeleteClickableImage(hintImage, 1u);
             }
 
             checkImage = (CClickableImage*)*(int*)((nint)game + 144);
             if (checkImage != null)
             {
-                cck(checkImage, 1u);
+                DeleteClickableImage(checkImage, 1u);
             }
 
             *(int*)((nint)game + 76) = 0;
             *(sbyte*)((nint)game + 12) = 1;
         }
 
-        internal static unsafe void cvg(CMinigame2_2* game, CPoint point)
+        internal static unsafe void Minigame2_2OnMouseDown(CMinigame2_2* game, CPoint point)
         {
         }
 
         /// <summary>
-        /// Mouse-move handler. Unlike ctd and cuk, the cursor is reset only while the flag at +12
+        /// Mouse-move handler. Unlike Minigame1_8OnMouseMove and Minigame2_1OnMouseMove, the cursor is reset only while the flag at +12
         /// is clear, so after release it keeps its last shape.
         /// </summary>
-        internal static unsafe void cvi(CMinigame2_2* game, CPoint point)
+        internal static unsafe void Minigame2_2OnMouseMove(CMinigame2_2* game, CPoint point)
         {
             if (*(byte*)((nint)game + 12) == 0)
             {
-                deu(*(int*)((nint)game + 4), CursorState.Normal);
-                cgq(*(int*)((nint)game + 112), false);
-                cgq(*(int*)((nint)game + 124), false);
-                cgq(*(int*)((nint)game + 120), false);
-                cgq(*(int*)((nint)game + 116), false);
-                cgq(*(int*)((nint)game + 128), false);
+                ModelSetCursor(*(int*)((nint)game + 4), CursorState.Normal);
+                CustomButtonSetLit(*(int*)((nint)game + 112), false);
+                CustomButtonSetLit(*(int*)((nint)game + 124), false);
+                CustomButtonSetLit(*(int*)((nint)game + 120), false);
+                CustomButtonSetLit(*(int*)((nint)game + 116), false);
+                CustomButtonSetLit(*(int*)((nint)game + 128), false);
                 // Test order is +112, +128, +124, +120, +116. The first hit highlights and
                 // returns.
-                if (cgt(*(int*)((nint)game + 112), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 112), point))
                 {
-                    cgq(*(int*)((nint)game + 112), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 112), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 128), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 128), point))
                 {
-                    cgq(*(int*)((nint)game + 128), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 128), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 124), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 124), point))
                 {
-                    cgq(*(int*)((nint)game + 124), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 124), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 120), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 120), point))
                 {
-                    cgq(*(int*)((nint)game + 120), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 120), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                if (cgt(*(int*)((nint)game + 116), point))
+                if (CustomButtonHitTest(*(int*)((nint)game + 116), point))
                 {
-                    cgq(*(int*)((nint)game + 116), true);
-                    deu(*(int*)((nint)game + 4), CursorState.Hand);
+                    CustomButtonSetLit(*(int*)((nint)game + 116), true);
+                    ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                     return;
                 }
 
-                // The state here lives at +76. State 4 forwards to +136, the same object cvk draws
+                // The state here lives at +76. State 4 forwards to +136, the same object Minigame2_2Draw draws
                 // in that state.
                 switch (*(int*)((nint)game + 76))
                 {
@@ -1100,7 +1100,7 @@ using System;
                     {
                         if (cuy(game, point, *(CPoint*)hotspot))
                         {
-                            deu(*(int*)((nint)game + 4), CursorState.Hand);
+                            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         }
 
                         hotspot = (CMinigame2_2*)((nint)hotspot + 8);
@@ -1112,7 +1112,7 @@ using System;
                     // In state 1, only the panel at +96 is tested, through ces.
                     if (ces(*(int*)((nint)game + 96), point))
                     {
-                        deu(*(int*)((nint)game + 4), CursorState.Hand);
+                        ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         return;
                     }
 
@@ -1120,7 +1120,7 @@ using System;
                 case 3:
                     return;
                 case 4:
-                    din(*(int*)((nint)game + 136), point);
+                    RewardSceneOnMouseMove(*(int*)((nint)game + 136), point);
                     return;
                 }
                 return;
@@ -1128,54 +1128,54 @@ using System;
         }
 
         /// <summary>
-        /// Applies the same shrink as csl to the image at +144. It then draws a mark for each of
+        /// Applies the same shrink as Minigame1_7DrawMarks to the image at +144. It then draws a mark for each of
         /// five items whose flag byte, +148 to +152, is zero. Marks are 51 pixels apart at x = w/2
         /// - 105, -54, -3, +48 and +99, with y = 99.
         /// </summary>
-        internal static unsafe void cvj(CMinigame2_2* game, int w, int h)
+        internal static unsafe void Minigame2_2DrawMarks(CMinigame2_2* game, int w, int h)
         {
-            float scale = cem(*(int*)((nint)game + 144));
+            float scale = GetImageScale(*(int*)((nint)game + 144));
             if (scale > 2f)
             {
                 scale = scale - 0.5f;
             }
 
-            ceq(*(int*)((nint)game + 144), scale);
+            SetImageScale(*(int*)((nint)game + 144), scale);
             if (*(byte*)((nint)game + 148) == 0)
             {
-                cer(*(int*)((nint)game + 144), w / 2 - 105, 99);
-                ceu(*(int*)((nint)game + 144));
+                SetImagePosition(*(int*)((nint)game + 144), w / 2 - 105, 99);
+                DrawImage(*(int*)((nint)game + 144));
             }
 
             if (*(byte*)((nint)game + 149) == 0)
             {
-                cer(*(int*)((nint)game + 144), w / 2 - 54, 99);
-                ceu(*(int*)((nint)game + 144));
+                SetImagePosition(*(int*)((nint)game + 144), w / 2 - 54, 99);
+                DrawImage(*(int*)((nint)game + 144));
             }
 
             if (*(byte*)((nint)game + 150) == 0)
             {
-                cer(*(int*)((nint)game + 144), w / 2 - 3, 99);
-                ceu(*(int*)((nint)game + 144));
+                SetImagePosition(*(int*)((nint)game + 144), w / 2 - 3, 99);
+                DrawImage(*(int*)((nint)game + 144));
             }
 
             if (*(byte*)((nint)game + 151) == 0)
             {
-                cer(*(int*)((nint)game + 144), w / 2 + 48, 99);
-                ceu(*(int*)((nint)game + 144));
+                SetImagePosition(*(int*)((nint)game + 144), w / 2 + 48, 99);
+                DrawImage(*(int*)((nint)game + 144));
             }
 
             if (*(byte*)((nint)game + 152) == 0)
             {
-                cer(*(int*)((nint)game + 144), w / 2 + 99, 99);
-                ceu(*(int*)((nint)game + 144));
+                SetImagePosition(*(int*)((nint)game + 144), w / 2 + 99, 99);
+                DrawImage(*(int*)((nint)game + 144));
             }
         }
 
         /// <summary>
         /// Draws one frame of this game at size w by h. The size is stored at +16 and +20 first.
         /// </summary>
-        internal static unsafe void cvk(CMinigame2_2* game, int w, int h)
+        internal static unsafe void Minigame2_2Draw(CMinigame2_2* game, int w, int h)
         {
             *(int*)((nint)game + 16) = w;
             *(int*)((nint)game + 20) = h;
@@ -1193,33 +1193,33 @@ using System;
             int centerX = w / 2;
             // Positions are set on every call, so a new window size takes effect on the next
             // frame.
-            cer(*(int*)((nint)game + 100), centerX, centerY + 40);
-            ceq(*(int*)((nint)game + 100), 2f);
-            cev(*(int*)((nint)game + 88), w, h);
-            cer(*(int*)((nint)game + 96), centerX, centerY);
-            cgu(*(int*)((nint)game + 112), 80, 52);
+            SetImagePosition(*(int*)((nint)game + 100), centerX, centerY + 40);
+            SetImageScale(*(int*)((nint)game + 100), 2f);
+            DrawImageStretched(*(int*)((nint)game + 88), w, h);
+            SetImagePosition(*(int*)((nint)game + 96), centerX, centerY);
+            CustomButtonSetPosition(*(int*)((nint)game + 112), 80, 52);
             // The four right-hand buttons sit 96 pixels apart at y 52. With w = 1024, they are at
             // x 678, 774, 870 and 966.
-            cgu(*(int*)((nint)game + 116), w - 346, 52);
-            cgu(*(int*)((nint)game + 124), w - 250, 52);
-            cgu(*(int*)((nint)game + 120), w - 154, 52);
-            cgu(*(int*)((nint)game + 128), w - 58, 52);
-            cer(*(int*)((nint)game + 104), centerX, 56);
-            ceq(*(int*)((nint)game + 104), 2f);
+            CustomButtonSetPosition(*(int*)((nint)game + 116), w - 346, 52);
+            CustomButtonSetPosition(*(int*)((nint)game + 124), w - 250, 52);
+            CustomButtonSetPosition(*(int*)((nint)game + 120), w - 154, 52);
+            CustomButtonSetPosition(*(int*)((nint)game + 128), w - 58, 52);
+            SetImagePosition(*(int*)((nint)game + 104), centerX, 56);
+            SetImageScale(*(int*)((nint)game + 104), 2f);
             switch (*(int*)((nint)game + 76))
             {
             // States 0 and 2 draw the same picture.
             case 0:
-                ceu(*(int*)((nint)game + 100));
-                dfr(*(int*)((nint)game + 4), w, h);
-                cer(*(int*)((nint)game + 92), centerX - 9, centerY - 120);
-                ceu(*(int*)((nint)game + 92));
-                cgw(*(int*)((nint)game + 124));
+                DrawImage(*(int*)((nint)game + 100));
+                ModelDimScreen(*(int*)((nint)game + 4), w, h);
+                SetImagePosition(*(int*)((nint)game + 92), centerX - 9, centerY - 120);
+                DrawImage(*(int*)((nint)game + 92));
+                CustomButtonDraw(*(int*)((nint)game + 124));
                 break;
             case 1:
-                ceu(*(int*)((nint)game + 96));
-                ceu(*(int*)((nint)game + 84));
-                ceu(*(int*)((nint)game + 140));
+                DrawImage(*(int*)((nint)game + 96));
+                DrawImage(*(int*)((nint)game + 84));
+                DrawImage(*(int*)((nint)game + 140));
                 // Only pages 3, 4 and 5 draw text. Any other page shows just the panel and
                 // buttons.
                 switch (*(int*)((nint)game + 80))
@@ -1235,22 +1235,22 @@ using System;
                     textX = centerX - 180;
                     // Lines sit at x = w/2 - 180 and y = h/2 - 135, -110, -90, -70, -50 and -30,
                     // so the first gap is 25 pixels and the rest are 20.
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
                     dmv((ATL.au*)((nint)game + 24), -1);
                     text = dmt((ATL.au*)((nint)game + 28), dmu((ATL.au*)((nint)game + 28)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
                     dmv((ATL.au*)((nint)game + 28), -1);
                     text = dmt((ATL.au*)((nint)game + 32), dmu((ATL.au*)((nint)game + 32)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
                     dmv((ATL.au*)((nint)game + 32), -1);
                     text = dmt((ATL.au*)((nint)game + 36), dmu((ATL.au*)((nint)game + 36)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
                     dmv((ATL.au*)((nint)game + 36), -1);
                     text = dmt((ATL.au*)((nint)game + 40), dmu((ATL.au*)((nint)game + 40)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
                     dmv((ATL.au*)((nint)game + 40), -1);
                     text = dmt((ATL.au*)((nint)game + 44), dmu((ATL.au*)((nint)game + 44)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
                     dmv((ATL.au*)((nint)game + 44), -1);
                     glEnable(3553u);
                     break;
@@ -1259,22 +1259,22 @@ using System;
                     glColor4f(0f, 0f, 0f, 1f);
                     text = dmt((ATL.au*)((nint)game + 48), dmu((ATL.au*)((nint)game + 48)));
                     textX = centerX - 180;
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
                     dmv((ATL.au*)((nint)game + 48), -1);
                     text = dmt((ATL.au*)((nint)game + 52), dmu((ATL.au*)((nint)game + 52)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
                     dmv((ATL.au*)((nint)game + 52), -1);
                     text = dmt((ATL.au*)((nint)game + 56), dmu((ATL.au*)((nint)game + 56)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
                     dmv((ATL.au*)((nint)game + 56), -1);
                     text = dmt((ATL.au*)((nint)game + 60), dmu((ATL.au*)((nint)game + 60)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
                     dmv((ATL.au*)((nint)game + 60), -1);
                     text = dmt((ATL.au*)((nint)game + 64), dmu((ATL.au*)((nint)game + 64)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
                     dmv((ATL.au*)((nint)game + 64), -1);
                     text = dmt((ATL.au*)((nint)game + 68), dmu((ATL.au*)((nint)game + 68)));
-                    dfq(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
                     dmv((ATL.au*)((nint)game + 68), -1);
                     glEnable(3553u);
                     break;
@@ -1282,33 +1282,33 @@ using System;
                     glDisable(3553u);
                     glColor4f(0f, 0f, 0f, 1f);
                     text = dmt((ATL.au*)((nint)game + 72), dmu((ATL.au*)((nint)game + 72)));
-                    dfq(*(int*)((nint)game + 4), centerX - 180, centerY - 100, 7, text);
+                    ModelDrawText(*(int*)((nint)game + 4), centerX - 180, centerY - 100, 7, text);
                     dmv((ATL.au*)((nint)game + 72), -1);
                     glEnable(3553u);
                     break;
                 }
                 // In state 1 these three buttons are drawn here, and +112 and +120 are drawn again
                 // below.
-                cgw(*(int*)((nint)game + 112));
-                cgw(*(int*)((nint)game + 116));
-                cgw(*(int*)((nint)game + 120));
+                CustomButtonDraw(*(int*)((nint)game + 112));
+                CustomButtonDraw(*(int*)((nint)game + 116));
+                CustomButtonDraw(*(int*)((nint)game + 120));
                 break;
             case 2:
-                ceu(*(int*)((nint)game + 100));
-                dfr(*(int*)((nint)game + 4), w, h);
-                cer(*(int*)((nint)game + 92), centerX - 9, centerY - 120);
-                ceu(*(int*)((nint)game + 92));
-                cgw(*(int*)((nint)game + 124));
+                DrawImage(*(int*)((nint)game + 100));
+                ModelDimScreen(*(int*)((nint)game + 4), w, h);
+                SetImagePosition(*(int*)((nint)game + 92), centerX - 9, centerY - 120);
+                DrawImage(*(int*)((nint)game + 92));
+                CustomButtonDraw(*(int*)((nint)game + 124));
                 break;
             case 3:
-                ceu(*(int*)((nint)game + 96));
-                ceu(*(int*)((nint)game + 140));
-                cgw(*(int*)((nint)game + 124));
-                cvj(game, w, h);
+                DrawImage(*(int*)((nint)game + 96));
+                DrawImage(*(int*)((nint)game + 140));
+                CustomButtonDraw(*(int*)((nint)game + 124));
+                Minigame2_2DrawMarks(game, w, h);
                 break;
             // Passes the size to the object at +136, which also takes the mouse in state 4.
             case 4:
-                dik(*(int*)((nint)game + 136), 7);
+                RewardSceneSetMaxPoints(*(int*)((nint)game + 136), 7);
                 dip(*(int*)((nint)game + 136), w, h);
                 break;
             }
@@ -1316,25 +1316,25 @@ using System;
             int state = *(int*)((nint)game + 76);
             if (state != 0 && state != 4)
             {
-                ceu(*(int*)((nint)game + 104));
+                DrawImage(*(int*)((nint)game + 104));
             }
 
             // These buttons are drawn after each state's own drawing, in every state.
-            cgw(*(int*)((nint)game + 128));
-            cgw(*(int*)((nint)game + 112));
-            cgw(*(int*)((nint)game + 120));
+            CustomButtonDraw(*(int*)((nint)game + 128));
+            CustomButtonDraw(*(int*)((nint)game + 112));
+            CustomButtonDraw(*(int*)((nint)game + 120));
         }
 
         /// <summary>
-        /// Same as crw.
+        /// Same as Minigame1_6ControllerConstruct.
         /// </summary>
-        internal static unsafe CMinigame2_2Controller* cvl(CMinigame2_2Controller* controller, CModel* model)
+        internal static unsafe CMinigame2_2Controller* Minigame2_2ControllerConstruct(CMinigame2_2Controller* controller, CModel* model)
         {
             *(int*)controller = (int)model;
             return controller;
         }
 
-        internal static unsafe void cvm(CMinigame2_2Controller* controller)
+        internal static unsafe void Minigame2_2ControllerDestruct(CMinigame2_2Controller* controller)
         {
         }
     }
