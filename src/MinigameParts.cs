@@ -59,7 +59,7 @@ internal unsafe partial class Module1
     /// <summary>The hover: the arrow and every button unlit, then the shown one under the point lit, with the hand. True when one is lit.</summary>
     private static bool TopRowHover(void* minigame, int[] offsets, int shown, CPoint point)
     {
-        ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+        ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Arrow);
         for (int i = 0; i < 5; i++)
         {
             CustomButtonSetLit(*(int*)((byte*)minigame + offsets[i]), false);

@@ -174,7 +174,7 @@ internal unsafe partial class Module1
 
     private static void Minigame1_9OnMouseMove(CMinigame1_9* minigame, CPoint point)
     {
-        ModelSetCursor(HwsModel(minigame), CursorState.Normal);
+        ModelSetCursor(HwsModel(minigame), CursorState.Arrow);
         if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, HornTopRow, TopRowAll, point))
         {
             return;
@@ -386,7 +386,7 @@ internal unsafe partial class Module1
 
     private static void Minigame1_10OnMouseMove(CMinigame1_10* minigame, CPoint point)
     {
-        ModelSetCursor(HwsModel(minigame), CursorState.Normal);
+        ModelSetCursor(HwsModel(minigame), CursorState.Arrow);
         if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, BackdoorTopRow, TopRowAll, point))
         {
             return;

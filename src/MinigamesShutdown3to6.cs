@@ -366,7 +366,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        ModelSetCursor(*(int*)(m + 4), CursorState.Normal);
+        ModelSetCursor(*(int*)(m + 4), CursorState.Arrow);
         int[] buttons = { 40, 56, 52, 48, 44 };
         foreach (int button in buttons)
         {

@@ -13,8 +13,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CModel* ModelConstruct(CModel* model)
     {
-        *(int*)model = (int)GameState.SPLASH_0;
-        ModelSetCategory(model, CategoryType.Categories_None_4);
+        *(int*)model = (int)GameState.GAME_STATE_SPLASH;
+        ModelSetCategory(model, CategoryType.CATEGORY_TYPE_NONE);
         // Prices of the four rewards, read by ModelGetRewardPrice and ModelCanAffordReward.
         for (int i = 0; i < 4; i++)
         {

@@ -3,56 +3,56 @@ using System.Runtime.InteropServices;
 internal unsafe partial class Module1
 {
     /// <summary>
-    /// Hover handler for the main menu. Each of the four category buttons shows its description and
-    /// the finger cursor. Anything else, including no button at all, falls to the default.
+    /// Press handler for the main menu. Each of the four category buttons shows its description and
+    /// the hand cursor. Anything else, including no button at all, falls to the default.
     /// </summary>
     internal static unsafe void MainMenuControllerOnMouseDown(CMainMenuController* mainMenuController, CPoint point)
     {
         switch (cmk(ModelGetMainMenu(*(int*)(mainMenuController)), point))
         {
-        case MainMenuHit.BASIC_MATH_0:
+        case MainMenuHit.HARDWARE:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
-            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_HARDWARE);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.Hand);
             break;
         }
 
-        case MainMenuHit.ADDITION_1:
+        case MainMenuHit.MUST_SHUT_DOWN:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
-            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.Hand);
             break;
         }
 
-        case MainMenuHit.THE_TABLE_2:
+        case MainMenuHit.LIES:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
-            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_LIES);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.Hand);
             break;
         }
 
-        case MainMenuHit.MULTIPLICATION_3:
+        case MainMenuHit.BOSS_KEY:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
-            ModelSetCursor(*(int*)(mainMenuController), CursorState.FINGER_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_BOSS_KEY);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.Hand);
             break;
         }
 
-        // Covers NONE_4 and any other hit value. Moving off the buttons therefore resets the
+        // Covers NONE and any other hit value. Moving off the buttons therefore resets the
         // category to None and restores the arrow pointer.
         default:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_None_4);
-            ModelSetCursor(*(int*)(mainMenuController), CursorState.POINTER_0);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_NONE);
+            ModelSetCursor(*(int*)(mainMenuController), CursorState.Arrow);
             break;
         }
         }
     }
 
     /// <summary>
-    /// Click handler for the main menu. Basic math, addition and the table only select a category
-    /// and put the menu into the restricted state. Multiplication skips that step and starts its
-    /// mini-game at the splash screen.
+    /// Click handler for the main menu. Hardware, must shut down and lies only select a category
+    /// and put the menu into the restricted state. The boss key skips that step and starts its
+    /// rewards minigame at once.
     /// </summary>
     internal static unsafe void MainMenuControllerOnMouseUp(CMainMenuController* mainMenuController, CPoint point)
     {
@@ -64,42 +64,42 @@ internal unsafe partial class Module1
 
         switch (buttonHit)
         {
-        case MainMenuHit.BASIC_MATH_0:
+        case MainMenuHit.HARDWARE:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_BasicMathDescription_0);
-            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_HARDWARE);
+            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED);
             break;
         }
 
-        case MainMenuHit.ADDITION_1:
+        case MainMenuHit.MUST_SHUT_DOWN:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Addition_1);
-            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN);
+            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED);
             break;
         }
 
-        case MainMenuHit.THE_TABLE_2:
+        case MainMenuHit.LIES:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_TheTable_2);
-            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED_1);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_LIES);
+            MainMenuSetState(mainMenu, MainMenuState.RESTRICTED);
             break;
         }
 
         // Unlike the other three categories, this one sets the mini-game and the game state
         // directly instead of restricting the menu.
-        case MainMenuHit.MULTIPLICATION_3:
+        case MainMenuHit.BOSS_KEY:
         {
-            ModelSetCategory(*(int*)(mainMenuController), CategoryType.Categories_Multiplication_3);
-            ModelSetMinigameType(*(int*)(mainMenuController), MinigameType.MULTIPLICATION_25);
-            ModelSetGameState(*(int*)(mainMenuController), GameState.MINIGAME_SPLASH_5);
+            ModelSetCategory(*(int*)(mainMenuController), CategoryType.CATEGORY_TYPE_BOSS_KEY);
+            ModelSetMinigameType(*(int*)(mainMenuController), MinigameType.MINIGAME_TYPE_REWARDS);
+            ModelSetGameState(*(int*)(mainMenuController), GameState.GAME_STATE_MINIGAMES);
             break;
         }
 
-        // A hit value not named here does nothing. Only NONE_4 sends the game back to the main
-        // menu state.
-        case MainMenuHit.NONE_4:
+        // A hit value not named here does nothing. Only NONE, the back button, sends the game back
+        // to the start menu.
+        case MainMenuHit.NONE:
         {
-            ModelSetGameState(*(int*)(mainMenuController), GameState.MAIN_MENU_1);
+            ModelSetGameState(*(int*)(mainMenuController), GameState.GAME_STATE_START_MENU);
             break;
         }
         }
@@ -286,27 +286,27 @@ internal unsafe partial class Module1
             if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 48), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 48), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 64), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 56), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 52), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 52), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else
             {
@@ -343,11 +343,11 @@ internal unsafe partial class Module1
 
                 if (isTargetHit == true)
                 {
-                    ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                    ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                 }
                 else
                 {
-                    ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
+                    ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Arrow);
                 }
             }
         }
@@ -763,27 +763,27 @@ internal unsafe partial class Module1
             if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 72), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 72), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 56), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 68), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 68), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 64), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else
             {
@@ -808,49 +808,49 @@ internal unsafe partial class Module1
                     case 0:
                     {
                         chd(*(int*)((byte*)(minigame) + 84), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 1:
                     {
                         chd(*(int*)((byte*)(minigame) + 88), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 2:
                     {
                         chd(*(int*)((byte*)(minigame) + 92), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 3:
                     {
                         chd(*(int*)((byte*)(minigame) + 96), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 4:
                     {
                         chd(*(int*)((byte*)(minigame) + 104), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 5:
                     {
                         chd(*(int*)((byte*)(minigame) + 100), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 6:
                     {
                         chd(*(int*)((byte*)(minigame) + 108), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
                     }
@@ -871,12 +871,12 @@ internal unsafe partial class Module1
 
                     if (isDropDownHit == true)
                     {
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
                 }
 
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Arrow);
             }
         }
     }
@@ -1068,27 +1068,27 @@ internal unsafe partial class Module1
             if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 72), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 72), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 56), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 56), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 68), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 68), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 64), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 64), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else if (CustomButtonHitTest(*(int*)((byte*)(minigame) + 60), point))
             {
                 CustomButtonSetLit(*(int*)((byte*)(minigame) + 60), true);
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
             }
             else
             {
@@ -1109,49 +1109,49 @@ internal unsafe partial class Module1
                     case 0:
                     {
                         chd(*(int*)((byte*)(minigame) + 84), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 1:
                     {
                         chd(*(int*)((byte*)(minigame) + 88), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 2:
                     {
                         chd(*(int*)((byte*)(minigame) + 92), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 3:
                     {
                         chd(*(int*)((byte*)(minigame) + 96), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 4:
                     {
                         chd(*(int*)((byte*)(minigame) + 104), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 5:
                     {
                         chd(*(int*)((byte*)(minigame) + 100), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 6:
                     {
                         chd(*(int*)((byte*)(minigame) + 108), point);
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
                     }
@@ -1170,12 +1170,12 @@ internal unsafe partial class Module1
 
                     if (isDropDownHit == true)
                     {
-                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.FINGER_1);
+                        ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
                 }
 
-                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.POINTER_0);
+                ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Arrow);
             }
         }
     }

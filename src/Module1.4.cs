@@ -126,7 +126,7 @@ internal partial class Module1
 		{
 			// The cursor and every button get the neutral state first, so a move off all targets
 			// leaves nothing marked. At most one button is then set to true.
-			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Arrow);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 36), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 48), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 44), false);
@@ -470,7 +470,7 @@ internal partial class Module1
 	{
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
-			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Arrow);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 72), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 84), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 80), false);
@@ -848,7 +848,7 @@ internal partial class Module1
 	{
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
-			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Arrow);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 56), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 68), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 64), false);
@@ -1056,7 +1056,7 @@ internal partial class Module1
 	{
 		if (*(byte*)((byte*)minigame + 12) == 0)
 		{
-			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Normal);
+			ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Arrow);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 36), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 48), false);
 			CustomButtonSetLit(*(int*)((byte*)minigame + 44), false);

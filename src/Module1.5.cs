@@ -743,7 +743,7 @@ internal partial class Module1
         {
             // The cursor is put back to Default first, so it shows Hand only while one of the
             // tests below hits.
-            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Default);
+            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Arrow);
             CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (60)), false);
             CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (72)), false);
             CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (68)), false);
@@ -1002,7 +1002,7 @@ internal partial class Module1
         {
             // The cursor resets to Default first, as in Minigame2_9OnMouseMove, and the test order is 36, 52, 48, 44,
             // 40.
-            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Default);
+            ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Arrow);
             CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (36)), false);
             CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (48)), false);
             CustomButtonSetLit(*(int*)((unchecked((uint)((int)minigame))) + (44)), false);

@@ -56,7 +56,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The four category buttons give their category, the back button NONE_4, anything else -1
+    /// The four category buttons give their category, the back button NONE, anything else -1
     /// (nothing). Nothing is hit until the first draw has built the menu.
     /// </summary>
     internal static MainMenuHit cmk(CMainMenu* mainMenu, CPoint point)
@@ -72,7 +72,7 @@ internal unsafe partial class Module1
                 return (MainMenuHit)i;
             }
         }
-        return ces(mainMenu->secondExtraImage, point) ? MainMenuHit.NONE_4 : (MainMenuHit)(-1);
+        return ces(mainMenu->secondExtraImage, point) ? MainMenuHit.NONE : (MainMenuHit)(-1);
     }
 
     /// <summary>
@@ -122,10 +122,10 @@ internal unsafe partial class Module1
         SetImagePosition(mainMenu->secondExtraImage, 90, h - 40);
         DrawImage(mainMenu->secondExtraImage);
         ScreenText(model, 90, h - 40, "Back");
-        if (mainMenu->state == MainMenuState.RESTRICTED_1)
+        if (mainMenu->state == MainMenuState.RESTRICTED)
         {
-            MainMenuSetState(mainMenu, MainMenuState.NORMAL_0);
-            ModelSetGameState(model, GameState.SubMenu);
+            MainMenuSetState(mainMenu, MainMenuState.NORMAL);
+            ModelSetGameState(model, GameState.GAME_STATE_RESULTS);
         }
     }
 
@@ -180,7 +180,7 @@ internal unsafe partial class Module1
     internal static SubMenuHit dja(CSubMenu* subMenu, CPoint point)
     {
         var back = (CClickableImage*)*(int*)((byte*)subMenu + 4);
-        return back != null && ces(back, point) ? SubMenuHit.BACK_11 : (SubMenuHit)(-1);
+        return back != null && ces(back, point) ? SubMenuHit.BACK : (SubMenuHit)(-1);
     }
 
     /// <summary>The index of the minigame image under the point; otherwise as dja.</summary>

@@ -225,25 +225,25 @@ namespace JeuDeMaterielAuthentique
 
     internal enum GameState
     {
-        SPLASH_0 = 0,
-        GAME_STATE_START_MENU = 1, MAIN_MENU_1 = 1,
+        GAME_STATE_SPLASH = 0,
+        GAME_STATE_START_MENU = 1,
         GAME_STATE_CREDITS = 2,
         GAME_STATE_MAIN_MENU = 3,
-        GAME_STATE_RESULTS = 4, SubMenu = 4,
-        GAME_STATE_MINIGAMES = 5, MINIGAME_SPLASH_5 = 5,
+        GAME_STATE_RESULTS = 4,
+        GAME_STATE_MINIGAMES = 5,
     }
     internal enum CategoryType
     {
-        CATEGORY_TYPE_HARDWARE = 0, Categories_BasicMathDescription_0 = 0,
-        CATEGORY_TYPE_MUST_SHUT_DOWN = 1, Categories_Addition_1 = 1,
-        CATEGORY_TYPE_LIES = 2, Categories_TheTable_2 = 2,
-        CATEGORY_TYPE_BOSS_KEY = 3, Categories_Multiplication_3 = 3,
-        Categories_None_4 = 4,
+        CATEGORY_TYPE_HARDWARE = 0,
+        CATEGORY_TYPE_MUST_SHUT_DOWN = 1,
+        CATEGORY_TYPE_LIES = 2,
+        CATEGORY_TYPE_BOSS_KEY = 3,
+        CATEGORY_TYPE_NONE = 4,
     }
     internal enum CursorState
     {
-        POINTER_0 = 0, Arrow = 0, Normal = 0, Default = 0,
-        FINGER_1 = 1, Hand = 1,
+        Arrow = 0,
+        Hand = 1,
     }
     internal enum MinigameType
     {
@@ -271,11 +271,11 @@ namespace JeuDeMaterielAuthentique
         MINIGAME_TYPE_CURSOR_MOVEMENT = 22,
         MINIGAME_TYPE_BSOD_NEVER_DATE = 23,
         MINIGAME_TYPE_WINDOWS_SOUND = 24,
-        MULTIPLICATION_25 = 25,
+        MINIGAME_TYPE_REWARDS = 25,
     }
-    internal enum MainMenuHit { BASIC_MATH_0 = 0, ADDITION_1 = 1, THE_TABLE_2 = 2, MULTIPLICATION_3 = 3, NONE_4 = 4 }
-    internal enum MainMenuState { NORMAL_0 = 0, RESTRICTED_1 = 1 }
-    internal enum TitleHit { PLAY_0 = 0, CREDITS_1 = 1, QUIT_2 = 2, NONE_3 = 3 }
-    internal enum SubMenuHit { BACK_11 = 11 }
+    internal enum MainMenuHit { HARDWARE = 0, MUST_SHUT_DOWN = 1, LIES = 2, BOSS_KEY = 3, NONE = 4 }
+    internal enum MainMenuState { NORMAL = 0, RESTRICTED = 1 }
+    internal enum TitleHit { PLAY = 0, CREDITS = 1, QUIT = 2, NONE = 3 }
+    internal enum SubMenuHit { BACK = 11 }
     internal enum CreditsHit { CREDITS_NOTHING_HIT = 0, CREDITS_MENU_HIT = 1 }
 }

@@ -513,7 +513,7 @@ using System;
         {
             // The cursor goes back to Normal first, so it stays Normal when nothing below is hit.
             // This reset happens even while the flag at +12 is set.
-            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Normal);
+            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Arrow);
             // A set flag at +12 means the game's objects were released, so no button is touched.
             if (*(byte*)((nint)game + 12) == 0)
             {
@@ -821,7 +821,7 @@ using System;
         /// </summary>
         internal static unsafe void Minigame2_1OnMouseMove(CMinigame2_1* game, CPoint point)
         {
-            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Normal);
+            ModelSetCursor(*(int*)((nint)game + 4), CursorState.Arrow);
             if (*(byte*)((nint)game + 12) == 0)
             {
                 CustomButtonSetLit(*(int*)((nint)game + 56), false);
@@ -1044,7 +1044,7 @@ using System;
         {
             if (*(byte*)((nint)game + 12) == 0)
             {
-                ModelSetCursor(*(int*)((nint)game + 4), CursorState.Normal);
+                ModelSetCursor(*(int*)((nint)game + 4), CursorState.Arrow);
                 CustomButtonSetLit(*(int*)((nint)game + 112), false);
                 CustomButtonSetLit(*(int*)((nint)game + 124), false);
                 CustomButtonSetLit(*(int*)((nint)game + 120), false);
