@@ -566,7 +566,7 @@ internal partial class Module1
             {
                 if ((uint)state == 2u)
                 {
-                    ModelSetGameState(*(int*)((int)splash + 4), (GameState)1);
+                    ModelSetGameState(*(int*)((int)splash + 4), GameState.GAME_STATE_START_MENU);
                 }
             }
             else
@@ -727,7 +727,7 @@ internal partial class Module1
                     SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0xBu))), (int)(w * 0.5998531571218796), (int)(h * 0.5234159779614325));
                 }
             }
-            else if (categoryType == (CategoryType)1)
+            else if (categoryType == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
             {
 
                 if (count >= 1)
@@ -837,130 +837,130 @@ internal partial class Module1
                     switch (*(int*)((int)subMenu + 28))
                     {
                         case 0:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)0);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_CROSSHAIRS);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 1:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)1);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 2:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)2);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 3:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)3);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_TRASHING_DISK);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 4:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)4);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 5:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)5);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_BSOD_INFO);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 6:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)6);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 7:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)7);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 8:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)8);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_HORN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 9:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)9);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_BACKDOOR);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 10:
                             ModelSetMinigameType(*(int*)subMenu, (MinigameType)10);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 0xB:
-                            ModelSetGameState(*(int*)subMenu, (GameState)3);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MAIN_MENU);
                             break;
                         default:
                             break;
                     }
                 }
-                else if (categoryType == (CategoryType)1)
+                else if (categoryType == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
                 {
                     switch (*(int*)((int)subMenu + 28))
                     {
                         case 0:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)11);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 1:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)12);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 2:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)13);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_LED_SHUTDOWN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 3:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)14);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_UPDATE_DISK);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 4:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)15);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 5:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)16);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_FILE_SEARCH);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 6:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)17);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 7:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)18);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 8:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)19);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 9:
                             break;
                         case 10:
                             break;
                         case 0xB:
-                            ModelSetGameState(*(int*)subMenu, (GameState)3);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MAIN_MENU);
                             break;
                         default:
                             break;
                     }
                 }
-                else if (categoryType == (CategoryType)2)
+                else if (categoryType == CategoryType.CATEGORY_TYPE_LIES)
                 {
                     switch (*(int*)((int)subMenu + 28))
                     {
                         case 0:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)20);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_CURSOR_OFFSET);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 1:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)21);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 2:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)22);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 3:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)23);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 4:
-                            ModelSetMinigameType(*(int*)subMenu, (MinigameType)24);
-                            ModelSetGameState(*(int*)subMenu, (GameState)5);
+                            ModelSetMinigameType(*(int*)subMenu, MinigameType.MINIGAME_TYPE_WINDOWS_SOUND);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MINIGAMES);
                             break;
                         case 5:
                             break;
@@ -976,7 +976,7 @@ internal partial class Module1
                             break;
                         case 11:
                         
-                            ModelSetGameState(*(int*)subMenu, (GameState)3);
+                            ModelSetGameState(*(int*)subMenu, GameState.GAME_STATE_MAIN_MENU);
                             break;
                         default:
                             break;
@@ -1030,9 +1030,9 @@ internal partial class Module1
     internal static unsafe void SubMenuControllerOnMouseDown(CSubMenuController* controller, CPoint point)
         {
             if ((uint)djb(ModelGetSubMenu(*(int*)controller), point) <= 0xBu)
-                ModelSetCursor(*(int*)controller, (CursorState)1);
+                ModelSetCursor(*(int*)controller, CursorState.Hand);
             else
-                ModelSetCursor(*(int*)controller, (CursorState)0);
+                ModelSetCursor(*(int*)controller, CursorState.Arrow);
         }
 
     /// <summary>
@@ -1045,7 +1045,7 @@ internal partial class Module1
       SubMenuHit hit = dja(subMenu, point);
       if ((int)hit == 11)
       {
-        SubMenuSetChosenItem(subMenu, (SubMenuHit)11);
+        SubMenuSetChosenItem(subMenu, SubMenuHit.BACK);
       }
       else
       {
@@ -1119,16 +1119,16 @@ internal partial class Module1
 
           int quitButton = *(int*)((int)title + 8);
           if (quitButton == 0)
-            return (TitleHit)3;
+            return TitleHit.NONE;
           if (*(int*)((int)title + 4) == 0)
-            return (TitleHit)3;
+            return TitleHit.NONE;
           if (*(int*)((int)title + 12) == 0)
-            return (TitleHit)3;
+            return TitleHit.NONE;
           if (CustomButtonHitTest(quitButton, point))
-            return (TitleHit)2;
+            return TitleHit.QUIT;
           if (CustomButtonHitTest(*(int*)((int)title + 4), point))
-            return (TitleHit)0;
-          return CustomButtonHitTest(*(int*)((int)title + 12), point) ? (TitleHit)1 : (TitleHit)3;
+            return TitleHit.PLAY;
+          return CustomButtonHitTest(*(int*)((int)title + 12), point) ? TitleHit.CREDITS : TitleHit.NONE;
         }
     
     /// <summary>
@@ -1152,17 +1152,17 @@ internal partial class Module1
           
           switch (hit)
           {
-            case (TitleHit)0:
+            case TitleHit.PLAY:
               CustomButtonSetLit(playButton, true);
               CustomButtonSetLit(*(int*)((int)title + 8), false);
               CustomButtonSetLit(*(int*)((int)title + 12), false);
               break;
-            case (TitleHit)1:
+            case TitleHit.CREDITS:
               CustomButtonSetLit(playButton, false);
               CustomButtonSetLit(*(int*)((int)title + 8), false);
               CustomButtonSetLit(*(int*)((int)title + 12), true);
               break;
-            case (TitleHit)2:
+            case TitleHit.QUIT:
               CustomButtonSetLit(quitButton, true);
               CustomButtonSetLit(*(int*)((int)title + 12), false);
               CustomButtonSetLit(*(int*)((int)title + 4), false);
@@ -1200,18 +1200,18 @@ internal partial class Module1
             TitleHit hit = TitleHitTest(ModelGetTitle(*(int*)controller), point);
             if ((int)hit != 0)
             {
-                if (hit != (TitleHit)1)
+                if (hit != TitleHit.CREDITS)
                 {
-                    if (hit != (TitleHit)2)
+                    if (hit != TitleHit.QUIT)
                         return;
 
-                    // Message 16 is WM_CLOSE. It is posted rather than sent, so the click handler
-                    // returns before the window starts closing. The value at offset 32 of the main
-                    // window object is used as the target window.
-                    PostMessageA(*(int*)((int)AfxGetMainWnd() + 32), 16u, 0u, 0);
+                    // WM_CLOSE is posted rather than sent, so the click handler returns before the
+                    // window starts closing. The value at offset 32 of the main window object is
+                    // used as the target window.
+                    PostMessageA(*(int*)((int)AfxGetMainWnd() + 32), WM_CLOSE, 0u, 0);
                 }
                 else
-                    ModelSetGameState(*(int*)controller, (GameState)2);
+                    ModelSetGameState(*(int*)controller, GameState.GAME_STATE_CREDITS);
             }
             else
                 djv(controller);
@@ -1226,18 +1226,18 @@ internal partial class Module1
             TitleHit hit = TitleHitTest(title, point);
             if ((int)hit != 0)
             {
-                if (hit != (TitleHit)1)
+                if (hit != TitleHit.CREDITS)
                 {
-                    if (hit != (TitleHit)2)
-                        TitleSetLitButton(title, (TitleHit)3);
+                    if (hit != TitleHit.QUIT)
+                        TitleSetLitButton(title, TitleHit.NONE);
                     else
-                        TitleSetLitButton(title, (TitleHit)2);
+                        TitleSetLitButton(title, TitleHit.QUIT);
                 }
                 else
-                    TitleSetLitButton(title, (TitleHit)1);
+                    TitleSetLitButton(title, TitleHit.CREDITS);
             }
             else
-                TitleSetLitButton(title, (TitleHit)0);
+                TitleSetLitButton(title, TitleHit.PLAY);
         }
 
     /// <summary>
