@@ -208,8 +208,8 @@ using System;
         /// Releases this game's objects. Images at +40 and +44 go to DestroyClickableImage and are then deleted. The
         /// rest go through DeleteCustomButton or DeleteClickableImage with 1u and get no separate delete here. The fields are not
         /// cleared. Instead, the state at +24 returns to 0 and the flag at +12 is set: the hover
-        /// handlers skip their button work while it is set, and Minigame2_2Draw calls cuv and cux before
-        /// drawing.
+        /// handlers skip their button work while it is set, and Minigame1_7Draw builds the game again
+        /// before drawing.
         /// </summary>
         internal static unsafe void Minigame1_7Teardown(CMinigame1_7* game)
         {
