@@ -1,5 +1,6 @@
-// Overloads for callers that pass a pointer as a 32-bit int (or uint, or an int* in Module1.5.cs,
-// where the type names stand for Int32): each casts and hands on to the function.
+// Overloads for callers that pass a pointer as a 32-bit int (or uint, or an int* in
+// Shutdown8to9AndLies1to2.cs, where the type names stand for Int32): each casts and hands on to
+// the function.
 internal unsafe partial class Module1
 {
     internal static void* DeleteClickableImage(int* image, uint flags) => DeleteClickableImage((CClickableImage*)image, flags);
