@@ -1,5 +1,5 @@
 // The program's own object types. Each is a block of memory that the functions of Module1 read
-// and write at fixed byte offsets; pointers are kept in 4-byte slots (see DESIGN.md).
+// and write at fixed byte offsets; pointers are kept in 4-byte slots.
 global using JeuDeMaterielAuthentique;
 using System.Runtime.InteropServices;
 
