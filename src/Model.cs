@@ -156,33 +156,33 @@ internal unsafe partial class Module1
             return;
         }
         void* minigame = CurrentMinigame(model);
-        switch ((int)ModelGetMinigameType(model))
+        switch (ModelGetMinigameType(model))
         {
-            case 0: Minigame1_1Draw((CMinigame1_1*)minigame, w, h); break;
-            case 1: Minigame1_2Draw((CMinigame1_2*)minigame, w, h); break;
-            case 2: Minigame1_3Draw((CMinigame1_3*)minigame, w, h); break;
-            case 3: Minigame1_4Draw((CMinigame1_4*)minigame, w, h); break;
-            case 4: Minigame1_5Draw((CMinigame1_5*)minigame, w, h); break;
-            case 5: Minigame1_6Draw((CMinigame1_6*)minigame, w, h); break;
-            case 6: Minigame1_7Draw((CMinigame1_7*)minigame, w, h); break;
-            case 7: Minigame1_8Draw((CMinigame1_8*)minigame, w, h); break;
-            case 8: Minigame1_9Draw((CMinigame1_9*)minigame, w, h); break;
-            case 9: Minigame1_10Draw((CMinigame1_10*)minigame, w, h); break;
-            case 11: Minigame2_1Draw((CMinigame2_1*)minigame, w, h); break;
-            case 12: Minigame2_2Draw((CMinigame2_2*)minigame, w, h); break;
-            case 13: Minigame2_3Draw((CMinigame2_3*)minigame, w, h); break;
-            case 14: Minigame2_4Draw((CMinigame2_4*)minigame, w, h); break;
-            case 15: Minigame2_5Draw((CMinigame2_5*)minigame, w, h); break;
-            case 16: Minigame2_6Draw((CMinigame2_6*)minigame, w, h); break;
-            case 17: Minigame2_7Draw((CMinigame2_7*)minigame, w, h); break;
-            case 18: Minigame2_8Draw((int*)minigame, w, h); break;
-            case 19: Minigame2_9Draw((CMinigame2_9*)minigame, w, h); break;
-            case 20: Minigame3_1Draw((int*)minigame, w, h); break;
-            case 21: Minigame3_2Draw((CMinigame3_2*)minigame, w, h); break;
-            case 22: Minigame3_3Draw((CMinigame3_3*)minigame, w, h); break;
-            case 23: Minigame3_4Draw((CMinigame3_4*)minigame, w, h); break;
-            case 24: Minigame3_5Draw((CMinigame3_5*)minigame, w, h); break;
-            case 25: MinigameRewardsDraw((CMinigameRewards*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_CROSSHAIRS: Minigame1_1Draw((CMinigame1_1*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING: Minigame1_2Draw((CMinigame1_2*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION: Minigame1_3Draw((CMinigame1_3*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_TRASHING_DISK: Minigame1_4Draw((CMinigame1_4*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD: Minigame1_5Draw((CMinigame1_5*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_INFO: Minigame1_6Draw((CMinigame1_6*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO: Minigame1_7Draw((CMinigame1_7*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND: Minigame1_8Draw((CMinigame1_8*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_HORN: Minigame1_9Draw((CMinigame1_9*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_BACKDOOR: Minigame1_10Draw((CMinigame1_10*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN: Minigame2_1Draw((CMinigame2_1*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN: Minigame2_2Draw((CMinigame2_2*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_LED_SHUTDOWN: Minigame2_3Draw((CMinigame2_3*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_UPDATE_DISK: Minigame2_4Draw((CMinigame2_4*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN: Minigame2_5Draw((CMinigame2_5*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_FILE_SEARCH: Minigame2_6Draw((CMinigame2_6*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN: Minigame2_7Draw((CMinigame2_7*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON: Minigame2_8Draw((int*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN: Minigame2_9Draw((CMinigame2_9*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_CURSOR_OFFSET: Minigame3_1Draw((int*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF: Minigame3_2Draw((CMinigame3_2*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT: Minigame3_3Draw((CMinigame3_3*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE: Minigame3_4Draw((CMinigame3_4*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_WINDOWS_SOUND: Minigame3_5Draw((CMinigame3_5*)minigame, w, h); break;
+            case MinigameType.MINIGAME_TYPE_REWARDS: MinigameRewardsDraw((CMinigameRewards*)minigame, w, h); break;
         }
     }
 
@@ -190,33 +190,33 @@ internal unsafe partial class Module1
     internal static void TeardownCurrentMinigame(CModel* model)
     {
         void* minigame = CurrentMinigame(model);
-        switch ((int)ModelGetMinigameType(model))
+        switch (ModelGetMinigameType(model))
         {
-            case 0: Minigame1_1Teardown((CMinigame1_1*)minigame); break;
-            case 1: Minigame1_2Teardown((CMinigame1_2*)minigame); break;
-            case 2: Minigame1_3Teardown((CMinigame1_3*)minigame); break;
-            case 3: Minigame1_4Teardown((CMinigame1_4*)minigame); break;
-            case 4: Minigame1_5Teardown((CMinigame1_5*)minigame); break;
-            case 5: Minigame1_6Teardown((CMinigame1_6*)minigame); break;
-            case 6: Minigame1_7Teardown((CMinigame1_7*)minigame); break;
-            case 7: Minigame1_8Teardown((CMinigame1_8*)minigame); break;
-            case 8: Minigame1_9Teardown((CMinigame1_9*)minigame); break;
-            case 9: Minigame1_10Teardown((CMinigame1_10*)minigame); break;
-            case 11: Minigame2_1Teardown((CMinigame2_1*)minigame); break;
-            case 12: Minigame2_2Teardown((CMinigame2_2*)minigame); break;
-            case 13: Minigame2_3Teardown((CMinigame2_3*)minigame); break;
-            case 14: Minigame2_4Teardown((CMinigame2_4*)minigame); break;
-            case 15: Minigame2_5Teardown((CMinigame2_5*)minigame); break;
-            case 16: Minigame2_6Teardown((CMinigame2_6*)minigame); break;
-            case 17: Minigame2_7Teardown((CMinigame2_7*)minigame); break;
-            case 18: Minigame2_8Teardown((int*)minigame); break;
-            case 19: Minigame2_9Teardown((int*)minigame); break;
-            case 20: Minigame3_1Teardown((int*)minigame); break;
-            case 21: Minigame3_2Teardown((int*)minigame); break;
-            case 22: Minigame3_3Teardown((CMinigame3_3*)minigame); break;
-            case 23: Minigame3_4Teardown((CMinigame3_4*)minigame); break;
-            case 24: Minigame3_5Teardown((CMinigame3_5*)minigame); break;
-            case 25: MinigameRewardsTeardown((CMinigameRewards*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_CROSSHAIRS: Minigame1_1Teardown((CMinigame1_1*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING: Minigame1_2Teardown((CMinigame1_2*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION: Minigame1_3Teardown((CMinigame1_3*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_TRASHING_DISK: Minigame1_4Teardown((CMinigame1_4*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD: Minigame1_5Teardown((CMinigame1_5*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_INFO: Minigame1_6Teardown((CMinigame1_6*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO: Minigame1_7Teardown((CMinigame1_7*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND: Minigame1_8Teardown((CMinigame1_8*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_HORN: Minigame1_9Teardown((CMinigame1_9*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_BACKDOOR: Minigame1_10Teardown((CMinigame1_10*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN: Minigame2_1Teardown((CMinigame2_1*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN: Minigame2_2Teardown((CMinigame2_2*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_LED_SHUTDOWN: Minigame2_3Teardown((CMinigame2_3*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_UPDATE_DISK: Minigame2_4Teardown((CMinigame2_4*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN: Minigame2_5Teardown((CMinigame2_5*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_FILE_SEARCH: Minigame2_6Teardown((CMinigame2_6*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN: Minigame2_7Teardown((CMinigame2_7*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON: Minigame2_8Teardown((int*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN: Minigame2_9Teardown((int*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_CURSOR_OFFSET: Minigame3_1Teardown((int*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF: Minigame3_2Teardown((int*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT: Minigame3_3Teardown((CMinigame3_3*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE: Minigame3_4Teardown((CMinigame3_4*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_WINDOWS_SOUND: Minigame3_5Teardown((CMinigame3_5*)minigame); break;
+            case MinigameType.MINIGAME_TYPE_REWARDS: MinigameRewardsTeardown((CMinigameRewards*)minigame); break;
         }
     }
 

@@ -170,7 +170,7 @@ internal unsafe partial class Module1
         SetImagePosition(back, 90, h - 40);
         DrawImage(back);
         ScreenText(model, 90, h - 40, "Back");
-        if ((uint)*(int*)((byte*)subMenu + 28) <= 11u)
+        if ((uint)*(int*)((byte*)subMenu + 28) <= (uint)SubMenuHit.BACK)
         {
             SubMenuDrawTransition(subMenu, w, h);
         }
