@@ -6,7 +6,7 @@ internal unsafe partial class Module1
     // These four use the hardware minigames' common parts in MinigamesHardware5to8.cs (HwBuild,
     // HwBeginDraw, HwEndDraw, HwMove, HwClick, ...) and MinigameParts.cs: state +24 (0 intro, 1 play, 2 failed,
     // 3 done, 4 reward scene), the top row (back, sound, start/next, help, the fifth) placed as
-    // the first commit's draws place theirs, +32 background and +36 the box of the intro and help.
+    // the other minigames' draws place theirs, +32 background and +36 the box of the intro and help.
     // They act on the release, as the empty onMouseDown of 2_2, 2_5 and 2_8 implies; 1_4, the only
     // one that gets moves, also picks its icons up on the press.
 
@@ -44,17 +44,17 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The line under the panel, in white: the progress in play, the result (and Next) at the end.</summary>
-    private static void Hw1to4Status(byte* g, int w, int h, string play, string failed, string done)
+    private static void Hw1to4Status(byte* game, int w, int h, string play, string failed, string done)
     {
-        int state = *(int*)(g + 24);
-        MinigameText(g, w / 2 - 350, h / 2 + 320, state == 1 ? play : (state == 2 ? failed : done) + " Press Next.", 1f);
+        int state = *(int*)(game + 24);
+        MinigameText(game, w / 2 - 350, h / 2 + 320, state == 1 ? play : (state == 2 ? failed : done) + " Press Next.", 1f);
     }
 
     /// <summary>A fade's start: alpha and hold counter back to 0.</summary>
-    private static void Hw1to4Flash(byte* g, int alpha)
+    private static void Hw1to4Flash(byte* game, int alpha)
     {
-        *(float*)(g + alpha) = 0f;
-        *(int*)(g + alpha + 4) = 0;
+        *(float*)(game + alpha) = 0f;
+        *(int*)(game + alpha + 4) = 0;
     }
 
     // ---- CMinigame1_1, crosshairs: the crosshairs stands on one of ten targets; click it, ten
@@ -68,81 +68,81 @@ internal unsafe partial class Module1
     private static readonly int[] TargetX1_1 = { -250, 140, -60, 260, -200, 40, 300, -120, 110, -320 };
     private static readonly int[] TargetY1_1 = { -180, -40, 150, 170, 40, -200, -130, -60, 90, 200 };
 
-    private static void Minigame1_1Build(byte* g)
+    private static void Minigame1_1Build(byte* game)
     {
-        HwBuild(g, Game1_1, 32, 36);
-        *(int*)(g + 40) = (int)LoadImage("minigame1_1_panel.png");
-        *(int*)(g + 44) = (int)LoadImage("minigame1_1_hit.png");
-        *(int*)(g + 68) = LoadCrosshairs("hw1to4_crosshairs.png");
-        *(int*)(g + 28) = 0;
-        *(int*)(g + 168) = 0;
-        Hw1to4Flash(g, 160);
+        HwBuild(game, Game1_1, 32, 36);
+        *(int*)(game + 40) = (int)LoadImage("minigame1_1_panel.png");
+        *(int*)(game + 44) = (int)LoadImage("minigame1_1_hit.png");
+        *(int*)(game + 68) = LoadCrosshairs("hw1to4_crosshairs.png");
+        *(int*)(game + 28) = 0;
+        *(int*)(game + 168) = 0;
+        Hw1to4Flash(game, 160);
     }
 
     internal static void Minigame1_1Draw(CMinigame1_1* minigame, int w, int h)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
-            Minigame1_1Build(g);
+            Minigame1_1Build(game);
         }
-        HwBeginDraw(g, w, h, Game1_1, 32);
-        var targets = (CPoint*)(g + 76);
+        HwBeginDraw(game, w, h, Game1_1, 32);
+        var targets = (CPoint*)(game + 76);
         for (int i = 0; i < 10; i++)
         {
             targets[i].x = w / 2 + TargetX1_1[i];
             targets[i].y = h / 2 + 40 + TargetY1_1[i];
         }
-        int state = *(int*)(g + 24), hits = *(int*)(g + 28), misses = *(int*)(g + 168);
+        int state = *(int*)(game + 24), hits = *(int*)(game + 28), misses = *(int*)(game + 168);
         if (state == 1 || state == 3)
         {
-            SetImagePosition(ImageAt(g, 40), w / 2, h / 2 + 40);
-            DrawImage(ImageAt(g, 40));
+            SetImagePosition(ImageAt(game, 40), w / 2, h / 2 + 40);
+            DrawImage(ImageAt(game, 40));
             if (state == 1)
             {
-                var icon = (CCrosshairsIcon*)*(int*)(g + 68);
+                var icon = (CCrosshairsIcon*)*(int*)(game + 68);
                 CrosshairsIconSetPosition(icon, targets[hits].x, targets[hits].y);
                 CrosshairsIconDraw(icon);
             }
             if (hits > 0)
             {
-                SetImagePosition(ImageAt(g, 44), w / 2, 115);
-                Minigame1_1DrawFade(minigame, ImageAt(g, 44), 20);
+                SetImagePosition(ImageAt(game, 44), w / 2, 115);
+                Minigame1_1DrawFade(minigame, ImageAt(game, 44), 20);
             }
-            Hw1to4Status(g, w, h, "Hits: " + hits + " of 10. Misses: " + misses + ".", "", "All ten hit. Misses: " + misses + ".");
+            Hw1to4Status(game, w, h, "Hits: " + hits + " of 10. Misses: " + misses + ".", "", "All ten hit. Misses: " + misses + ".");
         }
-        HwEndDraw(g, w, h, Game1_1, 36, Intro1_1);
+        HwEndDraw(game, w, h, Game1_1, 36, Intro1_1);
     }
 
     /// <summary>A point on a target: within the crosshairs' 48-pixel square around it.</summary>
     internal static bool cmz(CMinigame1_1* minigame, CPoint target, CPoint point) => Near(point, target, 24, 24);
 
     /// <summary>The release: the top row; in play a hit moves the crosshairs on and flashes (ten: done), a click elsewhere on the panel is a miss.</summary>
-    private static void Minigame1_1OnMouseUp(byte* g, CPoint point)
+    private static void Minigame1_1OnMouseUp(byte* game, CPoint point)
     {
-        int hits = *(int*)(g + 28), misses = *(int*)(g + 168);
-        if (HwClick(g, point, Game1_1, Math.Max(0, 10 - misses)))
+        int hits = *(int*)(game + 28), misses = *(int*)(game + 168);
+        if (HwClick(game, point, Game1_1, Math.Max(0, 10 - misses)))
         {
             return;
         }
-        if (cmz((CMinigame1_1*)g, ((CPoint*)(g + 76))[hits], point))
+        if (cmz((CMinigame1_1*)game, ((CPoint*)(game + 76))[hits], point))
         {
-            *(int*)(g + 28) = hits + 1;
-            Hw1to4Flash(g, 160);
+            *(int*)(game + 28) = hits + 1;
+            Hw1to4Flash(game, 160);
             if (hits + 1 == 10)
             {
-                *(int*)(g + 24) = 3;
+                *(int*)(game + 24) = 3;
             }
         }
-        else if (ces(ImageAt(g, 40), point))
+        else if (ces(ImageAt(game, 40), point))
         {
-            *(int*)(g + 168) = misses + 1;
+            *(int*)(game + 168) = misses + 1;
         }
     }
 
     internal static void coc(CMinigame1_1Controller* controller, CPoint point)
     {
-        Minigame1_1OnMouseUp((byte*)ControlledMinigame(controller, 0), point);
+        Minigame1_1OnMouseUp(ControlledMinigame(controller, 0), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -185,13 +185,13 @@ internal unsafe partial class Module1
         new[] { " items in place", "Three wrong moves: a disk is stuck.", "Every item is in its place." },
     };
 
-    /// <summary>A menu of the choices of game 0 (1_2) or 1 (1_3).</summary>
-    private static int Minigame1_2or3Menu(CModel* model, int game)
+    /// <summary>A menu of the choices of variant 0 (1_2) or 1 (1_3).</summary>
+    private static int Minigame1_2or3Menu(CModel* model, int variant)
     {
-        sbyte* text = Text(Titles1_2or3[game]);
+        sbyte* text = Text(Titles1_2or3[variant]);
         var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), model, text, 230);
         delete(text);
-        foreach (string choice in Choices1_2or3[game])
+        foreach (string choice in Choices1_2or3[variant])
         {
             text = Text(choice);
             DropDownMenuAddItem(menu, text);
@@ -200,42 +200,42 @@ internal unsafe partial class Module1
         return (int)menu;
     }
 
-    private static void Minigame1_2or3Build(byte* g, int game, int flash)
+    private static void Minigame1_2or3Build(byte* game, int variant, int flash)
     {
-        HwBuild(g, game == 0 ? Game1_2 : Game1_3, 32, 36);
-        *(int*)(g + 44) = (int)LoadImage("hw5to8_panel.png");
-        *(int*)(g + flash) = (int)LoadImage("hw1to4_wrong.png");
-        *(int*)(g + 76) = LoadCrosshairs("hw1to4_crosshairs.png");
+        HwBuild(game, variant == 0 ? Game1_2 : Game1_3, 32, 36);
+        *(int*)(game + 44) = (int)LoadImage("hw5to8_panel.png");
+        *(int*)(game + flash) = (int)LoadImage("hw1to4_wrong.png");
+        *(int*)(game + 76) = LoadCrosshairs("hw1to4_crosshairs.png");
         // Small enough that the pulse keeps within its row.
-        CrosshairsIconSetScale((CCrosshairsIcon*)*(int*)(g + 76), 0.6f);
+        CrosshairsIconSetScale((CCrosshairsIcon*)*(int*)(game + 76), 0.6f);
         // The first menu is the constructor's, kept by the teardown: closed, nothing chosen.
-        var first = (byte*)*(int*)(g + 84);
+        var first = (byte*)*(int*)(game + 84);
         first[16] = 0;
         *(int*)(first + 24) = -1;
         for (int i = 0; i < 7; i++)
         {
             if (i > 0)
             {
-                *(int*)(g + Menus1_2or3[i]) = Minigame1_2or3Menu((CModel*)*(int*)(g + 4), game);
+                *(int*)(game + Menus1_2or3[i]) = Minigame1_2or3Menu((CModel*)*(int*)(game + 4), variant);
             }
-            g[112 + i] = 0;
+            game[112 + i] = 0;
         }
-        *(int*)(g + 180) = -1;
-        *(int*)(g + 28) = 0;
-        *(int*)(g + 40) = 0;
-        Hw1to4Flash(g, 300);
+        *(int*)(game + 180) = -1;
+        *(int*)(game + 28) = 0;
+        *(int*)(game + 40) = 0;
+        Hw1to4Flash(game, 300);
     }
 
     /// <summary>Seven rows: the item's name, its crosshairs while not settled, its menu (the open one on top).</summary>
-    private static void Minigame1_2or3Draw(byte* g, int w, int h, int game, int flash)
+    private static void Minigame1_2or3Draw(byte* game, int w, int h, int variant, int flash)
     {
-        int[] common = game == 0 ? Game1_2 : Game1_3;
-        if (g[12] != 0)
+        int[] common = variant == 0 ? Game1_2 : Game1_3;
+        if (game[12] != 0)
         {
-            Minigame1_2or3Build(g, game, flash);
+            Minigame1_2or3Build(game, variant, flash);
         }
-        HwBeginDraw(g, w, h, common, 32);
-        var points = (CPoint*)(g + 184);
+        HwBeginDraw(game, w, h, common, 32);
+        var points = (CPoint*)(game + 184);
         for (int i = 0; i < 7; i++)
         {
             int y = h / 2 - 100 + 50 * i;
@@ -243,18 +243,18 @@ internal unsafe partial class Module1
             points[i].y = y;
             points[i + 7].x = w / 2 + 135;
             points[i + 7].y = y;
-            DropDownMenuSetPosition((CDropDownMenu*)*(int*)(g + Menus1_2or3[i]), w / 2 + 20, y - 12);
+            DropDownMenuSetPosition((CDropDownMenu*)*(int*)(game + Menus1_2or3[i]), w / 2 + 20, y - 12);
         }
-        int state = *(int*)(g + 24), open = *(int*)(g + 180), wrong = *(int*)(g + 28);
+        int state = *(int*)(game + 24), open = *(int*)(game + 180), wrong = *(int*)(game + 28);
         if (state >= 1 && state <= 3)
         {
-            SetImagePosition(ImageAt(g, 44), w / 2, h / 2 + 40);
-            DrawImage(ImageAt(g, 44));
-            var icon = (CCrosshairsIcon*)*(int*)(g + 76);
+            SetImagePosition(ImageAt(game, 44), w / 2, h / 2 + 40);
+            DrawImage(ImageAt(game, 44));
+            var icon = (CCrosshairsIcon*)*(int*)(game + 76);
             for (int i = 0; i < 7; i++)
             {
-                MinigameText(g, w / 2 - 330, points[i].y + 5, Items1_2or3[game][i]);
-                if (g[112 + i] == 0)
+                MinigameText(game, w / 2 - 330, points[i].y + 5, Items1_2or3[variant][i]);
+                if (game[112 + i] == 0)
                 {
                     CrosshairsIconSetPosition(icon, points[i].x, points[i].y);
                     CrosshairsIconDraw(icon);
@@ -262,27 +262,27 @@ internal unsafe partial class Module1
             }
             for (int i = 0; i < 8; i++)
             {
-                int k = i < 7 ? i : open;
-                if (k >= 0 && k < 7 && (i == 7 || i != open))
+                int item = i < 7 ? i : open;
+                if (item >= 0 && item < 7 && (i == 7 || i != open))
                 {
-                    DropDownMenuDraw((CDropDownMenu*)*(int*)(g + Menus1_2or3[k]));
+                    DropDownMenuDraw((CDropDownMenu*)*(int*)(game + Menus1_2or3[item]));
                 }
             }
             if (wrong > 0)
             {
-                SetImagePosition(ImageAt(g, flash), w / 2, 115);
-                if (game == 0)
+                SetImagePosition(ImageAt(game, flash), w / 2, 115);
+                if (variant == 0)
                 {
-                    Minigame1_2DrawFade((CMinigame1_2*)g, ImageAt(g, flash), 20);
+                    Minigame1_2DrawFade((CMinigame1_2*)game, ImageAt(game, flash), 20);
                 }
                 else
                 {
-                    Minigame1_3DrawFade((CMinigame1_3*)g, ImageAt(g, flash), 20);
+                    Minigame1_3DrawFade((CMinigame1_3*)game, ImageAt(game, flash), 20);
                 }
             }
-            Hw1to4Status(g, w, h, *(int*)(g + 40) + " of 7" + Status1_2or3[game][0] + ". Wrong moves: " + wrong + " of 3.", Status1_2or3[game][1], Status1_2or3[game][2]);
+            Hw1to4Status(game, w, h, *(int*)(game + 40) + " of 7" + Status1_2or3[variant][0] + ". Wrong moves: " + wrong + " of 3.", Status1_2or3[variant][1], Status1_2or3[variant][2]);
         }
-        HwEndDraw(g, w, h, common, 36, Intro1_2or3[game]);
+        HwEndDraw(game, w, h, common, 36, Intro1_2or3[variant]);
     }
 
     /// <summary>
@@ -290,39 +290,39 @@ internal unsafe partial class Module1
     /// done; three wrong: failed), and a click on an item or its menu's title opens its menu.
     /// Points: the items settled less the wrong moves.
     /// </summary>
-    private static void Minigame1_2or3OnMouseUp(byte* g, CPoint point, int game)
+    private static void Minigame1_2or3OnMouseUp(byte* game, CPoint point, int variant)
     {
-        if (HwClick(g, point, game == 0 ? Game1_2 : Game1_3, Math.Max(0, *(int*)(g + 40) - *(int*)(g + 28))))
+        if (HwClick(game, point, variant == 0 ? Game1_2 : Game1_3, Math.Max(0, *(int*)(game + 40) - *(int*)(game + 28))))
         {
             return;
         }
-        var points = (CPoint*)(g + 184);
-        int open = *(int*)(g + 180);
+        var points = (CPoint*)(game + 184);
+        int open = *(int*)(game + 180);
         if (open >= 0 && open < 7)
         {
-            var menu = (CDropDownMenu*)*(int*)(g + Menus1_2or3[open]);
+            var menu = (CDropDownMenu*)*(int*)(game + Menus1_2or3[open]);
             int choice = DropDownMenuClick(menu, point);
-            *(int*)(g + 180) = -1;
-            if (choice == Answers1_2or3[game][open])
+            *(int*)(game + 180) = -1;
+            if (choice == Answers1_2or3[variant][open])
             {
-                g[112 + open] = 1;
-                if ((*(int*)(g + 40) += 1) == 7)
+                game[112 + open] = 1;
+                if ((*(int*)(game + 40) += 1) == 7)
                 {
-                    *(int*)(g + 24) = 3;
+                    *(int*)(game + 24) = 3;
                 }
             }
             else if (choice >= 0)
             {
                 *(int*)((byte*)menu + 24) = -1;
-                Hw1to4Flash(g, 300);
-                if ((*(int*)(g + 28) += 1) == 3)
+                Hw1to4Flash(game, 300);
+                if ((*(int*)(game + 28) += 1) == 3)
                 {
-                    *(int*)(g + 24) = 2;
+                    *(int*)(game + 24) = 2;
                 }
             }
             else if (*((byte*)menu + 16) != 0)
             {
-                *(int*)(g + 180) = open;
+                *(int*)(game + 180) = open;
             }
             // A choice, or a click on its title (which closed it), is all this click does.
             if (choice >= 0 || Near(point, points[open + 7], 115, 12))
@@ -332,11 +332,11 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 7; i++)
         {
-            if (g[112 + i] == 0 && (Near(point, points[i], 115, 12) || Near(point, points[i + 7], 115, 12)))
+            if (game[112 + i] == 0 && (Near(point, points[i], 115, 12) || Near(point, points[i + 7], 115, 12)))
             {
-                *(int*)(g + 180) = i;
+                *(int*)(game + 180) = i;
                 // A click on its title opens it.
-                DropDownMenuClick((CDropDownMenu*)*(int*)(g + Menus1_2or3[i]), points[i + 7]);
+                DropDownMenuClick((CDropDownMenu*)*(int*)(game + Menus1_2or3[i]), points[i + 7]);
                 return;
             }
         }
@@ -349,7 +349,7 @@ internal unsafe partial class Module1
 
     internal static void cou(CMinigame1_2Controller* controller, CPoint point)
     {
-        Minigame1_2or3OnMouseUp((byte*)ControlledMinigame(controller, 1), point, 0);
+        Minigame1_2or3OnMouseUp(ControlledMinigame(controller, 1), point, 0);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -364,7 +364,7 @@ internal unsafe partial class Module1
 
     internal static void cpm(CMinigame1_3Controller* controller, CPoint point)
     {
-        Minigame1_2or3OnMouseUp((byte*)ControlledMinigame(controller, 2), point, 1);
+        Minigame1_2or3OnMouseUp(ControlledMinigame(controller, 2), point, 1);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
@@ -384,133 +384,133 @@ internal unsafe partial class Module1
     private static readonly string[] Icons1_4 = { "Letter", "Photos", "Hard disk", "Budget", "Floppy disk", "Games", "Notes", "Recipes", "Music" };
     private const int Floppy1_4 = 4;
 
-    private static void Minigame1_4Build(byte* g, int w, int h)
+    private static void Minigame1_4Build(byte* game, int w, int h)
     {
-        HwBuild(g, Game1_4, 32, 36);
+        HwBuild(game, Game1_4, 32, 36);
         string[] names = { "minigame1_4_desktop", "minigame1_4_drive", "minigame1_4_disk", "minigame1_4_trash", "minigame1_4_trash_full", "minigame1_4_trash_lit", "minigame1_4_shadow" };
         int[] offsets = { 44, 48, 52, 84, 88, 92, 96 };
         for (int i = 0; i < 7; i++)
         {
-            *(int*)(g + offsets[i]) = (int)LoadImage(names[i] + ".png");
+            *(int*)(game + offsets[i]) = (int)LoadImage(names[i] + ".png");
         }
-        *(int*)(g + 76) = LoadCrosshairs("hw1to4_crosshairs.png");
+        *(int*)(game + 76) = LoadCrosshairs("hw1to4_crosshairs.png");
         for (int i = 0; i < 9; i++)
         {
-            *(int*)(g + 100 + 4 * i) = (int)LoadImage(i == 2 || i == Floppy1_4 ? "minigame1_4_disk.png" : "minigame1_4_file.png");
-            SetImagePosition(ImageAt(g, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
-            g[152 + i] = 0;
+            *(int*)(game + 100 + 4 * i) = (int)LoadImage(i == 2 || i == Floppy1_4 ? "minigame1_4_disk.png" : "minigame1_4_file.png");
+            SetImagePosition(ImageAt(game, 100 + 4 * i), w / 2 - 300 + 120 * (i % 3), h / 2 - 100 + 130 * (i / 3));
+            game[152 + i] = 0;
         }
-        *(int*)(g + 140) = -1;
-        *(int*)(g + 28) = 0;
+        *(int*)(game + 140) = -1;
+        *(int*)(game + 28) = 0;
     }
 
-    private static CPoint Minigame1_4At(byte* g, int icon)
+    private static CPoint Minigame1_4IconPosition(byte* game, int icon)
     {
-        var image = (byte*)*(int*)(g + 100 + 4 * icon);
+        var image = (byte*)*(int*)(game + 100 + 4 * icon);
         return new CPoint { x = *(int*)(image + 12), y = *(int*)(image + 16) };
     }
 
     internal static void Minigame1_4Draw(CMinigame1_4* minigame, int w, int h)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
-            Minigame1_4Build(g, w, h);
+            Minigame1_4Build(game, w, h);
         }
-        HwBeginDraw(g, w, h, Game1_4, 32);
-        SetImagePosition(ImageAt(g, 44), w / 2, h / 2 + 40);
-        SetImagePosition(ImageAt(g, 48), w / 2 + 250, h / 2 - 140);
-        SetImagePosition(ImageAt(g, 52), w / 2 + 250, h / 2 - 80);
+        HwBeginDraw(game, w, h, Game1_4, 32);
+        SetImagePosition(ImageAt(game, 44), w / 2, h / 2 + 40);
+        SetImagePosition(ImageAt(game, 48), w / 2 + 250, h / 2 - 140);
+        SetImagePosition(ImageAt(game, 52), w / 2 + 250, h / 2 - 80);
         for (int offset = 84; offset <= 92; offset += 4)
         {
-            SetImagePosition(ImageAt(g, offset), w / 2 + 300, h / 2 + 220);
+            SetImagePosition(ImageAt(game, offset), w / 2 + 300, h / 2 + 220);
         }
-        int state = *(int*)(g + 24), dragged = *(int*)(g + 140);
+        int state = *(int*)(game + 24), dragged = *(int*)(game + 140);
         if (state >= 1 && state <= 3)
         {
-            DrawImage(ImageAt(g, 44));
-            DrawImage(ImageAt(g, 48));
-            if (g[152 + Floppy1_4] != 0)
+            DrawImage(ImageAt(game, 44));
+            DrawImage(ImageAt(game, 48));
+            if (game[152 + Floppy1_4] != 0)
             {
-                DrawImage(ImageAt(g, 52));
+                DrawImage(ImageAt(game, 52));
             }
             CPoint pointer = default;
             if (dragged >= 0)
             {
-                pointer = Minigame1_4At(g, dragged);
-                pointer.x += *(int*)(g + 144);
-                pointer.y += *(int*)(g + 148);
+                pointer = Minigame1_4IconPosition(game, dragged);
+                pointer.x += *(int*)(game + 144);
+                pointer.y += *(int*)(game + 148);
             }
-            DrawImage(ImageAt(g, dragged >= 0 && ces(ImageAt(g, 84), pointer) ? 92 : *(int*)(g + 28) > 0 ? 88 : 84));
-            MinigameText(g, w / 2 + 280, h / 2 + 290, "Trash");
-            MinigameText(g, w / 2 + 200, h / 2 - 170, "Floppy drive");
+            DrawImage(ImageAt(game, dragged >= 0 && ces(ImageAt(game, 84), pointer) ? 92 : *(int*)(game + 28) > 0 ? 88 : 84));
+            MinigameText(game, w / 2 + 280, h / 2 + 290, "Trash");
+            MinigameText(game, w / 2 + 200, h / 2 - 170, "Floppy drive");
             // The icon dragged comes last, over the others, on its shadow.
             for (int i = 0; i < 10; i++)
             {
-                int k = i < 9 ? i : dragged;
-                if (k < 0 || g[152 + k] != 0 || (i < 9 && i == dragged))
+                int item = i < 9 ? i : dragged;
+                if (item < 0 || game[152 + item] != 0 || (i < 9 && i == dragged))
                 {
                     continue;
                 }
-                CPoint at = Minigame1_4At(g, k);
+                CPoint at = Minigame1_4IconPosition(game, item);
                 if (i == 9)
                 {
-                    SetImagePosition(ImageAt(g, 96), at.x, at.y);
-                    DrawImage(ImageAt(g, 96));
+                    SetImagePosition(ImageAt(game, 96), at.x, at.y);
+                    DrawImage(ImageAt(game, 96));
                 }
-                DrawImage(ImageAt(g, 100 + 4 * k));
-                MinigameText(g, at.x - 40, at.y + 52, Icons1_4[k]);
+                DrawImage(ImageAt(game, 100 + 4 * item));
+                MinigameText(game, at.x - 40, at.y + 52, Icons1_4[item]);
             }
             if (dragged >= 0)
             {
-                var icon = (CCrosshairsIcon*)*(int*)(g + 76);
+                var icon = (CCrosshairsIcon*)*(int*)(game + 76);
                 CrosshairsIconSetPosition(icon, w / 2 + 300, h / 2 + 220);
                 CrosshairsIconDraw(icon);
             }
-            Hw1to4Status(g, w, h, "Things lost: " + *(int*)(g + 28) + " of 3.", "Three things lost, and the disk is still in.", "The floppy disk is out.");
+            Hw1to4Status(game, w, h, "Things lost: " + *(int*)(game + 28) + " of 3.", "Three things lost, and the disk is still in.", "The floppy disk is out.");
         }
-        HwEndDraw(g, w, h, Game1_4, 36, Intro1_4);
+        HwEndDraw(game, w, h, Game1_4, 36, Intro1_4);
     }
 
     /// <summary>The press in play picks up the topmost icon under the point.</summary>
-    private static void Minigame1_4OnMouseDown(byte* g, CPoint point)
+    private static void Minigame1_4OnMouseDown(byte* game, CPoint point)
     {
-        if (g[12] != 0 || *(int*)(g + 24) != 1)
+        if (game[12] != 0 || *(int*)(game + 24) != 1)
         {
             return;
         }
         for (int i = 8; i >= 0; i--)
         {
-            CPoint at = Minigame1_4At(g, i);
-            if (g[152 + i] == 0 && ces(ImageAt(g, 100 + 4 * i), point))
+            CPoint at = Minigame1_4IconPosition(game, i);
+            if (game[152 + i] == 0 && ces(ImageAt(game, 100 + 4 * i), point))
             {
-                *(int*)(g + 140) = i;
-                *(int*)(g + 144) = point.x - at.x;
-                *(int*)(g + 148) = point.y - at.y;
+                *(int*)(game + 140) = i;
+                *(int*)(game + 144) = point.x - at.x;
+                *(int*)(game + 148) = point.y - at.y;
                 return;
             }
         }
     }
 
     /// <summary>The move: the icon held follows the point; otherwise the top row, then in play the hand over an icon.</summary>
-    private static void Minigame1_4OnMouseMove(byte* g, CPoint point)
+    private static void Minigame1_4OnMouseMove(byte* game, CPoint point)
     {
-        int dragged = *(int*)(g + 140);
-        if (g[12] == 0 && dragged >= 0)
+        int dragged = *(int*)(game + 140);
+        if (game[12] == 0 && dragged >= 0)
         {
-            SetImagePosition(ImageAt(g, 100 + 4 * dragged), point.x - *(int*)(g + 144), point.y - *(int*)(g + 148));
-            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
+            SetImagePosition(ImageAt(game, 100 + 4 * dragged), point.x - *(int*)(game + 144), point.y - *(int*)(game + 148));
+            ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
             return;
         }
-        if (HwMove(g, point, Game1_4))
+        if (HwMove(game, point, Game1_4))
         {
             return;
         }
         for (int i = 0; i < 9; i++)
         {
-            if (g[152 + i] == 0 && ces(ImageAt(g, 100 + 4 * i), point))
+            if (game[152 + i] == 0 && ces(ImageAt(game, 100 + 4 * i), point))
             {
-                ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
+                ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
             }
         }
     }
@@ -520,42 +520,42 @@ internal unsafe partial class Module1
     /// else is lost (three: failed); elsewhere it stays where it is dropped. With no icon held,
     /// the top row. Points: three less the things lost, none when failed.
     /// </summary>
-    private static void Minigame1_4OnMouseUp(byte* g, CPoint point)
+    private static void Minigame1_4OnMouseUp(byte* game, CPoint point)
     {
-        int dragged = *(int*)(g + 140), lost = *(int*)(g + 28);
-        if (g[12] != 0 || dragged < 0)
+        int dragged = *(int*)(game + 140), lost = *(int*)(game + 28);
+        if (game[12] != 0 || dragged < 0)
         {
-            HwClick(g, point, Game1_4, *(int*)(g + 24) == 3 ? 3 - lost : 0);
+            HwClick(game, point, Game1_4, *(int*)(game + 24) == 3 ? 3 - lost : 0);
             return;
         }
-        *(int*)(g + 140) = -1;
-        if (!ces(ImageAt(g, 84), point))
+        *(int*)(game + 140) = -1;
+        if (!ces(ImageAt(game, 84), point))
         {
             return;
         }
-        g[152 + dragged] = 1;
+        game[152 + dragged] = 1;
         if (dragged == Floppy1_4)
         {
-            *(int*)(g + 24) = 3;
+            *(int*)(game + 24) = 3;
         }
-        else if ((*(int*)(g + 28) = lost + 1) == 3)
+        else if ((*(int*)(game + 28) = lost + 1) == 3)
         {
-            *(int*)(g + 24) = 2;
+            *(int*)(game + 24) = 2;
         }
     }
 
     internal static void cqc(CMinigame1_4Controller* controller, CPoint point)
     {
-        Minigame1_4OnMouseMove((byte*)ControlledMinigame(controller, 3), point);
+        Minigame1_4OnMouseMove(ControlledMinigame(controller, 3), point);
     }
 
     internal static void cqd(CMinigame1_4Controller* controller, CPoint point)
     {
-        Minigame1_4OnMouseUp((byte*)ControlledMinigame(controller, 3), point);
+        Minigame1_4OnMouseUp(ControlledMinigame(controller, 3), point);
     }
 
     internal static void cqe(CMinigame1_4Controller* controller, CPoint point)
     {
-        Minigame1_4OnMouseDown((byte*)ControlledMinigame(controller, 3), point);
+        Minigame1_4OnMouseDown(ControlledMinigame(controller, 3), point);
     }
 }

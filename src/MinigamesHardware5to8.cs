@@ -13,16 +13,16 @@ internal unsafe partial class Module1
     /// The common part of a build: the top row, the reward scene, the background and the box of
     /// the intro and help; state 0 (the intro), help hidden, and the build byte cleared.
     /// </summary>
-    private static void HwBuild(void* minigame, int[] game, int background, int box)
+    private static void HwBuild(void* minigame, int[] common, int background, int box)
     {
-        byte* g = (byte*)minigame;
-        TopRowBuild(g, game, false);
-        *(int*)(g + game[HwScene]) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(g + 4));
-        *(int*)(g + background) = (int)LoadImage("hw5to8_background.png");
-        *(int*)(g + box) = (int)LoadImage("hw5to8_box.png");
-        *(int*)(g + 24) = 0;
-        g[game[HwHelpShown]] = 0;
-        g[12] = 0;
+        byte* game = (byte*)minigame;
+        TopRowBuild(game, common, false);
+        *(int*)(game + common[HwScene]) = (int)RewardSceneConstruct((CRewardScene*)@new(60), (CModel*)*(int*)(game + 4));
+        *(int*)(game + background) = (int)LoadImage("hw5to8_background.png");
+        *(int*)(game + box) = (int)LoadImage("hw5to8_box.png");
+        *(int*)(game + 24) = 0;
+        game[common[HwHelpShown]] = 0;
+        game[12] = 0;
     }
 
     /// <summary>The top-row buttons shown in a state: back and the fifth always, sound and help in play, start/next on the intro and the results.</summary>
@@ -42,45 +42,45 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Begins a frame: the size at +16/+20, the background stretched, the top row placed at y 52.</summary>
-    private static void HwBeginDraw(void* minigame, int w, int h, int[] game, int background)
+    private static void HwBeginDraw(void* minigame, int w, int h, int[] common, int background)
     {
-        byte* g = (byte*)minigame;
-        *(int*)(g + 16) = w;
-        *(int*)(g + 20) = h;
-        DrawImageStretched(*(int*)(g + background), w, h);
-        TopRowPlace(g, game, w);
+        byte* game = (byte*)minigame;
+        *(int*)(game + 16) = w;
+        *(int*)(game + 20) = h;
+        DrawImageStretched(*(int*)(game + background), w, h);
+        TopRowPlace(game, common, w);
     }
 
     /// <summary>
     /// Ends a frame: the intro over the dimmed screen (state 0) or the help (play, while asked
     /// for) in the box, the reward scene in state 4, then the top-row buttons of the state.
     /// </summary>
-    private static void HwEndDraw(void* minigame, int w, int h, int[] game, int box, string[] intro)
+    private static void HwEndDraw(void* minigame, int w, int h, int[] common, int box, string[] intro)
     {
-        byte* g = (byte*)minigame;
-        int state = *(int*)(g + 24);
+        byte* game = (byte*)minigame;
+        int state = *(int*)(game + 24);
         if (state == 0)
         {
-            ModelDimScreen((CModel*)*(int*)(g + 4), w, h);
+            ModelDimScreen((CModel*)*(int*)(game + 4), w, h);
         }
-        if (state == 0 || (state == 1 && g[game[HwHelpShown]] != 0))
+        if (state == 0 || (state == 1 && game[common[HwHelpShown]] != 0))
         {
-            SetImagePosition(*(int*)(g + box), w / 2 - 9, h / 2 - 120);
-            SetImageScale(*(int*)(g + box), 1f);
-            SetImageAlpha(*(int*)(g + box), 1f);
-            DrawImage(*(int*)(g + box));
+            SetImagePosition(*(int*)(game + box), w / 2 - 9, h / 2 - 120);
+            SetImageScale(*(int*)(game + box), 1f);
+            SetImageAlpha(*(int*)(game + box), 1f);
+            DrawImage(*(int*)(game + box));
             // The help leaves out the intro's last line (Press Start).
             for (int i = 0; i < intro.Length - state; i++)
             {
-                MinigameText(g, w / 2 - 239, h / 2 - 170 + 28 * i, intro[i]);
+                MinigameText(game, w / 2 - 239, h / 2 - 170 + 28 * i, intro[i]);
             }
         }
         if (state == 4)
         {
-            RewardSceneSetMaxPoints(*(int*)(g + game[HwScene]), game[HwMost]);
-            dip(*(int*)(g + game[HwScene]), w, h);
+            RewardSceneSetMaxPoints(*(int*)(game + common[HwScene]), common[HwMost]);
+            dip(*(int*)(game + common[HwScene]), w, h);
         }
-        TopRowDraw(g, game, HwShown(state));
+        TopRowDraw(game, common, HwShown(state));
     }
 
     /// <summary>
@@ -88,21 +88,21 @@ internal unsafe partial class Module1
     /// shown button under the point lit with the hand (TopRowHover); in state 4 the reward scene takes the
     /// point. True when nothing is left for the minigame's own places (those of play).
     /// </summary>
-    private static bool HwMove(void* minigame, CPoint point, int[] game)
+    private static bool HwMove(void* minigame, CPoint point, int[] common)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
             return true;
         }
-        int state = *(int*)(g + 24);
-        if (TopRowHover(g, game, HwShown(state), point))
+        int state = *(int*)(game + 24);
+        if (TopRowHover(game, common, HwShown(state), point))
         {
             return true;
         }
         if (state == 4)
         {
-            RewardSceneOnMouseMove(*(int*)(g + game[HwScene]), point);
+            RewardSceneOnMouseMove(*(int*)(game + common[HwScene]), point);
         }
         return state != 1;
     }
@@ -114,19 +114,19 @@ internal unsafe partial class Module1
     /// and 3), ends the minigame: its points to the reward scene (and so to the model) and to the
     /// score table, then state 4. True when nothing is left for the minigame's own places.
     /// </summary>
-    private static bool HwClick(void* minigame, CPoint point, int[] game, int points)
+    private static bool HwClick(void* minigame, CPoint point, int[] common, int points)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
             return true;
         }
-        var model = (CModel*)*(int*)(g + 4);
-        int state = *(int*)(g + 24);
-        int hit = TopRowHit(g, game, HwShown(state), point);
+        var model = (CModel*)*(int*)(game + 4);
+        int state = *(int*)(game + 24);
+        int hit = TopRowHit(game, common, HwShown(state), point);
         if (state == 4 && hit == TopRowNone)
         {
-            RewardSceneOnMouseUp((CRewardScene*)*(int*)(g + game[HwScene]), point);
+            RewardSceneOnMouseUp((CRewardScene*)*(int*)(game + common[HwScene]), point);
             return true;
         }
         switch (hit)
@@ -140,13 +140,13 @@ internal unsafe partial class Module1
             case TopRowStart:
                 if (state == 0)
                 {
-                    *(int*)(g + 24) = 1;
+                    *(int*)(game + 24) = 1;
                     break;
                 }
-                MinigameEnd(g, 24, game[HwScene], 0, game[HwLevel], points);
+                MinigameEnd(game, 24, common[HwScene], 0, common[HwLevel], points);
                 break;
             case TopRowHelp:
-                g[game[HwHelpShown]] ^= 1;
+                game[common[HwHelpShown]] ^= 1;
                 break;
         }
         return hit != TopRowNone || state != 1;
@@ -172,23 +172,23 @@ internal unsafe partial class Module1
     /// <summary>The build: what Minigame1_5Teardown frees, the keyboard turned 180 degrees, nothing typed (the letters cleared).</summary>
     private static void Minigame1_5Build(CMinigame1_5* minigame)
     {
-        byte* g = (byte*)minigame;
-        HwBuild(g, Game1_5, 40, 44);
-        *(int*)(g + 48) = (int)LoadImage("hw5to8_panel.png");
-        *(int*)(g + 52) = (int)LoadImage("minigame1_5_keyboard.png");
-        *(float*)(*(int*)(g + 52) + 28) = 180f;
-        *(int*)(g + 56) = (int)LoadButton("minigame1_5_enter");
+        byte* game = (byte*)minigame;
+        HwBuild(game, Game1_5, 40, 44);
+        *(int*)(game + 48) = (int)LoadImage("hw5to8_panel.png");
+        *(int*)(game + 52) = (int)LoadImage("minigame1_5_keyboard.png");
+        *(float*)(*(int*)(game + 52) + 28) = 180f;
+        *(int*)(game + 56) = (int)LoadButton("minigame1_5_enter");
         for (int i = 0; i < 5; i++)
         {
-            *(int*)(g + 60 + 4 * i) = (int)LoadImage("minigame1_5_slot.png");
+            *(int*)(game + 60 + 4 * i) = (int)LoadImage("minigame1_5_slot.png");
         }
-        *(int*)(g + 100) = LoadCrosshairs("minigame1_5_crosshairs.png");
-        *(int*)(g + 108) = (int)LoadImage("hw5to8_check.png");
-        *(int*)(g + 112) = (int)LoadImage("minigame1_5_cross.png");
-        *(int*)(g + 116) = 0;
+        *(int*)(game + 100) = LoadCrosshairs("minigame1_5_crosshairs.png");
+        *(int*)(game + 108) = (int)LoadImage("hw5to8_check.png");
+        *(int*)(game + 112) = (int)LoadImage("minigame1_5_cross.png");
+        *(int*)(game + 116) = 0;
         for (int i = 0; i < 5; i++)
         {
-            g[120 + i] = 0;
+            game[120 + i] = 0;
         }
     }
 
@@ -217,83 +217,83 @@ internal unsafe partial class Module1
 
     internal static void Minigame1_5Draw(CMinigame1_5* minigame, int w, int h)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
             Minigame1_5Build(minigame);
         }
-        HwBeginDraw(g, w, h, Game1_5, 40);
-        int state = *(int*)(g + 24), cx = w / 2, cy = h / 2, typed = *(int*)(g + 116);
+        HwBeginDraw(game, w, h, Game1_5, 40);
+        int state = *(int*)(game + 24), cx = w / 2, cy = h / 2, typed = *(int*)(game + 116);
         if (state >= 1 && state <= 3)
         {
-            SetImagePosition(*(int*)(g + 48), cx, cy + 40);
-            DrawImage(*(int*)(g + 48));
+            SetImagePosition(*(int*)(game + 48), cx, cy + 40);
+            DrawImage(*(int*)(game + 48));
             if (state == 1 && typed < 5)
             {
-                CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(g + 100), cx + (typed - 2) * 60, cy - 110);
-                CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(g + 100));
+                CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(game + 100), cx + (typed - 2) * 60, cy - 110);
+                CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(game + 100));
             }
             for (int i = 0; i < 5; i++)
             {
-                SetImagePosition(*(int*)(g + 60 + 4 * i), cx + (i - 2) * 60, cy - 110);
-                DrawImage(*(int*)(g + 60 + 4 * i));
+                SetImagePosition(*(int*)(game + 60 + 4 * i), cx + (i - 2) * 60, cy - 110);
+                DrawImage(*(int*)(game + 60 + 4 * i));
                 if (i < typed)
                 {
-                    MinigameText(g, cx + (i - 2) * 60 - 6, cy - 103, ((char)g[120 + i]).ToString());
+                    MinigameText(game, cx + (i - 2) * 60 - 6, cy - 103, ((char)game[120 + i]).ToString());
                 }
             }
         }
         if (state == 1)
         {
-            MinigameText(g, cx - 320, cy - 140, "Type: " + Word1_5);
-            SetImagePosition(*(int*)(g + 52), cx, cy + 110);
-            DrawImage(*(int*)(g + 52));
+            MinigameText(game, cx - 320, cy - 140, "Type: " + Word1_5);
+            SetImagePosition(*(int*)(game + 52), cx, cy + 110);
+            DrawImage(*(int*)(game + 52));
             for (int row = 0; row < 3; row++)
             {
                 for (int i = 0; i < Rows1_5[row].Length; i++)
                 {
                     CPoint key = Minigame1_5Key(w, h, row, i);
-                    MinigameText(g, key.x - 6, key.y + 6, Rows1_5[row][i].ToString());
+                    MinigameText(game, key.x - 6, key.y + 6, Rows1_5[row][i].ToString());
                 }
             }
-            CustomButtonSetPosition(*(int*)(g + 56), cx + 240, cy - 110);
-            CustomButtonDraw(*(int*)(g + 56));
-            MinigameText(g, cx + 222, cy - 104, "Enter");
+            CustomButtonSetPosition(*(int*)(game + 56), cx + 240, cy - 110);
+            CustomButtonDraw(*(int*)(game + 56));
+            MinigameText(game, cx + 222, cy - 104, "Enter");
         }
         if (state == 2 || state == 3)
         {
             // A right mark over each right letter, a wrong mark over the others.
-            HwShrink(*(int*)(g + 108));
-            HwShrink(*(int*)(g + 112));
+            HwShrink(*(int*)(game + 108));
+            HwShrink(*(int*)(game + 112));
             for (int i = 0; i < 5; i++)
             {
-                int mark = *(int*)(g + (g[120 + i] == Word1_5[i] ? 108 : 112));
+                int mark = *(int*)(game + (game[120 + i] == Word1_5[i] ? 108 : 112));
                 SetImagePosition(mark, cx + (i - 2) * 60, cy - 160);
                 DrawImage(mark);
             }
-            MinigameText(g, cx - 150, cy, state == 3 ? "Well done: the word is right." : "Wrong word: " + Minigame1_5Points(minigame) + " of 5 letters right.");
-            MinigameText(g, cx - 150, cy + 30, "Press Next.");
+            MinigameText(game, cx - 150, cy, state == 3 ? "Well done: the word is right." : "Wrong word: " + Minigame1_5Points(minigame) + " of 5 letters right.");
+            MinigameText(game, cx - 150, cy + 30, "Press Next.");
         }
-        HwEndDraw(g, w, h, Game1_5, 44, Intro1_5);
+        HwEndDraw(game, w, h, Game1_5, 44, Intro1_5);
     }
 
     /// <summary>The move: the top row, then in play the hand over Enter (lit) and, while letters are left to type, over a key.</summary>
     private static void Minigame1_5OnMouseMove(CMinigame1_5* minigame, CPoint point)
     {
-        byte* g = (byte*)minigame;
-        if (HwMove(g, point, Game1_5))
+        byte* game = (byte*)minigame;
+        if (HwMove(game, point, Game1_5))
         {
             return;
         }
-        CustomButtonSetLit(*(int*)(g + 56), false);
-        if (CustomButtonHitTest(*(int*)(g + 56), point))
+        CustomButtonSetLit(*(int*)(game + 56), false);
+        if (CustomButtonHitTest(*(int*)(game + 56), point))
         {
-            CustomButtonSetLit(*(int*)(g + 56), true);
-            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
+            CustomButtonSetLit(*(int*)(game + 56), true);
+            ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
         }
-        else if (*(int*)(g + 116) < 5 && Minigame1_5KeyAt(minigame, point) != 0)
+        else if (*(int*)(game + 116) < 5 && Minigame1_5KeyAt(minigame, point) != 0)
         {
-            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
+            ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
         }
     }
 
@@ -321,24 +321,24 @@ internal unsafe partial class Module1
     /// </summary>
     private static void Minigame1_5OnMouseUp(CMinigame1_5* minigame, CPoint point)
     {
-        byte* g = (byte*)minigame;
-        if (HwClick(g, point, Game1_5, Minigame1_5Points(minigame)))
+        byte* game = (byte*)minigame;
+        if (HwClick(game, point, Game1_5, Minigame1_5Points(minigame)))
         {
             return;
         }
-        if (CustomButtonHitTest(*(int*)(g + 56), point))
+        if (CustomButtonHitTest(*(int*)(game + 56), point))
         {
-            *(int*)(g + 24) = Minigame1_5Points(minigame) == 5 ? 3 : 2;
-            SetImageScale(*(int*)(g + 108), 4f);
-            SetImageScale(*(int*)(g + 112), 4f);
+            *(int*)(game + 24) = Minigame1_5Points(minigame) == 5 ? 3 : 2;
+            SetImageScale(*(int*)(game + 108), 4f);
+            SetImageScale(*(int*)(game + 112), 4f);
             return;
         }
         char letter = Minigame1_5KeyAt(minigame, point);
-        int typed = *(int*)(g + 116);
+        int typed = *(int*)(game + 116);
         if (letter != 0 && typed < 5)
         {
-            g[120 + typed] = (byte)letter;
-            *(int*)(g + 116) = typed + 1;
+            game[120 + typed] = (byte)letter;
+            *(int*)(game + 116) = typed + 1;
         }
     }
 
@@ -376,19 +376,19 @@ internal unsafe partial class Module1
     /// <summary>The build: what Minigame1_6Teardown frees, nothing read yet, and the steps 0 to 5 in the vector, shuffled (its old buffer freed first).</summary>
     private static void Minigame1_6Build(CMinigame1_6* minigame)
     {
-        byte* g = (byte*)minigame;
-        HwBuild(g, Game1_6, 36, 40);
-        *(int*)(g + 44) = (int)LoadImage("hw5to8_bsod.png");
-        *(int*)(g + 112) = (int)LoadImage("minigame1_6_bar.png");
-        *(int*)(g + 80) = 0;
-        *(int*)(g + 84) = 0;
-        var order = (std.ff*)(g + 96);
+        byte* game = (byte*)minigame;
+        HwBuild(game, Game1_6, 36, 40);
+        *(int*)(game + 44) = (int)LoadImage("hw5to8_bsod.png");
+        *(int*)(game + 112) = (int)LoadImage("minigame1_6_bar.png");
+        *(int*)(game + 80) = 0;
+        *(int*)(game + 84) = 0;
+        var order = (std.ff*)(game + 96);
         IntVectorTidy(order);
         for (int step = 0; step < 6; step++)
         {
             IntVectorPushBackCopy(order, &step);
         }
-        IntRandomShuffle((int*)*(int*)(g + 96), (int*)*(int*)(g + 100), null);
+        IntRandomShuffle((int*)*(int*)(game + 96), (int*)*(int*)(game + 100), null);
     }
 
     /// <summary>The step shown on line i.</summary>
@@ -419,33 +419,32 @@ internal unsafe partial class Module1
 
     internal static void Minigame1_6Draw(CMinigame1_6* minigame, int w, int h)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
             Minigame1_6Build(minigame);
         }
-        HwBeginDraw(g, w, h, Game1_6, 36);
-        int state = *(int*)(g + 24), cx = w / 2, cy = h / 2, read = *(int*)(g + 80);
+        HwBeginDraw(game, w, h, Game1_6, 36);
+        int state = *(int*)(game + 24), cx = w / 2, cy = h / 2, read = *(int*)(game + 80);
         if (state >= 1 && state <= 3)
         {
-            SetImagePosition(*(int*)(g + 44), cx, cy + 40);
-            DrawImage(*(int*)(g + 44));
-            MinigameText(g, cx - 320, cy - 130, "*** STOP: 0x0000001E  A fatal error has occurred.", 1f);
+            SetImagePosition(*(int*)(game + 44), cx, cy + 40);
+            DrawImage(*(int*)(game + 44));
+            MinigameText(game, cx - 320, cy - 130, "*** STOP: 0x0000001E  A fatal error has occurred.", 1f);
             for (int i = 0; i < 6; i++)
             {
                 // A line read gets its bar and black text.
                 bool done = Minigame1_6Step(minigame, i) < read;
                 if (done)
                 {
-                    SetImagePosition(*(int*)(g + 112), cx, cy - 70 + 40 * i);
-                    DrawImage(*(int*)(g + 112));
+                    SetImagePosition(*(int*)(game + 112), cx, cy - 70 + 40 * i);
+                    DrawImage(*(int*)(game + 112));
                 }
-                MinigameText(g, cx - 260, cy - 64 + 40 * i, Steps1_6[Minigame1_6Step(minigame, i)], done ? 0f : 1f);
+                MinigameText(game, cx - 260, cy - 64 + 40 * i, Steps1_6[Minigame1_6Step(minigame, i)], done ? 0f : 1f);
             }
-            string status = state == 1 ? "Click the lines from 1 to 6. Wrong clicks: " + *(int*)(g + 84) + " of 3." : state == 2 ? "Three wrong clicks: the screen crashed. Press Next." : "All six lines read in order. Press Next.";
-            MinigameText(g, cx - 320, cy + 200, status, 1f);
+            MinigameText(game, cx - 320, cy + 200, state == 1 ? "Click the lines from 1 to 6. Wrong clicks: " + *(int*)(game + 84) + " of 3." : state == 2 ? "Three wrong clicks: the screen crashed. Press Next." : "All six lines read in order. Press Next.", 1f);
         }
-        HwEndDraw(g, w, h, Game1_6, 40, Intro1_6);
+        HwEndDraw(game, w, h, Game1_6, 40, Intro1_6);
     }
 
     /// <summary>The move: the top row, then in play the hand over a line not read yet.</summary>
@@ -468,8 +467,8 @@ internal unsafe partial class Module1
     /// </summary>
     private static void Minigame1_6OnMouseUp(CMinigame1_6* minigame, CPoint point)
     {
-        byte* g = (byte*)minigame;
-        if (HwClick(g, point, Game1_6, Minigame1_6Points(minigame)))
+        byte* game = (byte*)minigame;
+        if (HwClick(game, point, Game1_6, Minigame1_6Points(minigame)))
         {
             return;
         }
@@ -478,21 +477,21 @@ internal unsafe partial class Module1
         {
             return;
         }
-        int step = Minigame1_6Step(minigame, line), read = *(int*)(g + 80);
+        int step = Minigame1_6Step(minigame, line), read = *(int*)(game + 80);
         if (step == read)
         {
-            *(int*)(g + 80) = read + 1;
+            *(int*)(game + 80) = read + 1;
             if (read + 1 == 6)
             {
-                *(int*)(g + 24) = 3;
+                *(int*)(game + 24) = 3;
             }
         }
         else if (step > read)
         {
-            *(int*)(g + 84) += 1;
-            if (*(int*)(g + 84) == 3)
+            *(int*)(game + 84) += 1;
+            if (*(int*)(game + 84) == 3)
             {
-                *(int*)(g + 24) = 2;
+                *(int*)(game + 24) = 2;
             }
         }
     }
@@ -534,23 +533,23 @@ internal unsafe partial class Module1
     /// <summary>The build: what Minigame1_7Teardown frees, the first question, no fix picked, every pair at 0.</summary>
     private static void Minigame1_7Build(CMinigame1_7* minigame)
     {
-        byte* g = (byte*)minigame;
-        HwBuild(g, Game1_7, 40, 44);
-        *(int*)(g + 48) = (int)LoadImage("minigame1_7_title.png");
-        *(int*)(g + 56) = (int)LoadImage("hw5to8_bsod.png");
-        *(int*)(g + 60) = (int)LoadButton("minigame1_7_next");
+        byte* game = (byte*)minigame;
+        HwBuild(game, Game1_7, 40, 44);
+        *(int*)(game + 48) = (int)LoadImage("minigame1_7_title.png");
+        *(int*)(game + 56) = (int)LoadImage("hw5to8_bsod.png");
+        *(int*)(game + 60) = (int)LoadButton("minigame1_7_next");
         for (int i = 0; i < 4; i++)
         {
-            *(int*)(g + 72 + 4 * i) = (int)LoadImage("minigame1_7_fix.png");
+            *(int*)(game + 72 + 4 * i) = (int)LoadImage("minigame1_7_fix.png");
         }
-        *(int*)(g + 164) = (int)LoadImage("hw5to8_check.png");
+        *(int*)(game + 164) = (int)LoadImage("hw5to8_check.png");
         for (int offset = 64; offset <= 68; offset += 4)
         {
-            *(int*)(g + offset) = 0;
+            *(int*)(game + offset) = 0;
         }
         for (int offset = 108; offset <= 136; offset += 4)
         {
-            *(int*)(g + offset) = 0;
+            *(int*)(game + offset) = 0;
         }
     }
 
@@ -567,71 +566,71 @@ internal unsafe partial class Module1
 
     internal static void Minigame1_7Draw(CMinigame1_7* minigame, int w, int h)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
             Minigame1_7Build(minigame);
         }
-        HwBeginDraw(g, w, h, Game1_7, 40);
-        int state = *(int*)(g + 24), cx = w / 2, cy = h / 2;
+        HwBeginDraw(game, w, h, Game1_7, 40);
+        int state = *(int*)(game + 24), cx = w / 2, cy = h / 2;
         if (state == 1 || state == 3)
         {
-            SetImagePosition(*(int*)(g + 48), cx, 56);
-            SetImageScale(*(int*)(g + 48), 2f);
-            DrawImage(*(int*)(g + 48));
-            SetImagePosition(*(int*)(g + 56), cx, cy - 10);
-            DrawImage(*(int*)(g + 56));
-            MinigameText(g, cx - 320, cy - 170, "OPERATION FAILED", 1f);
+            SetImagePosition(*(int*)(game + 48), cx, 56);
+            SetImageScale(*(int*)(game + 48), 2f);
+            DrawImage(*(int*)(game + 48));
+            SetImagePosition(*(int*)(game + 56), cx, cy - 10);
+            DrawImage(*(int*)(game + 56));
+            MinigameText(game, cx - 320, cy - 170, "OPERATION FAILED", 1f);
         }
         if (state == 1)
         {
-            int question = *(int*)(g + 64), picked = *(int*)(g + 68), error = Order1_7[question];
-            MinigameText(g, cx - 320, cy - 120, "Error: " + Errors1_7[error], 1f);
-            MinigameText(g, cx - 320, cy - 80, "Question " + (question + 1) + " of 8. Click its fix below.", 1f);
+            int question = *(int*)(game + 64), picked = *(int*)(game + 68), error = Order1_7[question];
+            MinigameText(game, cx - 320, cy - 120, "Error: " + Errors1_7[error], 1f);
+            MinigameText(game, cx - 320, cy - 80, "Question " + (question + 1) + " of 8. Click its fix below.", 1f);
             for (int i = 0; i < 4; i++)
             {
-                SetImagePosition(*(int*)(g + 72 + 4 * i), cx + (2 * i - 3) * 100, cy + 240);
-                DrawImage(*(int*)(g + 72 + 4 * i));
-                MinigameText(g, cx + (2 * i - 3) * 100 - 60, cy + 246, Fixes1_7[i]);
+                SetImagePosition(*(int*)(game + 72 + 4 * i), cx + (2 * i - 3) * 100, cy + 240);
+                DrawImage(*(int*)(game + 72 + 4 * i));
+                MinigameText(game, cx + (2 * i - 3) * 100 - 60, cy + 246, Fixes1_7[i]);
             }
             if (picked != 0)
             {
-                MinigameText(g, cx - 320, cy - 30, picked - 1 == error ? "Right." : "Wrong: the fix was " + Fixes1_7[error] + ".", 1f);
-                MinigameText(g, cx - 320, cy + 10, "Press Next.", 1f);
-                CustomButtonSetPosition(*(int*)(g + 60), cx + 280, cy + 150);
-                CustomButtonDraw(*(int*)(g + 60));
-                MinigameText(g, cx + 264, cy + 156, "Next");
+                MinigameText(game, cx - 320, cy - 30, picked - 1 == error ? "Right." : "Wrong: the fix was " + Fixes1_7[error] + ".", 1f);
+                MinigameText(game, cx - 320, cy + 10, "Press Next.", 1f);
+                CustomButtonSetPosition(*(int*)(game + 60), cx + 280, cy + 150);
+                CustomButtonDraw(*(int*)(game + 60));
+                MinigameText(game, cx + 264, cy + 156, "Next");
             }
         }
         if (state == 3)
         {
             Minigame1_7DrawMarks(minigame, w, h);
-            MinigameText(g, cx - 320, cy - 120, "Errors fixed: " + Minigame1_7Points(minigame) + " of 8.", 1f);
-            MinigameText(g, cx - 320, cy - 80, "A mark for each error fixed both times. Press Next.", 1f);
+            MinigameText(game, cx - 320, cy - 120, "Errors fixed: " + Minigame1_7Points(minigame) + " of 8.", 1f);
+            MinigameText(game, cx - 320, cy - 80, "A mark for each error fixed both times. Press Next.", 1f);
         }
-        HwEndDraw(g, w, h, Game1_7, 44, Intro1_7);
+        HwEndDraw(game, w, h, Game1_7, 44, Intro1_7);
     }
 
     /// <summary>The move: the top row, then in play Next lit with the hand once a fix is picked, or the hand over a fix until then.</summary>
     private static void Minigame1_7OnMouseMove(CMinigame1_7* minigame, CPoint point)
     {
-        byte* g = (byte*)minigame;
-        if (HwMove(g, point, Game1_7))
+        byte* game = (byte*)minigame;
+        if (HwMove(game, point, Game1_7))
         {
             return;
         }
-        CustomButtonSetLit(*(int*)(g + 60), false);
-        bool picked = *(int*)(g + 68) != 0;
-        if (picked && CustomButtonHitTest(*(int*)(g + 60), point))
+        CustomButtonSetLit(*(int*)(game + 60), false);
+        bool picked = *(int*)(game + 68) != 0;
+        if (picked && CustomButtonHitTest(*(int*)(game + 60), point))
         {
-            CustomButtonSetLit(*(int*)(g + 60), true);
-            ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
+            CustomButtonSetLit(*(int*)(game + 60), true);
+            ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
         }
         for (int i = 0; i < 4 && !picked; i++)
         {
-            if (ces(*(int*)(g + 72 + 4 * i), point))
+            if (ces(*(int*)(game + 72 + 4 * i), point))
             {
-                ModelSetCursor((CModel*)*(int*)(g + 4), CursorState.Hand);
+                ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
             }
         }
     }
@@ -642,34 +641,34 @@ internal unsafe partial class Module1
     /// </summary>
     private static void Minigame1_7OnMouseUp(CMinigame1_7* minigame, CPoint point)
     {
-        byte* g = (byte*)minigame;
-        if (HwClick(g, point, Game1_7, Minigame1_7Points(minigame)))
+        byte* game = (byte*)minigame;
+        if (HwClick(game, point, Game1_7, Minigame1_7Points(minigame)))
         {
             return;
         }
-        int question = *(int*)(g + 64), error = Order1_7[question];
-        if (*(int*)(g + 68) != 0)
+        int question = *(int*)(game + 64), error = Order1_7[question];
+        if (*(int*)(game + 68) != 0)
         {
-            if (CustomButtonHitTest(*(int*)(g + 60), point))
+            if (CustomButtonHitTest(*(int*)(game + 60), point))
             {
-                *(int*)(g + 64) = question + 1;
-                *(int*)(g + 68) = 0;
+                *(int*)(game + 64) = question + 1;
+                *(int*)(game + 68) = 0;
                 if (question + 1 == 8)
                 {
-                    *(int*)(g + 24) = 3;
-                    SetImageScale(*(int*)(g + 164), 4f);
+                    *(int*)(game + 24) = 3;
+                    SetImageScale(*(int*)(game + 164), 4f);
                 }
             }
             return;
         }
         for (int i = 0; i < 4; i++)
         {
-            if (ces(*(int*)(g + 72 + 4 * i), point))
+            if (ces(*(int*)(game + 72 + 4 * i), point))
             {
-                *(int*)(g + 68) = i + 1;
+                *(int*)(game + 68) = i + 1;
                 if (i == error)
                 {
-                    *(int*)(g + 108 + 8 * error + 4 * (question / 4)) = 1;
+                    *(int*)(game + 108 + 8 * error + 4 * (question / 4)) = 1;
                 }
                 return;
             }
@@ -712,17 +711,17 @@ internal unsafe partial class Module1
     /// <summary>The build: what Minigame1_8Teardown frees, a folder picked at random, nothing searched, no note.</summary>
     private static void Minigame1_8Build(CMinigame1_8* minigame)
     {
-        byte* g = (byte*)minigame;
-        HwBuild(g, Game1_8, 32, 36);
-        *(int*)(g + 40) = (int)LoadImage("hw5to8_bsod.png");
-        *(int*)(g + 44) = (int)LoadImage("minigame1_8_folder.png");
-        *(int*)(g + 72) = LoadCrosshairs("minigame1_8_crosshairs.png");
-        *(int*)(g + 76) = rand() % 10;
-        *(int*)(g + 80) = 0;
-        *(int*)(g + 84) = 0;
+        byte* game = (byte*)minigame;
+        HwBuild(game, Game1_8, 32, 36);
+        *(int*)(game + 40) = (int)LoadImage("hw5to8_bsod.png");
+        *(int*)(game + 44) = (int)LoadImage("minigame1_8_folder.png");
+        *(int*)(game + 72) = LoadCrosshairs("minigame1_8_crosshairs.png");
+        *(int*)(game + 76) = rand() % 10;
+        *(int*)(game + 80) = 0;
+        *(int*)(game + 84) = 0;
         for (int i = 0; i < 10; i++)
         {
-            g[184 + i] = 0;
+            game[184 + i] = 0;
         }
     }
 
@@ -752,49 +751,48 @@ internal unsafe partial class Module1
 
     internal static void Minigame1_8Draw(CMinigame1_8* minigame, int w, int h)
     {
-        byte* g = (byte*)minigame;
-        if (g[12] != 0)
+        byte* game = (byte*)minigame;
+        if (game[12] != 0)
         {
             Minigame1_8Build(minigame);
         }
-        HwBeginDraw(g, w, h, Game1_8, 32);
+        HwBeginDraw(game, w, h, Game1_8, 32);
         Minigame1_8Layout(minigame, w, h);
-        int state = *(int*)(g + 24), cx = w / 2, cy = h / 2, target = *(int*)(g + 76);
+        int state = *(int*)(game + 24), cx = w / 2, cy = h / 2, target = *(int*)(game + 76);
         if (state >= 1 && state <= 3)
         {
-            SetImagePosition(*(int*)(g + 40), cx, cy + 40);
-            DrawImage(*(int*)(g + 40));
-            MinigameText(g, cx - 320, cy - 130, "FILE NOT FOUND: C:\\" + Folders1_8[target] + "\\SETUP.DAT", 1f);
-            string status = state == 1 ? "Click the folder that holds it. Wrong folders: " + *(int*)(g + 80) + " of 3." : state == 2 ? "Three wrong folders: the file stays lost. Press Next." : "Found. Press Next.";
-            MinigameText(g, cx - 320, cy - 90, status, 1f);
-            var found = (CPoint*)(g + 104 + 8 * target);
+            SetImagePosition(*(int*)(game + 40), cx, cy + 40);
+            DrawImage(*(int*)(game + 40));
+            MinigameText(game, cx - 320, cy - 130, "FILE NOT FOUND: C:\\" + Folders1_8[target] + "\\SETUP.DAT", 1f);
+            MinigameText(game, cx - 320, cy - 90, state == 1 ? "Click the folder that holds it. Wrong folders: " + *(int*)(game + 80) + " of 3." : state == 2 ? "Three wrong folders: the file stays lost. Press Next." : "Found. Press Next.", 1f);
+            var found = (CPoint*)(game + 104 + 8 * target);
             if (state == 3)
             {
-                CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(g + 72), found->x, found->y);
-                CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(g + 72));
+                CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(game + 72), found->x, found->y);
+                CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(game + 72));
             }
             for (int i = 0; i < 10; i++)
             {
-                var place = (CPoint*)(g + 104 + 8 * i);
-                if (g[184 + i] == 0)
+                var place = (CPoint*)(game + 104 + 8 * i);
+                if (game[184 + i] == 0)
                 {
-                    SetImagePosition(*(int*)(g + 44), place->x, place->y);
-                    DrawImage(*(int*)(g + 44));
+                    SetImagePosition(*(int*)(game + 44), place->x, place->y);
+                    DrawImage(*(int*)(game + 44));
                 }
-                MinigameText(g, place->x - 40, place->y + 52, Folders1_8[i], 1f);
+                MinigameText(game, place->x - 40, place->y + 52, Folders1_8[i], 1f);
             }
             // The note over the last wrong folder fades in, holds 40 frames and fades out.
-            int last = *(int*)(g + 84);
-            if (state == 1 && last != 0 && !(*(int*)(g + 256) > 40 && *(float*)(g + 252) <= 0f))
+            int last = *(int*)(game + 84);
+            if (state == 1 && last != 0 && !(*(int*)(game + 256) > 40 && *(float*)(game + 252) <= 0f))
             {
-                var place = (CPoint*)(g + 104 + 8 * (last - 1));
-                SetImagePosition(*(int*)(g + 36), place->x, place->y);
-                SetImageScale(*(int*)(g + 36), 0.3f);
-                Minigame1_8DrawFade(minigame, (CClickableImage*)*(int*)(g + 36), 40);
-                MinigameText(g, place->x - 30, place->y + 6, "Not here", 0f, *(float*)(g + 252));
+                var place = (CPoint*)(game + 104 + 8 * (last - 1));
+                SetImagePosition(*(int*)(game + 36), place->x, place->y);
+                SetImageScale(*(int*)(game + 36), 0.3f);
+                Minigame1_8DrawFade(minigame, (CClickableImage*)*(int*)(game + 36), 40);
+                MinigameText(game, place->x - 30, place->y + 6, "Not here", 0f, *(float*)(game + 252));
             }
         }
-        HwEndDraw(g, w, h, Game1_8, 36, Intro1_8);
+        HwEndDraw(game, w, h, Game1_8, 36, Intro1_8);
     }
 
     /// <summary>
@@ -803,30 +801,30 @@ internal unsafe partial class Module1
     /// </summary>
     private static void Minigame1_8OnMouseUp(CMinigame1_8* minigame, CPoint point)
     {
-        byte* g = (byte*)minigame;
-        if (HwClick(g, point, Game1_8, Minigame1_8Points(minigame)))
+        byte* game = (byte*)minigame;
+        if (HwClick(game, point, Game1_8, Minigame1_8Points(minigame)))
         {
             return;
         }
         for (int i = 0; i < 10; i++)
         {
-            if (g[184 + i] != 0 || !csw(minigame, point, *(CPoint*)(g + 104 + 8 * i)))
+            if (game[184 + i] != 0 || !csw(minigame, point, *(CPoint*)(game + 104 + 8 * i)))
             {
                 continue;
             }
-            if (i == *(int*)(g + 76))
+            if (i == *(int*)(game + 76))
             {
-                *(int*)(g + 24) = 3;
+                *(int*)(game + 24) = 3;
                 return;
             }
-            g[184 + i] = 1;
-            *(int*)(g + 80) += 1;
-            *(int*)(g + 84) = i + 1;
-            *(float*)(g + 252) = 0f;
-            *(int*)(g + 256) = 0;
-            if (*(int*)(g + 80) == 3)
+            game[184 + i] = 1;
+            *(int*)(game + 80) += 1;
+            *(int*)(game + 84) = i + 1;
+            *(float*)(game + 252) = 0f;
+            *(int*)(game + 256) = 0;
+            if (*(int*)(game + 80) == 3)
             {
-                *(int*)(g + 24) = 2;
+                *(int*)(game + 24) = 2;
             }
             return;
         }
