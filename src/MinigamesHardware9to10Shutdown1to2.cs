@@ -5,25 +5,25 @@ internal unsafe partial class Module1
 {
     // The pieces these four minigames share; the top row (MinigameParts.cs) is given as the
     // offsets of its five buttons.
-    private static ref int HwsInt(void* minigame, int offset) => ref *(int*)((byte*)minigame + offset);
-    private static CRewardScene* HwsScene(void* minigame, int offset) => (CRewardScene*)*(int*)((byte*)minigame + offset);
-    private static CModel* HwsModel(void* minigame) => (CModel*)*(int*)((byte*)minigame + 4);
-    private static CPoint HwsPlace(void* minigame, int offset) => *(CPoint*)((byte*)minigame + offset);
+    private static ref int IntAt(void* minigame, int offset) => ref *(int*)((byte*)minigame + offset);
+    private static CRewardScene* RewardSceneAt(void* minigame, int offset) => (CRewardScene*)*(int*)((byte*)minigame + offset);
+    private static CModel* MinigameModel(void* minigame) => (CModel*)*(int*)((byte*)minigame + 4);
+    private static CPoint PointAt(void* minigame, int offset) => *(CPoint*)((byte*)minigame + offset);
 
     /// <summary>
-    /// The top-row buttons shown as the first commit's draws show the row: sound only in play
+    /// The top-row buttons shown as the original program's draws show the row: sound only in play
     /// (state 1), start/next in the states of its mask (bit n for state n; Minigame2_2Draw: 0, 2 and 3), the
     /// others always.
     /// </summary>
-    private static int HwsTopRowShown(int state, int nextStates)
+    private static int TopRowShownInState(int state, int nextStates)
     {
         return 1 << TopRowBack | 1 << TopRowHelp | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound : 0) | (nextStates >> state & 1) << TopRowStart;
     }
 
     /// <summary>The intro card over the dimmed screen (states 0 and 2), placed as in Minigame2_2Draw, with its text.</summary>
-    private static void HwsDrawCard(void* minigame, int card, int w, int h, params string[] lines)
+    private static void DrawIntroCard(void* minigame, int card, int w, int h, params string[] lines)
     {
-        ModelDimScreen(HwsModel(minigame), w, h);
+        ModelDimScreen(MinigameModel(minigame), w, h);
         SetImagePosition(ImageAt(minigame, card), w / 2 - 9, h / 2 - 120);
         DrawImage(ImageAt(minigame, card));
         for (int i = 0; i < lines.Length; i++)
@@ -48,33 +48,33 @@ internal unsafe partial class Module1
     /// <summary>What Minigame1_9Teardown frees, the reward scene, and a new game.</summary>
     private static void Minigame1_9Build(CMinigame1_9* minigame)
     {
-        HwsInt(minigame, 36) = (int)LoadImage("horn_background.png");
-        HwsInt(minigame, 40) = (int)LoadImage("horn_intro.png");
-        HwsInt(minigame, 44) = (int)LoadImage("horn_panel.png");
-        HwsInt(minigame, 112) = (int)LoadImage("horn_horn.png");
+        IntAt(minigame, 36) = (int)LoadImage("horn_background.png");
+        IntAt(minigame, 40) = (int)LoadImage("horn_intro.png");
+        IntAt(minigame, 44) = (int)LoadImage("horn_panel.png");
+        IntAt(minigame, 112) = (int)LoadImage("horn_horn.png");
         TopRowBuild(minigame, HornTopRow, true);
-        HwsInt(minigame, 92) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        IntAt(minigame, 92) = (int)RewardSceneConstruct((CRewardScene*)@new(60), MinigameModel(minigame));
         Minigame1_9NewGame(minigame);
         *((byte*)minigame + 12) = 0;
     }
 
     private static void Minigame1_9NewGame(CMinigame1_9* minigame)
     {
-        HwsInt(minigame, 76) = rand() % 5 + 1;
-        HwsInt(minigame, 80) = 0;
-        HwsInt(minigame, 84) = 0;
-        HwsInt(minigame, 88) = 0;
+        IntAt(minigame, 76) = rand() % 5 + 1;
+        IntAt(minigame, 80) = 0;
+        IntAt(minigame, 84) = 0;
+        IntAt(minigame, 88) = 0;
     }
 
     internal static void Minigame1_9Draw(CMinigame1_9* minigame, int w, int h)
     {
-        HwsInt(minigame, 16) = w;
-        HwsInt(minigame, 20) = h;
+        IntAt(minigame, 16) = w;
+        IntAt(minigame, 20) = h;
         if (*((byte*)minigame + 12) != 0)
         {
             Minigame1_9Build(minigame);
         }
-        int state = HwsInt(minigame, 24);
+        int state = IntAt(minigame, 24);
         var horn = ImageAt(minigame, 112);
         TopRowPlace(minigame, HornTopRow, w);
         SetImagePosition(ImageAt(minigame, 44), w / 2, h / 2 + 30);
@@ -82,8 +82,8 @@ internal unsafe partial class Module1
         DrawImageStretched(ImageAt(minigame, 36), w, h);
         if (state == 4)
         {
-            RewardSceneSetMaxPoints(HwsScene(minigame, 92), 3);
-            dip(HwsScene(minigame, 92), w, h);
+            RewardSceneSetMaxPoints(RewardSceneAt(minigame, 92), 3);
+            dip(RewardSceneAt(minigame, 92), w, h);
         }
         else
         {
@@ -93,40 +93,40 @@ internal unsafe partial class Module1
             DrawImage(horn);
             if (state == 1)
             {
-                MinigameText(minigame, w / 2 - 290, h / 2 - 130, "Round " + (HwsInt(minigame, 84) + 1) + " of 3: honk the horn "
-                    + HwsInt(minigame, 76) + " times, then press Next.");
+                MinigameText(minigame, w / 2 - 290, h / 2 - 130, "Round " + (IntAt(minigame, 84) + 1) + " of 3: honk the horn "
+                    + IntAt(minigame, 76) + " times, then press Next.");
             }
             else if (state == 0)
             {
-                HwsDrawCard(minigame, 40, w, h, "The computer's horn needs a test.", "Each round asks for a number of honks:",
+                DrawIntroCard(minigame, 40, w, h, "The computer's horn needs a test.", "Each round asks for a number of honks:",
                     "click the horn that many times, then press Next.", "Three rounds; each right one gives a point.", "Press Next to start.");
             }
             else
             {
-                HwsDrawCard(minigame, 40, w, h, "No round was right.", "Press Next to try again.");
+                DrawIntroCard(minigame, 40, w, h, "No round was right.", "Press Next to try again.");
             }
         }
-        TopRowDraw(minigame, HornTopRow, HwsTopRowShown(state, 0b0111));
+        TopRowDraw(minigame, HornTopRow, TopRowShownInState(state, 0b0111));
     }
 
     /// <summary>Next in play: the round is right when the honks match, and after the third the game ends.</summary>
     private static void Minigame1_9EndRound(CMinigame1_9* minigame)
     {
-        if (HwsInt(minigame, 80) == HwsInt(minigame, 76))
+        if (IntAt(minigame, 80) == IntAt(minigame, 76))
         {
-            HwsInt(minigame, 88)++;
+            IntAt(minigame, 88)++;
         }
-        HwsInt(minigame, 76) = rand() % 5 + 1;
-        HwsInt(minigame, 80) = 0;
-        if (++HwsInt(minigame, 84) == 3)
+        IntAt(minigame, 76) = rand() % 5 + 1;
+        IntAt(minigame, 80) = 0;
+        if (++IntAt(minigame, 84) == 3)
         {
-            if (HwsInt(minigame, 88) == 0)
+            if (IntAt(minigame, 88) == 0)
             {
-                HwsInt(minigame, 24) = 2;
+                IntAt(minigame, 24) = 2;
             }
             else
             {
-                MinigameEnd(minigame, 24, 92, 0, 8, HwsInt(minigame, 88));
+                MinigameEnd(minigame, 24, 92, 0, 8, IntAt(minigame, 88));
             }
         }
     }
@@ -137,12 +137,12 @@ internal unsafe partial class Module1
         {
             return;
         }
-        int state = HwsInt(minigame, 24);
-        switch (TopRowHit(minigame, HornTopRow, HwsTopRowShown(state, 0b0111), point))
+        int state = IntAt(minigame, 24);
+        switch (TopRowHit(minigame, HornTopRow, TopRowShownInState(state, 0b0111), point))
         {
-            case 0: dfp(HwsModel(minigame)); return;
-            case 1: ModelToggleMute(HwsModel(minigame)); return;
-            case 2:
+            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
+            case TopRowStart:
                 if (state == 1)
                 {
                     Minigame1_9EndRound(minigame);
@@ -153,39 +153,39 @@ internal unsafe partial class Module1
                     {
                         Minigame1_9NewGame(minigame);
                     }
-                    HwsInt(minigame, 24) = 1;
+                    IntAt(minigame, 24) = 1;
                 }
                 return;
             // Help shows the intro card again; Next goes back to the round.
-            case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
-            case 4: return;
+            case TopRowHelp: if (state == 1) IntAt(minigame, 24) = 0; return;
+            case TopRowFifth: return;
         }
         if (state == 1 && ces(ImageAt(minigame, 112), point))
         {
-            HwsInt(minigame, 80)++;
-            dfa(HwsModel(minigame));
+            IntAt(minigame, 80)++;
+            dfa(MinigameModel(minigame));
             SetImageScale(ImageAt(minigame, 112), 1.25f);
         }
         else if (state == 4)
         {
-            RewardSceneOnMouseUp(HwsScene(minigame, 92), point);
+            RewardSceneOnMouseUp(RewardSceneAt(minigame, 92), point);
         }
     }
 
     private static void Minigame1_9OnMouseMove(CMinigame1_9* minigame, CPoint point)
     {
-        ModelSetCursor(HwsModel(minigame), CursorState.Arrow);
+        ModelSetCursor(MinigameModel(minigame), CursorState.Arrow);
         if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, HornTopRow, TopRowAll, point))
         {
             return;
         }
-        if (HwsInt(minigame, 24) == 1 && ces(ImageAt(minigame, 112), point))
+        if (IntAt(minigame, 24) == 1 && ces(ImageAt(minigame, 112), point))
         {
-            ModelSetCursor(HwsModel(minigame), CursorState.Hand);
+            ModelSetCursor(MinigameModel(minigame), CursorState.Hand);
         }
-        else if (HwsInt(minigame, 24) == 4)
+        else if (IntAt(minigame, 24) == 4)
         {
-            RewardSceneOnMouseMove(HwsScene(minigame, 92), point);
+            RewardSceneOnMouseMove(RewardSceneAt(minigame, 92), point);
         }
     }
 
@@ -216,29 +216,29 @@ internal unsafe partial class Module1
 
     private static void Minigame1_10Build(CMinigame1_10* minigame)
     {
-        HwsInt(minigame, 40) = (int)LoadImage("backdoor_background.png");
-        HwsInt(minigame, 44) = (int)LoadImage("backdoor_intro.png");
-        HwsInt(minigame, 48) = (int)LoadImage("backdoor_title.png");
-        HwsInt(minigame, 56) = (int)LoadImage("backdoor_panel.png");
+        IntAt(minigame, 40) = (int)LoadImage("backdoor_background.png");
+        IntAt(minigame, 44) = (int)LoadImage("backdoor_intro.png");
+        IntAt(minigame, 48) = (int)LoadImage("backdoor_title.png");
+        IntAt(minigame, 56) = (int)LoadImage("backdoor_panel.png");
         for (int i = 0; i < 4; i++)
         {
-            HwsInt(minigame, 72 + i * 4) = (int)LoadImage("backdoor_port" + i + ".png");
+            IntAt(minigame, 72 + i * 4) = (int)LoadImage("backdoor_port" + i + ".png");
             CStringSet((ATL.at*)((byte*)minigame + 140 + i * 4), BackdoorCables[i]);
         }
-        HwsInt(minigame, 164) = (int)LoadImage("backdoor_mark.png");
+        IntAt(minigame, 164) = (int)LoadImage("backdoor_mark.png");
         TopRowBuild(minigame, BackdoorTopRow, false);
-        HwsInt(minigame, 36) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        IntAt(minigame, 36) = (int)RewardSceneConstruct((CRewardScene*)@new(60), MinigameModel(minigame));
         Minigame1_10NewGame(minigame);
         *((byte*)minigame + 12) = 0;
     }
 
     private static void Minigame1_10NewGame(CMinigame1_10* minigame)
     {
-        HwsInt(minigame, 28) = 0;
-        HwsInt(minigame, 32) = 0;
+        IntAt(minigame, 28) = 0;
+        IntAt(minigame, 32) = 0;
         for (int offset = 108; offset <= 136; offset += 4)
         {
-            HwsInt(minigame, offset) = 0;
+            IntAt(minigame, offset) = 0;
         }
         Minigame1_10Shuffle(minigame);
     }
@@ -248,45 +248,45 @@ internal unsafe partial class Module1
     {
         for (int i = 3; i > 0; i--)
         {
-            int j = rand() % (i + 1), label = HwsInt(minigame, 140 + i * 4);
-            HwsInt(minigame, 140 + i * 4) = HwsInt(minigame, 140 + j * 4);
-            HwsInt(minigame, 140 + j * 4) = label;
+            int j = rand() % (i + 1), label = IntAt(minigame, 140 + i * 4);
+            IntAt(minigame, 140 + i * 4) = IntAt(minigame, 140 + j * 4);
+            IntAt(minigame, 140 + j * 4) = label;
         }
     }
 
     /// <summary>An answer: the port clicked, or -1 when Next skips the cable.</summary>
     private static void Minigame1_10Answer(CMinigame1_10* minigame, int port)
     {
-        int asked = HwsInt(minigame, 28), cable = asked % 4;
+        int asked = IntAt(minigame, 28), cable = asked % 4;
         sbyte* name = Text(BackdoorCables[cable]);
         if (port >= 0 && StringEquals((ATL.at*)((byte*)minigame + 140 + port * 4), name))
         {
-            HwsInt(minigame, 32)++;
-            HwsInt(minigame, 108 + cable * 8 + asked / 4 * 4) = 1;
+            IntAt(minigame, 32)++;
+            IntAt(minigame, 108 + cable * 8 + asked / 4 * 4) = 1;
             // A name right twice gets its mark, which lands big and shrinks into place (Minigame1_10DrawMarks).
-            if (asked >= 4 && HwsInt(minigame, 108 + cable * 8) == 1)
+            if (asked >= 4 && IntAt(minigame, 108 + cable * 8) == 1)
             {
                 SetImageScale(ImageAt(minigame, 164), 4f);
             }
         }
         delete(name);
-        HwsInt(minigame, 28) = ++asked;
+        IntAt(minigame, 28) = ++asked;
         Minigame1_10Shuffle(minigame);
         if (asked == 8)
         {
-            HwsInt(minigame, 24) = HwsInt(minigame, 32) < 4 ? 2 : 3;
+            IntAt(minigame, 24) = IntAt(minigame, 32) < 4 ? 2 : 3;
         }
     }
 
     internal static void Minigame1_10Draw(CMinigame1_10* minigame, int w, int h)
     {
-        HwsInt(minigame, 16) = w;
-        HwsInt(minigame, 20) = h;
+        IntAt(minigame, 16) = w;
+        IntAt(minigame, 20) = h;
         if (*((byte*)minigame + 12) != 0)
         {
             Minigame1_10Build(minigame);
         }
-        int state = HwsInt(minigame, 24), cx = w / 2, cy = h / 2;
+        int state = IntAt(minigame, 24), cx = w / 2, cy = h / 2;
         TopRowPlace(minigame, BackdoorTopRow, w);
         SetImagePosition(ImageAt(minigame, 48), cx, 56);
         SetImageScale(ImageAt(minigame, 48), 2f);
@@ -294,29 +294,29 @@ internal unsafe partial class Module1
         DrawImageStretched(ImageAt(minigame, 40), w, h);
         if (state == 4)
         {
-            RewardSceneSetMaxPoints(HwsScene(minigame, 36), 8);
-            dip(HwsScene(minigame, 36), w, h);
+            RewardSceneSetMaxPoints(RewardSceneAt(minigame, 36), 8);
+            dip(RewardSceneAt(minigame, 36), w, h);
         }
         else
         {
             DrawImage(ImageAt(minigame, 56));
             if (state == 3)
             {
-                MinigameText(minigame, cx - 250, cy, "You plugged " + HwsInt(minigame, 32) + " of 8 cables into the right port.");
+                MinigameText(minigame, cx - 250, cy, "You plugged " + IntAt(minigame, 32) + " of 8 cables into the right port.");
                 MinigameText(minigame, cx - 250, cy + 22, "Press Next.");
             }
             else
             {
-                for (int j = 0; j < 4; j++)
+                for (int port = 0; port < 4; port++)
                 {
-                    SetImagePosition(ImageAt(minigame, 72 + j * 4), cx - 240 + j * 160, cy + 40);
-                    DrawImage(ImageAt(minigame, 72 + j * 4));
-                    MinigameText(minigame, cx - 280 + j * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + j * 4)));
+                    SetImagePosition(ImageAt(minigame, 72 + port * 4), cx - 240 + port * 160, cy + 40);
+                    DrawImage(ImageAt(minigame, 72 + port * 4));
+                    MinigameText(minigame, cx - 280 + port * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + port * 4)));
                 }
                 if (state == 1)
                 {
-                    MinigameText(minigame, cx - 300, cy - 110, "Cable " + (HwsInt(minigame, 28) + 1) + " of 8: plug in the "
-                        + BackdoorCables[HwsInt(minigame, 28) % 4] + " cable. Click its port.");
+                    MinigameText(minigame, cx - 300, cy - 110, "Cable " + (IntAt(minigame, 28) + 1) + " of 8: plug in the "
+                        + BackdoorCables[IntAt(minigame, 28) % 4] + " cable. Click its port.");
                 }
             }
             if (state == 1 || state == 3)
@@ -326,15 +326,15 @@ internal unsafe partial class Module1
             }
             else if (state == 0)
             {
-                HwsDrawCard(minigame, 44, w, h, "Behind the computer, four ports wait for cables.", "When a cable is named, click the port",
+                DrawIntroCard(minigame, 44, w, h, "Behind the computer, four ports wait for cables.", "When a cable is named, click the port",
                     "labelled with its name. The labels move each time.", "Eight cables; each right one gives a point.", "Press Next to start.");
             }
             else
             {
-                HwsDrawCard(minigame, 44, w, h, "Fewer than four cables found their port.", "Press Next to try again.");
+                DrawIntroCard(minigame, 44, w, h, "Fewer than four cables found their port.", "Press Next to try again.");
             }
         }
-        TopRowDraw(minigame, BackdoorTopRow, HwsTopRowShown(state, 0b1111));
+        TopRowDraw(minigame, BackdoorTopRow, TopRowShownInState(state, 0b1111));
     }
 
     private static void Minigame1_10OnMouseUp(CMinigame1_10* minigame, CPoint point)
@@ -343,19 +343,19 @@ internal unsafe partial class Module1
         {
             return;
         }
-        int state = HwsInt(minigame, 24);
-        switch (TopRowHit(minigame, BackdoorTopRow, HwsTopRowShown(state, 0b1111), point))
+        int state = IntAt(minigame, 24);
+        switch (TopRowHit(minigame, BackdoorTopRow, TopRowShownInState(state, 0b1111), point))
         {
-            case 0: dfp(HwsModel(minigame)); return;
-            case 1: ModelToggleMute(HwsModel(minigame)); return;
-            case 2:
+            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
+            case TopRowStart:
                 if (state == 1)
                 {
                     Minigame1_10Answer(minigame, -1);
                 }
                 else if (state == 3)
                 {
-                    MinigameEnd(minigame, 24, 36, 0, 9, HwsInt(minigame, 32));
+                    MinigameEnd(minigame, 24, 36, 0, 9, IntAt(minigame, 32));
                 }
                 else
                 {
@@ -363,22 +363,22 @@ internal unsafe partial class Module1
                     {
                         Minigame1_10NewGame(minigame);
                     }
-                    HwsInt(minigame, 24) = 1;
+                    IntAt(minigame, 24) = 1;
                 }
                 return;
-            case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
-            case 4: return;
+            case TopRowHelp: if (state == 1) IntAt(minigame, 24) = 0; return;
+            case TopRowFifth: return;
         }
         if (state == 4)
         {
-            RewardSceneOnMouseUp(HwsScene(minigame, 36), point);
+            RewardSceneOnMouseUp(RewardSceneAt(minigame, 36), point);
             return;
         }
-        for (int j = 0; j < 4 && state == 1; j++)
+        for (int port = 0; port < 4 && state == 1; port++)
         {
-            if (ces(ImageAt(minigame, 72 + j * 4), point))
+            if (ces(ImageAt(minigame, 72 + port * 4), point))
             {
-                Minigame1_10Answer(minigame, j);
+                Minigame1_10Answer(minigame, port);
                 return;
             }
         }
@@ -386,20 +386,20 @@ internal unsafe partial class Module1
 
     private static void Minigame1_10OnMouseMove(CMinigame1_10* minigame, CPoint point)
     {
-        ModelSetCursor(HwsModel(minigame), CursorState.Arrow);
+        ModelSetCursor(MinigameModel(minigame), CursorState.Arrow);
         if (*((byte*)minigame + 12) != 0 || TopRowHover(minigame, BackdoorTopRow, TopRowAll, point))
         {
             return;
         }
-        if (HwsInt(minigame, 24) == 4)
+        if (IntAt(minigame, 24) == 4)
         {
-            RewardSceneOnMouseMove(HwsScene(minigame, 36), point);
+            RewardSceneOnMouseMove(RewardSceneAt(minigame, 36), point);
         }
-        for (int j = 0; j < 4 && HwsInt(minigame, 24) == 1; j++)
+        for (int port = 0; port < 4 && IntAt(minigame, 24) == 1; port++)
         {
-            if (ces(ImageAt(minigame, 72 + j * 4), point))
+            if (ces(ImageAt(minigame, 72 + port * 4), point))
             {
-                ModelSetCursor(HwsModel(minigame), CursorState.Hand);
+                ModelSetCursor(MinigameModel(minigame), CursorState.Hand);
             }
         }
     }
@@ -428,15 +428,15 @@ internal unsafe partial class Module1
 
     private static void Minigame2_1Build(CMinigame2_1* minigame)
     {
-        HwsInt(minigame, 32) = (int)LoadImage("startmenu_background.png");
-        HwsInt(minigame, 36) = (int)LoadImage("startmenu_intro.png");
-        HwsInt(minigame, 44) = (int)LoadImage("startmenu_desktop.png");
-        HwsInt(minigame, 52) = (int)LoadImage("startmenu_menu.png");
+        IntAt(minigame, 32) = (int)LoadImage("startmenu_background.png");
+        IntAt(minigame, 36) = (int)LoadImage("startmenu_intro.png");
+        IntAt(minigame, 44) = (int)LoadImage("startmenu_desktop.png");
+        IntAt(minigame, 52) = (int)LoadImage("startmenu_menu.png");
         TopRowBuild(minigame, StartMenuTopRow, true);
-        HwsInt(minigame, 76) = LoadCrosshairs("startmenu_crosshairs.png");
-        HwsInt(minigame, 80) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        IntAt(minigame, 76) = LoadCrosshairs("startmenu_crosshairs.png");
+        IntAt(minigame, 80) = (int)RewardSceneConstruct((CRewardScene*)@new(60), MinigameModel(minigame));
         sbyte* text = Text("What do you want the computer to do?");
-        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), HwsModel(minigame), text, 330);
+        var menu = DropDownMenuConstruct((CDropDownMenu*)@new(48), MinigameModel(minigame), text, 330);
         delete(text);
         foreach (string choice in StartMenuChoices)
         {
@@ -444,9 +444,9 @@ internal unsafe partial class Module1
             DropDownMenuAddItem(menu, text);
             delete(text);
         }
-        HwsInt(minigame, 84) = (int)menu;
-        HwsInt(minigame, 92) = 0;
-        HwsInt(minigame, 96) = 0;
+        IntAt(minigame, 84) = (int)menu;
+        IntAt(minigame, 92) = 0;
+        IntAt(minigame, 96) = 0;
         *((byte*)minigame + 12) = 0;
     }
 
@@ -462,8 +462,8 @@ internal unsafe partial class Module1
         {
             SetPoint(minigame, 156 + i * 8, left + 85 + (i - 1) / 19 * 170, bottom - 427 + (i - 1) % 19 * 22);
         }
-        CrosshairsIconSetPosition((CCrosshairsIcon*)HwsInt(minigame, 76), left + 50, bottom);
-        DropDownMenuSetPosition((CDropDownMenu*)HwsInt(minigame, 84), w / 2 - 165, h / 2 - 60);
+        CrosshairsIconSetPosition((CCrosshairsIcon*)IntAt(minigame, 76), left + 50, bottom);
+        DropDownMenuSetPosition((CDropDownMenu*)IntAt(minigame, 84), w / 2 - 165, h / 2 - 60);
     }
 
     /// <summary>The hit test of a place: a menu line, 160 by 20 pixels, centred on it.</summary>
@@ -474,19 +474,19 @@ internal unsafe partial class Module1
 
     internal static void Minigame2_1Draw(CMinigame2_1* minigame, int w, int h)
     {
-        HwsInt(minigame, 16) = w;
-        HwsInt(minigame, 20) = h;
+        IntAt(minigame, 16) = w;
+        IntAt(minigame, 20) = h;
         if (*((byte*)minigame + 12) != 0)
         {
             Minigame2_1Build(minigame);
         }
         Minigame2_1Layout(minigame, w, h);
-        int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
+        int state = IntAt(minigame, 24), step = IntAt(minigame, 92);
         DrawImageStretched(ImageAt(minigame, 32), w, h);
         if (state == 4)
         {
-            RewardSceneSetMaxPoints(HwsScene(minigame, 80), 5);
-            dip(HwsScene(minigame, 80), w, h);
+            RewardSceneSetMaxPoints(RewardSceneAt(minigame, 80), 5);
+            dip(RewardSceneAt(minigame, 80), w, h);
         }
         else if (state == 3)
         {
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
             Minigame2_1DrawFade(minigame, ImageAt(minigame, 44), 0);
             if (*(float*)((byte*)minigame + 624) <= 0f)
             {
-                MinigameEnd(minigame, 24, 80, 1, 0, 5 - HwsInt(minigame, 96));
+                MinigameEnd(minigame, 24, 80, 1, 0, 5 - IntAt(minigame, 96));
             }
         }
         else
@@ -502,46 +502,46 @@ internal unsafe partial class Module1
             DrawImage(ImageAt(minigame, 44));
             if (step == 0)
             {
-                CrosshairsIconDraw((CCrosshairsIcon*)HwsInt(minigame, 76));
+                CrosshairsIconDraw((CCrosshairsIcon*)IntAt(minigame, 76));
             }
-            CPoint start = HwsPlace(minigame, 156);
+            CPoint start = PointAt(minigame, 156);
             MinigameText(minigame, start.x - 25, start.y + 6, "Start");
             if (step == 1)
             {
                 Minigame2_1DrawFade(minigame, ImageAt(minigame, 52), int.MaxValue);
-                int shutDown = HwsInt(minigame, 88);
+                int shutDown = IntAt(minigame, 88);
                 for (int i = 1; i < 58; i++)
                 {
-                    CPoint place = HwsPlace(minigame, 156 + i * 8);
+                    CPoint place = PointAt(minigame, 156 + i * 8);
                     MinigameText(minigame, place.x - 75, place.y + 6, i == shutDown ? "Shut Down..." : "Program " + (i < shutDown ? i : i - 1));
                 }
             }
             else if (step == 2)
             {
-                DropDownMenuDraw((CDropDownMenu*)HwsInt(minigame, 84));
+                DropDownMenuDraw((CDropDownMenu*)IntAt(minigame, 84));
             }
             if (state == 0)
             {
-                HwsDrawCard(minigame, 36, w, h, "Shut the computer down from its start menu.", "Click Start, find Shut Down... among the programs,",
+                DrawIntroCard(minigame, 36, w, h, "Shut the computer down from its start menu.", "Click Start, find Shut Down... among the programs,",
                     "then choose Shut down in the list that opens.", "Three wrong clicks and you start again.", "Press Next to start.");
             }
             else if (state == 2)
             {
-                HwsDrawCard(minigame, 36, w, h, "Three wrong clicks: the computer is still on.", "Press Next to try again.");
+                DrawIntroCard(minigame, 36, w, h, "Three wrong clicks: the computer is still on.", "Press Next to try again.");
             }
         }
-        TopRowDraw(minigame, StartMenuTopRow, HwsTopRowShown(state, 0b0101));
+        TopRowDraw(minigame, StartMenuTopRow, TopRowShownInState(state, 0b0101));
     }
 
     /// <summary>A wrong program or choice: back to the desktop; the third fails the game.</summary>
     private static void Minigame2_1Mistake(CMinigame2_1* minigame)
     {
-        HwsInt(minigame, 92) = 0;
+        IntAt(minigame, 92) = 0;
         // The drop-down menu forgets its choice (+24).
-        *(int*)(HwsInt(minigame, 84) + 24) = -1;
-        if (++HwsInt(minigame, 96) == 3)
+        *(int*)(IntAt(minigame, 84) + 24) = -1;
+        if (++IntAt(minigame, 96) == 3)
         {
-            HwsInt(minigame, 24) = 2;
+            IntAt(minigame, 24) = 2;
         }
     }
 
@@ -551,25 +551,25 @@ internal unsafe partial class Module1
         {
             return;
         }
-        int state = HwsInt(minigame, 24), step = HwsInt(minigame, 92);
-        switch (TopRowHit(minigame, StartMenuTopRow, HwsTopRowShown(state, 0b0101), point))
+        int state = IntAt(minigame, 24), step = IntAt(minigame, 92);
+        switch (TopRowHit(minigame, StartMenuTopRow, TopRowShownInState(state, 0b0101), point))
         {
-            case 0: dfp(HwsModel(minigame)); return;
-            case 1: ModelToggleMute(HwsModel(minigame)); return;
-            case 2:
+            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
+            case TopRowStart:
                 if (state == 2)
                 {
-                    HwsInt(minigame, 92) = 0;
-                    HwsInt(minigame, 96) = 0;
+                    IntAt(minigame, 92) = 0;
+                    IntAt(minigame, 96) = 0;
                 }
-                HwsInt(minigame, 24) = 1;
+                IntAt(minigame, 24) = 1;
                 return;
-            case 3: if (state == 1) HwsInt(minigame, 24) = 0; return;
-            case 4: return;
+            case TopRowHelp: if (state == 1) IntAt(minigame, 24) = 0; return;
+            case TopRowFifth: return;
         }
         if (state == 4)
         {
-            RewardSceneOnMouseUp(HwsScene(minigame, 80), point);
+            RewardSceneOnMouseUp(RewardSceneAt(minigame, 80), point);
         }
         if (state != 1)
         {
@@ -577,12 +577,12 @@ internal unsafe partial class Module1
         }
         if (step == 2)
         {
-            int choice = DropDownMenuClick((CDropDownMenu*)HwsInt(minigame, 84), point);
+            int choice = DropDownMenuClick((CDropDownMenu*)IntAt(minigame, 84), point);
             if (choice == 1)
             {
-                HwsInt(minigame, 24) = 3;
+                IntAt(minigame, 24) = 3;
                 *(float*)((byte*)minigame + 624) = 1f;
-                HwsInt(minigame, 628) = 0;
+                IntAt(minigame, 628) = 0;
             }
             else if (choice >= 0)
             {
@@ -592,14 +592,14 @@ internal unsafe partial class Module1
         else if (step == 1)
         {
             // Shut Down... opens the choice, another program is a mistake, a click beside the menu closes it.
-            HwsInt(minigame, 92) = 0;
+            IntAt(minigame, 92) = 0;
             for (int i = 1; i < 58; i++)
             {
-                if (cuf(minigame, point, HwsPlace(minigame, 156 + i * 8)))
+                if (cuf(minigame, point, PointAt(minigame, 156 + i * 8)))
                 {
-                    if (i == HwsInt(minigame, 88))
+                    if (i == IntAt(minigame, 88))
                     {
-                        HwsInt(minigame, 92) = 2;
+                        IntAt(minigame, 92) = 2;
                     }
                     else
                     {
@@ -609,13 +609,13 @@ internal unsafe partial class Module1
                 }
             }
         }
-        else if (cuf(minigame, point, HwsPlace(minigame, 156)))
+        else if (cuf(minigame, point, PointAt(minigame, 156)))
         {
             // The menu opens, fading in, with Shut Down... at a new place.
-            HwsInt(minigame, 92) = 1;
-            HwsInt(minigame, 88) = 1 + rand() % 57;
+            IntAt(minigame, 92) = 1;
+            IntAt(minigame, 88) = 1 + rand() % 57;
             *(float*)((byte*)minigame + 624) = 0f;
-            HwsInt(minigame, 628) = 0;
+            IntAt(minigame, 628) = 0;
         }
     }
 
@@ -655,21 +655,21 @@ internal unsafe partial class Module1
     /// <summary>CMinigame2_2's build: what Minigame2_2Teardown frees and what Minigame2_2Draw draws, its help texts, a new game.</summary>
     internal static void cuv(CMinigame2_2* minigame)
     {
-        HwsInt(minigame, 88) = (int)LoadImage("aftereffect_background.png");
-        HwsInt(minigame, 92) = (int)LoadImage("aftereffect_intro.png");
-        HwsInt(minigame, 96) = (int)LoadImage("aftereffect_panel.png");
-        HwsInt(minigame, 100) = (int)LoadImage("aftereffect_scene.png");
-        HwsInt(minigame, 104) = (int)LoadImage("aftereffect_title.png");
-        HwsInt(minigame, 108) = (int)LoadImage("aftereffect_hint.png");
-        HwsInt(minigame, 144) = (int)LoadImage("aftereffect_mark.png");
-        if (HwsInt(minigame, 84) == 0)
+        IntAt(minigame, 88) = (int)LoadImage("aftereffect_background.png");
+        IntAt(minigame, 92) = (int)LoadImage("aftereffect_intro.png");
+        IntAt(minigame, 96) = (int)LoadImage("aftereffect_panel.png");
+        IntAt(minigame, 100) = (int)LoadImage("aftereffect_scene.png");
+        IntAt(minigame, 104) = (int)LoadImage("aftereffect_title.png");
+        IntAt(minigame, 108) = (int)LoadImage("aftereffect_hint.png");
+        IntAt(minigame, 144) = (int)LoadImage("aftereffect_mark.png");
+        if (IntAt(minigame, 84) == 0)
         {
-            HwsInt(minigame, 84) = (int)LoadImage("aftereffect_screen.png");
-            HwsInt(minigame, 140) = (int)LoadImage("aftereffect_spot.png");
+            IntAt(minigame, 84) = (int)LoadImage("aftereffect_screen.png");
+            IntAt(minigame, 140) = (int)LoadImage("aftereffect_spot.png");
         }
         TopRowBuild(minigame, AfterEffectTopRow, true);
-        HwsInt(minigame, 132) = LoadCrosshairs("aftereffect_crosshairs.png");
-        HwsInt(minigame, 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), HwsModel(minigame));
+        IntAt(minigame, 132) = LoadCrosshairs("aftereffect_crosshairs.png");
+        IntAt(minigame, 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), MinigameModel(minigame));
         for (int i = 0; i < 13; i++)
         {
             CStringSet((ATL.at*)((byte*)minigame + 24 + i * 4), AfterEffectHelp[i]);
@@ -680,13 +680,13 @@ internal unsafe partial class Module1
 
     private static void Minigame2_2NewGame(CMinigame2_2* minigame)
     {
-        HwsInt(minigame, 80) = 0;
-        HwsInt(minigame, 148) = 0;
+        IntAt(minigame, 80) = 0;
+        IntAt(minigame, 148) = 0;
         *((byte*)minigame + 152) = 0;
-        HwsInt(minigame, 204) = 0;
-        HwsInt(minigame, 208) = 0;
-        HwsInt(minigame, 212) = 0;
-        SetImagePosition(ImageAt(minigame, 140), HwsInt(minigame, 156), HwsInt(minigame, 160));
+        IntAt(minigame, 204) = 0;
+        IntAt(minigame, 208) = 0;
+        IntAt(minigame, 212) = 0;
+        SetImagePosition(ImageAt(minigame, 140), IntAt(minigame, 156), IntAt(minigame, 160));
     }
 
     /// <summary>CMinigame2_2's layout: the screen on the monitor and the spot's six places, three by two on it.</summary>
@@ -697,7 +697,7 @@ internal unsafe partial class Module1
             SetPoint(minigame, 156 + i * 8, w / 2 - 180 + i % 3 * 180, h / 2 - 90 + i / 3 * 180);
         }
         SetImagePosition(ImageAt(minigame, 84), w / 2, h / 2);
-        CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
+        CPoint spot = PointAt(minigame, 156 + IntAt(minigame, 204) * 8);
         SetImagePosition(ImageAt(minigame, 140), spot.x, spot.y);
     }
 
@@ -714,58 +714,58 @@ internal unsafe partial class Module1
         {
             return;
         }
-        int state = HwsInt(minigame, 76);
-        switch (TopRowHit(minigame, AfterEffectTopRow, HwsTopRowShown(state, 0b1101), point))
+        int state = IntAt(minigame, 76);
+        switch (TopRowHit(minigame, AfterEffectTopRow, TopRowShownInState(state, 0b1101), point))
         {
-            case 0: dfp(HwsModel(minigame)); return;
-            case 1: ModelToggleMute(HwsModel(minigame)); return;
-            case 2:
+            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
+            case TopRowStart:
                 if (state == 3)
                 {
-                    MinigameEnd(minigame, 76, 136, 1, 1, 7 - HwsInt(minigame, 212));
+                    MinigameEnd(minigame, 76, 136, 1, 1, 7 - IntAt(minigame, 212));
                     return;
                 }
                 if (state == 2)
                 {
                     Minigame2_2NewGame(minigame);
                 }
-                HwsInt(minigame, 80) = 0;
-                HwsInt(minigame, 76) = 1;
+                IntAt(minigame, 80) = 0;
+                IntAt(minigame, 76) = 1;
                 return;
-            case 3:
+            case TopRowHelp:
                 // Help: pages 3, 4 and 5 in turn, then back to play (page 0).
                 if (state <= 1)
                 {
-                    HwsInt(minigame, 80) = HwsInt(minigame, 80) < 3 ? 3 : (HwsInt(minigame, 80) + 1) % 6;
-                    HwsInt(minigame, 76) = 1;
+                    IntAt(minigame, 80) = IntAt(minigame, 80) < 3 ? 3 : (IntAt(minigame, 80) + 1) % 6;
+                    IntAt(minigame, 76) = 1;
                 }
                 return;
-            case 4: return;
+            case TopRowFifth: return;
         }
         if (state == 4)
         {
-            RewardSceneOnMouseUp(HwsScene(minigame, 136), point);
+            RewardSceneOnMouseUp(RewardSceneAt(minigame, 136), point);
         }
-        else if (state == 1 && HwsInt(minigame, 80) < 3 && ces(ImageAt(minigame, 96), point))
+        else if (state == 1 && IntAt(minigame, 80) < 3 && ces(ImageAt(minigame, 96), point))
         {
-            if (cuy(minigame, point, HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8)))
+            if (cuy(minigame, point, PointAt(minigame, 156 + IntAt(minigame, 204) * 8)))
             {
-                HwsInt(minigame, 204) = (HwsInt(minigame, 204) + 1 + rand() % 5) % 6;
-                CPoint spot = HwsPlace(minigame, 156 + HwsInt(minigame, 204) * 8);
+                IntAt(minigame, 204) = (IntAt(minigame, 204) + 1 + rand() % 5) % 6;
+                CPoint spot = PointAt(minigame, 156 + IntAt(minigame, 204) * 8);
                 SetImagePosition(ImageAt(minigame, 140), spot.x, spot.y);
-                if (++HwsInt(minigame, 208) == 5)
+                if (++IntAt(minigame, 208) == 5)
                 {
                     // The marks left land big and shrink into place (Minigame2_2DrawMarks).
-                    HwsInt(minigame, 76) = 3;
+                    IntAt(minigame, 76) = 3;
                     SetImageScale(ImageAt(minigame, 144), 4f);
                 }
             }
             else
             {
-                *((byte*)minigame + 148 + HwsInt(minigame, 212)) = 1;
-                if (++HwsInt(minigame, 212) == 5)
+                *((byte*)minigame + 148 + IntAt(minigame, 212)) = 1;
+                if (++IntAt(minigame, 212) == 5)
                 {
-                    HwsInt(minigame, 76) = 2;
+                    IntAt(minigame, 76) = 2;
                 }
             }
         }

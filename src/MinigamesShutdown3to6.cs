@@ -239,12 +239,12 @@ internal unsafe partial class Module1
     internal static void Minigame2_3OnMouseUp(CMinigame2_3* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 24, LedTopRow, point);
-        if (code == TopRowNext)
+        int click = TopRowClick(m, 24, LedTopRow, point);
+        if (click == TopRowNext)
         {
             MinigameEnd(m, 24, 56, 1, 2, *(int*)(m + 264));
         }
-        if (code != TopRowNothing)
+        if (click != TopRowNothing)
         {
             return;
         }
@@ -335,14 +335,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The update's step (while the disk is in) and its progress bar, texts and the labels of the disk and the power button.</summary>
-    internal static void cwt(CMinigame2_4* minigame, int value)
+    internal static void cwt(CMinigame2_4* minigame, int progress)
     {
         byte* m = (byte*)minigame;
         int x = *(int*)(m + 16) / 2 - 30, y = *(int*)(m + 20) / 2;
         MinigameText(m, x, y - 45, *(int*)(m + 28) == 0 ? "Installing updates from the disk..." : "Update stopped: the disk is out.");
-        MinigameText(m, x, y - 20, value + " % - do not switch off! Wrong: " + *(int*)(m + 232));
+        MinigameText(m, x, y - 20, progress + " % - do not switch off! Wrong: " + *(int*)(m + 232));
         Box(x, y, x + 300, y + 20, 0f, 0f, 0f);
-        Box(x + 2, y + 2, x + 2 + value * 296 / 100, y + 18, 0.2f, 0.7f, 0.2f);
+        Box(x + 2, y + 2, x + 2 + progress * 296 / 100, y + 18, 0.2f, 0.7f, 0.2f);
         int disk = *(int*)(m + 76), power = *(int*)(m + 88);
         MinigameText(m, *(int*)(disk + 12) + 60, *(int*)(disk + 16) + 6, "Disk");
         MinigameText(m, *(int*)(power + 12) + 35, *(int*)(power + 16) + 6, "Power");
@@ -395,16 +395,16 @@ internal unsafe partial class Module1
     internal static void Minigame2_4OnMouseUp(CMinigame2_4* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 24, UpdateTopRow, point);
-        if (code == TopRowStarted || code == TopRowResumed)
+        int click = TopRowClick(m, 24, UpdateTopRow, point);
+        if (click == TopRowStarted || click == TopRowResumed)
         {
             *(long*)(m + 224) = _time64(null) - *(int*)(m + 220) / UpdatePercentPerSecond;
         }
-        if (code == TopRowNext)
+        if (click == TopRowNext)
         {
             MinigameEnd(m, 24, 60, 1, 3, *(int*)(m + 236));
         }
-        if (code != TopRowNothing)
+        if (click != TopRowNothing)
         {
             return;
         }
@@ -539,22 +539,22 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The count's step and its drawing: the seconds left (value) by the pulsing clock, and the
+    /// The count's step and its drawing: the seconds left (secondsLeft) by the pulsing clock, and the
     /// labels of the page's buttons. The end of the count loses every mark; two seconds of the
     /// shutting-down picture end the game.
     /// </summary>
-    internal static void cxr(CMinigame2_5* minigame, int value)
+    internal static void cxr(CMinigame2_5* minigame, int secondsLeft)
     {
         byte* m = (byte*)minigame;
         int w = *(int*)(m + 16), h = *(int*)(m + 20), page = *(int*)(m + 44);
-        long seconds = _time64(null) - *(long*)(m + 616);
-        if (page == 2 && seconds >= 2)
+        long elapsed = _time64(null) - *(long*)(m + 616);
+        if (page == 2 && elapsed >= 2)
         {
             RestartEnd(m);
         }
         else if (page != 2)
         {
-            *(int*)(m + 624) = (int)Math.Max(0L, RestartSeconds - seconds);
+            *(int*)(m + 624) = (int)Math.Max(0L, RestartSeconds - elapsed);
             if (*(int*)(m + 624) == 0)
             {
                 m[120] = m[121] = m[122] = 1;
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
         }
         CrosshairsIconSetPosition((CCrosshairsIcon*)*(int*)(m + 92), w / 2 - 270, h / 2 - 100);
         CrosshairsIconDraw((CCrosshairsIcon*)*(int*)(m + 92));
-        MinigameText(m, w / 2 - 245, h / 2 - 93, page == 2 ? "Shutting down..." : "Restart in " + value + " s");
+        MinigameText(m, w / 2 - 245, h / 2 - 93, page == 2 ? "Shutting down..." : "Restart in " + secondsLeft + " s");
         if (page == 0)
         {
             Labels(m, 184, RestartButtons, 70, 15);
@@ -596,20 +596,20 @@ internal unsafe partial class Module1
     internal static void Minigame2_5OnMouseUp(CMinigame2_5* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 40, RestartTopRow, point);
-        if (code == TopRowStarted)
+        int click = TopRowClick(m, 40, RestartTopRow, point);
+        if (click == TopRowStarted)
         {
             *(int*)(m + 624) = RestartSeconds;
         }
-        if ((code == TopRowStarted || code == TopRowResumed) && *(int*)(m + 44) != 2)
+        if ((click == TopRowStarted || click == TopRowResumed) && *(int*)(m + 44) != 2)
         {
             *(long*)(m + 616) = _time64(null) - (RestartSeconds - *(int*)(m + 624));
         }
-        if (code == TopRowNext)
+        if (click == TopRowNext)
         {
             MinigameEnd(m, 40, 96, 1, 4, 3 * (3 - m[120] - m[121] - m[122]));
         }
-        if (code != TopRowNothing)
+        if (click != TopRowNothing)
         {
             return;
         }
@@ -756,9 +756,8 @@ internal unsafe partial class Module1
             if (state == 1 || state == 3)
             {
                 Minigame2_6DrawFade(minigame, (CClickableImage*)*(int*)(m + 52), 60);
-                string line = state == 3 ? (*(int*)(m + 104) > 0 ? "Found: the computer shuts down." : "Too many wrong files.")
-                    : "Find the program that shuts the computer down. Wrong: " + *(int*)(m + 100);
-                MinigameText(m, w / 2 - 280, h / 2 + 200, line);
+                MinigameText(m, w / 2 - 280, h / 2 + 200, state == 3 ? (*(int*)(m + 104) > 0 ? "Found: the computer shuts down." : "Too many wrong files.")
+                    : "Find the program that shuts the computer down. Wrong: " + *(int*)(m + 100));
             }
             if (state == 1)
             {
@@ -792,12 +791,12 @@ internal unsafe partial class Module1
     internal static void Minigame2_6OnMouseUp(CMinigame2_6* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
-        int code = TopRowClick(m, 24, SearchTopRow, point);
-        if (code == TopRowNext)
+        int click = TopRowClick(m, 24, SearchTopRow, point);
+        if (click == TopRowNext)
         {
             MinigameEnd(m, 24, 80, 1, 5, *(int*)(m + 104));
         }
-        if (code != TopRowNothing)
+        if (click != TopRowNothing)
         {
             return;
         }
