@@ -1,6 +1,6 @@
 // Lies minigames 3_1 to 3_5 (cursor offset, caps lock off, cursor movement, BSOD never date, Windows sound).
 //
-// What the five share (their fields, the first commit's draws and hovers): +4 model, +12 build
+// What the five share (their fields, the draws and hovers of Module1.5.cs and Module1.6.cs): +4 model, +12 build
 // byte, +16/+20 size, +24 state (0 intro over the dimmed screen, 1 play, 2 help page over the
 // dimmed screen, 3 what was right and wrong, 4 reward scene), +32 background, the top row +36
 // back to the sub menu, +40 sound (drawn in play), +44 help, +48 start/next (drawn in 0, 2, 3),
@@ -131,7 +131,7 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>The top row's places and the title at (w/2, 64), as the first commit's draws set them.</summary>
+    /// <summary>The top row's places and the title at (w/2, 64), as the draws of Module1.5.cs and Module1.6.cs set them.</summary>
     private static void LiesPlaceTop(byte* m, int title, int w)
     {
         SetImageScale(title, 2f);
@@ -178,8 +178,8 @@ internal unsafe partial class Module1
         return hit;
     }
 
-    /// <summary>States 0, 2, 3 and 4 of 3_1 and 3_2: start or go on, results to reward, reward scene.</summary>
-    private static void LiesPicturesClick(byte* m, CPoint point, int level, int flags)
+    /// <summary>States 0, 2, 3 and 4 of 3_1 and 3_2: start or go on, results to reward (the points: the eight flags at flagsOffset), reward scene.</summary>
+    private static void LiesPicturesClick(byte* m, CPoint point, int level, int flagsOffset)
     {
         switch (*(int*)(m + 24))
         {
@@ -193,7 +193,7 @@ internal unsafe partial class Module1
             case 3:
                 if (CustomButtonHitTest(*(int*)(m + 48), point))
                 {
-                    MinigameEnd(m, 24, 56, 2, level, LiesCount(m + flags, 8));
+                    MinigameEnd(m, 24, 56, 2, level, LiesCount(m + flagsOffset, 8));
                 }
                 break;
             case 4:
@@ -755,13 +755,13 @@ internal unsafe partial class Module1
         *(int*)(m + 60) = (int)LoadImage("3_5_right.png");
         *(int*)(m + 64) = (int)LoadImage("3_5_intro.png");
         *(int*)(m + 68) = (int)LoadImage("3_5_wrong.png");
-        for (int r = 0; r < 5; r++)
+        for (int round = 0; round < 5; round++)
         {
-            *(int*)(m + 72 + r * 4) = (int)LoadImage("3_5_event" + r + ".png");
-            *(int*)(m + 92 + r * 8) = (int)LoadImage("3_5_sound" + r + ".png");
-            *(int*)(m + 96 + r * 8) = (int)LoadImage("3_5_sound" + (r + 1) % 5 + ".png");
-            *(int*)(m + 140 + r * 4) = rand() & 1;
-            m[164 + r] = 0;
+            *(int*)(m + 72 + round * 4) = (int)LoadImage("3_5_event" + round + ".png");
+            *(int*)(m + 92 + round * 8) = (int)LoadImage("3_5_sound" + round + ".png");
+            *(int*)(m + 96 + round * 8) = (int)LoadImage("3_5_sound" + (round + 1) % 5 + ".png");
+            *(int*)(m + 140 + round * 4) = rand() & 1;
+            m[164 + round] = 0;
         }
         *(int*)(m + 132) = (int)LoadImage("3_5_help.png");
         LiesKeep(m, 136, "3_5_title");
@@ -774,11 +774,11 @@ internal unsafe partial class Module1
     {
         var m = (byte*)minigame;
         SetImagePosition(*(int*)(m + 28), w / 2, h - 60);
-        for (int r = 0; r < 5; r++)
+        for (int round = 0; round < 5; round++)
         {
-            int top = *(int*)(m + 140 + r * 4);
-            SetImagePosition(*(int*)(m + 92 + (r * 2 + top) * 4), h * 50 / 850 + w / 2, h / 2 - h * 230 / 850);
-            SetImagePosition(*(int*)(m + 92 + (r * 2 + 1 - top) * 4), h * 50 / 850 + w / 2, h / 2 + h * 220 / 850);
+            int top = *(int*)(m + 140 + round * 4);
+            SetImagePosition(*(int*)(m + 92 + (round * 2 + top) * 4), h * 50 / 850 + w / 2, h / 2 - h * 230 / 850);
+            SetImagePosition(*(int*)(m + 92 + (round * 2 + 1 - top) * 4), h * 50 / 850 + w / 2, h / 2 + h * 220 / 850);
         }
     }
 
@@ -786,9 +786,9 @@ internal unsafe partial class Module1
     internal static void ddq(CMinigame3_5* minigame, int w, int h)
     {
         var m = (byte*)minigame;
-        for (int r = 0; r < 5; r++)
+        for (int round = 0; round < 5; round++)
         {
-            int x = w * (r + 1) / 6, item = *(int*)(m + 72 + r * 4), mark = *(int*)(m + (m[164 + r] != 0 ? 60 : 68));
+            int x = w * (round + 1) / 6, item = *(int*)(m + 72 + round * 4), mark = *(int*)(m + (m[164 + round] != 0 ? 60 : 68));
             SetImageScale(item, 0.8f);
             SetImagePosition(item, x, h / 2);
             DrawImage(item);

@@ -71,8 +71,7 @@ internal unsafe partial class Module1
         {
             if (10 - i <= *(int*)(m + 240))
             {
-                int tile = *(int*)(m + 112 + i * 4);
-                DrawImage(tile);
+                DrawImage(*(int*)(m + 112 + i * 4));
                 CPoint place = ((CPoint*)(m + 160))[m[252 + i]];
                 MinigameText(m, place.x - 10, place.y + 6, (10 - i).ToString(), font: 8);
             }
@@ -610,11 +609,11 @@ internal unsafe partial class Module1
         }
         else if (state == 1)
         {
-            var effects = (CDropDownMenu*)*(int*)(m + 88);
-            var action = (CDropDownMenu*)*(int*)(m + 92);
-            int effect = DropDownMenuClick(effects, point), act = DropDownMenuClick(action, point);
-            *(int*)(m + 128) = *((byte*)effects + 16) != 0 ? 2 : 0;
-            *(int*)(m + 132) = *((byte*)action + 16) != 0 ? 2 : 0;
+            var effectMenu = (CDropDownMenu*)*(int*)(m + 88);
+            var actionMenu = (CDropDownMenu*)*(int*)(m + 92);
+            int effectChosen = DropDownMenuClick(effectMenu, point), actionChosen = DropDownMenuClick(actionMenu, point);
+            *(int*)(m + 128) = *((byte*)effectMenu + 16) != 0 ? 2 : 0;
+            *(int*)(m + 132) = *((byte*)actionMenu + 16) != 0 ? 2 : 0;
             for (int i = 0; i < 5; i++)
             {
                 if (dak(minigame, point, places[i]))
@@ -622,15 +621,15 @@ internal unsafe partial class Module1
                     m[682 + i] = 1;
                 }
             }
-            if (effect == 0)
+            if (effectChosen == 0)
             {
-                Minigame2_9Wrong(m, effects);
+                Minigame2_9Wrong(m, effectMenu);
             }
-            else if (act == 0 || act == 1)
+            else if (actionChosen == 0 || actionChosen == 1)
             {
-                Minigame2_9Wrong(m, action);
+                Minigame2_9Wrong(m, actionMenu);
             }
-            else if (Minigame2_9EffectsOff(m) && DropDownMenuGetChoice(effects) == 1 && DropDownMenuGetChoice(action) == 2)
+            else if (Minigame2_9EffectsOff(m) && DropDownMenuGetChoice(effectMenu) == 1 && DropDownMenuGetChoice(actionMenu) == 2)
             {
                 *(int*)(m + 24) = 3;
             }
