@@ -94,20 +94,20 @@ internal unsafe partial class Module1
         {
             return false;
         }
-        IntPtr f = entry->handler;
+        IntPtr handler = entry->handler;
         switch ((AfxSig)entry->signature)
         {
             case AfxSig.Create:
                 var cs = new tagCREATESTRUCTA { cx = x, cy = y };
-                result = ((delegate*<void*, tagCREATESTRUCTA*, int>)f)(obj, &cs);
+                result = ((delegate*<void*, tagCREATESTRUCTA*, int>)handler)(obj, &cs);
                 break;
-            case AfxSig.Size: ((delegate*<void*, uint, int, int, void>)f)(obj, wParam, x, y); break;
-            case AfxSig.EraseBkgnd: result = ((delegate*<void*, CDC*, int>)f)(obj, null); break;
-            case AfxSig.Timer: ((delegate*<void*, uint, void>)f)(obj, wParam); break;
-            case AfxSig.Mouse: ((delegate*<void*, uint, CPoint, void>)f)(obj, wParam, new CPoint { x = x, y = y }); break;
-            case AfxSig.ShowWindow: ((delegate*<void*, int, uint, void>)f)(obj, (int)wParam, 0u); break;
-            case AfxSig.Focus: ((delegate*<void*, CWnd*, void>)f)(obj, (CWnd*)x); break;
-            case AfxSig.Command: ((delegate*<void*, void>)f)(obj); break;
+            case AfxSig.Size: ((delegate*<void*, uint, int, int, void>)handler)(obj, wParam, x, y); break;
+            case AfxSig.EraseBkgnd: result = ((delegate*<void*, CDC*, int>)handler)(obj, null); break;
+            case AfxSig.Timer: ((delegate*<void*, uint, void>)handler)(obj, wParam); break;
+            case AfxSig.Mouse: ((delegate*<void*, uint, CPoint, void>)handler)(obj, wParam, new CPoint { x = x, y = y }); break;
+            case AfxSig.ShowWindow: ((delegate*<void*, int, uint, void>)handler)(obj, (int)wParam, 0u); break;
+            case AfxSig.Focus: ((delegate*<void*, CWnd*, void>)handler)(obj, (CWnd*)x); break;
+            case AfxSig.Command: ((delegate*<void*, void>)handler)(obj); break;
         }
         return true;
     }
@@ -231,13 +231,11 @@ internal unsafe partial class Module1
     internal static int AfxWinMain()
     {
         Application.EnableVisualStyles();
-        var initInstance = (delegate*<void*, int>)Virtual(currentApp, 2);
-        if (initInstance(currentApp) == 0)
+        if (((delegate*<void*, int>)Virtual(currentApp, 2))(currentApp) == 0)
         {
             return 0;
         }
-        var frame = (FrameForm)AfxWindow(mainWnd->hWnd);
-        Application.Run(frame);
+        Application.Run((FrameForm)AfxWindow(mainWnd->hWnd));
         return 0;
     }
 

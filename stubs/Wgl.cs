@@ -30,8 +30,7 @@ internal unsafe partial class Module1
         }
         // GLX_RGBA, GLX_DOUBLEBUFFER, GLX_DEPTH_SIZE 16, None.
         int* attributes = stackalloc int[] { 4, 5, 12, 16, 0 };
-        IntPtr visual = glXChooseVisual(glxDisplay, XDefaultScreen(glxDisplay), attributes);
-        glxContexts.Add(glXCreateContext(glxDisplay, visual, IntPtr.Zero, true));
+        glxContexts.Add(glXCreateContext(glxDisplay, glXChooseVisual(glxDisplay, XDefaultScreen(glxDisplay), attributes), IntPtr.Zero, true));
         return glxContexts.Count - 1;
     }
 
