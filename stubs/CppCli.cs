@@ -70,7 +70,7 @@ internal unsafe partial class Module1
     internal static void _app_exit_callback()
     {
     }
-    internal static void dlg(gc* step, string failureText)
+    internal static void dlg(gc* errorMessage, string failureText)
     {
     }
 }

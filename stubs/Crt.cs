@@ -7,8 +7,8 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    [DllImport("libc", EntryPoint = "mmap")]
-    private static extern IntPtr LowMap(IntPtr address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
+    [DllImport("libc")]
+    private static extern IntPtr mmap(IntPtr address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
     [DllImport("libc", EntryPoint = "memmove")]
     private static extern IntPtr LibcMemmove(void* destination, void* source, UIntPtr count);
 
@@ -23,7 +23,7 @@ internal unsafe partial class Module1
         if (lowBlock == null)
         {
             // PROT_READ|PROT_WRITE, MAP_PRIVATE|MAP_ANONYMOUS, hinted at 256 MiB.
-            IntPtr block = LowMap((IntPtr)0x10000000, (UIntPtr)(ulong)LowBlockSize, 3, 0x22, -1, IntPtr.Zero);
+            IntPtr block = mmap((IntPtr)0x10000000, (UIntPtr)(ulong)LowBlockSize, 3, 0x22, -1, IntPtr.Zero);
             if (block == (IntPtr)(-1) || (long)block + LowBlockSize > int.MaxValue)
             {
                 throw new OutOfMemoryException("no memory block below 2 GiB for 32-bit pointers");
@@ -65,20 +65,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>operator delete: the block goes back to the list of its size; null is ignored.</summary>
-    internal static void delete(void* p)
+    internal static void delete(void* memory)
     {
-        if (p == null)
+        if (memory == null)
         {
             return;
         }
-        uint rounded = *(uint*)((byte*)p - 8);
+        uint rounded = *(uint*)((byte*)memory - 8);
         lock (freedBlocks)
         {
             if (!freedBlocks.TryGetValue(rounded, out var stack))
             {
                 freedBlocks[rounded] = stack = new Stack<IntPtr>();
             }
-            stack.Push((IntPtr)p);
+            stack.Push((IntPtr)memory);
         }
     }
 
@@ -113,8 +113,7 @@ internal unsafe partial class Module1
 
     internal static int _atexit_m(delegate*<void> function)
     {
-        IntPtr address = (IntPtr)function;
-        AppDomain.CurrentDomain.ProcessExit += (sender, args) => ((delegate*<void>)address)();
+        AppDomain.CurrentDomain.ProcessExit += (sender, args) => function();
         return 0;
     }
 
