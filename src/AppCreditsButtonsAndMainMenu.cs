@@ -18,43 +18,43 @@ internal unsafe partial class Module1
             case GameState.GAME_STATE_RESULTS: SubMenuControllerOnMouseDown(controller->resultsController, point); break;
             case GameState.GAME_STATE_MINIGAMES:
                 CCategory* category;
-                category = dfn(controller->model);
+                category = ModelGetCurrentCategory(controller->model);
                 if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
                 {
-                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) cod(controller->crosshairsController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cov(controller->cableUnpluggingController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpn(controller->floppyDiskInsertionController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqe(controller->trashingDiskController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqx(controller->upsideDownKeyboardController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) csa(controller->bsodInfoController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csr(controller->bsodOpFailedInfoController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) ctj(controller->bsodFileNotFoundController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN) ctz(controller->hornController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cny(controller->backdoorController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) Minigame1_1ControllerOnMouseDown(controller->crosshairsController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) Minigame1_2ControllerOnMouseDown(controller->cableUnpluggingController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) Minigame1_3ControllerOnMouseDown(controller->floppyDiskInsertionController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) Minigame1_4ControllerOnMouseDown(controller->trashingDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) Minigame1_5ControllerOnMouseDown(controller->upsideDownKeyboardController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) Minigame1_6ControllerOnMouseDown(controller->bsodInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) Minigame1_7ControllerOnMouseDown(controller->bsodOpFailedInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) Minigame1_8ControllerOnMouseDown(controller->bsodFileNotFoundController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN) Minigame1_9ControllerOnMouseDown(controller->hornController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) Minigame1_10ControllerOnMouseDown(controller->backdoorController, point);
                 }
                 else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
                 {
-                    del(controller->bossKeyController, point);
+                    MinigameRewardsControllerOnMouseDown(controller->bossKeyController, point);
                 }
                 else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
                 {
-                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cut(controller->startMenuShutdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvp(controller->afterEffectOnShutdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwh(controller->ledShutdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwz(controller->updateDiskController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxx(controller->restartCountdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyr(controller->fileSearchController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czj(controller->formatCountdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) daf(controller->powerOffButtonController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) daw(controller->afterEffectOffShutdownController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) Minigame2_1ControllerOnMouseDown(controller->startMenuShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) Minigame2_2ControllerOnMouseDown(controller->afterEffectOnShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) Minigame2_3ControllerOnMouseDown(controller->ledShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) Minigame2_4ControllerOnMouseDown(controller->updateDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) Minigame2_5ControllerOnMouseDown(controller->restartCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) Minigame2_6ControllerOnMouseDown(controller->fileSearchController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) Minigame2_7ControllerOnMouseDown(controller->formatCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) Minigame2_8ControllerOnMouseDown(controller->powerOffButtonController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) Minigame2_9ControllerOnMouseDown(controller->afterEffectOffShutdownController, point);
                 }
                 else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_LIES)
                 {
-                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbm(controller->cursorOffsetController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcc(controller->capsLockOffController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcq(controller->cursorMovementController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddg(controller->bsodNeverDateController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddw(controller->windowsSoundController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) Minigame3_1ControllerOnMouseDown(controller->cursorOffsetController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) Minigame3_2ControllerOnMouseDown(controller->capsLockOffController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) Minigame3_3ControllerOnMouseDown(controller->cursorMovementController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) Minigame3_4ControllerOnMouseDown(controller->bsodNeverDateController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) Minigame3_5ControllerOnMouseDown(controller->windowsSoundController, point);
                 }
                 break;
         }
@@ -73,65 +73,65 @@ internal unsafe partial class Module1
         else if (ModelGetGameState(controller->model) == GameState.GAME_STATE_MINIGAMES)
         {
             CCategory* category;
-            category = dfn(controller->model);
+            category = ModelGetCurrentCategory(controller->model);
             if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
             {
                 if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK)
                 {
-                    cqc(controller->trashingDiskController, point);
+                    Minigame1_4ControllerOnMouseMove(controller->trashingDiskController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD)
                 {
-                    cqv(controller->upsideDownKeyboardController, point);
+                    Minigame1_5ControllerOnMouseMove(controller->upsideDownKeyboardController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO)
                 {
-                    cry(controller->bsodInfoController, point);
+                    Minigame1_6ControllerOnMouseMove(controller->bsodInfoController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO)
                 {
-                    csp(controller->bsodOpFailedInfoController, point);
+                    Minigame1_7ControllerOnMouseMove(controller->bsodOpFailedInfoController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) { }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN)
                 {
-                    ctx(controller->hornController, point);
+                    Minigame1_9ControllerOnMouseMove(controller->hornController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR)
                 {
-                    cnw(controller->backdoorController, point);
+                    Minigame1_10ControllerOnMouseMove(controller->backdoorController, point);
                 }
             }
             else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
             {
-                dej(controller->bossKeyController, point);
+                MinigameRewardsControllerOnMouseMove(controller->bossKeyController, point);
             }
             else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
             {
                 if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN)
                 {
-                    cvn(controller->afterEffectOnShutdownController, point);
+                    Minigame2_2ControllerOnMouseMove(controller->afterEffectOnShutdownController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN)
                 {
-                    cwf(controller->ledShutdownController, point);
+                    Minigame2_3ControllerOnMouseMove(controller->ledShutdownController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK)
                 {
-                    cwx(controller->updateDiskController, point);
+                    Minigame2_4ControllerOnMouseMove(controller->updateDiskController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN)
                 {
-                    cxv(controller->restartCountdownController, point);
+                    Minigame2_5ControllerOnMouseMove(controller->restartCountdownController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) { }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN)
                 {
-                    czh(controller->formatCountdownController, point);
+                    Minigame2_7ControllerOnMouseMove(controller->formatCountdownController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON)
                 {
-                    dad(controller->powerOffButtonController, point);
+                    Minigame2_8ControllerOnMouseMove(controller->powerOffButtonController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) { }
             }
@@ -139,23 +139,23 @@ internal unsafe partial class Module1
             {
                 if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET)
                 {
-                    dbk(controller->cursorOffsetController, point);
+                    Minigame3_1ControllerOnMouseMove(controller->cursorOffsetController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF)
                 {
-                    dca(controller->capsLockOffController, point);
+                    Minigame3_2ControllerOnMouseMove(controller->capsLockOffController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT)
                 {
-                    dco(controller->cursorMovementController, point);
+                    Minigame3_3ControllerOnMouseMove(controller->cursorMovementController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE)
                 {
-                    dde(controller->bsodNeverDateController, point);
+                    Minigame3_4ControllerOnMouseMove(controller->bsodNeverDateController, point);
                 }
                 else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND)
                 {
-                    ddu(controller->windowsSoundController, point);
+                    Minigame3_5ControllerOnMouseMove(controller->windowsSoundController, point);
                 }
             }
         }
@@ -174,43 +174,43 @@ internal unsafe partial class Module1
             case GameState.GAME_STATE_RESULTS: SubMenuControllerOnMouseUp(controller->resultsController, point); break;
             case GameState.GAME_STATE_MINIGAMES:
                 CCategory* category;
-                category = dfn(controller->model);
+                category = ModelGetCurrentCategory(controller->model);
                 if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_HARDWARE)
                 {
-                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) coc(controller->crosshairsController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) cou(controller->cableUnpluggingController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) cpm(controller->floppyDiskInsertionController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) cqd(controller->trashingDiskController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) cqw(controller->upsideDownKeyboardController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) crz(controller->bsodInfoController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) csq(controller->bsodOpFailedInfoController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) cti(controller->bsodFileNotFoundController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN) cty(controller->hornController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) cnx(controller->backdoorController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CROSSHAIRS) Minigame1_1ControllerOnMouseUp(controller->crosshairsController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CABLE_UNPLUGGING) Minigame1_2ControllerOnMouseUp(controller->cableUnpluggingController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FLOPPY_DISK_INSERTION) Minigame1_3ControllerOnMouseUp(controller->floppyDiskInsertionController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_TRASHING_DISK) Minigame1_4ControllerOnMouseUp(controller->trashingDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPSIDE_DOWN_KEYBOARD) Minigame1_5ControllerOnMouseUp(controller->upsideDownKeyboardController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_INFO) Minigame1_6ControllerOnMouseUp(controller->bsodInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_OP_FAILED_INFO) Minigame1_7ControllerOnMouseUp(controller->bsodOpFailedInfoController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_FILE_NOT_FOUND) Minigame1_8ControllerOnMouseUp(controller->bsodFileNotFoundController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_HORN) Minigame1_9ControllerOnMouseUp(controller->hornController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BACKDOOR) Minigame1_10ControllerOnMouseUp(controller->backdoorController, point);
                 }
                 else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_BOSS_KEY)
                 {
-                    dek(controller->bossKeyController, point);
+                    MinigameRewardsControllerOnMouseUp(controller->bossKeyController, point);
                 }
                 else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
                 {
-                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) cus(controller->startMenuShutdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) cvo(controller->afterEffectOnShutdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) cwg(controller->ledShutdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) cwy(controller->updateDiskController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) cxw(controller->restartCountdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) cyq(controller->fileSearchController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) czi(controller->formatCountdownController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) dae(controller->powerOffButtonController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) dav(controller->afterEffectOffShutdownController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_START_MENU_SHUTDOWN) Minigame2_1ControllerOnMouseUp(controller->startMenuShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_ON_SHUTDOWN) Minigame2_2ControllerOnMouseUp(controller->afterEffectOnShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_LED_SHUTDOWN) Minigame2_3ControllerOnMouseUp(controller->ledShutdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_UPDATE_DISK) Minigame2_4ControllerOnMouseUp(controller->updateDiskController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_RESTART_COUNTDOWN) Minigame2_5ControllerOnMouseUp(controller->restartCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FILE_SEARCH) Minigame2_6ControllerOnMouseUp(controller->fileSearchController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_FORMAT_COUNTDOWN) Minigame2_7ControllerOnMouseUp(controller->formatCountdownController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_POWER_OFF_BUTTON) Minigame2_8ControllerOnMouseUp(controller->powerOffButtonController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_AFTER_EFFECT_OFF_SHUTDOWN) Minigame2_9ControllerOnMouseUp(controller->afterEffectOffShutdownController, point);
                 }
                 else if (GetCategoryType(category) == CategoryType.CATEGORY_TYPE_LIES)
                 {
-                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) dbl(controller->cursorOffsetController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) dcb(controller->capsLockOffController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) dcp(controller->cursorMovementController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) ddf(controller->bsodNeverDateController, point);
-                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) ddv(controller->windowsSoundController, point);
+                    if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_OFFSET) Minigame3_1ControllerOnMouseUp(controller->cursorOffsetController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF) Minigame3_2ControllerOnMouseUp(controller->capsLockOffController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_CURSOR_MOVEMENT) Minigame3_3ControllerOnMouseUp(controller->cursorMovementController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_BSOD_NEVER_DATE) Minigame3_4ControllerOnMouseUp(controller->bsodNeverDateController, point);
+                    else if (ModelGetMinigameType(controller->model) == MinigameType.MINIGAME_TYPE_WINDOWS_SOUND) Minigame3_5ControllerOnMouseUp(controller->windowsSoundController, point);
                 }
                 break;
         }
@@ -238,7 +238,7 @@ internal unsafe partial class Module1
         // still being null.
         if (credits->background == null)
         {
-            cga(credits);
+            CreditsBuild(credits);
         }
         // Both coordinates are half the screen size, so a 1024x768 screen gives (512, 384).
         SetImagePosition(credits->background, (screenWidth / 2), (screenHeight / 2));
@@ -253,7 +253,7 @@ internal unsafe partial class Module1
         CreditsHit hit;
         // Only the menu button is hit-tested. Any other point, the background included, counts as
         // nothing hit.
-        if (!ces(credits->menuButton, point))
+        if (!ClickableImageHitTest(credits->menuButton, point))
         {
             hit = CreditsHit.CREDITS_NOTHING_HIT;
         }
@@ -313,7 +313,7 @@ internal unsafe partial class Module1
     internal static CCustomButton* CustomButtonConstruct(CCustomButton* customButton, sbyte* button, sbyte* light)
     {
         CClickableImage* lightMemory, buttonMemory;
-        // 32 bytes of raw storage are reserved for one image. If cej throws, the finally block
+        // 32 bytes of raw storage are reserved for one image. If ClickableImageConstruct throws, the finally block
         // frees it and the exception continues. A null allocation leaves the image pointer null
         // instead.
         buttonMemory = (CClickableImage*)@new(32);
@@ -322,7 +322,7 @@ internal unsafe partial class Module1
         {
             if (buttonMemory != null)
             {
-                customButton->buttonImage = cej(buttonMemory, button);
+                customButton->buttonImage = ClickableImageConstruct(buttonMemory, button);
             }
             else
             {
@@ -344,7 +344,7 @@ internal unsafe partial class Module1
         {
             if (lightMemory != null)
             {
-                customButton->lightImage = cej(lightMemory, light);
+                customButton->lightImage = ClickableImageConstruct(lightMemory, light);
             }
             else
             {
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
     {
         // Only the button image decides a hit; the light image is ignored.
         int hit;
-        if (!ces(customButton->buttonImage, point))
+        if (!ClickableImageHitTest(customButton->buttonImage, point))
         {
             hit = 0;
         }
@@ -462,13 +462,13 @@ internal unsafe partial class Module1
             DrawImage(customButton->buttonImage);
         }
     }
-    internal static void StringVectorDestruct(std.dl* vector)
+    internal static void StringVectorDestruct(std.StringVector* vector)
     {
         StringVectorTidy(vector);
     }
-    internal static void StringVectorPushBack(std.dl* vector, ATL.at* _Val)
+    internal static void StringVectorPushBack(std.StringVector* vector, ATL.CString* _Val)
     {
-        ATL.at* last;
+        ATL.CString* last;
         last = vector->_Mylast;
         // True only when _Val points into the filled part [first, last) of this vector's own
         // storage.
@@ -478,51 +478,51 @@ internal unsafe partial class Module1
             uint index;
             // Elements are 4 bytes apart, so the byte offset from _Myfirst shifted right by 2
             // gives the index. An offset of 12 gives index 3. The index is taken before growing
-            // because chh may move the storage and leave _Val pointing at freed memory.
+            // because StringVectorReserve may move the storage and leave _Val pointing at freed memory.
             index = (uint)((int)((nint)_Val - (nint)vector->_Myfirst) >> 2);
             // Storage grows by one only when it is full. Otherwise the new string is built in the
             // spare slot at _Mylast.
             if (last == vector->_Myend)
             {
-                chh(vector, 1);
+                StringVectorReserve(vector, 1);
             }
             // The source is re-addressed from the possibly new _Myfirst using the saved index.
             // This way, pushing back an element of the same vector copies the right string even
             // after growth.
-            ConstructStringInPlace(&vector->_Alval, vector->_Mylast, (ATL.at*)((nint)vector->_Myfirst + (int)(index * 4)));
+            ConstructStringInPlace(&vector->_Alval, vector->_Mylast, (ATL.CString*)((nint)vector->_Myfirst + (int)(index * 4)));
             // _Mylast advances only after construction returns, so a throwing copy leaves the size
             // unchanged.
-            vector->_Mylast = (ATL.at*)((nint)vector->_Mylast + 4);
+            vector->_Mylast = (ATL.CString*)((nint)vector->_Mylast + 4);
         }
         else
         {
             if (last == vector->_Myend)
             {
-                chh(vector, 1);
+                StringVectorReserve(vector, 1);
             }
             ConstructStringFromValue(&vector->_Alval, vector->_Mylast, _Val);
-            vector->_Mylast = (ATL.at*)((nint)vector->_Mylast + 4);
+            vector->_Mylast = (ATL.CString*)((nint)vector->_Mylast + 4);
         }
     }
-    internal static void StringVectorTidy(std.dl* vector)
+    internal static void StringVectorTidy(std.StringVector* vector)
     {
-        ATL.at* current;
-        ATL.at* last;
+        ATL.CString* current;
+        ATL.CString* last;
         if (vector->_Myfirst != null)
         {
             // Each string is destroyed before the block is freed. All three pointers are then
             // nulled, so another tidy or destruct sees an empty vector and does nothing.
-            dmc((std._Container_base0*)vector);
+            ContainerBaseOrphanAll((std._Container_base0*)vector);
             last = vector->_Mylast;
             current = vector->_Myfirst;
             if (current != last)
             {
-                std.dm* allocator;
+                std.StringAllocator* allocator;
                 allocator = &vector->_Alval;
                 do
                 {
                     DestroyString(allocator, current);
-                    current = ((ATL.at*)((nint)current + 4));
+                    current = ((ATL.CString*)((nint)current + 4));
                 }
                 while (current != last);
             }
@@ -532,38 +532,38 @@ internal unsafe partial class Module1
         vector->_Mylast = null;
         vector->_Myend = null;
     }
-    internal static void StringVectorDestroy(std.dl* vector, ATL.at* _First, ATL.at* _Last)
+    internal static void StringVectorDestroy(std.StringVector* vector, ATL.CString* _First, ATL.CString* _Last)
     {
-        ATL.at* current;
+        ATL.CString* current;
         // This destroys the strings in [first, last) without freeing their storage. An empty range
         // does nothing.
         current = _First;
         if (_First != _Last)
         {
-            std.dm* allocator;
+            std.StringAllocator* allocator;
             allocator = &vector->_Alval;
             do
             {
                 DestroyString(allocator, current);
-                current = ((ATL.at*)((nint)current + 4));
+                current = ((ATL.CString*)((nint)current + 4));
             } while (current != _Last);
         }
     }
-    internal static void StringAllocatorDeallocate(std.dm* allocator, ATL.at* _Ptr, uint count)
+    internal static void StringAllocatorDeallocate(std.StringAllocator* allocator, ATL.CString* _Ptr, uint count)
     {
         // count is unused; the whole block is freed in one call.
         delete(_Ptr);
     }
-    internal static void ConstructStringInPlace(std.dm* _Alval, ATL.at* _Pdest, ATL.at* _Src)
+    internal static void ConstructStringInPlace(std.StringAllocator* _Alval, ATL.CString* _Pdest, ATL.CString* _Src)
     {
         bool constructed = false;
         try
         {
-            // A null destination skips construction. If dmb throws, the matching placement delete
+            // A null destination skips construction. If CStringConstructCopy throws, the matching placement delete
             // runs and the exception continues.
             if (_Pdest != null)
             {
-                dmb(_Pdest, _Src);
+                CStringConstructCopy(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -575,14 +575,14 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static void ConstructStringFromValue(std.dm* _Alval, ATL.at* _Pdest, ATL.at* _Src)
+    internal static void ConstructStringFromValue(std.StringAllocator* _Alval, ATL.CString* _Pdest, ATL.CString* _Src)
     {
         bool constructed = false;
         try
         {
             if (_Pdest != null)
             {
-                dmb(_Pdest, _Src);
+                CStringConstructCopy(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -594,23 +594,23 @@ internal unsafe partial class Module1
             }
         }
     }
-    internal static ATL.at* StringVectorUmove(std.dl* vector, ATL.at* _First, ATL.at* _Last, ATL.at* _Ptr)
+    internal static ATL.CString* StringVectorUmove(std.StringVector* vector, ATL.CString* _First, ATL.CString* _Last, ATL.CString* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag iteratorTag = default;
-        return chq(_First, _Last, _Ptr, &vector->_Alval, 0, iteratorTag);
+        return StringUninitCopy(_First, _Last, _Ptr, &vector->_Alval, 0, iteratorTag);
     }
-    internal static void DestroyString(std.dm* _Alval, ATL.at* _Pdest)
+    internal static void DestroyString(std.StringAllocator* _Alval, ATL.CString* _Pdest)
     {
-        dmo(_Pdest);
+        CStringDestruct(_Pdest);
     }
-    internal static void ConstructString(std.dm* _Alval, ATL.at* _Pdest, ATL.at* _Src)
+    internal static void ConstructString(std.StringAllocator* _Alval, ATL.CString* _Pdest, ATL.CString* _Src)
     {
         bool constructed = false;
         try
         {
             if (_Pdest != null)
             {
-                dmb(_Pdest, _Src);
+                CStringConstructCopy(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -672,26 +672,26 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* JeuAppGetMessageMap(CJeuApp* app)
     {
-        return cie();
+        return JeuAppGetThisMessageMap();
     }
     internal static void JeuAppDestruct(CJeuApp* app)
     {
-        dnb((CWinApp*)app);
+        CWinAppDestruct((CWinApp*)app);
     }
     internal static int JeuAppInitInstance(CJeuApp* app)
     {
-        dmy((CWinApp*)app, 4);
+        CWinAppLoadStdProfileSettings((CWinApp*)app, 4);
         CSingleDocTemplate* docTemplate = null;
         CSingleDocTemplate* memory;
         // If the template's constructor throws, the unwind helper frees the raw block. A null
-        // allocation leaves docTemplate null, and it is still passed to dmz.
+        // allocation leaves docTemplate null, and it is still passed to CWinAppAddDocTemplate.
         memory = (CSingleDocTemplate*)@new(140);
         bool constructed = false;
         try
         {
             if (memory != null)
             {
-                docTemplate = dnc(memory, 128, cjt(), clr(), ckj());
+                docTemplate = CSingleDocTemplateConstruct(memory, 128, JeuDocGetThisClass(), MainFrameGetThisClass(), JeuViewGetThisClass());
             }
             constructed = true;
         }
@@ -702,21 +702,21 @@ internal unsafe partial class Module1
                 ___CxxCallUnwindDelDtor(((delegate*<void*, void>)(&OperatorDelete)), memory);
             }
         }
-        dmz((CWinApp*)app, (CDocTemplate*)docTemplate);
-        dna((CWinApp*)app);
+        CWinAppAddDocTemplate((CWinApp*)app, (CDocTemplate*)docTemplate);
+        CWinAppOnFileNew((CWinApp*)app);
         // A nonzero result tells MFC to keep the application running.
         return 1;
     }
     internal static void AboutDlgDestruct(CAboutDlg* dialog)
     {
-        dmm((CDialog*)dialog);
+        CDialogDestruct((CDialog*)dialog);
     }
     internal static void AboutDlgDoDataExchange(CAboutDlg* dialog, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* AboutDlgGetMessageMap(CAboutDlg* dialog)
     {
-        return ciq();
+        return AboutDlgGetThisMessageMap();
     }
     internal static int DocumentAddRef(ATL.IDocument* document)
     {
@@ -765,7 +765,7 @@ internal unsafe partial class Module1
         {
             if (memory != null)
             {
-                document = cjx(memory);
+                document = JeuDocConstruct(memory);
             }
             constructed = true;
         }
@@ -780,17 +780,17 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* JeuDocGetRuntimeClass()
     {
-        return dnd();
+        return CDocumentGetThisClass();
     }
     internal static AFX_MSGMAP* JeuDocGetMessageMap(CJeuDoc* document)
     {
-        return cjw();
+        return JeuDocGetThisMessageMap();
     }
     internal static int JeuDocOnNewDocument(CJeuDoc* document)
     {
         int result;
         // Any nonzero result from the base is reduced to 1.
-        if (dnf((CDocument*)document) != 0)
+        if (CDocumentOnNewDocument((CDocument*)document) != 0)
         {
             result = 1;
         }
@@ -805,7 +805,7 @@ internal unsafe partial class Module1
     }
     internal static void WndOnShowWindow(CWnd* window, int bShow, uint nStatus)
     {
-        dnk(window);
+        CWndDefault(window);
     }
     internal static CObject* JeuViewCreateObject()
     {
@@ -816,7 +816,7 @@ internal unsafe partial class Module1
         {
             if (memory != null)
             {
-                view = ckn(memory);
+                view = JeuViewConstruct(memory);
             }
             constructed = true;
         }
@@ -831,11 +831,11 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* JeuViewGetRuntimeClass()
     {
-        return dnp();
+        return CViewGetThisClass();
     }
     internal static AFX_MSGMAP* JeuViewGetMessageMap(CJeuView* view)
     {
-        return ckm();
+        return JeuViewGetThisMessageMap();
     }
     internal static void JeuViewOnDraw(CJeuView* view, CDC* pDC)
     {
@@ -844,23 +844,23 @@ internal unsafe partial class Module1
     {
         // Bits are only added here, so any styles already set in cs survive.
         cs->style |= 0x6000000;
-        return dns((CView*)view, cs);
+        return CViewPreCreateWindow((CView*)view, cs);
     }
     internal static int JeuViewOnCreate(CJeuView* view, tagCREATESTRUCTA* lpCreateStruct)
     {
-        if (dnt((CView*)view, lpCreateStruct) == -1)
+        if (CViewOnCreate((CView*)view, lpCreateStruct) == -1)
         {
             return -1;
         }
         else
         {
-            ckw(view);
+            JeuViewInitialize(view);
             return 0;
         }
     }
     internal static void JeuViewOnSize(CJeuView* view, uint nType, int cx, int cy)
     {
-        dnk((CWnd*)view);
+        CWndDefault((CWnd*)view);
         // A zero height would give glOrtho equal top and bottom, which OpenGL rejects. Sizes with
         // no height therefore leave the viewport and projection as they were.
         if (cy > 0)
@@ -906,23 +906,23 @@ internal unsafe partial class Module1
             if (controller != null)
             {
                 ControllerOnMouseDown(controller, point);
-                dnk((CWnd*)view);
+                CWndDefault((CWnd*)view);
             }
         }
     }
     internal static void JeuViewOnMouseMove(CJeuView* view, uint nFlags, CPoint point)
     {
         ControllerOnMouseMove(view->controller, point);
-        dnk((CWnd*)view);
+        CWndDefault((CWnd*)view);
     }
     internal static void JeuViewOnLButtonUp(CJeuView* view, uint nFlags, CPoint point)
     {
         ControllerOnMouseUp(view->controller, point);
-        dnk((CWnd*)view);
+        CWndDefault((CWnd*)view);
     }
     internal static CRuntimeClass* LoginDialogGetRuntimeClass()
     {
-        return dmj();
+        return CDialogGetThisClass();
     }
     internal static void LoginDialogDoDataExchange(CLoginDialog* dialog, CDataExchange* pDX)
     {
@@ -932,13 +932,13 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* LoginDialogGetMessageMap(CLoginDialog* dialog)
     {
-        return clm();
+        return LoginDialogGetThisMessageMap();
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool StringNotEquals(ATL.at* str1, sbyte* psz2)
+    internal static bool StringNotEquals(ATL.CString* str1, sbyte* psz2)
     {
         int different;
-        if (dnw(str1, psz2) == 0)
+        if (CStringCompare(str1, psz2) == 0)
         {
             different = 0;
         }
@@ -946,7 +946,7 @@ internal unsafe partial class Module1
         {
             different = 1;
         }
-        // Returns true when dnw returns anything other than zero.
+        // Returns true when CStringCompare returns anything other than zero.
         return ((byte)(different)) != 0;
     }
     internal static CObject* MainFrameCreateObject()
@@ -958,7 +958,7 @@ internal unsafe partial class Module1
         {
             if (memory != null)
             {
-                mainFrame = clv(memory);
+                mainFrame = MainFrameConstruct(memory);
             }
             constructed = true;
         }
@@ -973,19 +973,19 @@ internal unsafe partial class Module1
     }
     internal static CRuntimeClass* MainFrameGetRuntimeClass()
     {
-        return doe();
+        return CFrameWndGetThisClass();
     }
     internal static AFX_MSGMAP* MainFrameGetMessageMap(CMainFrame* mainFrame)
     {
-        return clu();
+        return MainFrameGetThisMessageMap();
     }
     internal static void MainFrameOnSetFocus(CMainFrame* mainFrame, CWnd* pFocusWnd)
     {
-        dom((CFrameWnd*)mainFrame, pFocusWnd);
-        // cmb runs only when focus arrives from another window, and only after the base handler.
+        CFrameWndOnSetFocus((CFrameWnd*)mainFrame, pFocusWnd);
+        // MainFrameRedraw runs only when focus arrives from another window, and only after the base handler.
         if (pFocusWnd != (CWnd*)mainFrame)
         {
-            cmb(mainFrame);
+            MainFrameRedraw(mainFrame);
         }
     }
     internal static int MainFramePreCreateWindow(CMainFrame* mainFrame, tagCREATESTRUCTA* cs)
@@ -993,7 +993,7 @@ internal unsafe partial class Module1
         // -32769 equals ~0x8000, so only that one style bit is cleared and all the others pass
         // through.
         cs->style &= -32769;
-        return dok((CFrameWnd*)mainFrame, cs);
+        return CFrameWndPreCreateWindow((CFrameWnd*)mainFrame, cs);
     }
     internal static CMainMenu* MainMenuConstruct(CMainMenu* mainMenu, CModel* model)
     {
@@ -1074,31 +1074,31 @@ internal unsafe partial class Module1
     {
         mainMenu->state = state;
     }
-    internal static void CategoryVectorTidy(std.ec* vector)
+    internal static void CategoryVectorTidy(std.CategoryVector* vector)
     {
         // The vector holds only pointers. The categories themselves are not destroyed here; only
         // the pointer array is freed. The pointers are then nulled so a repeated call is harmless.
         if (vector->_Myfirst != null)
         {
-            dmc((std._Container_base0*)vector);
+            ContainerBaseOrphanAll((std._Container_base0*)vector);
             delete(vector->_Myfirst);
         }
         vector->_Myfirst = null;
         vector->_Mylast = null;
         vector->_Myend = null;
     }
-    internal static void CategoryVectorDestruct(std.ec* vector)
+    internal static void CategoryVectorDestruct(std.CategoryVector* vector)
     {
         if (vector->_Myfirst != null)
         {
-            dmc((std._Container_base0*)vector);
+            ContainerBaseOrphanAll((std._Container_base0*)vector);
             delete(vector->_Myfirst);
         }
         vector->_Myfirst = null;
         vector->_Mylast = null;
         vector->_Myend = null;
     }
-    internal static void CategoryAllocatorDeallocate(std.ed* allocator, CCategory** _Ptr, uint count)
+    internal static void CategoryAllocatorDeallocate(std.CategoryAllocator* allocator, CCategory** _Ptr, uint count)
     {
         delete(_Ptr);
     }

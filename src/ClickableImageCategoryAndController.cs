@@ -5,9 +5,9 @@ internal partial class Module1
 {
 	internal static unsafe void RegisterStaticCleanup( )
 	{
-		// cci runs when the process or application domain exits. Each call adds another
-		// registration, so calling this twice runs cci twice.
-		_atexit_m(&cci);
+		// StaticCleanup runs when the process or application domain exits. Each call adds another
+		// registration, so calling this twice runs StaticCleanup twice.
+		_atexit_m(&StaticCleanup);
 	}
 	/// <summary>
 	/// The minigame owns the image pointer stored at offset 8. It is destroyed and freed here. A
@@ -75,14 +75,14 @@ internal partial class Module1
 		// non-negative index never matches.
 		return *(int *)animation == ((*(int *)((byte *)animation+40)-*(int *)((byte *)animation+36))>>2)-1;
 	}
-	internal static unsafe void TidyImageVector( std.dd *vector )
+	internal static unsafe void TidyImageVector( std.ImageVector *vector )
 	{
 		// Storage is released only when the begin pointer is set. The three pointers are then
 		// cleared in every case, leaving an empty vector that can be tidied again without a second
 		// free.
 		if (*(int *)vector!=0)
 		{
-			dmc((std._Container_base0 *)vector);
+			ContainerBaseOrphanAll((std._Container_base0 *)vector);
 			delete((void *)*(int *)vector);
 		}
 		*(int *)vector = 0;
@@ -93,7 +93,7 @@ internal partial class Module1
 	/// The vector keeps begin at offset 0, end at 4 and capacity end at 8, with the allocator at
 	/// 12.
 	/// </summary>
-	internal static unsafe void PushBackImage( std.dd *vector, CClickableImage **_Val )
+	internal static unsafe void PushBackImage( std.ImageVector *vector, CClickableImage **_Val )
 	{
 		uint last;
 		bool valueInside;
@@ -118,26 +118,26 @@ internal partial class Module1
 			// made before writing.
 			if ((int )last==*(int *)((byte *)vector+8))
 			{
-				ccz(vector, 1U);
+				ImageVectorReserve(vector, 1U);
 			}
 			// The new element is written at the old end, then end moves on by one 4-byte slot.
-			ConstructImagePointer((std.de *)((byte *)vector+12), (CClickableImage **)*(int *)((byte *)vector+4), (CClickableImage **)((int )(index*4U)+*(int *)vector));
+			ConstructImagePointer((std.ImageAllocator *)((byte *)vector+12), (CClickableImage **)*(int *)((byte *)vector+4), (CClickableImage **)((int )(index*4U)+*(int *)vector));
 			*(int *)((byte *)vector+4) = *(int *)((byte *)vector+4)+4;
 		}
 		else
 		{
 			if ((int )last==*(int *)((byte *)vector+8))
 			{
-				ccz(vector, 1U);
+				ImageVectorReserve(vector, 1U);
 			}
-			ConstructImagePointerCopy((std.de *)((byte *)vector+12), (CClickableImage **)*(int *)((byte *)vector+4), _Val);
+			ConstructImagePointerCopy((std.ImageAllocator *)((byte *)vector+12), (CClickableImage **)*(int *)((byte *)vector+4), _Val);
 			*(int *)((byte *)vector+4) = *(int *)((byte *)vector+4)+4;
 		}
 	}
 	/// <summary>
 	/// count is not used, because the whole block is released in one call.
 	/// </summary>
-	internal static unsafe void DeallocateImages( std.de *allocator, CClickableImage **_Ptr, uint count )
+	internal static unsafe void DeallocateImages( std.ImageAllocator *allocator, CClickableImage **_Ptr, uint count )
 	{
 		delete(_Ptr);
 	}
@@ -145,7 +145,7 @@ internal partial class Module1
 	/// Only the pointer value is copied, so the image is shared, not duplicated. A null destination
 	/// skips the write but still counts as constructed.
 	/// </summary>
-	internal static unsafe void ConstructImagePointer( std.de *_Alval, CClickableImage **_Pdest, CClickableImage **_Src )
+	internal static unsafe void ConstructImagePointer( std.ImageAllocator *_Alval, CClickableImage **_Pdest, CClickableImage **_Src )
 	{
 		CClickableImage **destination;
 		bool constructed;
@@ -167,7 +167,7 @@ internal partial class Module1
 			}
 		}
 	}
-	internal static unsafe void ConstructImagePointerCopy( std.de *_Alval, CClickableImage **_Pdest, CClickableImage **_Src )
+	internal static unsafe void ConstructImagePointerCopy( std.ImageAllocator *_Alval, CClickableImage **_Pdest, CClickableImage **_Src )
 	{
 		CClickableImage **destination;
 		void *place;
@@ -191,7 +191,7 @@ internal partial class Module1
 			}
 		}
 	}
-	internal static unsafe CClickableImage ** MoveImagePointers( std.dd *vector, CClickableImage **_First, CClickableImage **_Last, CClickableImage **_Ptr )
+	internal static unsafe CClickableImage ** MoveImagePointers( std.ImageVector *vector, CClickableImage **_First, CClickableImage **_Last, CClickableImage **_Ptr )
 	{
 		uint byteCount;
 		// The byte count is the number of whole 4-byte pointers times 4, so 3 pointers give 12
@@ -230,11 +230,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int ConstructDialog( CDialog *dialog, uint nIDTemplate, CWnd *pParentWnd )
 	{
-		return cdn(dialog, (ushort )nIDTemplate, pParentWnd);
+		return CDialogConstruct(dialog, (ushort )nIDTemplate, pParentWnd);
 	}
 	internal static unsafe CRuntimeClass * GetThisRuntimeClass( )
 	{
-		return dmj();
+		return CDialogGetThisClass();
 	}
 	internal static unsafe void CalculatorDoDataExchange( CCalculatorDlg *dialog, CDataExchange *pDX )
 	{
@@ -244,7 +244,7 @@ internal partial class Module1
 	}
 	internal static unsafe AFX_MSGMAP * CalculatorGetMessageMap( CCalculatorDlg *dialog )
 	{
-		return cdv();
+		return CalculatorGetThisMessageMap();
 	}
 	internal static unsafe void DestroyCategory( CCategory *category )
 	{
@@ -263,9 +263,9 @@ internal partial class Module1
 		// Any nonzero byte reads as true.
 		return *((byte *)category+16)!=0;
 	}
-	internal static unsafe std.di * GetCategoryMinigames( CCategory *category )
+	internal static unsafe std.MinigameVector * GetCategoryMinigames( CCategory *category )
 	{
-		return (std.di *)*(int *)((byte *)category+12);
+		return (std.MinigameVector *)*(int *)((byte *)category+12);
 	}
 	internal static unsafe CClickableImage * GetCategoryImage( CCategory *category )
 	{
@@ -279,7 +279,7 @@ internal partial class Module1
 	{
 		return (CategoryType )(*(int *)((byte *)category+8));
 	}
-	internal static unsafe void DeallocateMinigames( std.dj *allocator, CAbstractMinigame **_Ptr, uint count )
+	internal static unsafe void DeallocateMinigames( std.MinigameAllocator *allocator, CAbstractMinigame **_Ptr, uint count )
 	{
 		delete(_Ptr);
 	}

@@ -26,8 +26,8 @@ internal unsafe partial class Module1
     /// <summary>CAboutDlg::CAboutDlg: CDialog(IDD_ABOUTBOX).</summary>
     internal static CAboutDlg* AboutDlgConstruct(CAboutDlg* dialog)
     {
-        cdn((CDialog*)dialog, IDD_ABOUTBOX, null);
-        AfxSetVirtuals(dialog, (IntPtr)(delegate*<CRuntimeClass*>)&dmj, (IntPtr)(delegate*<CAboutDlg*, AFX_MSGMAP*>)&AboutDlgGetMessageMap, (IntPtr)(delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange);
+        CDialogConstruct((CDialog*)dialog, IDD_ABOUTBOX, null);
+        AfxSetVirtuals(dialog, (IntPtr)(delegate*<CRuntimeClass*>)&CDialogGetThisClass, (IntPtr)(delegate*<CAboutDlg*, AFX_MSGMAP*>)&AboutDlgGetMessageMap, (IntPtr)(delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange);
         return dialog;
     }
 
@@ -43,7 +43,7 @@ internal unsafe partial class Module1
     /// <summary>CLoginDialog::CLoginDialog: CDialog(IDD_LOGIN) with an empty login.</summary>
     internal static CLoginDialog* LoginDialogConstruct(CLoginDialog* dialog, CWnd* parent)
     {
-        cdn((CDialog*)dialog, IDD_LOGIN, parent);
+        CDialogConstruct((CDialog*)dialog, IDD_LOGIN, parent);
         AfxSetVirtuals(dialog, (IntPtr)(delegate*<CRuntimeClass*>)&LoginDialogGetRuntimeClass, (IntPtr)(delegate*<CLoginDialog*, AFX_MSGMAP*>)&LoginDialogGetMessageMap, (IntPtr)(delegate*<CLoginDialog*, CDataExchange*, void>)&LoginDialogDoDataExchange);
         CStringSet(&dialog->login, "");
         return dialog;
@@ -59,7 +59,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The three dialogs' message maps: none handles a message of its own.</summary>
-    internal static AFX_MSGMAP* ciq() => aboutDlgMap != null ? aboutDlgMap : aboutDlgMap = AfxMessageMap();
-    internal static AFX_MSGMAP* clm() => loginDialogMap != null ? loginDialogMap : loginDialogMap = AfxMessageMap();
-    internal static AFX_MSGMAP* cdv() => calculatorMap != null ? calculatorMap : calculatorMap = AfxMessageMap();
+    internal static AFX_MSGMAP* AboutDlgGetThisMessageMap() => aboutDlgMap != null ? aboutDlgMap : aboutDlgMap = AfxMessageMap();
+    internal static AFX_MSGMAP* LoginDialogGetThisMessageMap() => loginDialogMap != null ? loginDialogMap : loginDialogMap = AfxMessageMap();
+    internal static AFX_MSGMAP* CalculatorGetThisMessageMap() => calculatorMap != null ? calculatorMap : calculatorMap = AfxMessageMap();
 }

@@ -6,7 +6,7 @@ using System;
         /// Appends the int at _Val and moves last on by one element, growing the storage first when
         /// it is full.
         /// </summary>
-        internal static unsafe void IntVectorPushBackCopy(std.ff* vector, int* _Val)
+        internal static unsafe void IntVectorPushBackCopy(std.IntVector* vector, int* _Val)
         {
             // The vector is read as 32-bit words: first at +0, last at +4, end of storage at +8,
             // with the allocator at +12. Every pointer here is taken as 4 bytes wide.
@@ -32,9 +32,9 @@ using System;
                 // one element.
                 if ((int)last == *(int*)((nint)vector + 8))
                 {
-                    crm(vector, 1u);
+                    IntVectorReserve(vector, 1u);
                 }
-                IntAllocatorConstructFromElement((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), (int*)((int)(index * 4u) + *(int*)vector));
+                IntAllocatorConstructFromElement((std.IntAllocator*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), (int*)((int)(index * 4u) + *(int*)vector));
                 *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
             }
             else
@@ -43,14 +43,14 @@ using System;
                 // read directly.
                 if ((int)last == *(int*)((nint)vector + 8))
                 {
-                    crm(vector, 1u);
+                    IntVectorReserve(vector, 1u);
                 }
-                IntAllocatorConstructFromValue((std.fg*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), _Val);
+                IntAllocatorConstructFromValue((std.IntAllocator*)((nint)vector + 12), (int*)*(int*)((nint)vector + 4), _Val);
                 *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
             }
         }
 
-        internal static unsafe void IntAllocatorDeallocate(std.fg* allocator, int* _Ptr, uint count)
+        internal static unsafe void IntAllocatorDeallocate(std.IntAllocator* allocator, int* _Ptr, uint count)
         {
             delete(_Ptr);
         }
@@ -59,7 +59,7 @@ using System;
         /// Writes *_Src into the int at _Pdest. A null _Pdest writes nothing yet still counts as
         /// done, so the finally block frees only when the copy itself throws.
         /// </summary>
-        internal static unsafe void IntAllocatorConstructMoved(std.fg* _Alval, int* _Pdest, int* _Src)
+        internal static unsafe void IntAllocatorConstructMoved(std.IntAllocator* _Alval, int* _Pdest, int* _Src)
         {
             int* place = _Pdest;
             bool constructed = false;
@@ -83,7 +83,7 @@ using System;
         /// <summary>
         /// Same rule as IntAllocatorConstructMoved.
         /// </summary>
-        internal static unsafe void IntAllocatorConstructFromElement(std.fg* _Alval, int* _Pdest, int* _Src)
+        internal static unsafe void IntAllocatorConstructFromElement(std.IntAllocator* _Alval, int* _Pdest, int* _Src)
         {
             int* place = _Pdest;
             bool constructed = false;
@@ -108,7 +108,7 @@ using System;
         /// Same rule as IntAllocatorConstructMoved. The release in the finally block passes the saved memory pointer,
         /// which equals _Pdest.
         /// </summary>
-        internal static unsafe void IntAllocatorConstructFromValue(std.fg* _Alval, int* _Pdest, int* _Src)
+        internal static unsafe void IntAllocatorConstructFromValue(std.IntAllocator* _Alval, int* _Pdest, int* _Src)
         {
             int* place;
             void* memory = _Pdest;
@@ -134,7 +134,7 @@ using System;
         /// <summary>
         /// Copies the ints in [_First, _Last) to _Ptr.
         /// </summary>
-        internal static unsafe int* IntVectorUmove(std.ff* vector, int* _First, int* _Last, int* _Ptr)
+        internal static unsafe int* IntVectorUmove(std.IntVector* vector, int* _First, int* _Last, int* _Ptr)
         {
             // The byte gap is rounded down to whole ints before copying: a gap of 14 bytes gives 3
             // ints, or 12 bytes.
@@ -574,7 +574,7 @@ using System;
                         uint remaining = 10u;
                         do
                         {
-                            if (csw(game, point, *(CPoint*)hotspot))
+                            if (Minigame1_8HitTest(game, point, *(CPoint*)hotspot))
                             {
                                 ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                             }
@@ -696,7 +696,7 @@ using System;
         }
 
         /// <summary>
-        /// Same pattern as Minigame1_9Teardown. It also releases the drop-down menu at +84 through cgy before
+        /// Same pattern as Minigame1_9Teardown. It also releases the drop-down menu at +84 through DropDownMenuDestruct before
         /// deleting it.
         /// </summary>
         internal static unsafe void Minigame2_1Teardown(CMinigame2_1* game)
@@ -776,7 +776,7 @@ using System;
             dropDown = (CDropDownMenu*)*(int*)((nint)game + 84);
             if (dropDown != null)
             {
-                cgy(dropDown);
+                DropDownMenuDestruct(dropDown);
                 delete(dropDown);
             }
 
@@ -877,7 +877,7 @@ using System;
                     uint remaining = 58u;
                     do
                     {
-                        if (cuf(game, point, *(CPoint*)hotspot))
+                        if (Minigame2_1HitTest(game, point, *(CPoint*)hotspot))
                         {
                             ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         }
@@ -892,7 +892,7 @@ using System;
                     uint choicesLeft = 58u;
                     do
                     {
-                        if (cuf(game, point, *(CPoint*)choiceHotspot))
+                        if (Minigame2_1HitTest(game, point, *(CPoint*)choiceHotspot))
                         {
                             ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         }
@@ -904,7 +904,7 @@ using System;
                     // The menu at +84 gets the point only while the value at +92 is 2.
                     if (*(int*)((nint)game + 92) == 2)
                     {
-                        chd(*(int*)((nint)game + 84), point);
+                        DropDownMenuOnMouseMove(*(int*)((nint)game + 84), point);
                     }
 
                     return;
@@ -1098,7 +1098,7 @@ using System;
                     uint remaining = 6u;
                     do
                     {
-                        if (cuy(game, point, *(CPoint*)hotspot))
+                        if (Minigame2_2HitTest(game, point, *(CPoint*)hotspot))
                         {
                             ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         }
@@ -1109,8 +1109,8 @@ using System;
                     while (remaining != 0u);
                     return;
                 case 1:
-                    // In state 1, only the panel at +96 is tested, through ces.
-                    if (ces(*(int*)((nint)game + 96), point))
+                    // In state 1, only the panel at +96 is tested, through ClickableImageHitTest.
+                    if (ClickableImageHitTest(*(int*)((nint)game + 96), point))
                     {
                         ModelSetCursor(*(int*)((nint)game + 4), CursorState.Hand);
                         return;
@@ -1179,12 +1179,12 @@ using System;
         {
             *(int*)((nint)game + 16) = w;
             *(int*)((nint)game + 20) = h;
-            // While the flag at +12 is set, cuv and cux run before anything is positioned or
+            // While the flag at +12 is set, Minigame2_2Build and Minigame2_2Layout run before anything is positioned or
             // drawn.
             if (*(byte*)((nint)game + 12) != 0)
             {
-                cuv(game);
-                cux(game, w, h);
+                Minigame2_2Build(game);
+                Minigame2_2Layout(game, w, h);
             }
 
             sbyte* text;
@@ -1229,61 +1229,61 @@ using System;
                     // solid black set next, and it is turned back on after the last line.
                     glDisable(3553u);
                     glColor4f(0f, 0f, 0f, 1f);
-                    // Each line's text is taken from its field and drawn, and dmv is called with
+                    // Each line's text is taken from its field and drawn, and CStringReleaseBuffer is called with
                     // -1 on that same field before the next line is read.
-                    text = dmt((ATL.au*)((nint)game + 24), dmu((ATL.au*)((nint)game + 24)));
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 24), CStringGetLength((ATL.CSimpleString*)((nint)game + 24)));
                     textX = centerX - 180;
                     // Lines sit at x = w/2 - 180 and y = h/2 - 135, -110, -90, -70, -50 and -30,
                     // so the first gap is 25 pixels and the rest are 20.
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
-                    dmv((ATL.au*)((nint)game + 24), -1);
-                    text = dmt((ATL.au*)((nint)game + 28), dmu((ATL.au*)((nint)game + 28)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 24), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 28), CStringGetLength((ATL.CSimpleString*)((nint)game + 28)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
-                    dmv((ATL.au*)((nint)game + 28), -1);
-                    text = dmt((ATL.au*)((nint)game + 32), dmu((ATL.au*)((nint)game + 32)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 28), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 32), CStringGetLength((ATL.CSimpleString*)((nint)game + 32)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
-                    dmv((ATL.au*)((nint)game + 32), -1);
-                    text = dmt((ATL.au*)((nint)game + 36), dmu((ATL.au*)((nint)game + 36)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 32), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 36), CStringGetLength((ATL.CSimpleString*)((nint)game + 36)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
-                    dmv((ATL.au*)((nint)game + 36), -1);
-                    text = dmt((ATL.au*)((nint)game + 40), dmu((ATL.au*)((nint)game + 40)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 36), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 40), CStringGetLength((ATL.CSimpleString*)((nint)game + 40)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
-                    dmv((ATL.au*)((nint)game + 40), -1);
-                    text = dmt((ATL.au*)((nint)game + 44), dmu((ATL.au*)((nint)game + 44)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 40), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 44), CStringGetLength((ATL.CSimpleString*)((nint)game + 44)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
-                    dmv((ATL.au*)((nint)game + 44), -1);
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 44), -1);
                     glEnable(3553u);
                     break;
                 case 4:
                     glDisable(3553u);
                     glColor4f(0f, 0f, 0f, 1f);
-                    text = dmt((ATL.au*)((nint)game + 48), dmu((ATL.au*)((nint)game + 48)));
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 48), CStringGetLength((ATL.CSimpleString*)((nint)game + 48)));
                     textX = centerX - 180;
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 135, 7, text);
-                    dmv((ATL.au*)((nint)game + 48), -1);
-                    text = dmt((ATL.au*)((nint)game + 52), dmu((ATL.au*)((nint)game + 52)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 48), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 52), CStringGetLength((ATL.CSimpleString*)((nint)game + 52)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 110, 7, text);
-                    dmv((ATL.au*)((nint)game + 52), -1);
-                    text = dmt((ATL.au*)((nint)game + 56), dmu((ATL.au*)((nint)game + 56)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 52), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 56), CStringGetLength((ATL.CSimpleString*)((nint)game + 56)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 90, 7, text);
-                    dmv((ATL.au*)((nint)game + 56), -1);
-                    text = dmt((ATL.au*)((nint)game + 60), dmu((ATL.au*)((nint)game + 60)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 56), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 60), CStringGetLength((ATL.CSimpleString*)((nint)game + 60)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 70, 7, text);
-                    dmv((ATL.au*)((nint)game + 60), -1);
-                    text = dmt((ATL.au*)((nint)game + 64), dmu((ATL.au*)((nint)game + 64)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 60), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 64), CStringGetLength((ATL.CSimpleString*)((nint)game + 64)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 50, 7, text);
-                    dmv((ATL.au*)((nint)game + 64), -1);
-                    text = dmt((ATL.au*)((nint)game + 68), dmu((ATL.au*)((nint)game + 68)));
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 64), -1);
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 68), CStringGetLength((ATL.CSimpleString*)((nint)game + 68)));
                     ModelDrawText(*(int*)((nint)game + 4), textX, centerY - 30, 7, text);
-                    dmv((ATL.au*)((nint)game + 68), -1);
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 68), -1);
                     glEnable(3553u);
                     break;
                 case 5:
                     glDisable(3553u);
                     glColor4f(0f, 0f, 0f, 1f);
-                    text = dmt((ATL.au*)((nint)game + 72), dmu((ATL.au*)((nint)game + 72)));
+                    text = CStringGetBuffer((ATL.CSimpleString*)((nint)game + 72), CStringGetLength((ATL.CSimpleString*)((nint)game + 72)));
                     ModelDrawText(*(int*)((nint)game + 4), centerX - 180, centerY - 100, 7, text);
-                    dmv((ATL.au*)((nint)game + 72), -1);
+                    CStringReleaseBuffer((ATL.CSimpleString*)((nint)game + 72), -1);
                     glEnable(3553u);
                     break;
                 }
@@ -1309,7 +1309,7 @@ using System;
             // Passes the size to the object at +136, which also takes the mouse in state 4.
             case 4:
                 RewardSceneSetMaxPoints(*(int*)((nint)game + 136), 7);
-                dip(*(int*)((nint)game + 136), w, h);
+                RewardSceneDraw(*(int*)((nint)game + 136), w, h);
                 break;
             }
             // The image at +104 is drawn in every state except 0 and 4.

@@ -53,9 +53,9 @@ internal partial class Module1 {
     internal static unsafe void Minigame3_2Draw(CMinigame3_2* minigame, int w, int h) {
         *(int*)((nint)minigame + 16) = w;
         *(int*)((nint)minigame + 20) = h;
-        // A nonzero byte 12 makes dbp and Minigame3_2Layout run before layout, using the size stored just above.
+        // A nonzero byte 12 makes Minigame3_2Build and Minigame3_2Layout run before layout, using the size stored just above.
         if (*(byte*)((nint)minigame + 12) != 0) {
-            dbp(minigame);
+            Minigame3_2Build(minigame);
             Minigame3_2Layout(minigame, w, h);
         }
         DrawImageStretched(*(int*)((nint)minigame + 32), w, h);
@@ -152,9 +152,9 @@ internal partial class Module1 {
             DrawImage(*(int*)((nint)minigame + 164));
             break;
         case 4:
-            // RewardSceneSetMaxPoints is called with 8 before dip in this state.
+            // RewardSceneSetMaxPoints is called with 8 before RewardSceneDraw in this state.
             RewardSceneSetMaxPoints(*(int*)((nint)minigame + 56), 8);
-            dip(*(int*)((nint)minigame + 56), w, h);
+            RewardSceneDraw(*(int*)((nint)minigame + 56), w, h);
             break;
         }
         // These three run for every state, after that state's own drawing.
@@ -249,7 +249,7 @@ internal partial class Module1 {
     internal static unsafe void Minigame3_3OnMouseDown(CMinigame3_3* minigame, CPoint point) {
         // In state 1, the entry at 256 + (int at 160)*4 names a card slot at 64. A hit sets 152 to
         // 3, and anything else changes nothing.
-        if (*(int*)((nint)minigame + 24) == 1 && ces(*(int*)(*(int*)(*(int*)((nint)minigame + 160) * 4 + (nint)minigame + 256) * 4 + (nint)minigame + 64), point)) {
+        if (*(int*)((nint)minigame + 24) == 1 && ClickableImageHitTest(*(int*)(*(int*)(*(int*)((nint)minigame + 160) * 4 + (nint)minigame + 256) * 4 + (nint)minigame + 64), point)) {
             *(int*)((nint)minigame + 152) = 3;
         }
     }
@@ -540,7 +540,7 @@ internal partial class Module1 {
                     slot = (CMinigame3_5*)((nint)minigame + 92);
                     remaining = 10u;
                     do {
-                        if (ces(*(int*)slot, point)) {
+                        if (ClickableImageHitTest(*(int*)slot, point)) {
                             ModelSetCursor((CModel*)*(int*)((nint)minigame + 4), CursorState.Hand);
                         }
                         slot = (CMinigame3_5*)((nint)slot + 4);
@@ -553,11 +553,11 @@ internal partial class Module1 {
     internal static unsafe void Minigame3_5Draw(CMinigame3_5* minigame, int w, int h) {
         *(int*)((nint)minigame + 16) = w;
         *(int*)((nint)minigame + 20) = h;
-        // Minigame3_5Teardown ends by setting this byte to 1 and the state to 0. While it is nonzero, ddi and ddk
+        // Minigame3_5Teardown ends by setting this byte to 1 and the state to 0. While it is nonzero, Minigame3_5Build and Minigame3_5Layout
         // run before anything is placed.
         if (*(byte*)((nint)minigame + 12) != 0) {
-            ddi(minigame);
-            ddk(minigame, w, h);
+            Minigame3_5Build(minigame);
+            Minigame3_5Layout(minigame, w, h);
         }
         DrawImageStretched(*(int*)((nint)minigame + 32), w, h);
         SetImageScale(*(int*)((nint)minigame + 136), 2f);
@@ -626,10 +626,10 @@ internal partial class Module1 {
             break;
         case 3:
             CustomButtonDraw(*(int*)((nint)minigame + 48));
-            ddq(minigame, w, h);
+            Minigame3_5DrawResults(minigame, w, h);
             break;
         case 4:
-            dip(*(int*)((nint)minigame + 56), w, h);
+            RewardSceneDraw(*(int*)((nint)minigame + 56), w, h);
             break;
         }
         CustomButtonDraw(*(int*)((nint)minigame + 52));
@@ -681,7 +681,7 @@ internal partial class Module1 {
     internal static unsafe void BoolFunction(std._Bool_struct* value) {
     }
     internal static unsafe void LocaleFacetDestruct(std.locale.facet* facet) {
-        dly(facet);
+        LocaleFacetDestructNative(facet);
     }
     internal static unsafe int ModelGetRewardPrice(CModel* model, int index) {
         return *(int*)(index * 4 + (nint)model + 56);
@@ -778,8 +778,8 @@ internal partial class Module1 {
     internal static unsafe void ModelSetCategory(CModel* model, CategoryType type) {
         *(int*)((nint)model + 4) = (int)type;
     }
-    internal static unsafe std.di* ModelGetCurrentMinigames(CModel* model) {
-        return GetCategoryMinigames(dfn(model));
+    internal static unsafe std.MinigameVector* ModelGetCurrentMinigames(CModel* model) {
+        return GetCategoryMinigames(ModelGetCurrentCategory(model));
     }
     internal static unsafe void ModelDrawText(CModel* model, float x, float y, void* font, sbyte* text) {
         glRasterPos2f(x, y);
@@ -821,10 +821,10 @@ internal partial class Module1 {
         return (CMainMenu*)*(int*)((nint)model + 252);
     }
     internal static unsafe void ModelSetGameState(CModel* model, GameState state) {
-        // djf runs only when SubMenu is requested, before the new state is stored, and again even
+        // SubMenuReset runs only when SubMenu is requested, before the new state is stored, and again even
         // if the state is already SubMenu.
         if (state == GameState.GAME_STATE_RESULTS) {
-            djf(*(int*)((nint)model + 256));
+            SubMenuReset(*(int*)((nint)model + 256));
         }
         *(int*)model = (int)state;
     }
@@ -843,30 +843,30 @@ internal partial class Module1 {
     }
     internal static unsafe void ModelDraw(CModel* model, int screenWidth, int screenHeight) {
         // States 0 to 4 dispatch to the objects at 240 to 256. ModelGetTitle, ModelGetCredits, ModelGetMainMenu and ModelGetSubMenu read 244,
-        // 248, 252 and 256 as title, credits, main menu and submenu. State 5 uses dgc, and any
+        // 248, 252 and 256 as title, credits, main menu and submenu. State 5 uses ModelDrawCurrentMinigame, and any
         // other value draws nothing.
         switch (*(int*)model) {
         case 0:
             SplashDraw(*(int*)((nint)model + 240), screenWidth, screenHeight);
             break;
         case 1:
-            djr(*(int*)((nint)model + 244), screenWidth, screenHeight);
+            TitleDraw(*(int*)((nint)model + 244), screenWidth, screenHeight);
             break;
         case 2:
             CreditsDraw(*(int*)((nint)model + 248), screenWidth, screenHeight);
             break;
         case 3:
-            cml(*(int*)((nint)model + 252), screenWidth, screenHeight);
+            MainMenuDraw(*(int*)((nint)model + 252), screenWidth, screenHeight);
             break;
         case 4:
-            djg(*(int*)((nint)model + 256), screenWidth, screenHeight);
+            SubMenuDraw(*(int*)((nint)model + 256), screenWidth, screenHeight);
             break;
         case 5:
-            dgc(model, screenWidth, screenHeight);
+            ModelDrawCurrentMinigame(model, screenWidth, screenHeight);
             break;
         }
     }
-    internal static unsafe void StringFreeAndReset(std.av* text) {
+    internal static unsafe void StringFreeAndReset(std.basic_string* text) {
         // Only a capacity of 16 or more owns a heap block. Afterwards the text is empty with an
         // inline capacity of 15.
         if (16u <= (uint)(*(int*)((nint)text + 20))) {
@@ -876,17 +876,17 @@ internal partial class Module1 {
         *(int*)((nint)text + 16) = 0;
         *(sbyte*)text = 0;
     }
-    internal static unsafe std.ec* CategoryVectorConstruct(std.ec* vector) {
+    internal static unsafe std.CategoryVector* CategoryVectorConstruct(std.CategoryVector* vector) {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
-    internal static unsafe void CategoryVectorPushBack(std.ec* vector, CCategory** _Val) {
+    internal static unsafe void CategoryVectorPushBack(std.CategoryVector* vector, CCategory** _Val) {
         uint last = (uint)(*(int*)((nint)vector + 4));
         int isInside;
         // True only when _Val points into this vector's own range, at or after begin and before
-        // last. Such a source can be moved when dhf grows the storage, so its position is kept as
+        // last. Such a source can be moved when CategoryVectorReserve grows the storage, so its position is kept as
         // an index and its address is worked out again after the growth.
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vector) > (nuint)(nint)_Val)) {
             isInside = 1;
@@ -898,25 +898,25 @@ internal partial class Module1 {
             uint index = (uint)(int)((nint)_Val - *(int*)vector >> 2);
             // Growth by one happens only when last has reached the capacity word at offset 8.
             if ((int)last == *(int*)((nint)vector + 8)) {
-                dhf(vector, 1u);
+                CategoryVectorReserve(vector, 1u);
             }
             // The source address is rebuilt from the saved index and the begin pointer as it is
             // after any growth, so it still names the same element.
-            CategoryPointerConstruct((std.ed*)((nint)vector + 12), *(int*)((nint)vector + 4), (int)(index * 4u) + *(int*)vector);
+            CategoryPointerConstruct((std.CategoryAllocator*)((nint)vector + 12), *(int*)((nint)vector + 4), (int)(index * 4u) + *(int*)vector);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
             if ((int)last == *(int*)((nint)vector + 8)) {
-                dhf(vector, 1u);
+                CategoryVectorReserve(vector, 1u);
             }
-            CategoryPointerConstructCopy((std.ed*)((nint)vector + 12), *(int*)((nint)vector + 4), _Val);
+            CategoryPointerConstructCopy((std.CategoryAllocator*)((nint)vector + 12), *(int*)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
-    internal static unsafe void MinigameVectorPushBack(std.di* vector, CAbstractMinigame** _Val) {
+    internal static unsafe void MinigameVectorPushBack(std.MinigameVector* vector, CAbstractMinigame** _Val) {
         uint last = (uint)(*(int*)((nint)vector + 4));
         int isInside;
         // Same guard as in CategoryVectorPushBack: an argument inside this vector's own range is kept as an index
-        // while dhg may grow the storage.
+        // while MinigameVectorReserve may grow the storage.
         if (!((nuint)(nint)_Val >= last) && !((uint)(*(int*)vector) > (nuint)(nint)_Val)) {
             isInside = 1;
         } else {
@@ -925,28 +925,28 @@ internal partial class Module1 {
         if ((byte)isInside != 0) {
             uint index = (uint)(int)((nint)_Val - *(int*)vector >> 2);
             if ((int)last == *(int*)((nint)vector + 8)) {
-                dhg(vector, 1u);
+                MinigameVectorReserve(vector, 1u);
             }
-            MinigamePointerConstruct((std.dj*)((nint)vector + 12), *(int*)((nint)vector + 4), (int)(index * 4u) + *(int*)vector);
+            MinigamePointerConstruct((std.MinigameAllocator*)((nint)vector + 12), *(int*)((nint)vector + 4), (int)(index * 4u) + *(int*)vector);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
             if ((int)last == *(int*)((nint)vector + 8)) {
-                dhg(vector, 1u);
+                MinigameVectorReserve(vector, 1u);
             }
-            MinigamePointerConstruct((std.dj*)((nint)vector + 12), *(int*)((nint)vector + 4), _Val);
+            MinigamePointerConstruct((std.MinigameAllocator*)((nint)vector + 12), *(int*)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
     /// <summary>
     /// Lock and unlock must pair with FileBufferUnlock. A zero file handle is skipped in both.
     /// </summary>
-    internal static unsafe void FileBufferLock(std.fz* stream) {
+    internal static unsafe void FileBufferLock(std.filebuf* stream) {
         uint file = (uint)(*(int*)((nint)stream + 84));
         if (file != 0u) {
             _lock_file(file);
         }
     }
-    internal static unsafe void FileBufferUnlock(std.fz* stream) {
+    internal static unsafe void FileBufferUnlock(std.filebuf* stream) {
         uint file = (uint)(*(int*)((nint)stream + 84));
         if (file != 0u) {
             _unlock_file(file);

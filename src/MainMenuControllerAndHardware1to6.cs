@@ -8,7 +8,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void MainMenuControllerOnMouseDown(CMainMenuController* mainMenuController, CPoint point)
     {
-        switch (cmk(ModelGetMainMenu(*(int*)(mainMenuController)), point))
+        switch (MainMenuHitTest(ModelGetMainMenu(*(int*)(mainMenuController)), point))
         {
         case MainMenuHit.HARDWARE:
         {
@@ -57,10 +57,10 @@ internal unsafe partial class Module1
     internal static unsafe void MainMenuControllerOnMouseUp(CMainMenuController* mainMenuController, CPoint point)
     {
         CMainMenu* mainMenu = ModelGetMainMenu(*(int*)(mainMenuController));
-        // The hit is taken before cmj runs, so the switch acts on where the point fell in the menu
-        // as it was before cmj. cmj itself runs on every click, whether or not anything was hit.
-        MainMenuHit buttonHit = cmk(mainMenu, point);
-        cmj(mainMenu, point);
+        // The hit is taken before MainMenuClick runs, so the switch acts on where the point fell in the menu
+        // as it was before MainMenuClick. MainMenuClick itself runs on every click, whether or not anything was hit.
+        MainMenuHit buttonHit = MainMenuHitTest(mainMenu, point);
+        MainMenuClick(mainMenu, point);
 
         switch (buttonHit)
         {
@@ -324,7 +324,7 @@ internal unsafe partial class Module1
                 {
                     for (int i = 0; i < 10; i += 1)
                     {
-                        if (cmz(minigame, *(CPoint*)((byte*)(minigame) + 8 * i + 76), point))
+                        if (Minigame1_1HitTest(minigame, *(CPoint*)((byte*)(minigame) + 8 * i + 76), point))
                         {
                             isTargetHit = true;
                             break;
@@ -469,7 +469,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void* DeleteDropDownMenu(CDropDownMenu* dropDownMenu, uint flags)
     {
-        cgy(dropDownMenu);
+        DropDownMenuDestruct(dropDownMenu);
 
         if ((flags & 1) != 0)
         {
@@ -537,23 +537,23 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// True when dnw reports 0 for the two strings. The U1 marshalling returns the bool as a single
+    /// True when CStringCompare reports 0 for the two strings. The U1 marshalling returns the bool as a single
     /// byte to native callers.
     /// </summary>
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringEquals(ATL.at* str1, sbyte* psz2)
+    internal static unsafe bool StringEquals(ATL.CString* str1, sbyte* psz2)
     {
-        return dnw(str1, psz2) == 0;
+        return CStringCompare(str1, psz2) == 0;
     }
 
     /// <summary>
-    /// Opposite sense to StringEquals: true when dnw reports nonzero. str2 goes through dmn before the
+    /// Opposite sense to StringEquals: true when CStringCompare reports nonzero. str2 goes through CStringGetString before the
     /// comparison.
     /// </summary>
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringNotEqualsString(ATL.at* str1, ATL.at* str2)
+    internal static unsafe bool StringNotEqualsString(ATL.CString* str1, ATL.CString* str2)
     {
-        return dnw(str1, dmn((ATL.au*)(str2))) != 0;
+        return CStringCompare(str1, CStringGetString((ATL.CSimpleString*)(str2))) != 0;
     }
 
     /// <summary>
@@ -668,7 +668,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu != null)
         {
-            cgy(dropDownMenu);
+            DropDownMenuDestruct(dropDownMenu);
             delete(dropDownMenu);
         }
 
@@ -676,7 +676,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu2 != null)
         {
-            cgy(dropDownMenu2);
+            DropDownMenuDestruct(dropDownMenu2);
             delete(dropDownMenu2);
         }
 
@@ -684,7 +684,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu3 != null)
         {
-            cgy(dropDownMenu3);
+            DropDownMenuDestruct(dropDownMenu3);
             delete(dropDownMenu3);
         }
 
@@ -692,7 +692,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu4 != null)
         {
-            cgy(dropDownMenu4);
+            DropDownMenuDestruct(dropDownMenu4);
             delete(dropDownMenu4);
         }
 
@@ -700,7 +700,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu5 != null)
         {
-            cgy(dropDownMenu5);
+            DropDownMenuDestruct(dropDownMenu5);
             delete(dropDownMenu5);
         }
 
@@ -708,7 +708,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu6 != null)
         {
-            cgy(dropDownMenu6);
+            DropDownMenuDestruct(dropDownMenu6);
             delete(dropDownMenu6);
         }
 
@@ -800,56 +800,56 @@ internal unsafe partial class Module1
                 else
                 {
                     // In state 1 the index at +180 picks which drop-down menu gets the point. The
-                    // finger cursor is shown whether or not chd found anything. Indexes 4 and 5
+                    // finger cursor is shown whether or not DropDownMenuOnMouseMove found anything. Indexes 4 and 5
                     // map to +104 and +100, out of address order. An index outside 0 to 6 falls
                     // through to the point test below.
                     switch (*(int*)((byte*)(minigame) + 180))
                     {
                     case 0:
                     {
-                        chd(*(int*)((byte*)(minigame) + 84), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 84), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 1:
                     {
-                        chd(*(int*)((byte*)(minigame) + 88), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 88), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 2:
                     {
-                        chd(*(int*)((byte*)(minigame) + 92), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 92), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 3:
                     {
-                        chd(*(int*)((byte*)(minigame) + 96), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 96), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 4:
                     {
-                        chd(*(int*)((byte*)(minigame) + 104), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 104), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 5:
                     {
-                        chd(*(int*)((byte*)(minigame) + 100), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 100), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 6:
                     {
-                        chd(*(int*)((byte*)(minigame) + 108), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 108), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
@@ -862,7 +862,7 @@ internal unsafe partial class Module1
                 {
                     for (int i = 0; i < 14; i += 1)
                     {
-                        if (coi(minigame, point, *(CPoint*)((byte*)(minigame) + 8 * i + 184)))
+                        if (Minigame1_2HitTest(minigame, point, *(CPoint*)((byte*)(minigame) + 8 * i + 184)))
                         {
                             isDropDownHit = true;
                             break;
@@ -975,7 +975,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu != null)
         {
-            cgy(dropDownMenu);
+            DropDownMenuDestruct(dropDownMenu);
             delete(dropDownMenu);
         }
 
@@ -983,7 +983,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu2 != null)
         {
-            cgy(dropDownMenu2);
+            DropDownMenuDestruct(dropDownMenu2);
             delete(dropDownMenu2);
         }
 
@@ -991,7 +991,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu3 != null)
         {
-            cgy(dropDownMenu3);
+            DropDownMenuDestruct(dropDownMenu3);
             delete(dropDownMenu3);
         }
 
@@ -999,7 +999,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu4 != null)
         {
-            cgy(dropDownMenu4);
+            DropDownMenuDestruct(dropDownMenu4);
             delete(dropDownMenu4);
         }
 
@@ -1007,7 +1007,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu5 != null)
         {
-            cgy(dropDownMenu5);
+            DropDownMenuDestruct(dropDownMenu5);
             delete(dropDownMenu5);
         }
 
@@ -1015,7 +1015,7 @@ internal unsafe partial class Module1
 
         if (dropDownMenu6 != null)
         {
-            cgy(dropDownMenu6);
+            DropDownMenuDestruct(dropDownMenu6);
             delete(dropDownMenu6);
         }
 
@@ -1053,7 +1053,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same hover rules as Minigame1_2OnMouseMove, with cpa doing the point test.
+    /// Same hover rules as Minigame1_2OnMouseMove, with Minigame1_3HitTest doing the point test.
     /// </summary>
     internal static unsafe void Minigame1_3OnMouseMove(CMinigame1_3* minigame, CPoint point)
     {
@@ -1108,49 +1108,49 @@ internal unsafe partial class Module1
                     {
                     case 0:
                     {
-                        chd(*(int*)((byte*)(minigame) + 84), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 84), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 1:
                     {
-                        chd(*(int*)((byte*)(minigame) + 88), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 88), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 2:
                     {
-                        chd(*(int*)((byte*)(minigame) + 92), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 92), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 3:
                     {
-                        chd(*(int*)((byte*)(minigame) + 96), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 96), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 4:
                     {
-                        chd(*(int*)((byte*)(minigame) + 104), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 104), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 5:
                     {
-                        chd(*(int*)((byte*)(minigame) + 100), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 100), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
 
                     case 6:
                     {
-                        chd(*(int*)((byte*)(minigame) + 108), point);
+                        DropDownMenuOnMouseMove(*(int*)((byte*)(minigame) + 108), point);
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
                     }
@@ -1161,7 +1161,7 @@ internal unsafe partial class Module1
                 {
                     for (int i = 0; i < 14; i += 1)
                     {
-                        if (cpa(minigame, point, *(CPoint*)((byte*)(minigame) + 8 * i + 184)))
+                        if (Minigame1_3HitTest(minigame, point, *(CPoint*)((byte*)(minigame) + 8 * i + 184)))
                         {
                             isDropDownHit = true;
                             break;
@@ -1581,12 +1581,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Appends the int at _Val, growing the buffer by one 4-byte element. Fields: +0 is the first
     /// element, +4 is one past the last, +8 is the end of capacity, and the allocator sits at +12.
-    /// When _Val points into this vector's own elements, its index is saved before crm may grow the
+    /// When _Val points into this vector's own elements, its index is saved before IntVectorReserve may grow the
     /// buffer. The address is then rebuilt from the new start, because growing can move the
     /// elements. For example, start 1000 and _Val at 1008 give index 2; after growth to start 2000
     /// the value is read from 2008.
     /// </summary>
-    internal static unsafe void IntVectorPushBackMove(std.ff* vector, int* _Val)
+    internal static unsafe void IntVectorPushBackMove(std.IntVector* vector, int* _Val)
     {
         uint last = *(uint*)((byte*)(vector) + 4);
 
@@ -1594,24 +1594,24 @@ internal unsafe partial class Module1
         {
             int index = ((int)(_Val) - *(int*)(vector)) / 0x4;
 
-            // The end equal to the capacity end means the buffer is full, so crm grows it before
+            // The end equal to the capacity end means the buffer is full, so IntVectorReserve grows it before
             // anything is built at the end.
             if (last == *(uint*)((byte*)(vector) + 8))
             {
-                crm(vector, 1);
+                IntVectorReserve(vector, 1);
             }
 
-            IntAllocatorConstructMoved((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), (int*)(0x4 * index + *(int*)(vector)));
+            IntAllocatorConstructMoved((std.IntAllocator*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), (int*)(0x4 * index + *(int*)(vector)));
             *(int*)((byte*)(vector) + 4) = *(int*)((byte*)(vector) + 4) + 4;
         }
         else
         {
             if (last == *(uint*)((byte*)(vector) + 8))
             {
-                crm(vector, 1);
+                IntVectorReserve(vector, 1);
             }
 
-            IntAllocatorConstructMoved((std.fg*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), _Val);
+            IntAllocatorConstructMoved((std.IntAllocator*)((byte*)(vector) + 12), *(int*)((byte*)(vector) + 4), _Val);
             *(int*)((byte*)(vector) + 4) = *(int*)((byte*)(vector) + 4) + 4;
         }
     }
@@ -1620,11 +1620,11 @@ internal unsafe partial class Module1
     /// Releases the buffer and zeroes all three pointers. The vector is then empty, and a second
     /// call finds 0 at +0 and frees nothing.
     /// </summary>
-    internal static unsafe void IntVectorTidy(std.ff* vector)
+    internal static unsafe void IntVectorTidy(std.IntVector* vector)
     {
         if (*(int*)(vector) != 0)
         {
-            dmc((std._Container_base0*)(vector));
+            ContainerBaseOrphanAll((std._Container_base0*)(vector));
             delete((void*)(*(int*)(vector)));
         }
 

@@ -96,7 +96,7 @@ internal unsafe partial class Module1
     /// <summary>The minigame a controller drives (the model at its +0): the current category's vector at index.</summary>
     private static byte* ControlledMinigame(void* controller, uint index)
     {
-        return (byte*)*(int*)cnz(GetCategoryMinigames(dfn((CModel*)*(int*)controller)), index);
+        return (byte*)*(int*)MinigameVectorSubscript(GetCategoryMinigames(ModelGetCurrentCategory((CModel*)*(int*)controller)), index);
     }
 
     private static int LoadCrosshairs(string name)

@@ -115,7 +115,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A point on a target: within the crosshairs' 48-pixel square around it.</summary>
-    internal static bool cmz(CMinigame1_1* minigame, CPoint target, CPoint point) => Near(point, target, 24, 24);
+    internal static bool Minigame1_1HitTest(CMinigame1_1* minigame, CPoint target, CPoint point) => Near(point, target, 24, 24);
 
     /// <summary>The release: the top row; in play a hit moves the crosshairs on and flashes (ten: done), a click elsewhere on the panel is a miss.</summary>
     private static void Minigame1_1OnMouseUp(byte* game, CPoint point)
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        if (cmz((CMinigame1_1*)game, ((CPoint*)(game + 76))[hits], point))
+        if (Minigame1_1HitTest((CMinigame1_1*)game, ((CPoint*)(game + 76))[hits], point))
         {
             *(int*)(game + 28) = hits + 1;
             Hw1to4Flash(game, 160);
@@ -134,19 +134,19 @@ internal unsafe partial class Module1
                 *(int*)(game + 24) = 3;
             }
         }
-        else if (ces(ImageAt(game, 40), point))
+        else if (ClickableImageHitTest(ImageAt(game, 40), point))
         {
             *(int*)(game + 168) = misses + 1;
         }
     }
 
-    internal static void coc(CMinigame1_1Controller* controller, CPoint point)
+    internal static void Minigame1_1ControllerOnMouseUp(CMinigame1_1Controller* controller, CPoint point)
     {
         Minigame1_1OnMouseUp(ControlledMinigame(controller, 0), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
-    internal static void cod(CMinigame1_1Controller* controller, CPoint point)
+    internal static void Minigame1_1ControllerOnMouseDown(CMinigame1_1Controller* controller, CPoint point)
     {
     }
 
@@ -345,30 +345,30 @@ internal unsafe partial class Module1
     internal static void Minigame1_2Draw(CMinigame1_2* minigame, int w, int h) => Minigame1_2or3Draw((byte*)minigame, w, h, 0, 48);
 
     /// <summary>A point on an item's row or its menu's title: 230 by 24 pixels around it.</summary>
-    internal static bool coi(CMinigame1_2* minigame, CPoint point, CPoint target) => Near(point, target, 115, 12);
+    internal static bool Minigame1_2HitTest(CMinigame1_2* minigame, CPoint point, CPoint target) => Near(point, target, 115, 12);
 
-    internal static void cou(CMinigame1_2Controller* controller, CPoint point)
+    internal static void Minigame1_2ControllerOnMouseUp(CMinigame1_2Controller* controller, CPoint point)
     {
         Minigame1_2or3OnMouseUp(ControlledMinigame(controller, 1), point, 0);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
-    internal static void cov(CMinigame1_2Controller* controller, CPoint point)
+    internal static void Minigame1_2ControllerOnMouseDown(CMinigame1_2Controller* controller, CPoint point)
     {
     }
 
     internal static void Minigame1_3Draw(CMinigame1_3* minigame, int w, int h) => Minigame1_2or3Draw((byte*)minigame, w, h, 1, 52);
 
-    /// <summary>The same test as coi.</summary>
-    internal static bool cpa(CMinigame1_3* minigame, CPoint point, CPoint target) => Near(point, target, 115, 12);
+    /// <summary>The same test as Minigame1_2HitTest.</summary>
+    internal static bool Minigame1_3HitTest(CMinigame1_3* minigame, CPoint point, CPoint target) => Near(point, target, 115, 12);
 
-    internal static void cpm(CMinigame1_3Controller* controller, CPoint point)
+    internal static void Minigame1_3ControllerOnMouseUp(CMinigame1_3Controller* controller, CPoint point)
     {
         Minigame1_2or3OnMouseUp(ControlledMinigame(controller, 2), point, 1);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
-    internal static void cpn(CMinigame1_3Controller* controller, CPoint point)
+    internal static void Minigame1_3ControllerOnMouseDown(CMinigame1_3Controller* controller, CPoint point)
     {
     }
 
@@ -441,7 +441,7 @@ internal unsafe partial class Module1
                 pointer.x += *(int*)(game + 144);
                 pointer.y += *(int*)(game + 148);
             }
-            DrawImage(ImageAt(game, dragged >= 0 && ces(ImageAt(game, 84), pointer) ? 92 : *(int*)(game + 28) > 0 ? 88 : 84));
+            DrawImage(ImageAt(game, dragged >= 0 && ClickableImageHitTest(ImageAt(game, 84), pointer) ? 92 : *(int*)(game + 28) > 0 ? 88 : 84));
             MinigameText(game, w / 2 + 280, h / 2 + 290, "Trash");
             MinigameText(game, w / 2 + 200, h / 2 - 170, "Floppy drive");
             // The icon dragged comes last, over the others, on its shadow.
@@ -482,7 +482,7 @@ internal unsafe partial class Module1
         for (int i = 8; i >= 0; i--)
         {
             CPoint at = Minigame1_4IconPosition(game, i);
-            if (game[152 + i] == 0 && ces(ImageAt(game, 100 + 4 * i), point))
+            if (game[152 + i] == 0 && ClickableImageHitTest(ImageAt(game, 100 + 4 * i), point))
             {
                 *(int*)(game + 140) = i;
                 *(int*)(game + 144) = point.x - at.x;
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 9; i++)
         {
-            if (game[152 + i] == 0 && ces(ImageAt(game, 100 + 4 * i), point))
+            if (game[152 + i] == 0 && ClickableImageHitTest(ImageAt(game, 100 + 4 * i), point))
             {
                 ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
             }
@@ -529,7 +529,7 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)(game + 140) = -1;
-        if (!ces(ImageAt(game, 84), point))
+        if (!ClickableImageHitTest(ImageAt(game, 84), point))
         {
             return;
         }
@@ -544,17 +544,17 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cqc(CMinigame1_4Controller* controller, CPoint point)
+    internal static void Minigame1_4ControllerOnMouseMove(CMinigame1_4Controller* controller, CPoint point)
     {
         Minigame1_4OnMouseMove(ControlledMinigame(controller, 3), point);
     }
 
-    internal static void cqd(CMinigame1_4Controller* controller, CPoint point)
+    internal static void Minigame1_4ControllerOnMouseUp(CMinigame1_4Controller* controller, CPoint point)
     {
         Minigame1_4OnMouseUp(ControlledMinigame(controller, 3), point);
     }
 
-    internal static void cqe(CMinigame1_4Controller* controller, CPoint point)
+    internal static void Minigame1_4ControllerOnMouseDown(CMinigame1_4Controller* controller, CPoint point)
     {
         Minigame1_4OnMouseDown(ControlledMinigame(controller, 3), point);
     }

@@ -78,7 +78,7 @@ internal unsafe partial class Module1
         if (state == 4)
         {
             RewardSceneSetMaxPoints(*(int*)(game + common[HwScene]), common[HwMost]);
-            dip(*(int*)(game + common[HwScene]), w, h);
+            RewardSceneDraw(*(int*)(game + common[HwScene]), w, h);
         }
         TopRowDraw(game, common, HwShown(state));
     }
@@ -132,7 +132,7 @@ internal unsafe partial class Module1
         switch (hit)
         {
             case TopRowBack:
-                dfp(model);
+                ModelLeaveMinigame(model);
                 break;
             case TopRowSound:
                 ModelToggleMute(model);
@@ -342,18 +342,18 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cqv(CMinigame1_5Controller* controller, CPoint point)
+    internal static void Minigame1_5ControllerOnMouseMove(CMinigame1_5Controller* controller, CPoint point)
     {
         Minigame1_5OnMouseMove((CMinigame1_5*)ControlledMinigame(controller, 4), point);
     }
 
-    internal static void cqw(CMinigame1_5Controller* controller, CPoint point)
+    internal static void Minigame1_5ControllerOnMouseUp(CMinigame1_5Controller* controller, CPoint point)
     {
         Minigame1_5OnMouseUp((CMinigame1_5*)ControlledMinigame(controller, 4), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
-    internal static void cqx(CMinigame1_5Controller* controller, CPoint point)
+    internal static void Minigame1_5ControllerOnMouseDown(CMinigame1_5Controller* controller, CPoint point)
     {
     }
 
@@ -382,7 +382,7 @@ internal unsafe partial class Module1
         *(int*)(game + 112) = (int)LoadImage("minigame1_6_bar.png");
         *(int*)(game + 80) = 0;
         *(int*)(game + 84) = 0;
-        var order = (std.ff*)(game + 96);
+        var order = (std.IntVector*)(game + 96);
         IntVectorTidy(order);
         for (int step = 0; step < 6; step++)
         {
@@ -496,18 +496,18 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cry(CMinigame1_6Controller* controller, CPoint point)
+    internal static void Minigame1_6ControllerOnMouseMove(CMinigame1_6Controller* controller, CPoint point)
     {
         Minigame1_6OnMouseMove((CMinigame1_6*)ControlledMinigame(controller, 5), point);
     }
 
-    internal static void crz(CMinigame1_6Controller* controller, CPoint point)
+    internal static void Minigame1_6ControllerOnMouseUp(CMinigame1_6Controller* controller, CPoint point)
     {
         Minigame1_6OnMouseUp((CMinigame1_6*)ControlledMinigame(controller, 5), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
-    internal static void csa(CMinigame1_6Controller* controller, CPoint point)
+    internal static void Minigame1_6ControllerOnMouseDown(CMinigame1_6Controller* controller, CPoint point)
     {
     }
 
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 4 && !picked; i++)
         {
-            if (ces(*(int*)(game + 72 + 4 * i), point))
+            if (ClickableImageHitTest(*(int*)(game + 72 + 4 * i), point))
             {
                 ModelSetCursor((CModel*)*(int*)(game + 4), CursorState.Hand);
             }
@@ -663,7 +663,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 4; i++)
         {
-            if (ces(*(int*)(game + 72 + 4 * i), point))
+            if (ClickableImageHitTest(*(int*)(game + 72 + 4 * i), point))
             {
                 *(int*)(game + 68) = i + 1;
                 if (i == error)
@@ -675,18 +675,18 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void csp(CMinigame1_7Controller* controller, CPoint point)
+    internal static void Minigame1_7ControllerOnMouseMove(CMinigame1_7Controller* controller, CPoint point)
     {
         Minigame1_7OnMouseMove((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
-    internal static void csq(CMinigame1_7Controller* controller, CPoint point)
+    internal static void Minigame1_7ControllerOnMouseUp(CMinigame1_7Controller* controller, CPoint point)
     {
         Minigame1_7OnMouseUp((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
 
     /// <summary>The press goes to Minigame1_7OnMouseDown.</summary>
-    internal static void csr(CMinigame1_7Controller* controller, CPoint point)
+    internal static void Minigame1_7ControllerOnMouseDown(CMinigame1_7Controller* controller, CPoint point)
     {
         Minigame1_7OnMouseDown((CMinigame1_7*)ControlledMinigame(controller, 6), point);
     }
@@ -737,7 +737,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CMinigame1_8: whether the point falls on the folder image centred at target.</summary>
-    internal static bool csw(CMinigame1_8* minigame, CPoint point, CPoint target)
+    internal static bool Minigame1_8HitTest(CMinigame1_8* minigame, CPoint point, CPoint target)
     {
         int folder = *(int*)((byte*)minigame + 44);
         return Math.Abs(point.x - target.x) <= GetImageWidth(folder) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(folder) / 2;
@@ -808,7 +808,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 10; i++)
         {
-            if (game[184 + i] != 0 || !csw(minigame, point, *(CPoint*)(game + 104 + 8 * i)))
+            if (game[184 + i] != 0 || !Minigame1_8HitTest(minigame, point, *(CPoint*)(game + 104 + 8 * i)))
             {
                 continue;
             }
@@ -830,13 +830,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cti(CMinigame1_8Controller* controller, CPoint point)
+    internal static void Minigame1_8ControllerOnMouseUp(CMinigame1_8Controller* controller, CPoint point)
     {
         Minigame1_8OnMouseUp((CMinigame1_8*)ControlledMinigame(controller, 7), point);
     }
 
     /// <summary>The press: this minigame acts on the release.</summary>
-    internal static void ctj(CMinigame1_8Controller* controller, CPoint point)
+    internal static void Minigame1_8ControllerOnMouseDown(CMinigame1_8Controller* controller, CPoint point)
     {
     }
 }

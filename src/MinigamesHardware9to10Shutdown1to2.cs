@@ -83,7 +83,7 @@ internal unsafe partial class Module1
         if (state == 4)
         {
             RewardSceneSetMaxPoints(RewardSceneAt(minigame, 92), 3);
-            dip(RewardSceneAt(minigame, 92), w, h);
+            RewardSceneDraw(RewardSceneAt(minigame, 92), w, h);
         }
         else
         {
@@ -140,7 +140,7 @@ internal unsafe partial class Module1
         int state = IntAt(minigame, 24);
         switch (TopRowHit(minigame, HornTopRow, TopRowShownInState(state, 0b0111), point))
         {
-            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowBack: ModelLeaveMinigame(MinigameModel(minigame)); return;
             case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
             case TopRowStart:
                 if (state == 1)
@@ -160,10 +160,10 @@ internal unsafe partial class Module1
             case TopRowHelp: if (state == 1) IntAt(minigame, 24) = 0; return;
             case TopRowFifth: return;
         }
-        if (state == 1 && ces(ImageAt(minigame, 112), point))
+        if (state == 1 && ClickableImageHitTest(ImageAt(minigame, 112), point))
         {
             IntAt(minigame, 80)++;
-            dfa(MinigameModel(minigame));
+            ModelPlayClickSound(MinigameModel(minigame));
             SetImageScale(ImageAt(minigame, 112), 1.25f);
         }
         else if (state == 4)
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        if (IntAt(minigame, 24) == 1 && ces(ImageAt(minigame, 112), point))
+        if (IntAt(minigame, 24) == 1 && ClickableImageHitTest(ImageAt(minigame, 112), point))
         {
             ModelSetCursor(MinigameModel(minigame), CursorState.Hand);
         }
@@ -189,11 +189,11 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ctx(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseMove((CMinigame1_9*)ControlledMinigame(controller, 8), point);
-    internal static void cty(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseUp((CMinigame1_9*)ControlledMinigame(controller, 8), point);
+    internal static void Minigame1_9ControllerOnMouseMove(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseMove((CMinigame1_9*)ControlledMinigame(controller, 8), point);
+    internal static void Minigame1_9ControllerOnMouseUp(CMinigame1_9Controller* controller, CPoint point) => Minigame1_9OnMouseUp((CMinigame1_9*)ControlledMinigame(controller, 8), point);
 
     /// <summary>A press does nothing: the horn acts on release.</summary>
-    internal static void ctz(CMinigame1_9Controller* controller, CPoint point)
+    internal static void Minigame1_9ControllerOnMouseDown(CMinigame1_9Controller* controller, CPoint point)
     {
     }
 
@@ -223,7 +223,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < 4; i++)
         {
             IntAt(minigame, 72 + i * 4) = (int)LoadImage("backdoor_port" + i + ".png");
-            CStringSet((ATL.at*)((byte*)minigame + 140 + i * 4), BackdoorCables[i]);
+            CStringSet((ATL.CString*)((byte*)minigame + 140 + i * 4), BackdoorCables[i]);
         }
         IntAt(minigame, 164) = (int)LoadImage("backdoor_mark.png");
         TopRowBuild(minigame, BackdoorTopRow, false);
@@ -259,7 +259,7 @@ internal unsafe partial class Module1
     {
         int asked = IntAt(minigame, 28), cable = asked % 4;
         sbyte* name = Text(BackdoorCables[cable]);
-        if (port >= 0 && StringEquals((ATL.at*)((byte*)minigame + 140 + port * 4), name))
+        if (port >= 0 && StringEquals((ATL.CString*)((byte*)minigame + 140 + port * 4), name))
         {
             IntAt(minigame, 32)++;
             IntAt(minigame, 108 + cable * 8 + asked / 4 * 4) = 1;
@@ -295,7 +295,7 @@ internal unsafe partial class Module1
         if (state == 4)
         {
             RewardSceneSetMaxPoints(RewardSceneAt(minigame, 36), 8);
-            dip(RewardSceneAt(minigame, 36), w, h);
+            RewardSceneDraw(RewardSceneAt(minigame, 36), w, h);
         }
         else
         {
@@ -311,7 +311,7 @@ internal unsafe partial class Module1
                 {
                     SetImagePosition(ImageAt(minigame, 72 + port * 4), cx - 240 + port * 160, cy + 40);
                     DrawImage(ImageAt(minigame, 72 + port * 4));
-                    MinigameText(minigame, cx - 280 + port * 160, cy + 105, CStringText((ATL.at*)((byte*)minigame + 140 + port * 4)));
+                    MinigameText(minigame, cx - 280 + port * 160, cy + 105, CStringText((ATL.CString*)((byte*)minigame + 140 + port * 4)));
                 }
                 if (state == 1)
                 {
@@ -346,7 +346,7 @@ internal unsafe partial class Module1
         int state = IntAt(minigame, 24);
         switch (TopRowHit(minigame, BackdoorTopRow, TopRowShownInState(state, 0b1111), point))
         {
-            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowBack: ModelLeaveMinigame(MinigameModel(minigame)); return;
             case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
             case TopRowStart:
                 if (state == 1)
@@ -376,7 +376,7 @@ internal unsafe partial class Module1
         }
         for (int port = 0; port < 4 && state == 1; port++)
         {
-            if (ces(ImageAt(minigame, 72 + port * 4), point))
+            if (ClickableImageHitTest(ImageAt(minigame, 72 + port * 4), point))
             {
                 Minigame1_10Answer(minigame, port);
                 return;
@@ -397,16 +397,16 @@ internal unsafe partial class Module1
         }
         for (int port = 0; port < 4 && IntAt(minigame, 24) == 1; port++)
         {
-            if (ces(ImageAt(minigame, 72 + port * 4), point))
+            if (ClickableImageHitTest(ImageAt(minigame, 72 + port * 4), point))
             {
                 ModelSetCursor(MinigameModel(minigame), CursorState.Hand);
             }
         }
     }
 
-    internal static void cnw(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseMove((CMinigame1_10*)ControlledMinigame(controller, 9), point);
-    internal static void cnx(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseUp((CMinigame1_10*)ControlledMinigame(controller, 9), point);
-    internal static void cny(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseDown((CMinigame1_10*)ControlledMinigame(controller, 9), point);
+    internal static void Minigame1_10ControllerOnMouseMove(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseMove((CMinigame1_10*)ControlledMinigame(controller, 9), point);
+    internal static void Minigame1_10ControllerOnMouseUp(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseUp((CMinigame1_10*)ControlledMinigame(controller, 9), point);
+    internal static void Minigame1_10ControllerOnMouseDown(CMinigame1_10Controller* controller, CPoint point) => Minigame1_10OnMouseDown((CMinigame1_10*)ControlledMinigame(controller, 9), point);
 
     // CMinigame2_1, the start menu shutdown: a desktop (+44) whose Start button (place 0 of the 58
     // at +156) opens a start menu (+52, faded in by Minigame2_1DrawFade) of 57 programs (places 1 to 57). One of
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The hit test of a place: a menu line, 160 by 20 pixels, centred on it.</summary>
-    internal static bool cuf(CMinigame2_1* minigame, CPoint point, CPoint target)
+    internal static bool Minigame2_1HitTest(CMinigame2_1* minigame, CPoint point, CPoint target)
     {
         return Math.Abs(point.x - target.x) <= 80 && Math.Abs(point.y - target.y) <= 10;
     }
@@ -486,7 +486,7 @@ internal unsafe partial class Module1
         if (state == 4)
         {
             RewardSceneSetMaxPoints(RewardSceneAt(minigame, 80), 5);
-            dip(RewardSceneAt(minigame, 80), w, h);
+            RewardSceneDraw(RewardSceneAt(minigame, 80), w, h);
         }
         else if (state == 3)
         {
@@ -554,7 +554,7 @@ internal unsafe partial class Module1
         int state = IntAt(minigame, 24), step = IntAt(minigame, 92);
         switch (TopRowHit(minigame, StartMenuTopRow, TopRowShownInState(state, 0b0101), point))
         {
-            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowBack: ModelLeaveMinigame(MinigameModel(minigame)); return;
             case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
             case TopRowStart:
                 if (state == 2)
@@ -595,7 +595,7 @@ internal unsafe partial class Module1
             IntAt(minigame, 92) = 0;
             for (int i = 1; i < 58; i++)
             {
-                if (cuf(minigame, point, PointAt(minigame, 156 + i * 8)))
+                if (Minigame2_1HitTest(minigame, point, PointAt(minigame, 156 + i * 8)))
                 {
                     if (i == IntAt(minigame, 88))
                     {
@@ -609,7 +609,7 @@ internal unsafe partial class Module1
                 }
             }
         }
-        else if (cuf(minigame, point, PointAt(minigame, 156)))
+        else if (Minigame2_1HitTest(minigame, point, PointAt(minigame, 156)))
         {
             // The menu opens, fading in, with Shut Down... at a new place.
             IntAt(minigame, 92) = 1;
@@ -619,10 +619,10 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cus(CMinigame2_1Controller* controller, CPoint point) => Minigame2_1OnMouseUp((CMinigame2_1*)ControlledMinigame(controller, 0), point);
+    internal static void Minigame2_1ControllerOnMouseUp(CMinigame2_1Controller* controller, CPoint point) => Minigame2_1OnMouseUp((CMinigame2_1*)ControlledMinigame(controller, 0), point);
 
     /// <summary>A press does nothing: the start menu acts on release.</summary>
-    internal static void cut(CMinigame2_1Controller* controller, CPoint point)
+    internal static void Minigame2_1ControllerOnMouseDown(CMinigame2_1Controller* controller, CPoint point)
     {
     }
 
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CMinigame2_2's build: what Minigame2_2Teardown frees and what Minigame2_2Draw draws, its help texts, a new game.</summary>
-    internal static void cuv(CMinigame2_2* minigame)
+    internal static void Minigame2_2Build(CMinigame2_2* minigame)
     {
         IntAt(minigame, 88) = (int)LoadImage("aftereffect_background.png");
         IntAt(minigame, 92) = (int)LoadImage("aftereffect_intro.png");
@@ -672,7 +672,7 @@ internal unsafe partial class Module1
         IntAt(minigame, 136) = (int)RewardSceneConstruct((CRewardScene*)@new(60), MinigameModel(minigame));
         for (int i = 0; i < 13; i++)
         {
-            CStringSet((ATL.at*)((byte*)minigame + 24 + i * 4), AfterEffectHelp[i]);
+            CStringSet((ATL.CString*)((byte*)minigame + 24 + i * 4), AfterEffectHelp[i]);
         }
         Minigame2_2NewGame(minigame);
         *((byte*)minigame + 12) = 0;
@@ -690,7 +690,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CMinigame2_2's layout: the screen on the monitor and the spot's six places, three by two on it.</summary>
-    internal static void cux(CMinigame2_2* minigame, int w, int h)
+    internal static void Minigame2_2Layout(CMinigame2_2* minigame, int w, int h)
     {
         for (int i = 0; i < 6; i++)
         {
@@ -702,7 +702,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The hit test of a place: the spot's size centred on it.</summary>
-    internal static bool cuy(CMinigame2_2* minigame, CPoint point, CPoint target)
+    internal static bool Minigame2_2HitTest(CMinigame2_2* minigame, CPoint point, CPoint target)
     {
         var spot = ImageAt(minigame, 140);
         return Math.Abs(point.x - target.x) <= GetImageWidth(spot) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(spot) / 2;
@@ -717,7 +717,7 @@ internal unsafe partial class Module1
         int state = IntAt(minigame, 76);
         switch (TopRowHit(minigame, AfterEffectTopRow, TopRowShownInState(state, 0b1101), point))
         {
-            case TopRowBack: dfp(MinigameModel(minigame)); return;
+            case TopRowBack: ModelLeaveMinigame(MinigameModel(minigame)); return;
             case TopRowSound: ModelToggleMute(MinigameModel(minigame)); return;
             case TopRowStart:
                 if (state == 3)
@@ -746,9 +746,9 @@ internal unsafe partial class Module1
         {
             RewardSceneOnMouseUp(RewardSceneAt(minigame, 136), point);
         }
-        else if (state == 1 && IntAt(minigame, 80) < 3 && ces(ImageAt(minigame, 96), point))
+        else if (state == 1 && IntAt(minigame, 80) < 3 && ClickableImageHitTest(ImageAt(minigame, 96), point))
         {
-            if (cuy(minigame, point, PointAt(minigame, 156 + IntAt(minigame, 204) * 8)))
+            if (Minigame2_2HitTest(minigame, point, PointAt(minigame, 156 + IntAt(minigame, 204) * 8)))
             {
                 IntAt(minigame, 204) = (IntAt(minigame, 204) + 1 + rand() % 5) % 6;
                 CPoint spot = PointAt(minigame, 156 + IntAt(minigame, 204) * 8);
@@ -771,7 +771,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cvn(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseMove((CMinigame2_2*)ControlledMinigame(controller, 1), point);
-    internal static void cvo(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseUp((CMinigame2_2*)ControlledMinigame(controller, 1), point);
-    internal static void cvp(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseDown((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void Minigame2_2ControllerOnMouseMove(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseMove((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void Minigame2_2ControllerOnMouseUp(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseUp((CMinigame2_2*)ControlledMinigame(controller, 1), point);
+    internal static void Minigame2_2ControllerOnMouseDown(CMinigame2_2Controller* controller, CPoint point) => Minigame2_2OnMouseDown((CMinigame2_2*)ControlledMinigame(controller, 1), point);
 }

@@ -1,6 +1,7 @@
 // Lies minigames 3_1 to 3_5 (cursor offset, caps lock off, cursor movement, BSOD never date, Windows sound).
 //
-// What the five share (their fields, the draws and hovers of Module1.5.cs and Module1.6.cs): +4 model, +12 build
+// What the five share (their fields, the draws and hovers of Shutdown8to9AndLies1to2.cs and
+// Lies2to5RewardsAndModel.cs): +4 model, +12 build
 // byte, +16/+20 size, +24 state (0 intro over the dimmed screen, 1 play, 2 help page over the
 // dimmed screen, 3 what was right and wrong, 4 reward scene), +32 background, the top row +36
 // back to the sub menu, +40 sound (drawn in play), +44 help, +48 start/next (drawn in 0, 2, 3),
@@ -109,7 +110,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(m, LiesTopRowButtons, 1 << TopRowBack | 1 << TopRowFifth | (state == 1 ? 1 << TopRowSound : 0) | (state <= 2 ? 1 << TopRowHelp : 0), point))
         {
             case TopRowBack:
-                dfp(model);
+                ModelLeaveMinigame(model);
                 return true;
             case TopRowSound:
                 ModelToggleMute(model);
@@ -125,13 +126,14 @@ internal unsafe partial class Module1
 
     private static void LiesHandOver(byte* m, int image, CPoint point)
     {
-        if (ces(image, point))
+        if (ClickableImageHitTest(image, point))
         {
             ModelSetCursor(*(int*)(m + 4), CursorState.Hand);
         }
     }
 
-    /// <summary>The top row's places and the title at (w/2, 64), as the draws of Module1.5.cs and Module1.6.cs set them.</summary>
+    /// <summary>The top row's places and the title at (w/2, 64), as the draws of
+    /// Shutdown8to9AndLies1to2.cs and Lies2to5RewardsAndModel.cs set them.</summary>
     private static void LiesPlaceTop(byte* m, int title, int w)
     {
         SetImageScale(title, 2f);
@@ -170,10 +172,10 @@ internal unsafe partial class Module1
 
     private static bool LiesStartHit(byte* m, CPoint point)
     {
-        bool hit = CustomButtonHitTest(*(int*)(m + 48), point) || ces(*(int*)(m + 80), point);
+        bool hit = CustomButtonHitTest(*(int*)(m + 48), point) || ClickableImageHitTest(*(int*)(m + 80), point);
         for (int i = 0; i < 4; i++)
         {
-            hit |= ces(*(int*)(m + 64 + i * 4), point);
+            hit |= ClickableImageHitTest(*(int*)(m + 64 + i * 4), point);
         }
         return hit;
     }
@@ -215,7 +217,7 @@ internal unsafe partial class Module1
     // +176..+204 their random order), then the results (Minigame3_1DrawResults: stamps on the pictures missed), 8
     // points at most. +28 the label over the copy, +148 the help text, +152 the title. ----
 
-    internal static void day(CMinigame3_1* minigame)
+    internal static void Minigame3_1Build(CMinigame3_1* minigame)
     {
         var m = (byte*)minigame;
         LiesBuildCommon(m);
@@ -240,7 +242,7 @@ internal unsafe partial class Module1
     /// Places what Minigame3_1Draw does not: the label, the help's pictures; the stamp's scale, and the strip's
     /// pictures' scale, as Minigame3_1Draw spaces them (w/1358).
     /// </summary>
-    internal static void dba(CMinigame3_1* minigame, int w, int h)
+    internal static void Minigame3_1Layout(CMinigame3_1* minigame, int w, int h)
     {
         var m = (byte*)minigame;
         for (int i = 0; i < 8; i++)
@@ -266,7 +268,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 8; i++)
         {
-            if (ces(*(int*)(m + 84 + i * 4), point))
+            if (ClickableImageHitTest(*(int*)(m + 84 + i * 4), point))
             {
                 if (i == *(int*)(m + 420))
                 {
@@ -286,9 +288,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dbk(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseMove((int*)ControlledMinigame(controller, 0), point);
-    internal static void dbl(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseUp(ControlledMinigame(controller, 0), point);
-    internal static void dbm(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseDown((int*)ControlledMinigame(controller, 0), point);
+    internal static void Minigame3_1ControllerOnMouseMove(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseMove((int*)ControlledMinigame(controller, 0), point);
+    internal static void Minigame3_1ControllerOnMouseUp(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseUp(ControlledMinigame(controller, 0), point);
+    internal static void Minigame3_1ControllerOnMouseDown(CMinigame3_1Controller* controller, CPoint point) => Minigame3_1OnMouseDown((int*)ControlledMinigame(controller, 0), point);
 
     // ---- CMinigame3_2, caps lock off: the eight cards come one by one (+176) to (w/2, h/4)
     // (+184 3); pressed (Minigame3_2OnMouseDown, +184 2) a card follows the mouse and is let go on one of the two
@@ -297,7 +299,7 @@ internal unsafe partial class Module1
     // back. Then the results (Minigame3_2DrawResults), 8 points at most. +28 a label between the boxes, +156 the
     // caps lock light, +160 the help text, +164 the title. ----
 
-    internal static void dbp(CMinigame3_2* minigame)
+    internal static void Minigame3_2Build(CMinigame3_2* minigame)
     {
         var m = (byte*)minigame;
         LiesBuildCommon(m);
@@ -362,7 +364,7 @@ internal unsafe partial class Module1
         if (*(int*)(m + 24) == 1 && *(int*)(m + 184) == 2)
         {
             *(int*)(m + 184) = 3;
-            int box = ces(*(int*)(m + 148), point) ? 0 : ces(*(int*)(m + 152), point) ? 1 : -1;
+            int box = ClickableImageHitTest(*(int*)(m + 148), point) ? 0 : ClickableImageHitTest(*(int*)(m + 152), point) ? 1 : -1;
             if (box >= 0)
             {
                 int card = *(int*)(m + 176);
@@ -383,9 +385,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dca(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseMove(ControlledMinigame(controller, 1), point);
-    internal static void dcb(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseUp(ControlledMinigame(controller, 1), point);
-    internal static void dcc(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseDown((int*)ControlledMinigame(controller, 1), point);
+    internal static void Minigame3_2ControllerOnMouseMove(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseMove(ControlledMinigame(controller, 1), point);
+    internal static void Minigame3_2ControllerOnMouseUp(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseUp(ControlledMinigame(controller, 1), point);
+    internal static void Minigame3_2ControllerOnMouseDown(CMinigame3_2Controller* controller, CPoint point) => Minigame3_2OnMouseDown((int*)ControlledMinigame(controller, 1), point);
 
     // ---- CMinigame3_3, cursor movement: fifteen cards (+64..+120), each of one of three kinds
     // (+196..+252); eight of them (+256..+284) come one by one (+160) to (w/2, h/4) (+152 5);
@@ -466,7 +468,7 @@ internal unsafe partial class Module1
                 break;
             case 4:
                 RewardSceneSetMaxPoints(*(int*)(m + 56), 8);
-                dip(*(int*)(m + 56), w, h);
+                RewardSceneDraw(*(int*)(m + 56), w, h);
                 break;
         }
         CustomButtonDraw(*(int*)(m + 52));
@@ -510,7 +512,7 @@ internal unsafe partial class Module1
             *(int*)(m + 152) = 5;
             for (int box = 0; box < 3; box++)
             {
-                if (ces(*(int*)(m + 124 + box * 4), point))
+                if (ClickableImageHitTest(*(int*)(m + 124 + box * 4), point))
                 {
                     int position = *(int*)(m + 160);
                     *(int*)(m + 164 + position * 4) = box;
@@ -545,9 +547,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dco(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseMove(ControlledMinigame(controller, 2), point);
-    internal static void dcp(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseUp(ControlledMinigame(controller, 2), point);
-    internal static void dcq(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseDown((CMinigame3_3*)ControlledMinigame(controller, 2), point);
+    internal static void Minigame3_3ControllerOnMouseMove(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseMove(ControlledMinigame(controller, 2), point);
+    internal static void Minigame3_3ControllerOnMouseUp(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseUp(ControlledMinigame(controller, 2), point);
+    internal static void Minigame3_3ControllerOnMouseDown(CMinigame3_3Controller* controller, CPoint point) => Minigame3_3OnMouseDown((CMinigame3_3*)ControlledMinigame(controller, 2), point);
 
     // ---- CMinigame3_4, BSOD never date: a memory game. Twelve faces (+72..+116, the slots 2k
     // and 2k+1 a pair); eight places (Minigame3_4DrawCards's grid) hold four random pairs (+240..+268); +60, the
@@ -635,7 +637,7 @@ internal unsafe partial class Module1
                 break;
             case 4:
                 RewardSceneSetMaxPoints(*(int*)(m + 56), 8);
-                dip(*(int*)(m + 56), w, h);
+                RewardSceneDraw(*(int*)(m + 56), w, h);
                 break;
         }
         CustomButtonDraw(*(int*)(m + 52));
@@ -648,7 +650,7 @@ internal unsafe partial class Module1
     {
         for (int i = 0; i < 8; i++)
         {
-            if (m[272 + i] == 0 && ces(*(int*)(m + 72 + *(int*)(m + 240 + i * 4) * 4), point))
+            if (m[272 + i] == 0 && ClickableImageHitTest(*(int*)(m + 72 + *(int*)(m + 240 + i * 4) * 4), point))
             {
                 return i;
             }
@@ -738,17 +740,17 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dde(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseMove(ControlledMinigame(controller, 3), point);
-    internal static void ddf(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseUp(ControlledMinigame(controller, 3), point);
-    internal static void ddg(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseDown((CMinigame3_4*)ControlledMinigame(controller, 3), point);
+    internal static void Minigame3_4ControllerOnMouseMove(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseMove(ControlledMinigame(controller, 3), point);
+    internal static void Minigame3_4ControllerOnMouseUp(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseUp(ControlledMinigame(controller, 3), point);
+    internal static void Minigame3_4ControllerOnMouseDown(CMinigame3_4Controller* controller, CPoint point) => Minigame3_4OnMouseDown((CMinigame3_4*)ControlledMinigame(controller, 3), point);
 
     // ---- CMinigame3_5, Windows sound: five rounds (+160); a round shows what happened (+72 +
     // 4r) and two sounds (+92 + 8r the right one, +96 + 8r another; +140 + 4r puts either on
-    // top). A click on one gives the round (+164 + r set when right). Then the results (ddq:
+    // top). A click on one gives the round (+164 + r set when right). Then the results (Minigame3_5DrawResults:
     // each round's picture with +60 right or +68 wrong), 5 points at most. +28 a label, +64 the
     // intro, +132 the help, +136 the title. ----
 
-    internal static void ddi(CMinigame3_5* minigame)
+    internal static void Minigame3_5Build(CMinigame3_5* minigame)
     {
         var m = (byte*)minigame;
         LiesBuildCommon(m);
@@ -770,7 +772,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Places the label, and every round's sounds where Minigame3_5Draw puts the current round's.</summary>
-    internal static void ddk(CMinigame3_5* minigame, int w, int h)
+    internal static void Minigame3_5Layout(CMinigame3_5* minigame, int w, int h)
     {
         var m = (byte*)minigame;
         SetImagePosition(*(int*)(m + 28), w / 2, h - 60);
@@ -783,7 +785,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The results (state 3): each round's picture in a row, its mark below.</summary>
-    internal static void ddq(CMinigame3_5* minigame, int w, int h)
+    internal static void Minigame3_5DrawResults(CMinigame3_5* minigame, int w, int h)
     {
         var m = (byte*)minigame;
         for (int round = 0; round < 5; round++)
@@ -809,9 +811,9 @@ internal unsafe partial class Module1
         {
             *(int*)(m + 24) = 1;
         }
-        else if (state == 1 && (ces(*(int*)(m + 92 + round * 8), point) || ces(*(int*)(m + 96 + round * 8), point)))
+        else if (state == 1 && (ClickableImageHitTest(*(int*)(m + 92 + round * 8), point) || ClickableImageHitTest(*(int*)(m + 96 + round * 8), point)))
         {
-            m[164 + round] = (byte)(ces(*(int*)(m + 92 + round * 8), point) ? 1 : 0);
+            m[164 + round] = (byte)(ClickableImageHitTest(*(int*)(m + 92 + round * 8), point) ? 1 : 0);
             if (++*(int*)(m + 160) == 5)
             {
                 *(int*)(m + 24) = 3;
@@ -828,7 +830,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ddu(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseMove((CMinigame3_5*)ControlledMinigame(controller, 4), point);
-    internal static void ddv(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(ControlledMinigame(controller, 4), point);
-    internal static void ddw(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseDown((CMinigame3_5*)ControlledMinigame(controller, 4), point);
+    internal static void Minigame3_5ControllerOnMouseMove(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseMove((CMinigame3_5*)ControlledMinigame(controller, 4), point);
+    internal static void Minigame3_5ControllerOnMouseUp(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseUp(ControlledMinigame(controller, 4), point);
+    internal static void Minigame3_5ControllerOnMouseDown(CMinigame3_5Controller* controller, CPoint point) => Minigame3_5OnMouseDown((CMinigame3_5*)ControlledMinigame(controller, 4), point);
 }

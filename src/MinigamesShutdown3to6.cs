@@ -59,7 +59,7 @@ internal unsafe partial class Module1
     private const int TopRowNothing = 0, TopRowTaken = 1, TopRowStarted = 2, TopRowResumed = 3, TopRowNext = 4;
 
     /// <summary>
-    /// A click on the top row, the same for the four: back leaves for the sub menu (dfp); sound,
+    /// A click on the top row, the same for the four: back leaves for the sub menu (ModelLeaveMinigame); sound,
     /// shown while playing, turns the sound off or on (ModelToggleMute); help, while playing, shows the intro
     /// card again (state 2) and a second click goes back; start, shown in states 0, 2 and 3, starts
     /// or resumes the play, and in state 3 leads on to the reward (the caller gives the points).
@@ -74,7 +74,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(minigame, buttons, shown, point))
         {
             case TopRowBack:
-                dfp(model);
+                ModelLeaveMinigame(model);
                 return TopRowTaken;
             case TopRowSound:
                 ModelToggleMute(model);
@@ -192,7 +192,7 @@ internal unsafe partial class Module1
         if (state == 4)
         {
             RewardSceneSetMaxPoints(*(int*)(m + 56), LedPoints);
-            dip(*(int*)(m + 56), w, h);
+            RewardSceneDraw(*(int*)(m + 56), w, h);
         }
         else
         {
@@ -231,7 +231,7 @@ internal unsafe partial class Module1
         CustomButtonDraw(*(int*)(m + 44));
     }
 
-    internal static bool cvu(CMinigame2_3* minigame, CPoint target, CPoint point)
+    internal static bool Minigame2_3HitTest(CMinigame2_3* minigame, CPoint target, CPoint point)
     {
         return Near(target, point, 16, 16);
     }
@@ -255,7 +255,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < LedCount && *(int*)(m + 24) == 1; i++)
         {
-            if (cvu(minigame, *(CPoint*)(m + 168 + i * 8), point))
+            if (Minigame2_3HitTest(minigame, *(CPoint*)(m + 168 + i * 8), point))
             {
                 LedPress(m, i);
                 int clicks = ++*(int*)(m + 260), points = LedPoints - Math.Max(0, clicks - LedPar);
@@ -274,9 +274,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cwf(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseMove((CMinigame2_3*)ControlledMinigame(controller, 2), point);
-    internal static void cwg(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseUp((CMinigame2_3*)ControlledMinigame(controller, 2), point);
-    internal static void cwh(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseDown((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void Minigame2_3ControllerOnMouseMove(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseMove((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void Minigame2_3ControllerOnMouseUp(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseUp((CMinigame2_3*)ControlledMinigame(controller, 2), point);
+    internal static void Minigame2_3ControllerOnMouseDown(CMinigame2_3Controller* controller, CPoint point) => Minigame2_3OnMouseDown((CMinigame2_3*)ControlledMinigame(controller, 2), point);
 
     // ---- CMinigame2_4, update disk ----
     // +24 state, +28 0 while the update runs (window +80), 1 once the disk is out (window +84),
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
     private const int UpdatePoints = 5, UpdatePercentPerSecond = 5;
     private static readonly int[] UpdateTopRow = { 40, 44, 52, 48, 56 };
 
-    internal static void cwj(CMinigame2_4* minigame)
+    internal static void Minigame2_4Build(CMinigame2_4* minigame)
     {
         byte* m = (byte*)minigame;
         *(int*)(m + 36) = (int)LoadImage("m2_4_background.png");
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The computer with its disk and power button on the left, the monitor and its window on the right, the intro card above the middle.</summary>
-    internal static void cwl(CMinigame2_4* minigame, int w, int h)
+    internal static void Minigame2_4Layout(CMinigame2_4* minigame, int w, int h)
     {
         byte* m = (byte*)minigame;
         SetImagePosition(*(int*)(m + 72), w / 2 - 250, h / 2 + 60);
@@ -321,7 +321,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The result on the window: its line and a mark for each point won out of 5.</summary>
-    internal static void cws(CMinigame2_4* minigame, int w, int h)
+    internal static void Minigame2_4DrawResults(CMinigame2_4* minigame, int w, int h)
     {
         byte* m = (byte*)minigame;
         int points = *(int*)(m + 236);
@@ -335,7 +335,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The update's step (while the disk is in) and its progress bar, texts and the labels of the disk and the power button.</summary>
-    internal static void cwt(CMinigame2_4* minigame, int progress)
+    internal static void Minigame2_4DrawProgress(CMinigame2_4* minigame, int progress)
     {
         byte* m = (byte*)minigame;
         int x = *(int*)(m + 16) / 2 - 30, y = *(int*)(m + 20) / 2;
@@ -382,7 +382,7 @@ internal unsafe partial class Module1
             }
         }
         int state = *(int*)(m + 24);
-        if (state == 1 && (ces(*(int*)(m + 76), point) || ces(*(int*)(m + 88), point)))
+        if (state == 1 && (ClickableImageHitTest(*(int*)(m + 76), point) || ClickableImageHitTest(*(int*)(m + 88), point)))
         {
             ModelSetCursor(*(int*)(m + 4), CursorState.Hand);
         }
@@ -413,11 +413,11 @@ internal unsafe partial class Module1
         {
             RewardSceneOnMouseUp((CRewardScene*)*(int*)(m + 60), point);
         }
-        else if (state == 1 && *(int*)(m + 28) == 0 && ces(*(int*)(m + 76), point))
+        else if (state == 1 && *(int*)(m + 28) == 0 && ClickableImageHitTest(*(int*)(m + 76), point))
         {
             *(int*)(m + 28) = 1;
         }
-        else if (state == 1 && ces(*(int*)(m + 88), point))
+        else if (state == 1 && ClickableImageHitTest(*(int*)(m + 88), point))
         {
             int wrong = *(int*)(m + 232);
             if (*(int*)(m + 28) == 0)
@@ -432,9 +432,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cwx(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseMove((CMinigame2_4*)ControlledMinigame(controller, 3), point);
-    internal static void cwy(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseUp((CMinigame2_4*)ControlledMinigame(controller, 3), point);
-    internal static void cwz(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseDown((CMinigame2_4*)ControlledMinigame(controller, 3), point);
+    internal static void Minigame2_4ControllerOnMouseMove(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseMove((CMinigame2_4*)ControlledMinigame(controller, 3), point);
+    internal static void Minigame2_4ControllerOnMouseUp(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseUp((CMinigame2_4*)ControlledMinigame(controller, 3), point);
+    internal static void Minigame2_4ControllerOnMouseDown(CMinigame2_4Controller* controller, CPoint point) => Minigame2_4OnMouseDown((CMinigame2_4*)ControlledMinigame(controller, 3), point);
 
     // ---- CMinigame2_5, restart countdown ----
     // +24..+36 the text rows, +40 state, +44 page (0 the restart dialog, 1 the turn-off dialog, 2
@@ -458,7 +458,7 @@ internal unsafe partial class Module1
     private static readonly string[] RestartChoices = { "Stand by", "Turn off", "Restart", "Cancel" };
     private static readonly string[] RestartKeys = { "Esc", "F1", "F2", "F3", "F4", "F5", "F6", "F7", "F8", "F9", "F10", "F11", "F12" };
 
-    internal static void cxc(CMinigame2_5* minigame)
+    internal static void Minigame2_5Build(CMinigame2_5* minigame)
     {
         byte* m = (byte*)minigame;
         string[] names = { "m2_5_background", "m2_5_intro", "m2_5_dialog", "m2_5_title", "m2_5_hint" };
@@ -483,12 +483,12 @@ internal unsafe partial class Module1
         *(int*)(m + 44) = page;
         for (int i = 0; i < 4 && page < 2; i++)
         {
-            CStringSet((ATL.at*)(m + 24 + i * 4), RestartRows[page][i]);
+            CStringSet((ATL.CString*)(m + 24 + i * 4), RestartRows[page][i]);
         }
     }
 
     /// <summary>The dialog's icon, the clock and the picture in the dialog; the buttons and choices along its foot, the keys below it, the spots on the intro card.</summary>
-    internal static void cxe(CMinigame2_5* minigame, int w, int h)
+    internal static void Minigame2_5Layout(CMinigame2_5* minigame, int w, int h)
     {
         byte* m = (byte*)minigame;
         int cx = w / 2, cy = h / 2;
@@ -511,26 +511,26 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A dialog button or choice.</summary>
-    internal static bool cxf(CMinigame2_5* minigame, CPoint target, CPoint point)
+    internal static bool Minigame2_5ButtonHitTest(CMinigame2_5* minigame, CPoint target, CPoint point)
     {
         return Near(target, point, 70, 15);
     }
 
     /// <summary>A key.</summary>
-    internal static bool cxg(CMinigame2_5* minigame, CPoint target, CPoint point)
+    internal static bool Minigame2_5KeyHitTest(CMinigame2_5* minigame, CPoint target, CPoint point)
     {
         return Near(target, point, 26, 15);
     }
 
     /// <summary>Over the intro card (states 0 and 2, on every move): the hint shows above the spot under the point, or hides.</summary>
-    internal static void cxo(CMinigame2_5* minigame, CPoint point)
+    internal static void Minigame2_5UpdateHint(CMinigame2_5* minigame, CPoint point)
     {
         byte* m = (byte*)minigame;
         *(int*)(m + 116) = 0;
         for (int i = 0; i < 4; i++)
         {
             var spot = *(CPoint*)(m + 208 + i * 8);
-            if (cxf(minigame, spot, point))
+            if (Minigame2_5ButtonHitTest(minigame, spot, point))
             {
                 SetImagePosition(*(int*)(m + 68), spot.x, spot.y - 40);
                 *(int*)(m + 116) = *(int*)(m + 68);
@@ -543,7 +543,7 @@ internal unsafe partial class Module1
     /// labels of the page's buttons. The end of the count loses every mark; two seconds of the
     /// shutting-down picture end the game.
     /// </summary>
-    internal static void cxr(CMinigame2_5* minigame, int secondsLeft)
+    internal static void Minigame2_5DrawCountdown(CMinigame2_5* minigame, int secondsLeft)
     {
         byte* m = (byte*)minigame;
         int w = *(int*)(m + 16), h = *(int*)(m + 20), page = *(int*)(m + 44);
@@ -621,12 +621,12 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < RestartKeys.Length && state == 1 && page == 0; i++)
         {
-            if (i < 3 && cxf(minigame, *(CPoint*)(m + 184 + i * 8), point))
+            if (i < 3 && Minigame2_5ButtonHitTest(minigame, *(CPoint*)(m + 184 + i * 8), point))
             {
                 RestartWrong(m);
                 return;
             }
-            if (cxg(minigame, *(CPoint*)(m + 272 + i * 8), point))
+            if (Minigame2_5KeyHitTest(minigame, *(CPoint*)(m + 272 + i * 8), point))
             {
                 if (i == 4)
                 {
@@ -641,7 +641,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 4 && state == 1 && page == 1; i++)
         {
-            if (cxf(minigame, *(CPoint*)(m + 240 + i * 8), point))
+            if (Minigame2_5ButtonHitTest(minigame, *(CPoint*)(m + 240 + i * 8), point))
             {
                 if (i == 1)
                 {
@@ -661,9 +661,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cxv(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseMove((CMinigame2_5*)ControlledMinigame(controller, 4), point);
-    internal static void cxw(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseUp((CMinigame2_5*)ControlledMinigame(controller, 4), point);
-    internal static void cxx(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseDown((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void Minigame2_5ControllerOnMouseMove(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseMove((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void Minigame2_5ControllerOnMouseUp(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseUp((CMinigame2_5*)ControlledMinigame(controller, 4), point);
+    internal static void Minigame2_5ControllerOnMouseDown(CMinigame2_5Controller* controller, CPoint point) => Minigame2_5OnMouseDown((CMinigame2_5*)ControlledMinigame(controller, 4), point);
 
     // ---- CMinigame2_6, file search ----
     // +24 state (1 after the teardown: a second play skips the intro), +32 background, +36 file
@@ -736,7 +736,7 @@ internal unsafe partial class Module1
         if (state == 4)
         {
             RewardSceneSetMaxPoints(*(int*)(m + 80), FilePoints);
-            dip(*(int*)(m + 80), w, h);
+            RewardSceneDraw(*(int*)(m + 80), w, h);
         }
         else
         {
@@ -783,7 +783,7 @@ internal unsafe partial class Module1
         CustomButtonDraw(*(int*)(m + 64));
     }
 
-    internal static bool cyd(CMinigame2_6* minigame, CPoint point, CPoint target)
+    internal static bool Minigame2_6HitTest(CMinigame2_6* minigame, CPoint point, CPoint target)
     {
         return Near(target, point, 18, 18);
     }
@@ -819,7 +819,7 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < FileCount && *(int*)(m + 24) == 1 && right < 0; i++)
         {
-            if (cyd(minigame, point, *(CPoint*)(m + 156 + i * 8)))
+            if (Minigame2_6HitTest(minigame, point, *(CPoint*)(m + 156 + i * 8)))
             {
                 right = i == *(int*)(m + 96) ? 1 : 0;
             }
@@ -839,10 +839,10 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void cyq(CMinigame2_6Controller* controller, CPoint point) => Minigame2_6OnMouseUp((CMinigame2_6*)ControlledMinigame(controller, 5), point);
+    internal static void Minigame2_6ControllerOnMouseUp(CMinigame2_6Controller* controller, CPoint point) => Minigame2_6OnMouseUp((CMinigame2_6*)ControlledMinigame(controller, 5), point);
 
-    /// <summary>The file search, like the others, acts on the release (cyq); a press does nothing.</summary>
-    internal static void cyr(CMinigame2_6Controller* controller, CPoint point)
+    /// <summary>The file search, like the others, acts on the release (Minigame2_6ControllerOnMouseUp); a press does nothing.</summary>
+    internal static void Minigame2_6ControllerOnMouseDown(CMinigame2_6Controller* controller, CPoint point)
     {
     }
 }

@@ -56,7 +56,7 @@ internal unsafe partial class Module1
                 break;
             case 4:
                 RewardSceneSetMaxPoints(*(int*)(m + 56), 10);
-                dip(*(int*)(m + 56), w, h);
+                RewardSceneDraw(*(int*)(m + 56), w, h);
                 break;
         }
         CustomButtonDraw(*(int*)(m + 52));
@@ -187,7 +187,7 @@ internal unsafe partial class Module1
                 break;
             case 4:
                 RewardSceneSetMaxPoints(*(int*)(m + 84), 5);
-                dip(*(int*)(m + 84), w, h);
+                RewardSceneDraw(*(int*)(m + 84), w, h);
                 break;
         }
         CustomButtonDraw(*(int*)(m + 76));
@@ -266,7 +266,7 @@ internal unsafe partial class Module1
         SetImageScale(screen, Math.Max((float)w / GetImageWidth(screen), (float)h / GetImageHeight(screen)));
     }
     /// <summary>A place is hit within a tile's size around it.</summary>
-    internal static bool cyw(CMinigame2_7* minigame, CPoint target, CPoint point)
+    internal static bool Minigame2_7HitTest(CMinigame2_7* minigame, CPoint target, CPoint point)
     {
         int tile = *(int*)((byte*)minigame + 112);
         return Math.Abs(point.x - target.x) <= GetImageWidth(tile) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(tile) / 2;
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(m, FormatTopRow, ShutdownTopRowShown(state, state == 0 || state == 2), point))
         {
             case TopRowBack:
-                dfp(model);
+                ModelLeaveMinigame(model);
                 return;
             case TopRowFifth:
                 return;
@@ -307,7 +307,7 @@ internal unsafe partial class Module1
         {
             for (int i = 0; i < 10; i++)
             {
-                if (cyw(minigame, ((CPoint*)(m + 160))[i], point))
+                if (Minigame2_7HitTest(minigame, ((CPoint*)(m + 160))[i], point))
                 {
                     *(int*)(m + 24) = 1;
                     break;
@@ -319,7 +319,7 @@ internal unsafe partial class Module1
             int next = *(int*)(m + 240);
             for (int i = 10 - next; i < 10; i++)
             {
-                if (!ces(*(int*)(m + 112 + i * 4), point))
+                if (!ClickableImageHitTest(*(int*)(m + 112 + i * 4), point))
                 {
                     continue;
                 }
@@ -340,9 +340,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void czh(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseMove((CMinigame2_7*)ControlledMinigame(controller, 6), point);
-    internal static void czi(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ControlledMinigame(controller, 6), point);
-    internal static void czj(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseDown((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void Minigame2_7ControllerOnMouseMove(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseMove((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void Minigame2_7ControllerOnMouseUp(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseUp((CMinigame2_7*)ControlledMinigame(controller, 6), point);
+    internal static void Minigame2_7ControllerOnMouseDown(CMinigame2_7Controller* controller, CPoint point) => Minigame2_7OnMouseDown((CMinigame2_7*)ControlledMinigame(controller, 6), point);
 
     // Shared by the three: the top row (MinigameParts.cs) is five buttons at back, back+4 ..
     // back+16 (back, sound, help, start/next, and a fifth), as their hover functions test them.
@@ -364,7 +364,7 @@ internal unsafe partial class Module1
     /// crosshairs and reward scene; five marks, and the power-off and reset buttons on two of its
     /// six places. The buttons at 84 and 140 and the fifth button are not freed by Minigame2_8Teardown: made once.
     /// </summary>
-    internal static void czl(CMinigame2_8* minigame)
+    internal static void Minigame2_8Build(CMinigame2_8* minigame)
     {
         byte* m = (byte*)minigame;
         string[] texts =
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
         };
         for (int i = 0; i < texts.Length; i++)
         {
-            CStringSet((ATL.at*)(m + 24 + i * 4), texts[i]);
+            CStringSet((ATL.CString*)(m + 24 + i * 4), texts[i]);
         }
         *(int*)(m + 80) = 3;
         if (*(int*)(m + 84) == 0)
@@ -436,7 +436,7 @@ internal unsafe partial class Module1
     /// CMinigame2_8's layout: its six places in a row on the lower half of the computer's front
     /// (the panel at the centre), 60 pixels apart, and the two buttons on theirs.
     /// </summary>
-    internal static void czn(CMinigame2_8* minigame, int w, int h)
+    internal static void Minigame2_8Layout(CMinigame2_8* minigame, int w, int h)
     {
         byte* m = (byte*)minigame;
         var places = (CPoint*)(m + 156);
@@ -451,7 +451,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A place is hit within the power-off button's size around it.</summary>
-    internal static bool czo(CMinigame2_8* minigame, CPoint point, CPoint target)
+    internal static bool Minigame2_8HitTest(CMinigame2_8* minigame, CPoint point, CPoint target)
     {
         int button = *(int*)((byte*)minigame + 140);
         return Math.Abs(point.x - target.x) <= GetImageWidth(button) / 2 && Math.Abs(point.y - target.y) <= GetImageHeight(button) / 2;
@@ -478,7 +478,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(m, PowerOffTopRow, ShutdownTopRowShown(state, state == 0 || state == 2 || state == 3), point))
         {
             case TopRowBack:
-                dfp(model);
+                ModelLeaveMinigame(model);
                 return;
             case TopRowFifth:
                 return;
@@ -512,7 +512,7 @@ internal unsafe partial class Module1
         {
             for (int i = 0; i < 6; i++)
             {
-                if (czo(minigame, point, ((CPoint*)(m + 156))[i]))
+                if (Minigame2_8HitTest(minigame, point, ((CPoint*)(m + 156))[i]))
                 {
                     *(int*)(m + 76) = 1;
                     break;
@@ -521,11 +521,11 @@ internal unsafe partial class Module1
         }
         else if (state == 1)
         {
-            if (ces(*(int*)(m + 140), point))
+            if (ClickableImageHitTest(*(int*)(m + 140), point))
             {
                 MinigameEnd(m, 76, 136, 1, 7, 2 + Minigame2_8Marks(m));
             }
-            else if (ces(*(int*)(m + 84), point))
+            else if (ClickableImageHitTest(*(int*)(m + 84), point))
             {
                 int last = 152;
                 while (last > 148 && m[last] != 0)
@@ -537,9 +537,9 @@ internal unsafe partial class Module1
                 *(int*)(m + 80) = 5;
                 *(int*)(m + 76) = 3;
                 Minigame2_8MoveButtons(m);
-                czn(minigame, *(int*)(m + 16), *(int*)(m + 20));
+                Minigame2_8Layout(minigame, *(int*)(m + 16), *(int*)(m + 20));
             }
-            else if (ces(*(int*)(m + 96), point))
+            else if (ClickableImageHitTest(*(int*)(m + 96), point))
             {
                 *(int*)(m + 80) = 0;
             }
@@ -550,11 +550,11 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dad(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseMove((int*)ControlledMinigame(controller, 7), point);
-    internal static void dae(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ControlledMinigame(controller, 7), point);
-    internal static void daf(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseDown((int*)ControlledMinigame(controller, 7), point);
+    internal static void Minigame2_8ControllerOnMouseMove(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseMove((int*)ControlledMinigame(controller, 7), point);
+    internal static void Minigame2_8ControllerOnMouseUp(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseUp((CMinigame2_8*)ControlledMinigame(controller, 7), point);
+    internal static void Minigame2_8ControllerOnMouseDown(CMinigame2_8Controller* controller, CPoint point) => Minigame2_8OnMouseDown((int*)ControlledMinigame(controller, 7), point);
     /// <summary>A place is hit within the after-effect image's drawn size around it.</summary>
-    internal static bool dak(CMinigame2_9* minigame, CPoint point, CPoint target)
+    internal static bool Minigame2_9HitTest(CMinigame2_9* minigame, CPoint point, CPoint target)
     {
         int image = *(int*)((byte*)minigame + 52);
         float scale = GetImageScale(image);
@@ -581,7 +581,7 @@ internal unsafe partial class Module1
         switch (TopRowHit(m, AfterEffectOffTopRow, ShutdownTopRowShown(state, state == 0 || state == 2), point))
         {
             case TopRowBack:
-                dfp(model);
+                ModelLeaveMinigame(model);
                 return;
             case TopRowFifth:
                 return;
@@ -600,7 +600,7 @@ internal unsafe partial class Module1
         {
             for (int i = 0; i < 5; i++)
             {
-                if (dak(minigame, point, places[i]))
+                if (Minigame2_9HitTest(minigame, point, places[i]))
                 {
                     *(int*)(m + 24) = 1;
                     break;
@@ -616,7 +616,7 @@ internal unsafe partial class Module1
             *(int*)(m + 132) = *((byte*)actionMenu + 16) != 0 ? 2 : 0;
             for (int i = 0; i < 5; i++)
             {
-                if (dak(minigame, point, places[i]))
+                if (Minigame2_9HitTest(minigame, point, places[i]))
                 {
                     m[682 + i] = 1;
                 }
@@ -666,10 +666,10 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void dav(CMinigame2_9Controller* controller, CPoint point) => Minigame2_9OnMouseUp((CMinigame2_9*)ControlledMinigame(controller, 8), point);
+    internal static void Minigame2_9ControllerOnMouseUp(CMinigame2_9Controller* controller, CPoint point) => Minigame2_9OnMouseUp((CMinigame2_9*)ControlledMinigame(controller, 8), point);
 
     /// <summary>CMinigame2_9 acts on release, as the minigames whose onMouseDown is empty; a press does nothing.</summary>
-    internal static void daw(CMinigame2_9Controller* controller, CPoint point)
+    internal static void Minigame2_9ControllerOnMouseDown(CMinigame2_9Controller* controller, CPoint point)
     {
     }
 }

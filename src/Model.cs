@@ -21,13 +21,13 @@ internal unsafe partial class Module1
             *(int*)((byte*)model + 56 + i * 4) = 10 * (i + 1);
         }
         *(float*)((byte*)model + 748) = 0f;
-        *(int*)((byte*)model + 216) = (int)cej((CClickableImage*)@new(32), Text("points.png"));
+        *(int*)((byte*)model + 216) = (int)ClickableImageConstruct((CClickableImage*)@new(32), Text("points.png"));
         *(int*)((byte*)model + 240) = (int)SplashConstruct((CSplash*)@new(28), model);
         *(int*)((byte*)model + 244) = (int)TitleConstruct((CTitle*)@new(24), model);
         *(int*)((byte*)model + 248) = (int)CreditsConstruct((CCredits*)@new(12), model);
         *(int*)((byte*)model + 252) = (int)MainMenuConstruct((CMainMenu*)@new(52), model);
         *(int*)((byte*)model + 256) = (int)SubMenuConstruct((CSubMenu*)@new(32), model);
-        var categories = CategoryVectorConstruct((std.ec*)((byte*)model + ModelCategories));
+        var categories = CategoryVectorConstruct((std.CategoryVector*)((byte*)model + ModelCategories));
         CAbstractMinigame*[][] minigames =
         {
             new[]
@@ -87,7 +87,7 @@ internal unsafe partial class Module1
     internal static CCategory* CategoryConstruct(CCategory* category, CModel* model, CategoryType type)
     {
         *(int*)category = (int)model;
-        *(int*)((byte*)category + 4) = (int)cej((CClickableImage*)@new(32), Text("category" + (int)type + ".png"));
+        *(int*)((byte*)category + 4) = (int)ClickableImageConstruct((CClickableImage*)@new(32), Text("category" + (int)type + ".png"));
         *(int*)((byte*)category + 8) = (int)type;
         *(int*)((byte*)category + 12) = (int)@new(16);
         SetCategoryFlag(category, false);
@@ -102,7 +102,7 @@ internal unsafe partial class Module1
     internal static void AbstractMinigameConstruct(void* minigame, CModel* model, string image)
     {
         *(int*)((byte*)minigame + 4) = (int)model;
-        *(int*)((byte*)minigame + 8) = (int)cej((CClickableImage*)@new(32), Text(image));
+        *(int*)((byte*)minigame + 8) = (int)ClickableImageConstruct((CClickableImage*)@new(32), Text(image));
         *((byte*)minigame + 12) = 1;
     }
 
@@ -118,9 +118,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The model's current category: the category at +4 in the categories' vector, or null.</summary>
-    internal static CCategory* dfn(CModel* model)
+    internal static CCategory* ModelGetCurrentCategory(CModel* model)
     {
-        var categories = (std.ec*)((byte*)model + ModelCategories);
+        var categories = (std.CategoryVector*)((byte*)model + ModelCategories);
         int index = *(int*)((byte*)model + 4);
         if (index < 0 || index >= (int)((byte*)categories->_Mylast - (byte*)categories->_Myfirst) / 4)
         {
@@ -130,7 +130,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The minigame vector's operator[]: the address of slot index.</summary>
-    internal static CAbstractMinigame** cnz(std.di* vector, uint index)
+    internal static CAbstractMinigame** MinigameVectorSubscript(std.MinigameVector* vector, uint index)
     {
         return (CAbstractMinigame**)(*(int*)vector + (int)(index * 4u));
     }
@@ -145,13 +145,13 @@ internal unsafe partial class Module1
     /// <summary>The current minigame: the category's vector at the type's place.</summary>
     internal static CAbstractMinigame* CurrentMinigame(CModel* model)
     {
-        return (CAbstractMinigame*)*(int*)cnz(ModelGetCurrentMinigames(model), MinigameIndex(ModelGetMinigameType(model)));
+        return (CAbstractMinigame*)*(int*)MinigameVectorSubscript(ModelGetCurrentMinigames(model), MinigameIndex(ModelGetMinigameType(model)));
     }
 
     /// <summary>Draws the current minigame (game state 5) through its own draw function.</summary>
-    internal static void dgc(CModel* model, int w, int h)
+    internal static void ModelDrawCurrentMinigame(CModel* model, int w, int h)
     {
-        if (dfn(model) == null)
+        if (ModelGetCurrentCategory(model) == null)
         {
             return;
         }
@@ -237,9 +237,9 @@ internal unsafe partial class Module1
         *((int*)vector + 2) = (int)storage + (int)(wanted * 4u);
     }
 
-    internal static void ccz(std.dd* vector, uint count) => GrowVector(vector, count);
-    internal static void dhf(std.ec* vector, uint count) => GrowVector(vector, count);
-    internal static void dhg(std.di* vector, uint count) => GrowVector(vector, count);
-    internal static void crm(std.ff* vector, uint count) => GrowVector(vector, count);
-    internal static void chh(std.dl* vector, uint count) => GrowVector(vector, count);
+    internal static void ImageVectorReserve(std.ImageVector* vector, uint count) => GrowVector(vector, count);
+    internal static void CategoryVectorReserve(std.CategoryVector* vector, uint count) => GrowVector(vector, count);
+    internal static void MinigameVectorReserve(std.MinigameVector* vector, uint count) => GrowVector(vector, count);
+    internal static void IntVectorReserve(std.IntVector* vector, uint count) => GrowVector(vector, count);
+    internal static void StringVectorReserve(std.StringVector* vector, uint count) => GrowVector(vector, count);
 }

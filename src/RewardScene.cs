@@ -15,16 +15,16 @@ internal unsafe partial class Module1
         *(int*)((byte*)scene + 16) = 0;
         *(int*)((byte*)scene + 32) = (int)CustomButtonConstruct((CCustomButton*)@new(12), Text("reward_continue.png"), Text("reward_continue_lit.png"));
         *(int*)((byte*)scene + 36) = (int)CustomButtonConstruct((CCustomButton*)@new(12), Text("reward_points.png"), Text("reward_points.png"));
-        *(int*)((byte*)scene + 40) = (int)cej((CClickableImage*)@new(32), Text("reward_title.png"));
+        *(int*)((byte*)scene + 40) = (int)ClickableImageConstruct((CClickableImage*)@new(32), Text("reward_title.png"));
         for (int offset = 44; offset <= 56; offset += 4)
         {
-            *(int*)((byte*)scene + offset) = (int)cej((CClickableImage*)@new(32), Text("reward_mark.png"));
+            *(int*)((byte*)scene + offset) = (int)ClickableImageConstruct((CClickableImage*)@new(32), Text("reward_mark.png"));
         }
         return scene;
     }
 
     /// <summary>Draws the scene: its panel, the title, one mark for each quarter of the most points won, the points and the buttons.</summary>
-    internal static void dip(CRewardScene* scene, int w, int h)
+    internal static void RewardSceneDraw(CRewardScene* scene, int w, int h)
     {
         RewardSceneDrawPanel(scene, w, h);
         var title = (CClickableImage*)*(int*)((byte*)scene + 40);
@@ -52,7 +52,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>On every click in a reward scene: the click sound, on the second sound window, unless muted.</summary>
-    internal static void dfa(CModel* model)
+    internal static void ModelPlayClickSound(CModel* model)
     {
         if (*((byte*)model + 16) == 0)
         {
@@ -62,7 +62,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>After a minigame (its reward scene's button, or its back button): it is torn down and the player is back in the sub menu.</summary>
-    internal static void dfp(CModel* model)
+    internal static void ModelLeaveMinigame(CModel* model)
     {
         TeardownCurrentMinigame(model);
         ModelSetCursor(model, CursorState.Arrow);

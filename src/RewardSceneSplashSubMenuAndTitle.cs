@@ -5,18 +5,18 @@ using System.Security;
 
 internal partial class Module1
 {
-    internal static unsafe int FileBufferPbackfail(std.fz* buffer, int _Meta)
+    internal static unsafe int FileBufferPbackfail(std.filebuf* buffer, int _Meta)
     {
         int result;
 
         // A character can be stepped back over in the current read area only if the byte just
         // before the read position equals _Meta (compared as unsigned) or _Meta is -1. For -1 the
         // result is 0, so a successful step back is never reported as -1.
-        if (dpv((std.et*)buffer) != null && (uint)dpu((std.et*)buffer) < (uint)dpv((std.et*)buffer))
+        if (StreambufGptr((std.streambuf*)buffer) != null && (uint)StreambufEback((std.streambuf*)buffer) < (uint)StreambufGptr((std.streambuf*)buffer))
         {
-            if (-1U == (uint)_Meta || (byte)*(sbyte*)(dpv((std.et*)buffer) - 1) == _Meta)
+            if (-1U == (uint)_Meta || (byte)*(sbyte*)(StreambufGptr((std.streambuf*)buffer) - 1) == _Meta)
             {
-                dpz((std.et*)buffer);
+                StreambufGndec((std.streambuf*)buffer);
 
                 if (_Meta == -1)
                     result = 0;
@@ -59,7 +59,7 @@ internal partial class Module1
         // push-back while reading from that byte returns -1.
         int pushBackSlot = (int)buffer + 72;
 
-        if ((int)dpv((std.et*)buffer) != pushBackSlot)
+        if ((int)StreambufGptr((std.streambuf*)buffer) != pushBackSlot)
         {
             *(sbyte*)pushBackSlot = (sbyte)_Meta;
 
@@ -73,7 +73,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.et* FileBufferSetbuf(std.fz* buffer, sbyte* _Buffer, long _Count)
+    internal static unsafe std.streambuf* FileBufferSetbuf(std.filebuf* buffer, sbyte* _Buffer, long _Count)
     {
         int mode;
         uint file = *(uint*)((int)buffer + 84);
@@ -94,8 +94,8 @@ internal partial class Module1
         {
             // After setvbuf succeeds, the buffer pointers are re-read from the file, because the
             // FILE's internal buffer fields have changed.
-            FileBufferInit(buffer, (_iobuf*)*(int*)((int)buffer + 84), std.fz._Initfl._Openfl);
-            return (std.et*)buffer;
+            FileBufferInit(buffer, (_iobuf*)*(int*)((int)buffer + 84), std.filebuf._Initfl._Openfl);
+            return (std.streambuf*)buffer;
         }
 
         return null;
@@ -106,18 +106,18 @@ internal partial class Module1
     /// direct ungetc path in FileBufferPbackfail stays usable. Otherwise the facet is kept and the read and write
     /// areas are reset.
     /// </summary>
-    internal static unsafe void FileBufferImbue(std.fz* buffer, std.locale* _Loc)
+    internal static unsafe void FileBufferImbue(std.filebuf* buffer, std.locale* _Loc)
     {
-        std.es* facet = dib(_Loc);
+        std.codecvt* facet = UseFacetCodecvt(_Loc);
 
-        if (dpd((std.codecvt_base*)facet))
+        if (CodecvtAlwaysNoconv((std.codecvt_base*)facet))
         {
             *(int*)((int)buffer + 68) = 0;
         }
         else
         {
             *(int*)((int)buffer + 68) = (int)facet;
-            dqk((std.et*)buffer);
+            StreambufInit((std.streambuf*)buffer);
         }
     }
 
@@ -125,7 +125,7 @@ internal partial class Module1
     /// Resets to the empty state: capacity field 15, length 0, and the first byte as the
     /// terminator.
     /// </summary>
-    internal static unsafe std.av* StdStringConstruct(std.av* text)
+    internal static unsafe std.basic_string* StdStringConstruct(std.basic_string* text)
     {
         *(int*)((int)text + 20) = 15;
         *(int*)((int)text + 16) = 0;
@@ -135,14 +135,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Closes the file. Returns buffer only if a file was open, dhk succeeded and fclose returned 0;
-    /// any failure gives null. fclose still runs after a failed dhk, and every field is reset
+    /// Closes the file. Returns buffer only if a file was open, FileBufferEndwrite succeeded and fclose returned 0;
+    /// any failure gives null. fclose still runs after a failed FileBufferEndwrite, and every field is reset
     /// whatever the result.
     /// </summary>
-    internal static unsafe std.fz* FileBufferClose(std.fz* buffer)
+    internal static unsafe std.filebuf* FileBufferClose(std.filebuf* buffer)
     {
         
-        std.fz* result = buffer;
+        std.filebuf* result = buffer;
     
         if (*(int*)((int)buffer + 84) == 0)
         {
@@ -150,7 +150,7 @@ internal partial class Module1
         }
         else
         {
-          if (!dhk(buffer))
+          if (!FileBufferEndwrite(buffer))
           {
             result = null;
           }
@@ -163,9 +163,9 @@ internal partial class Module1
 
         *(sbyte*)((int)buffer + 80) = 0;
         *(sbyte*)((int)buffer + 73) = 0;
-        dqk((std.et*)buffer);
+        StreambufInit((std.streambuf*)buffer);
         *(int*)((int)buffer + 84) = 0;
-        *(int*)((int)buffer + 76) = buv;
+        *(int*)((int)buffer + 76) = FileBufferInitialState;
         *(int*)((int)buffer + 68) = 0;
 
         return result;
@@ -176,13 +176,13 @@ internal partial class Module1
     /// go through the FILE's pointer, count and base fields (offsets 0, 4 and 8) without a second
     /// copy.
     /// </summary>
-    internal static unsafe void FileBufferInit(std.fz* buffer, _iobuf* _File, std.fz._Initfl _Which)
+    internal static unsafe void FileBufferInit(std.filebuf* buffer, _iobuf* _File, std.filebuf._Initfl _Which)
     {
 
       // Offset 80 is set only for the open-file case, and the close path (FileBufferClose) clears it again.
-      *(sbyte*)((int)buffer + 80) = (sbyte)((_Which == std.fz._Initfl._Openfl) ? 1 : 0);
+      *(sbyte*)((int)buffer + 80) = (sbyte)((_Which == std.filebuf._Initfl._Openfl) ? 1 : 0);
       *(sbyte*)((int)buffer + 73) = 0;
-      dqk((std.et*)buffer);
+      StreambufInit((std.streambuf*)buffer);
       sbyte** fileBase;
       int* fileCount;
       if (_File != null)
@@ -191,11 +191,11 @@ internal partial class Module1
         fileCount = (int*)((int)_File + 4);
         // The same triple is passed for both the read and the write area, so both share the FILE's
         // buffer position.
-        dqk((std.et*)buffer, fileBase, (sbyte**)_File, fileCount, fileBase, (sbyte**)_File, fileCount);
+        StreambufInit((std.streambuf*)buffer, fileBase, (sbyte**)_File, fileCount, fileBase, (sbyte**)_File, fileCount);
       }
 
       *(int*)((int)buffer + 84) = (int)_File;
-      *(int*)((int)buffer + 76) = buv;
+      *(int*)((int)buffer + 76) = FileBufferInitialState;
       *(int*)((int)buffer + 68) = 0;
     }
 
@@ -203,12 +203,12 @@ internal partial class Module1
     /// Undoes FileBufferSetBack. When reading from the push-back slot, the read area saved at offsets 60 and 64
     /// is restored. The end pointer is passed twice, so reading resumes at that saved end.
     /// </summary>
-    internal static unsafe void FileBufferResetBack(std.fz* buffer)
+    internal static unsafe void FileBufferResetBack(std.filebuf* buffer)
     {
-      if ((int)dpu((std.et*)buffer) == (int)buffer + 72)
+      if ((int)StreambufEback((std.streambuf*)buffer) == (int)buffer + 72)
       {
         int savedEnd = *(int*)((int)buffer + 64);
-        dqj((std.et*)buffer, *(int*)((int)buffer + 60), savedEnd, savedEnd);
+        StreambufSetg((std.streambuf*)buffer, *(int*)((int)buffer + 60), savedEnd, savedEnd);
       }
     }
 
@@ -217,38 +217,38 @@ internal partial class Module1
     /// at offsets 60 and 64 first, but only when it is not already the slot; otherwise the saved
     /// pointers would be overwritten with the slot itself.
     /// </summary>
-    internal static unsafe void FileBufferSetBack(std.fz* buffer)
+    internal static unsafe void FileBufferSetBack(std.filebuf* buffer)
     {
         int pushBackSlot = (int)buffer + 72;
 
-        if ((int)dpu((std.et*)buffer) != pushBackSlot)
+        if ((int)StreambufEback((std.streambuf*)buffer) != pushBackSlot)
         {
-            *(int*)((int)buffer + 60) = (int)dpu((std.et*)buffer);
-            *(int*)((int)buffer + 64) = (int)dpx((std.et*)buffer);
+            *(int*)((int)buffer + 60) = (int)StreambufEback((std.streambuf*)buffer);
+            *(int*)((int)buffer + 64) = (int)StreambufEgptr((std.streambuf*)buffer);
         }
 
-        dqj((std.et*)buffer, (sbyte*)pushBackSlot, (sbyte*)pushBackSlot, (sbyte*)((int)buffer + 73));
+        StreambufSetg((std.streambuf*)buffer, (sbyte*)pushBackSlot, (sbyte*)pushBackSlot, (sbyte*)((int)buffer + 73));
     }
 
     /// <summary>
     /// True when the two positions differ; only their first words are compared.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CategoryIteratorNotEquals(std.fw* iterator, std.fw* _Right)
+    internal static unsafe bool CategoryIteratorNotEquals(std.CategoryIterator* iterator, std.CategoryIterator* _Right)
     {
         return ((*(int*)_Right == *(int*)iterator) ? 1 : 0) == 0;
     }
 
-    internal static unsafe CCategory** CategoryVectorUcopy(std.ec* vector, std.fw _First, std.fw _Last, CCategory** _Ptr)
+    internal static unsafe CCategory** CategoryVectorUcopy(std.CategoryVector* vector, std.CategoryIterator _First, std.CategoryIterator _Last, CCategory** _Ptr)
     {
 
-      return dig(_First, _Last, _Ptr, (std.ed*)((int)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
+      return CategoryUninitCopy(_First, _Last, _Ptr, (std.CategoryAllocator*)((int)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
     }
 
     /// <summary>
     /// Copies one pointer into the slot; a null slot is left untouched.
     /// </summary>
-    internal static unsafe void CategoryPointerConstruct(std.ed* _Alval, CCategory** _Pdest, CCategory** _Src)
+    internal static unsafe void CategoryPointerConstruct(std.CategoryAllocator* _Alval, CCategory** _Pdest, CCategory** _Src)
     {
       void* place = _Pdest;
       CCategory** destination = _Pdest;
@@ -274,7 +274,7 @@ internal partial class Module1
       }
     }
 
-    internal static unsafe void CategoryPointerConstructCopy(std.ed* _Alval, CCategory** _Pdest, CCategory** _Src)
+    internal static unsafe void CategoryPointerConstructCopy(std.CategoryAllocator* _Alval, CCategory** _Pdest, CCategory** _Src)
     {
       void* place = _Pdest;
       CCategory** destination = _Pdest;
@@ -300,7 +300,7 @@ internal partial class Module1
       }
     }
 
-    internal static unsafe void MinigamePointerConstruct(std.dj* _Alval, CAbstractMinigame** _Pdest, CAbstractMinigame** _Src)
+    internal static unsafe void MinigamePointerConstruct(std.MinigameAllocator* _Alval, CAbstractMinigame** _Pdest, CAbstractMinigame** _Src)
     {
       void* place = _Pdest;
       CAbstractMinigame** destination = _Pdest;
@@ -330,13 +330,13 @@ internal partial class Module1
     /// The byte count is rounded down to whole pointers. memmove allows the source and destination
     /// to overlap. Example: 3 pointers move 12 bytes and return _Ptr + 3.
     /// </summary>
-    internal static unsafe CCategory** CategoryVectorUmove(std.ec* vector, CCategory** _First, CCategory** _Last, CCategory** _Ptr)
+    internal static unsafe CCategory** CategoryVectorUmove(std.CategoryVector* vector, CCategory** _First, CCategory** _Last, CCategory** _Ptr)
     {
       int byteCount = (int)((uint)(((uint)_Last - (uint)_First >> 2) * 4));
       return (CCategory**)((int)memmove(_Ptr, _First, (uint)byteCount) + byteCount);
     }
 
-    internal static unsafe CAbstractMinigame** MinigameVectorUmove(std.di* vector, CAbstractMinigame** _First, CAbstractMinigame** _Last, CAbstractMinigame** _Ptr)
+    internal static unsafe CAbstractMinigame** MinigameVectorUmove(std.MinigameVector* vector, CAbstractMinigame** _First, CAbstractMinigame** _Last, CAbstractMinigame** _Ptr)
     {
       int byteCount = (int)((uint)(((uint)_Last - (uint)_First >> 2) * 4));
       return (CAbstractMinigame**)((int)memmove(_Ptr, _First, (uint)byteCount) + byteCount);
@@ -452,18 +452,18 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// dfa runs on every click. A hit on the button at offset 32 releases the scene's widgets
-    /// before dfp is called.
+    /// ModelPlayClickSound runs on every click. A hit on the button at offset 32 releases the scene's widgets
+    /// before ModelLeaveMinigame is called.
     /// </summary>
     internal static unsafe void RewardSceneOnMouseUp(CRewardScene* scene, CPoint point)
         {
 
-            dfa(*(int*)scene);
+            ModelPlayClickSound(*(int*)scene);
             CustomButtonHitTest(*(int*)((int)scene + 36), point);
             if (CustomButtonHitTest(*(int*)((int)scene + 32), point))
             {
                 RewardSceneRelease(scene);
-                dfp(*(int*)scene);
+                ModelLeaveMinigame(*(int*)scene);
             }
         }
     
@@ -506,7 +506,7 @@ internal partial class Module1
 
             if (animation != null)
             {
-                ccp(animation);
+                AnimationDestruct(animation);
                 delete(animation);
             }
 
@@ -531,16 +531,16 @@ internal partial class Module1
             // The animation is created lazily on the first draw. SplashRelease clears offset 8, so the next
             // draw builds it again.
             if (*(sbyte*)((int)splash + 8) == 0)
-                dir(splash);
+                SplashBuild(splash);
             
             SetAnimationPosition(*(int*)((int)splash + 20), screenWidth / 2, screenHeight / 2);
-            ccv(*(int*)((int)splash + 20));
+            AnimationDraw(*(int*)((int)splash + 20));
 
-            // Offset 24 is set by the constructor and cleared here, so diu runs exactly once after
+            // Offset 24 is set by the constructor and cleared here, so SplashStartMusic runs exactly once after
             // construction.
             if ((sbyte)*(sbyte*)((int)splash + 24) != 0)
             {
-                diu(splash);
+                SplashStartMusic(splash);
                 *(sbyte*)((int)splash + 24) = 0;
             }
 
@@ -649,82 +649,82 @@ internal partial class Module1
     internal static unsafe void SubMenuLayout(CSubMenu* subMenu, int w, int h)
         {
             int index;
-            std.di* minigames = ModelGetCurrentMinigames(*(int*)subMenu);
+            std.MinigameVector* minigames = ModelGetCurrentMinigames(*(int*)subMenu);
             // The entry count is the vector's byte span divided by 4, one pointer per entry.
             int count = *(int*)((int)minigames + 4) - *(int*)minigames >> 2;
-            CategoryType categoryType = GetCategoryType(dfn(*(int*)subMenu));
+            CategoryType categoryType = GetCategoryType(ModelGetCurrentCategory(*(int*)subMenu));
             
             if ((int)categoryType == 0)
             {
                 if (count >= 1)
                 {
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0u))), (int)(w * 0.05066079295154185), (int)(h * 0.6859504132231405));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 0u))), (int)(w * 0.05066079295154185), (int)(h * 0.6859504132231405));
                 }
 
                 if (count >= 2)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 1u))), (int)(w * 0.3502202643171806), (int)(h * 0.8223140495867769));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 1u))), (int)(w * 0.3502202643171806), (int)(h * 0.8223140495867769));
                 }
 
                 if (count >= 3)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 2u))), (int)(w * 0.38252569750367105), (int)(h * 0.9256198347107438));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 2u))), (int)(w * 0.38252569750367105), (int)(h * 0.9256198347107438));
                 }
 
                 if (count >= 4)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 3u))), (int)(w * 0.49265785609397944), (int)(h * 0.5));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 3u))), (int)(w * 0.49265785609397944), (int)(h * 0.5));
                 }
 
                 if (count >= 5)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 4u))), (int)(w * 0.4170337738619677), (int)(h * 0.6046831955922864));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 4u))), (int)(w * 0.4170337738619677), (int)(h * 0.6046831955922864));
                 }
 
                 if (count >= 6)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 5u))), (int)(w * 0.16593245227606462), (int)(h * 0.5661157024793388));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 5u))), (int)(w * 0.16593245227606462), (int)(h * 0.5661157024793388));
                 }
 
                 if (count >= 7)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 6u))), (int)(w * 0.6938325991189427), (int)(h * 0.5798898071625345));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 6u))), (int)(w * 0.6938325991189427), (int)(h * 0.5798898071625345));
                 }
 
                 if (count >= 8)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 7u))), (int)(w * 0.06240822320117474), (int)(h * 0.7823691460055097));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 7u))), (int)(w * 0.06240822320117474), (int)(h * 0.7823691460055097));
                 }
 
                 if (count >= 9)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 8u))), (int)(w * 0.1196769456681351), (int)(h * 0.4931129476584022));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 8u))), (int)(w * 0.1196769456681351), (int)(h * 0.4931129476584022));
                 }
 
                 if (count >= 10)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 9u))), (int)(w * 0.7026431718061674), (int)(h * 0.6776859504132231));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 9u))), (int)(w * 0.7026431718061674), (int)(h * 0.6776859504132231));
                 }
 
                 if (count >= 11)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0xAu))), (int)(w * 0.45301027900146845), (int)(h * 0.5234159779614325));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 0xAu))), (int)(w * 0.45301027900146845), (int)(h * 0.5234159779614325));
                 }
 
                 if (count >= 12)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0xBu))), (int)(w * 0.5998531571218796), (int)(h * 0.5234159779614325));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 0xBu))), (int)(w * 0.5998531571218796), (int)(h * 0.5234159779614325));
                 }
             }
             else if (categoryType == CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN)
@@ -733,54 +733,54 @@ internal partial class Module1
                 if (count >= 1)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 0u))), (int)(w * 0.19897209985315711), (int)(h * 0.8815426997245179));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 0u))), (int)(w * 0.19897209985315711), (int)(h * 0.8815426997245179));
                 }
 
                 if (count >= 2)
                 {
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 1u))), (int)(w * 0.577826725403818), (int)(h * 0.8071625344352618));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 1u))), (int)(w * 0.577826725403818), (int)(h * 0.8071625344352618));
                 }
 
                 if (count >= 3)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 2u))), (int)(w * 0.6541850220264317), (int)(h * 0.3526170798898072));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 2u))), (int)(w * 0.6541850220264317), (int)(h * 0.3526170798898072));
                 }
 
                 if (count >= 4)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 3u))), (int)(w * 0.41923641703377384), (int)(h * 0.6528925619834711));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 3u))), (int)(w * 0.41923641703377384), (int)(h * 0.6528925619834711));
                 }
 
                 if (count >= 5)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 4u))), (int)(w * 0.6365638766519823), (int)(h * 0.6942148760330579));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 4u))), (int)(w * 0.6365638766519823), (int)(h * 0.6942148760330579));
                 }
 
                 if (count >= 6)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 5u))), (int)(w * 0.2936857562408223), (int)(h * 0.8856749311294766));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 5u))), (int)(w * 0.2936857562408223), (int)(h * 0.8856749311294766));
                 }
 
                 if (count >= 7)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 6u))), (int)(w * 0.5873715124816447), (int)(h * 0.4462809917355372));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 6u))), (int)(w * 0.5873715124816447), (int)(h * 0.4462809917355372));
                 }
 
                 if (count >= 8)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)(cnz(minigames, 7u))), (int)(w * 0.5044052863436124), (int)(h * 0.9201101928374655));
+                    SetImagePosition(GetMinigameImage(*(int*)(MinigameVectorSubscript(minigames, 7u))), (int)(w * 0.5044052863436124), (int)(h * 0.9201101928374655));
                 }
 
                 if (count >= 9)
                 {
 
-                    SetImagePosition(GetMinigameImage(*(int*)cnz(minigames, 8u)), (int)(w * 0.35829662261380324), (int)(h * 0.7947658402203857));
+                    SetImagePosition(GetMinigameImage(*(int*)MinigameVectorSubscript(minigames, 8u)), (int)(w * 0.35829662261380324), (int)(h * 0.7947658402203857));
                 }
             }
             else
@@ -797,7 +797,7 @@ internal partial class Module1
                     do
                     {
                         
-                        SetImagePosition(GetMinigameImage(*(int*)cnz(minigames, (uint)index)), x, y);
+                        SetImagePosition(GetMinigameImage(*(int*)MinigameVectorSubscript(minigames, (uint)index)), x, y);
                         ++index;
                         x = spacing + x;
                     } while (index < count);
@@ -827,7 +827,7 @@ internal partial class Module1
             else
             {
 
-                CategoryType categoryType = GetCategoryType(dfn(*(int*)subMenu));
+                CategoryType categoryType = GetCategoryType(ModelGetCurrentCategory(*(int*)subMenu));
                 if ((int)categoryType == 0)
                 {
                     // Items map to minigames by category: category 0 item i gives minigame i (0 to
@@ -1029,27 +1029,27 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SubMenuControllerOnMouseDown(CSubMenuController* controller, CPoint point)
         {
-            if ((uint)djb(ModelGetSubMenu(*(int*)controller), point) <= 0xBu)
+            if ((uint)SubMenuHitTest(ModelGetSubMenu(*(int*)controller), point) <= 0xBu)
                 ModelSetCursor(*(int*)controller, CursorState.Hand);
             else
                 ModelSetCursor(*(int*)controller, CursorState.Arrow);
         }
 
     /// <summary>
-    /// A hit of 11 from dja takes priority over the item hit test. The stored choice is acted on
+    /// A hit of 11 from SubMenuBackHitTest takes priority over the item hit test. The stored choice is acted on
     /// only after the slide in SubMenuDrawTransition finishes.
     /// </summary>
     internal static unsafe void SubMenuControllerOnMouseUp(CSubMenuController* controller, CPoint point)
     {
       CSubMenu* subMenu = ModelGetSubMenu(*(int*)controller);
-      SubMenuHit hit = dja(subMenu, point);
+      SubMenuHit hit = SubMenuBackHitTest(subMenu, point);
       if ((int)hit == 11)
       {
         SubMenuSetChosenItem(subMenu, SubMenuHit.BACK);
       }
       else
       {
-        hit = djb(subMenu, point);
+        hit = SubMenuHitTest(subMenu, point);
         SubMenuSetChosenItem(subMenu, hit);
       }
     }
@@ -1191,7 +1191,7 @@ internal partial class Module1
         }
     
     /// <summary>
-    /// Title clicks: hit 0 runs djv, hit 1 moves to game state 2, hit 2 closes the main window, and
+    /// Title clicks: hit 0 runs TitleControllerPlay, hit 1 moves to game state 2, hit 2 closes the main window, and
     /// anything else is ignored.
     /// </summary>
     internal static unsafe void TitleControllerOnMouseUp(CTitleController* controller, CPoint point)
@@ -1214,7 +1214,7 @@ internal partial class Module1
                     ModelSetGameState(*(int*)controller, GameState.GAME_STATE_CREDITS);
             }
             else
-                djv(controller);
+                TitleControllerPlay(controller);
         }
     
     internal static unsafe void TitleControllerOnMouseDown(CTitleController* controller, CPoint point)
@@ -1269,7 +1269,7 @@ internal partial class Module1
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
       string message = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
-      throw new d.ModuleLoadExceptionHandlerException(message, innerException, nestedException);
+      throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException(message, innerException, nestedException);
     }
 
     /// <summary>
@@ -1290,14 +1290,14 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// &amp;&amp; binds tighter than ||, so this is (dke and not caf) or (dkf and not cah and the
+    /// &amp;&amp; binds tighter than ||, so this is (DefaultDomainHasPerProcess and not DefaultDomainInitializedPerProcess) or (DefaultDomainHasNative and not DefaultDomainInitializedNative and the
     /// startup state is 0).
     /// </summary>
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool DefaultDomainNeedsInitialization() =>
 
-      dke() && !caf || dkf() && !cah && ((int) __native_startup_state == 0);
+      DefaultDomainHasPerProcess() && !DefaultDomainInitializedPerProcess || DefaultDomainHasNative() && !DefaultDomainInitializedNative && ((int) __native_startup_state == 0);
 
     internal static void CurrentDomainResetInitialized() => CurrentDomainInitialized = 0;
 
@@ -1305,36 +1305,36 @@ internal partial class Module1
 
     internal static void CurrentDomainResetIsDefaultDomain() => CurrentDomainIsDefaultDomain = false;
 
-    internal static void CurrentDomainResetInitializedVtables() => CurrentDomainInitializedVtables = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedVtables() => CurrentDomainInitializedVtables = (CrtImplementationDetails.Progress.State) 0;
 
-    internal static void CurrentDomainResetInitializedNative() => CurrentDomainInitializedNative = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedNative() => CurrentDomainInitializedNative = (CrtImplementationDetails.Progress.State) 0;
 
-    internal static void CurrentDomainResetInitializedPerProcess() => CurrentDomainInitializedPerProcess = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedPerProcess() => CurrentDomainInitializedPerProcess = (CrtImplementationDetails.Progress.State) 0;
 
-    internal static void CurrentDomainResetInitializedPerAppDomain() => CurrentDomainInitializedPerAppDomain = (d.Progress.State) 0;
+    internal static void CurrentDomainResetInitializedPerAppDomain() => CurrentDomainInitializedPerAppDomain = (CrtImplementationDetails.Progress.State) 0;
 
     /// <summary>
     /// The failure text for this step is handed over before the step itself runs.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void LanguageSupportInitializeDefaultAppDomain(d.LanguageSupport* languageSupport)
+    internal static unsafe void LanguageSupportInitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
-        dlg((gc*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dkh();
+        StringGcrootAssign((StringGcroot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        DefaultDomainInitialize();
     }
 
 
     /// <summary>
-    /// After the failure text is set, dkz is registered to run when the module unloads.
+    /// After the failure text is set, LanguageSupportDomainUnload is registered to run when the module unloads.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void LanguageSupportInitializeUninitializer(d.LanguageSupport* languageSupport)
+    internal static unsafe void LanguageSupportInitializeUninitializer(CrtImplementationDetails.LanguageSupport* languageSupport)
     {
-      dlg((gc*) languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+      StringGcrootAssign((StringGcroot*) languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 
-      System.EventHandler handler = new System.EventHandler(dkz);
-      d.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+      System.EventHandler handler = new System.EventHandler(LanguageSupportDomainUnload);
+      CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecurityCritical]

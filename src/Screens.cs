@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     private static CClickableImage* LoadImage(string name)
     {
         sbyte* file = Text(name);
-        var image = cej((CClickableImage*)@new(32), file);
+        var image = ClickableImageConstruct((CClickableImage*)@new(32), file);
         delete(file);
         return image;
     }
@@ -42,24 +42,24 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The credits' build, on their first draw: the background and the menu button.</summary>
-    internal static void cga(CCredits* credits)
+    internal static void CreditsBuild(CCredits* credits)
     {
         credits->background = LoadImage("credits.png");
         credits->menuButton = LoadImage("credits_menu.png");
     }
 
     /// <summary>The main menu's click: the button pressed is kept, and the click sound plays.</summary>
-    internal static void cmj(CMainMenu* mainMenu, CPoint point)
+    internal static void MainMenuClick(CMainMenu* mainMenu, CPoint point)
     {
-        mainMenu->pressedButton = (int)cmk(mainMenu, point);
-        dfa(mainMenu->model);
+        mainMenu->pressedButton = (int)MainMenuHitTest(mainMenu, point);
+        ModelPlayClickSound(mainMenu->model);
     }
 
     /// <summary>
     /// The four category buttons give their category, the back button NONE, anything else -1
     /// (nothing). Nothing is hit until the first draw has built the menu.
     /// </summary>
-    internal static MainMenuHit cmk(CMainMenu* mainMenu, CPoint point)
+    internal static MainMenuHit MainMenuHitTest(CMainMenu* mainMenu, CPoint point)
     {
         if (mainMenu->backgroundImage == null)
         {
@@ -67,12 +67,12 @@ internal unsafe partial class Module1
         }
         for (int i = 0; i < 4; i++)
         {
-            if (ces((CClickableImage*)*(int*)((byte*)mainMenu + 12 + i * 4), point))
+            if (ClickableImageHitTest((CClickableImage*)*(int*)((byte*)mainMenu + 12 + i * 4), point))
             {
                 return (MainMenuHit)i;
             }
         }
-        return ces(mainMenu->secondExtraImage, point) ? MainMenuHit.NONE : (MainMenuHit)(-1);
+        return ClickableImageHitTest(mainMenu->secondExtraImage, point) ? MainMenuHit.NONE : (MainMenuHit)(-1);
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ internal unsafe partial class Module1
     /// (the model's current category lit, with its description) and back. In the RESTRICTED state
     /// a category was chosen: the menu goes back to normal and the game on to its sub menu.
     /// </summary>
-    internal static void cml(CMainMenu* mainMenu, int w, int h)
+    internal static void MainMenuDraw(CMainMenu* mainMenu, int w, int h)
     {
         if (mainMenu->backgroundImage == null)
         {
@@ -130,7 +130,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Entering the sub menu: no slide yet (+24) and nothing chosen (+28).</summary>
-    internal static void djf(CSubMenu* subMenu)
+    internal static void SubMenuReset(CSubMenu* subMenu)
     {
         *(int*)((byte*)subMenu + 24) = 0;
         *(int*)((byte*)subMenu + 28) = -1;
@@ -141,7 +141,7 @@ internal unsafe partial class Module1
     /// of categories 0 to 2 (SubMenuLayout places the minigame images on them), +20 the image SubMenuDrawTransition shows while
     /// the chosen minigame starts. Once a choice is made, SubMenuDrawTransition slides and acts on it.
     /// </summary>
-    internal static void djg(CSubMenu* subMenu, int w, int h)
+    internal static void SubMenuDraw(CSubMenu* subMenu, int w, int h)
     {
         if (*(int*)((byte*)subMenu + 4) == 0)
         {
@@ -153,18 +153,18 @@ internal unsafe partial class Module1
             *(int*)((byte*)subMenu + 20) = (int)LoadImage("loading.png");
         }
         var model = (CModel*)*(int*)subMenu;
-        CCategory* category = dfn(model);
+        CCategory* category = ModelGetCurrentCategory(model);
         int type = (int)GetCategoryType(category);
         DrawImageStretched((CClickableImage*)*(int*)((byte*)subMenu + 8 + type * 4), w, h);
         SetImagePosition(GetCategoryImage(category), w / 2, 50);
         DrawImage(GetCategoryImage(category));
         ScreenText(model, w / 2, 50, CategoryNames[type]);
         SubMenuLayout(subMenu, w, h);
-        std.di* minigames = ModelGetCurrentMinigames(model);
+        std.MinigameVector* minigames = ModelGetCurrentMinigames(model);
         int count = *(int*)((byte*)minigames + 4) - *(int*)minigames >> 2;
         for (int i = 0; i < count; i++)
         {
-            DrawImage(GetMinigameImage((CAbstractMinigame*)*(int*)cnz(minigames, (uint)i)));
+            DrawImage(GetMinigameImage((CAbstractMinigame*)*(int*)MinigameVectorSubscript(minigames, (uint)i)));
         }
         var back = (CClickableImage*)*(int*)((byte*)subMenu + 4);
         SetImagePosition(back, 90, h - 40);
@@ -177,29 +177,29 @@ internal unsafe partial class Module1
     }
 
     /// <summary>11 on the back button, -1 (nothing) elsewhere or before the first draw.</summary>
-    internal static SubMenuHit dja(CSubMenu* subMenu, CPoint point)
+    internal static SubMenuHit SubMenuBackHitTest(CSubMenu* subMenu, CPoint point)
     {
         var back = (CClickableImage*)*(int*)((byte*)subMenu + 4);
-        return back != null && ces(back, point) ? SubMenuHit.BACK : (SubMenuHit)(-1);
+        return back != null && ClickableImageHitTest(back, point) ? SubMenuHit.BACK : (SubMenuHit)(-1);
     }
 
-    /// <summary>The index of the minigame image under the point; otherwise as dja.</summary>
-    internal static SubMenuHit djb(CSubMenu* subMenu, CPoint point)
+    /// <summary>The index of the minigame image under the point; otherwise as SubMenuBackHitTest.</summary>
+    internal static SubMenuHit SubMenuHitTest(CSubMenu* subMenu, CPoint point)
     {
-        std.di* minigames = ModelGetCurrentMinigames((CModel*)*(int*)subMenu);
+        std.MinigameVector* minigames = ModelGetCurrentMinigames((CModel*)*(int*)subMenu);
         int count = *(int*)((byte*)minigames + 4) - *(int*)minigames >> 2;
         for (int i = 0; i < count; i++)
         {
-            if (ces(GetMinigameImage((CAbstractMinigame*)*(int*)cnz(minigames, (uint)i)), point))
+            if (ClickableImageHitTest(GetMinigameImage((CAbstractMinigame*)*(int*)MinigameVectorSubscript(minigames, (uint)i)), point))
             {
                 return (SubMenuHit)i;
             }
         }
-        return dja(subMenu, point);
+        return SubMenuBackHitTest(subMenu, point);
     }
 
     /// <summary>Draws the title, built on the first draw: background +16, logo +20, Play +4, Credits +12, Quit +8.</summary>
-    internal static void djr(CTitle* title, int w, int h)
+    internal static void TitleDraw(CTitle* title, int w, int h)
     {
         if (*(int*)((byte*)title + 16) == 0)
         {
@@ -228,28 +228,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Play: on to the main menu.</summary>
-    internal static void djv(CTitleController* controller)
+    internal static void TitleControllerPlay(CTitleController* controller)
     {
         ModelSetGameState((CModel*)*(int*)controller, GameState.GAME_STATE_MAIN_MENU);
     }
 
     private static CMinigameRewards* RewardsOf(CMinigameRewardsController* controller)
     {
-        return (CMinigameRewards*)*(int*)cnz(GetCategoryMinigames(dfn((CModel*)*(int*)controller)), 0u);
+        return (CMinigameRewards*)*(int*)MinigameVectorSubscript(GetCategoryMinigames(ModelGetCurrentCategory((CModel*)*(int*)controller)), 0u);
     }
 
-    internal static void dej(CMinigameRewardsController* controller, CPoint point)
+    internal static void MinigameRewardsControllerOnMouseMove(CMinigameRewardsController* controller, CPoint point)
     {
         MinigameRewardsOnMouseMove(RewardsOf(controller), point);
     }
 
-    internal static void dek(CMinigameRewardsController* controller, CPoint point)
+    internal static void MinigameRewardsControllerOnMouseUp(CMinigameRewardsController* controller, CPoint point)
     {
         MinigameRewardsOnMouseUp(RewardsOf(controller), point);
     }
 
     /// <summary>A press does nothing: the shop acts on release.</summary>
-    internal static void del(CMinigameRewardsController* controller, CPoint point)
+    internal static void MinigameRewardsControllerOnMouseDown(CMinigameRewardsController* controller, CPoint point)
     {
     }
 

@@ -172,7 +172,7 @@ internal partial class Module1
 				// the cursor stays Hand for this move.
 				for (uint i = 10u; i > 0u; i -= 1u)
 				{
-					if (cvu(minigame, *(CPoint*)entry, point))
+					if (Minigame2_3HitTest(minigame, *(CPoint*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -186,7 +186,7 @@ internal partial class Module1
 				byte* entry = (byte*)minigame + 112;
 				for (uint i = 10u; i > 0u; i -= 1u)
 				{
-					if (ces(*(int*)entry, point))
+					if (ClickableImageHitTest(*(int*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -292,12 +292,12 @@ internal partial class Module1
 	{
 		*(int*)((byte*)minigame + 16) = width;
 		*(int*)((byte*)minigame + 20) = height;
-		// The flag at 12 is set to 1 by the release method, so the next resize runs cwj and cwl
+		// The flag at 12 is set to 1 by the release method, so the next resize runs Minigame2_4Build and Minigame2_4Layout
 		// first. Width and height are stored before that, so both calls can read the new size.
 		if (*(byte*)((byte*)minigame + 12) != 0)
 		{
-			cwj(minigame);
-			cwl(minigame, width, height);
+			Minigame2_4Build(minigame);
+			Minigame2_4Layout(minigame, width, height);
 		}
 		DrawImageStretched(*(int*)((byte*)minigame + 36), width, height);
 		// The buttons run in a row at y 52: one 80 px from the left, four counted from the right
@@ -308,7 +308,7 @@ internal partial class Module1
 		CustomButtonSetPosition(*(int*)((byte*)minigame + 48), width - 154, 52);
 		CustomButtonSetPosition(*(int*)((byte*)minigame + 56), width - 58, 52);
 		int state = *(int*)((byte*)minigame + 24);
-		// Stages 0 and 2 lay out the same way. Stage 3 draws 80 and 52 and then calls cws. Stage 4
+		// Stages 0 and 2 lay out the same way. Stage 3 draws 80 and 52 and then calls Minigame2_4DrawResults. Stage 4
 		// hands the whole size to the object at 60.
 		if (state != 0)
 		{
@@ -321,14 +321,14 @@ internal partial class Module1
 						if (state == 4)
 						{
 							RewardSceneSetMaxPoints(*(int*)((byte*)minigame + 60), 5);
-							dip(*(int*)((byte*)minigame + 60), width, height);
+							RewardSceneDraw(*(int*)((byte*)minigame + 60), width, height);
 						}
 					}
 					else
 					{
 						DrawImage(*(int*)((byte*)minigame + 80));
 						CustomButtonDraw(*(int*)((byte*)minigame + 52));
-						cws(minigame, width, height);
+						Minigame2_4DrawResults(minigame, width, height);
 					}
 				}
 				else
@@ -359,7 +359,7 @@ internal partial class Module1
 					DrawImage(*(int*)((byte*)minigame + 80));
 				}
 				DrawImage(*(int*)((byte*)minigame + 88));
-				cwt(minigame, *(int*)((byte*)minigame + 220));
+				Minigame2_4DrawProgress(minigame, *(int*)((byte*)minigame + 220));
 				CustomButtonDraw(*(int*)((byte*)minigame + 40));
 				CustomButtonDraw(*(int*)((byte*)minigame + 44));
 				CustomButtonDraw(*(int*)((byte*)minigame + 48));
@@ -509,16 +509,16 @@ internal partial class Module1
 			int state = *(int*)((byte*)minigame + 40);
 			if (state == 0 || state == 2)
 			{
-				// cxo is called before the hit loop on every move in stages 0 and 2, even when a
+				// Minigame2_5UpdateHint is called before the hit loop on every move in stages 0 and 2, even when a
 				// point hits.
-				cxo(minigame, point);
+				Minigame2_5UpdateHint(minigame, point);
 				// The point tables are contiguous blocks of 8-byte CPoints: 184 (3 entries), 208
 				// (4), 240 (4), 272 (13). Stage 1 uses the 184, 240 and 272 tables; stages 0 and 2
 				// use only the 208 table.
 				byte* entry = (byte*)minigame + 208;
 				for (uint i = 4u; i > 0u; i -= 1u)
 				{
-					if (cxf(minigame, *(CPoint*)entry, point))
+					if (Minigame2_5ButtonHitTest(minigame, *(CPoint*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -530,7 +530,7 @@ internal partial class Module1
 				byte* entry = (byte*)minigame + 184;
 				for (uint i = 3u; i > 0u; i -= 1u)
 				{
-					if (cxf(minigame, *(CPoint*)entry, point))
+					if (Minigame2_5ButtonHitTest(minigame, *(CPoint*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -539,7 +539,7 @@ internal partial class Module1
 				entry = (byte*)minigame + 272;
 				for (uint i = 13u; i > 0u; i -= 1u)
 				{
-					if (cxg(minigame, *(CPoint*)entry, point))
+					if (Minigame2_5KeyHitTest(minigame, *(CPoint*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -548,7 +548,7 @@ internal partial class Module1
 				entry = (byte*)minigame + 240;
 				for (uint i = 4u; i > 0u; i -= 1u)
 				{
-					if (cxf(minigame, *(CPoint*)entry, point))
+					if (Minigame2_5ButtonHitTest(minigame, *(CPoint*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -596,12 +596,12 @@ internal partial class Module1
 	{
 		*(int*)((byte*)minigame + 16) = width;
 		*(int*)((byte*)minigame + 20) = height;
-		// The release method sets the flag at 12 to 1, so the first layout call after it runs cxc
-		// and cxe before anything is placed.
+		// The release method sets the flag at 12 to 1, so the first layout call after it runs Minigame2_5Build
+		// and Minigame2_5Layout before anything is placed.
 		if (*(byte*)((byte*)minigame + 12) != 0)
 		{
-			cxc(minigame);
-			cxe(minigame, width, height);
+			Minigame2_5Build(minigame);
+			Minigame2_5Layout(minigame, width, height);
 		}
 		DrawImageStretched(*(int*)((byte*)minigame + 52), width, height);
 		// Integer halves: an odd size rounds down, so width 801 gives centre 400.
@@ -635,7 +635,7 @@ internal partial class Module1
 		{
 			DrawImage(*(int*)((byte*)minigame + 60));
 			DrawImage(*(int*)((byte*)minigame + 104));
-			cxr(minigame, *(int*)((byte*)minigame + 624));
+			Minigame2_5DrawCountdown(minigame, *(int*)((byte*)minigame + 624));
 			DrawImage(*(int*)((byte*)minigame + 48));
 			switch (*(int*)((byte*)minigame + 44))
 			{
@@ -646,23 +646,23 @@ internal partial class Module1
 				// would reach every later draw.
 				glDisable(3553u);
 				glColor4f(0f, 0f, 0f, 1f);
-				// Each string is fetched with dmt, and dmv is then called on the same field with
+				// Each string is fetched with CStringGetBuffer, and CStringReleaseBuffer is then called on the same field with
 				// -1 before the next row is fetched. Keep each pair together.
-				sbyte* row1 = dmt((au*)((byte*)minigame + 24), dmu((au*)((byte*)minigame + 24)));
+				sbyte* row1 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 24), CStringGetLength((CSimpleString*)((byte*)minigame + 24)));
 				// The four text rows sit 17 px apart, from centre-35 to centre+16. With height 600
 				// that is y = 265, 282, 299, 316.
 				float textX = (float)(centerX - 10);
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 35, 7, row1);
-				dmv((au*)((byte*)minigame + 24), -1);
-				sbyte* row2 = dmt((au*)((byte*)minigame + 28), dmu((au*)((byte*)minigame + 28)));
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 24), -1);
+				sbyte* row2 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 28), CStringGetLength((CSimpleString*)((byte*)minigame + 28)));
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 18, 7, row2);
-				dmv((au*)((byte*)minigame + 28), -1);
-				sbyte* row3 = dmt((au*)((byte*)minigame + 32), dmu((au*)((byte*)minigame + 32)));
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 28), -1);
+				sbyte* row3 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 32), CStringGetLength((CSimpleString*)((byte*)minigame + 32)));
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 1, 7, row3);
-				dmv((au*)((byte*)minigame + 32), -1);
-				sbyte* row4 = dmt((au*)((byte*)minigame + 36), dmu((au*)((byte*)minigame + 36)));
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 32), -1);
+				sbyte* row4 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 36), CStringGetLength((CSimpleString*)((byte*)minigame + 36)));
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY + 16, 7, row4);
-				dmv((au*)((byte*)minigame + 36), -1);
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 36), -1);
 				glEnable(3553u);
 				break;
 			}
@@ -670,19 +670,19 @@ internal partial class Module1
 			{
 				glDisable(3553u);
 				glColor4f(0f, 0f, 0f, 1f);
-				sbyte* row1 = dmt((au*)((byte*)minigame + 24), dmu((au*)((byte*)minigame + 24)));
+				sbyte* row1 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 24), CStringGetLength((CSimpleString*)((byte*)minigame + 24)));
 				float textX = (float)(centerX - 50);
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 35, 7, row1);
-				dmv((au*)((byte*)minigame + 24), -1);
-				sbyte* row2 = dmt((au*)((byte*)minigame + 28), dmu((au*)((byte*)minigame + 28)));
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 24), -1);
+				sbyte* row2 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 28), CStringGetLength((CSimpleString*)((byte*)minigame + 28)));
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 18, 7, row2);
-				dmv((au*)((byte*)minigame + 28), -1);
-				sbyte* row3 = dmt((au*)((byte*)minigame + 32), dmu((au*)((byte*)minigame + 32)));
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 28), -1);
+				sbyte* row3 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 32), CStringGetLength((CSimpleString*)((byte*)minigame + 32)));
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY - 1, 7, row3);
-				dmv((au*)((byte*)minigame + 32), -1);
-				sbyte* row4 = dmt((au*)((byte*)minigame + 36), dmu((au*)((byte*)minigame + 36)));
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 32), -1);
+				sbyte* row4 = CStringGetBuffer((CSimpleString*)((byte*)minigame + 36), CStringGetLength((CSimpleString*)((byte*)minigame + 36)));
 				ModelDrawText(*(int*)((byte*)minigame + 4), textX, centerY + 16, 7, row4);
-				dmv((au*)((byte*)minigame + 36), -1);
+				CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 36), -1);
 				glEnable(3553u);
 				break;
 			}
@@ -717,7 +717,7 @@ internal partial class Module1
 			break;
 		case 4:
 			RewardSceneSetMaxPoints(*(int*)((byte*)minigame + 96), 9);
-			dip(*(int*)((byte*)minigame + 96), width, height);
+			RewardSceneDraw(*(int*)((byte*)minigame + 96), width, height);
 			break;
 		}
 		int state = *(int*)((byte*)minigame + 40);
@@ -743,7 +743,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Unlike Minigame2_3Teardown and Minigame2_4Teardown, this sets the stage at 24 to 1, not 0. The object at 84 is released with
-	/// cgy.
+	/// DropDownMenuDestruct.
 	/// </summary>
 	internal static unsafe void Minigame2_6Teardown(CMinigame2_6* minigame)
 	{
@@ -804,7 +804,7 @@ internal partial class Module1
 		CDropDownMenu* searchMenu = (CDropDownMenu*)(*(int*)((byte*)minigame + 84));
 		if (searchMenu != null)
 		{
-			cgy(searchMenu);
+			DropDownMenuDestruct(searchMenu);
 			delete(searchMenu);
 		}
 		*(int*)((byte*)minigame + 24) = 1;
@@ -893,7 +893,7 @@ internal partial class Module1
 				// just below the float at 624.
 				for (uint i = 58u; i > 0u; i -= 1u)
 				{
-					if (cyd(minigame, point, *(CPoint*)entry))
+					if (Minigame2_6HitTest(minigame, point, *(CPoint*)entry))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -903,7 +903,7 @@ internal partial class Module1
 				// is 2.
 				if (*(int*)((byte*)minigame + 92) == 2)
 				{
-					chd(*(int*)((byte*)minigame + 84), point);
+					DropDownMenuOnMouseMove(*(int*)((byte*)minigame + 84), point);
 					return;
 				}
 				return;
@@ -913,7 +913,7 @@ internal partial class Module1
 				byte* entry = (byte*)minigame + 156;
 				for (uint i = 58u; i > 0u; i -= 1u)
 				{
-					if (cyd(minigame, point, *(CPoint*)entry))
+					if (Minigame2_6HitTest(minigame, point, *(CPoint*)entry))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -1098,7 +1098,7 @@ internal partial class Module1
 				byte* entry = (byte*)minigame + 160;
 				for (uint i = 10u; i > 0u; i -= 1u)
 				{
-					if (cyw(minigame, *(CPoint*)entry, point))
+					if (Minigame2_7HitTest(minigame, *(CPoint*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}
@@ -1111,7 +1111,7 @@ internal partial class Module1
 				byte* entry = (byte*)minigame + 112;
 				for (uint i = 10u; i > 0u; i -= 1u)
 				{
-					if (ces(*(int*)entry, point))
+					if (ClickableImageHitTest(*(int*)entry, point))
 					{
 						ModelSetCursor(*(int*)((byte*)minigame + 4), CursorState.Hand);
 					}

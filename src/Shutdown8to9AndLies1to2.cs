@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using static dp.ATL;
+using ATL;
 using CModel = global::System.Int32;
 using CLifeOverlay = global::System.Int32;
 using CGeom = global::System.Int32;
@@ -149,7 +149,7 @@ internal partial class Module1
         // so this layout holds only in a 32-bit process. Each owned part is checked for null and
         // skipped if absent, so teardown works whatever subset was created. Afterwards the fields
         // keep their old addresses. The state at 76 goes back to 0 and the flag at 12 is set to 1.
-        // That flag makes onMouseMove do nothing and makes Minigame2_8Draw call czl and czn before placing
+        // That flag makes onMouseMove do nothing and makes Minigame2_8Draw call Minigame2_8Build and Minigame2_8Layout before placing
         // anything.
         CCustomButton* startButton;
         CCustomButton* soundButton;
@@ -300,7 +300,7 @@ internal partial class Module1
                         var remaining = 6;
                         do
                         {
-                            if (czo(minigame, point, *((CPoint*)(place))))
+                            if (Minigame2_8HitTest(minigame, point, *((CPoint*)(place))))
                             {
                                 ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
@@ -312,7 +312,7 @@ internal partial class Module1
                     }
                     case 1:
 
-                        if ((ces(*(int*)((unchecked((uint)((int)minigame))) + (96)), point)))
+                        if ((ClickableImageHitTest(*(int*)((unchecked((uint)((int)minigame))) + (96)), point)))
                         {
                             ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                         }
@@ -397,8 +397,8 @@ internal partial class Module1
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (12))) != 0)
         {
 
-            czl(minigame);
-            czn(minigame, (int)w, (int)h);
+            Minigame2_8Build(minigame);
+            Minigame2_8Layout(minigame, (int)w, (int)h);
         }
 
         // These are integer halves: for w 801, halfWidth is 400 and textX is the same 400.0 as a
@@ -456,31 +456,31 @@ internal partial class Module1
                         // opaque black.
                         glDisable(3553);
                         glColor4f(0.0f, 0.0f, 0.0f, 1.0f);
-                        // Each field's text pointer comes from dmt and is drawn before dmv is
+                        // Each field's text pointer comes from CStringGetBuffer and is drawn before CStringReleaseBuffer is
                         // called on the same field with −1. Keep these three calls together and in
                         // this order for every field.
-                        text = dmt((au*)((byte*)minigame + 24), dmu((au*)((byte*)minigame + 24)));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 24), CStringGetLength((CSimpleString*)((byte*)minigame + 24)));
                         // textX moves left only once per call, since only one case runs; for w 800
                         // the text starts at x 220. The lines sit 135, 110, 90, 70, 50 and 30
                         // pixels above the middle.
                         textX -= 180;
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (135), (7), text);
-                        dmv((au*)((byte*)minigame + 24), (-1));
-                        text = dmt((au*)((byte*)minigame + 28), dmu((au*)((byte*)minigame + 28)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 24), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 28), CStringGetLength((CSimpleString*)((byte*)minigame + 28)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (110), (7), text);
-                        dmv((au*)((byte*)minigame + 28), (-1));
-                        text = dmt((au*)((byte*)minigame + 32), dmu((au*)((byte*)minigame + 32)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 28), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 32), CStringGetLength((CSimpleString*)((byte*)minigame + 32)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (90), (7), text);
-                        dmv((au*)((byte*)minigame + 32), (-1));
-                        text = dmt((au*)((byte*)minigame + 36), dmu((au*)((byte*)minigame + 36)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 32), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 36), CStringGetLength((CSimpleString*)((byte*)minigame + 36)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (70), (7), text);
-                        dmv((au*)((byte*)minigame + 36), (-1));
-                        text = dmt((au*)((byte*)minigame + 40), dmu((au*)((byte*)minigame + 40)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 36), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 40), CStringGetLength((CSimpleString*)((byte*)minigame + 40)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (50), (7), text);
-                        dmv((au*)((byte*)minigame + 40), (-1));
-                        text = dmt((au*)((byte*)minigame + 44), dmu((au*)((byte*)minigame + 44)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 40), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 44), CStringGetLength((CSimpleString*)((byte*)minigame + 44)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (30), (7), text);
-                        dmv((au*)((byte*)minigame + 44), (-1));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 44), (-1));
                         // Texturing is switched back on before the buttons below are drawn.
                         glEnable(3553);
                         break;
@@ -488,34 +488,34 @@ internal partial class Module1
 
                         glDisable(3553);
                         glColor4f(0.0f, 0.0f, 0.0f, 1.0f);
-                        text = dmt((au*)((byte*)minigame + 48), dmu((au*)((byte*)minigame + 48)));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 48), CStringGetLength((CSimpleString*)((byte*)minigame + 48)));
                         textX -= 180;
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (135), (7), text);
-                        dmv((au*)((byte*)minigame + 48), (-1));
-                        text = dmt((au*)((byte*)minigame + 52), dmu((au*)((byte*)minigame + 52)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 48), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 52), CStringGetLength((CSimpleString*)((byte*)minigame + 52)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (110), (7), text);
-                        dmv((au*)((byte*)minigame + 52), (-1));
-                        text = dmt((au*)((byte*)minigame + 56), dmu((au*)((byte*)minigame + 56)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 52), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 56), CStringGetLength((CSimpleString*)((byte*)minigame + 56)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (90), (7), text);
-                        dmv((au*)((byte*)minigame + 56), (-1));
-                        text = dmt((au*)((byte*)minigame + 60), dmu((au*)((byte*)minigame + 60)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 56), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 60), CStringGetLength((CSimpleString*)((byte*)minigame + 60)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (70), (7), text);
-                        dmv((au*)((byte*)minigame + 60), (-1));
-                        text = dmt((au*)((byte*)minigame + 64), dmu((au*)((byte*)minigame + 64)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 60), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 64), CStringGetLength((CSimpleString*)((byte*)minigame + 64)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (50), (7), text);
-                        dmv((au*)((byte*)minigame + 64), (-1));
-                        text = dmt((au*)((byte*)minigame + 68), dmu((au*)((byte*)minigame + 68)));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 64), (-1));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 68), CStringGetLength((CSimpleString*)((byte*)minigame + 68)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), textX, (halfHeight) - (30), (7), text);
-                        dmv((au*)((byte*)minigame + 68), (-1));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 68), (-1));
                         glEnable(3553);
                         break;
                     case 5:
 
                         glDisable(3553);
                         glColor4f(0.0f, 0.0f, 0.0f, 1.0f);
-                        text = dmt((au*)((byte*)minigame + 72), dmu((au*)((byte*)minigame + 72)));
+                        text = CStringGetBuffer((CSimpleString*)((byte*)minigame + 72), CStringGetLength((CSimpleString*)((byte*)minigame + 72)));
                         ModelDrawText(*(int*)((unchecked((uint)((int)minigame))) + (4)), (halfWidth) - (180), (halfHeight) - (100), (7), text);
-                        dmv((au*)((byte*)minigame + 72), (-1));
+                        CStringReleaseBuffer((CSimpleString*)((byte*)minigame + 72), (-1));
                         glEnable(3553);
                         break;
 
@@ -548,7 +548,7 @@ internal partial class Module1
                 break;
             case 4:
                 RewardSceneSetMaxPoints(*(int*)((unchecked((uint)((int)minigame))) + (136)), (7));
-                dip(*(int*)((unchecked((uint)((int)minigame))) + (136)), w, h);
+                RewardSceneDraw(*(int*)((unchecked((uint)((int)minigame))) + (136)), w, h);
                 break;
         }
         // The image at 104 is drawn in every state except 0, 2 and 4.
@@ -786,7 +786,7 @@ internal partial class Module1
                         var remaining = 5;
                         do
                         {
-                            if (dak(minigame, point, *((CPoint*)(place))))
+                            if (Minigame2_9HitTest(minigame, point, *((CPoint*)(place))))
                             {
                                 ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
@@ -802,7 +802,7 @@ internal partial class Module1
                         var remaining = 5;
                         do
                         {
-                            if (dak(minigame, point, *((CPoint*)(place))))
+                            if (Minigame2_9HitTest(minigame, point, *((CPoint*)(place))))
                             {
                                 ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
@@ -814,11 +814,11 @@ internal partial class Module1
                         // equals 2.
                         if ((int)(*(int*)((unchecked((uint)((int)minigame))) + (128))) == 2)
                         {
-                            chd(*(int*)((unchecked((uint)((int)minigame))) + (88)), point);
+                            DropDownMenuOnMouseMove(*(int*)((unchecked((uint)((int)minigame))) + (88)), point);
                         }
                         if ((int)(*(int*)((unchecked((uint)((int)minigame))) + (132))) == 2)
                         {
-                            chd(*(int*)((unchecked((uint)((int)minigame))) + (92)), point);
+                            DropDownMenuOnMouseMove(*(int*)((unchecked((uint)((int)minigame))) + (92)), point);
                         }
                         break;
                     }
@@ -1046,7 +1046,7 @@ internal partial class Module1
                         var remaining = 4;
                         do
                         {
-                            if ((ces(*(int*)choiceImage, point)))
+                            if ((ClickableImageHitTest(*(int*)choiceImage, point)))
                             {
                                 ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
@@ -1054,7 +1054,7 @@ internal partial class Module1
                             --remaining;
                         }
                         while ((int)(remaining) > 0);
-                        if ((ces(*(int*)((unchecked((uint)((int)minigame))) + (80)), point)))
+                        if ((ClickableImageHitTest(*(int*)((unchecked((uint)((int)minigame))) + (80)), point)))
                         {
                             ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                         }
@@ -1066,7 +1066,7 @@ internal partial class Module1
                         var remaining = 8;
                         do
                         {
-                            if ((ces(*(int*)scrollImage, point)))
+                            if ((ClickableImageHitTest(*(int*)scrollImage, point)))
                             {
                                 ModelSetCursor(*(int*)((unchecked((uint)((int)minigame))) + (4)), CursorState.Hand);
                             }
@@ -1160,8 +1160,8 @@ internal partial class Module1
         *(int*)((unchecked((uint)((int)minigame))) + (20)) = (h);
         if ((int)(*(sbyte*)((unchecked((uint)((int)minigame))) + (12))) != 0)
         {
-            day(minigame);
-            dba(minigame, w, h);
+            Minigame3_1Build(minigame);
+            Minigame3_1Layout(minigame, w, h);
         }
         // The eight images from offset 116 and the one at 152 are set to scale 2 on every call,
         // not just once.
@@ -1328,7 +1328,7 @@ internal partial class Module1
             case 4:
             {
                 RewardSceneSetMaxPoints(*(int*)((unchecked((uint)((int)minigame))) + (56)), (8));
-                dip(*(int*)((unchecked((uint)((int)minigame))) + (56)), w, h);
+                RewardSceneDraw(*(int*)((unchecked((uint)((int)minigame))) + (56)), w, h);
                 break;
             }
         }
@@ -1488,7 +1488,7 @@ internal partial class Module1
         // and must stay within 0 to 7 to land on one of them. A hit sets the int at 184 to 2; a
         // miss leaves it unchanged.
         if ((int)*(int*)((unchecked((uint)((int)minigame))) + (24)) == 1 &&
-            ces(*(int*)(((*(int*)((unchecked((uint)((int)minigame))) + (176))) * 4) + ((unchecked((uint)((int)minigame))) + (84))),
+            ClickableImageHitTest(*(int*)(((*(int*)((unchecked((uint)((int)minigame))) + (176))) * 4) + ((unchecked((uint)((int)minigame))) + (84))),
                 point))
         {
             *(int*)((unchecked((uint)((int)minigame))) + (184)) = (2);

@@ -129,7 +129,7 @@ namespace JeuDeMaterielAuthentique
     [StructLayout(LayoutKind.Explicit)]
     internal unsafe struct CLoginDialog
     {
-        [FieldOffset(116)] internal ATL.at login;
+        [FieldOffset(116)] internal ATL.CString login;
     }
     internal unsafe struct CMainFrame { }
     [StructLayout(LayoutKind.Explicit)]

@@ -8,14 +8,14 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* jeuAppMap, jeuDocMap, jeuViewMap, mainFrameMap;
 
     /// <summary>CJeuDoc::CJeuDoc.</summary>
-    internal static CJeuDoc* cjx(CJeuDoc* document)
+    internal static CJeuDoc* JeuDocConstruct(CJeuDoc* document)
     {
         AfxSetVirtuals(document, (IntPtr)(delegate*<CRuntimeClass*>)&JeuDocGetRuntimeClass, (IntPtr)(delegate*<CJeuDoc*, AFX_MSGMAP*>)&JeuDocGetMessageMap, (IntPtr)(delegate*<CJeuDoc*, int>)&JeuDocOnNewDocument);
         return document;
     }
 
-    /// <summary>CJeuView::CJeuView: no controller yet, so the mouse is ignored until the set-up (ckw).</summary>
-    internal static CJeuView* ckn(CJeuView* view)
+    /// <summary>CJeuView::CJeuView: no controller yet, so the mouse is ignored until the set-up (JeuViewInitialize).</summary>
+    internal static CJeuView* JeuViewConstruct(CJeuView* view)
     {
         AfxSetVirtuals(view, (IntPtr)(delegate*<CRuntimeClass*>)&JeuViewGetRuntimeClass, (IntPtr)(delegate*<CJeuView*, AFX_MSGMAP*>)&JeuViewGetMessageMap, (IntPtr)(delegate*<CJeuView*, tagCREATESTRUCTA*, int>)&JeuViewPreCreateWindow);
         view->controller = null;
@@ -25,26 +25,26 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CMainFrame::CMainFrame.</summary>
-    internal static CMainFrame* clv(CMainFrame* mainFrame)
+    internal static CMainFrame* MainFrameConstruct(CMainFrame* mainFrame)
     {
         AfxSetVirtuals(mainFrame, (IntPtr)(delegate*<CRuntimeClass*>)&MainFrameGetRuntimeClass, (IntPtr)(delegate*<CMainFrame*, AFX_MSGMAP*>)&MainFrameGetMessageMap, (IntPtr)(delegate*<CMainFrame*, tagCREATESTRUCTA*, int>)&MainFramePreCreateWindow);
         return mainFrame;
     }
 
-    internal static CRuntimeClass* cjt() => jeuDocClass != null ? jeuDocClass : jeuDocClass = AfxRuntimeClass("CJeuDoc", 216, (IntPtr)(delegate*<CObject*>)&JeuDocCreateObject);
-    internal static CRuntimeClass* ckj() => jeuViewClass != null ? jeuViewClass : jeuViewClass = AfxRuntimeClass("CJeuView", 172, (IntPtr)(delegate*<CObject*>)&JeuViewCreateObject);
-    internal static CRuntimeClass* clr() => mainFrameClass != null ? mainFrameClass : mainFrameClass = AfxRuntimeClass("CMainFrame", 508, (IntPtr)(delegate*<CObject*>)&MainFrameCreateObject);
+    internal static CRuntimeClass* JeuDocGetThisClass() => jeuDocClass != null ? jeuDocClass : jeuDocClass = AfxRuntimeClass("CJeuDoc", 216, (IntPtr)(delegate*<CObject*>)&JeuDocCreateObject);
+    internal static CRuntimeClass* JeuViewGetThisClass() => jeuViewClass != null ? jeuViewClass : jeuViewClass = AfxRuntimeClass("CJeuView", 172, (IntPtr)(delegate*<CObject*>)&JeuViewCreateObject);
+    internal static CRuntimeClass* MainFrameGetThisClass() => mainFrameClass != null ? mainFrameClass : mainFrameClass = AfxRuntimeClass("CMainFrame", 508, (IntPtr)(delegate*<CObject*>)&MainFrameCreateObject);
 
     /// <summary>CJeuApp's message map: About, File New.</summary>
-    internal static AFX_MSGMAP* cie() => jeuAppMap != null ? jeuAppMap : jeuAppMap = AfxMessageMap(
+    internal static AFX_MSGMAP* JeuAppGetThisMessageMap() => jeuAppMap != null ? jeuAppMap : jeuAppMap = AfxMessageMap(
         (WM_COMMAND, ID_APP_ABOUT, AfxSig.Command, (IntPtr)(delegate*<CJeuApp*, void>)&JeuAppOnAppAbout),
-        (WM_COMMAND, ID_FILE_NEW, AfxSig.Command, (IntPtr)(delegate*<CWinApp*, void>)&dna));
+        (WM_COMMAND, ID_FILE_NEW, AfxSig.Command, (IntPtr)(delegate*<CWinApp*, void>)&CWinAppOnFileNew));
 
     /// <summary>CJeuDoc's message map: no entries.</summary>
-    internal static AFX_MSGMAP* cjw() => jeuDocMap != null ? jeuDocMap : jeuDocMap = AfxMessageMap();
+    internal static AFX_MSGMAP* JeuDocGetThisMessageMap() => jeuDocMap != null ? jeuDocMap : jeuDocMap = AfxMessageMap();
 
     /// <summary>CJeuView's message map: create, size, erase background, timer, show, the left button and moves.</summary>
-    internal static AFX_MSGMAP* ckm() => jeuViewMap != null ? jeuViewMap : jeuViewMap = AfxMessageMap(
+    internal static AFX_MSGMAP* JeuViewGetThisMessageMap() => jeuViewMap != null ? jeuViewMap : jeuViewMap = AfxMessageMap(
         (WM_CREATE, 0u, AfxSig.Create, (IntPtr)(delegate*<CJeuView*, tagCREATESTRUCTA*, int>)&JeuViewOnCreate),
         (WM_SIZE, 0u, AfxSig.Size, (IntPtr)(delegate*<CJeuView*, uint, int, int, void>)&JeuViewOnSize),
         (WM_ERASEBKGND, 0u, AfxSig.EraseBkgnd, (IntPtr)(delegate*<CJeuView*, CDC*, int>)&JeuViewOnEraseBkgnd),
@@ -55,14 +55,14 @@ internal unsafe partial class Module1
         (WM_LBUTTONUP, 0u, AfxSig.Mouse, (IntPtr)(delegate*<CJeuView*, uint, CPoint, void>)&JeuViewOnLButtonUp));
 
     /// <summary>CMainFrame's message map: focus.</summary>
-    internal static AFX_MSGMAP* clu() => mainFrameMap != null ? mainFrameMap : mainFrameMap = AfxMessageMap(
+    internal static AFX_MSGMAP* MainFrameGetThisMessageMap() => mainFrameMap != null ? mainFrameMap : mainFrameMap = AfxMessageMap(
         (WM_SETFOCUS, 0u, AfxSig.Focus, (IntPtr)(delegate*<CMainFrame*, CWnd*, void>)&MainFrameOnSetFocus));
 
     /// <summary>
     /// The view's set-up when it is created: the GL context on its window, GL state for textured,
     /// blended 2D drawing, then the model and its controller; the mouse and the frame loop start.
     /// </summary>
-    internal static void ckw(CJeuView* view)
+    internal static void JeuViewInitialize(CJeuView* view)
     {
         view->hDC = GetDC(view->hWnd);
         view->hRC = wglCreateContext(view->hDC);
@@ -92,13 +92,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>When the frame gets the focus back from another window, its view is drawn again at once.</summary>
-    internal static void cmb(CMainFrame* mainFrame)
+    internal static void MainFrameRedraw(CMainFrame* mainFrame)
     {
         RedrawWindow(*(int*)((byte*)mainFrame + 32), 0, 0, 0x105u);
     }
 
     /// <summary>The static cleanup registered at start-up: nothing of this program needs it.</summary>
-    internal static void cci()
+    internal static void StaticCleanup()
     {
     }
 }

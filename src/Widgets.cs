@@ -5,7 +5,7 @@ internal unsafe partial class Module1
     /// <summary>CCrosshairsIcon::CCrosshairsIcon: its image from the file, scale 1, no pulse yet.</summary>
     internal static CCrosshairsIcon* CrosshairsIconConstruct(CCrosshairsIcon* icon, sbyte* fileName)
     {
-        icon->image = cej((CClickableImage*)@new(32), fileName);
+        icon->image = ClickableImageConstruct((CClickableImage*)@new(32), fileName);
         icon->baseScale = 1f;
         icon->pulsePhase = 0;
         return icon;
@@ -18,7 +18,7 @@ internal unsafe partial class Module1
 
     internal static bool CrosshairsIconHitTest(CCrosshairsIcon* icon, CPoint point)
     {
-        return ces(icon->image, point);
+        return ClickableImageHitTest(icon->image, point);
     }
 
     // CDropDownMenu: +0 model, +4 x, +8 y (top left), +12 width, +16 open byte, +20 hovered item,
@@ -33,22 +33,22 @@ internal unsafe partial class Module1
         *((byte*)menu + 16) = 0;
         *(int*)((byte*)menu + 20) = -1;
         *(int*)((byte*)menu + 24) = -1;
-        CStringSet((ATL.at*)((byte*)menu + 44), new string(title));
+        CStringSet((ATL.CString*)((byte*)menu + 44), new string(title));
         return menu;
     }
 
     /// <summary>Adds a text at the end of the list.</summary>
     internal static void DropDownMenuAddItem(CDropDownMenu* menu, sbyte* text)
     {
-        var item = new ATL.at();
+        var item = new ATL.CString();
         CStringSet(&item, new string(text));
-        StringVectorPushBack((std.dl*)((byte*)menu + 28), &item);
-        dmo(&item);
+        StringVectorPushBack((std.StringVector*)((byte*)menu + 28), &item);
+        CStringDestruct(&item);
     }
 
     internal static int DropDownMenuItemCount(CDropDownMenu* menu)
     {
-        var items = (std.dl*)((byte*)menu + 28);
+        var items = (std.StringVector*)((byte*)menu + 28);
         return (int)((byte*)items->_Mylast - (byte*)items->_Myfirst) / 4;
     }
 
@@ -99,7 +99,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CDropDownMenu's hover: the item under the point is lit; the hand cursor over the menu.</summary>
-    internal static void chd(CDropDownMenu* menu, CPoint point)
+    internal static void DropDownMenuOnMouseMove(CDropDownMenu* menu, CPoint point)
     {
         int row = DropDownMenuRow(menu, point);
         *(int*)((byte*)menu + 20) = row - 1;
@@ -142,24 +142,24 @@ internal unsafe partial class Module1
     internal static void DropDownMenuDraw(CDropDownMenu* menu)
     {
         glDisable(3553u);
-        var items = (std.dl*)((byte*)menu + 28);
+        var items = (std.StringVector*)((byte*)menu + 28);
         int chosen = DropDownMenuGetChoice(menu);
-        var title = chosen >= 0 ? (ATL.au*)((byte*)items->_Myfirst + chosen * 4) : (ATL.au*)((byte*)menu + 44);
-        DropDownMenuDrawRow(menu, 0, dmn(title), false);
+        var title = chosen >= 0 ? (ATL.CSimpleString*)((byte*)items->_Myfirst + chosen * 4) : (ATL.CSimpleString*)((byte*)menu + 44);
+        DropDownMenuDrawRow(menu, 0, CStringGetString(title), false);
         if (*((byte*)menu + 16) != 0)
         {
             for (int i = 0; i < DropDownMenuItemCount(menu); i++)
             {
-                DropDownMenuDrawRow(menu, i + 1, dmn((ATL.au*)((byte*)items->_Myfirst + i * 4)), *(int*)((byte*)menu + 20) == i);
+                DropDownMenuDrawRow(menu, i + 1, CStringGetString((ATL.CSimpleString*)((byte*)items->_Myfirst + i * 4)), *(int*)((byte*)menu + 20) == i);
             }
         }
         glEnable(3553u);
     }
 
     /// <summary>CDropDownMenu::~CDropDownMenu: its texts are freed.</summary>
-    internal static void cgy(CDropDownMenu* menu)
+    internal static void DropDownMenuDestruct(CDropDownMenu* menu)
     {
-        StringVectorDestruct((std.dl*)((byte*)menu + 28));
-        dmo((ATL.at*)((byte*)menu + 44));
+        StringVectorDestruct((std.StringVector*)((byte*)menu + 28));
+        CStringDestruct((ATL.CString*)((byte*)menu + 44));
     }
 }

@@ -1,12 +1,12 @@
-// Stand-in for ATL's CString members the program calls: the copy constructor (dmb), destructor
-// (dmo), GetString (dmn), GetBuffer (dmt), GetLength (dmu), ReleaseBuffer (dmv) and Compare
-// (dnw). A CString is one 4-byte pointer to its characters, kept in the low block.
+// Stand-in for ATL's CString members the program calls: the copy constructor (CStringConstructCopy), destructor
+// (CStringDestruct), GetString (CStringGetString), GetBuffer (CStringGetBuffer), GetLength (CStringGetLength), ReleaseBuffer (CStringReleaseBuffer) and Compare
+// (CStringCompare). A CString is one 4-byte pointer to its characters, kept in the low block.
 internal unsafe partial class Module1
 {
     private static sbyte* emptyCString;
 
     /// <summary>Builds a CString holding a copy of text (an owned, null-terminated buffer).</summary>
-    internal static void CStringSet(ATL.at* target, string text)
+    internal static void CStringSet(ATL.CString* target, string text)
     {
         if (target->data != 0)
         {
@@ -22,18 +22,18 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The text of a CString: one character a byte, as CStringSet stores it.</summary>
-    internal static string CStringText(ATL.at* source)
+    internal static string CStringText(ATL.CString* source)
     {
-        return source->data == 0 ? "" : new string((sbyte*)source->data, 0, dmu((ATL.au*)source), System.Text.Encoding.GetEncoding(28591));
+        return source->data == 0 ? "" : new string((sbyte*)source->data, 0, CStringGetLength((ATL.CSimpleString*)source), System.Text.Encoding.GetEncoding(28591));
     }
 
-    internal static void dmb(ATL.at* destination, ATL.at* source)
+    internal static void CStringConstructCopy(ATL.CString* destination, ATL.CString* source)
     {
         destination->data = 0;
         CStringSet(destination, CStringText(source));
     }
 
-    internal static void dmo(ATL.at* text)
+    internal static void CStringDestruct(ATL.CString* text)
     {
         if (text->data != 0)
         {
@@ -42,7 +42,7 @@ internal unsafe partial class Module1
         text->data = 0;
     }
 
-    internal static sbyte* dmn(ATL.au* text)
+    internal static sbyte* CStringGetString(ATL.CSimpleString* text)
     {
         if (text->data != 0)
         {
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
         return emptyCString;
     }
 
-    internal static int dmu(ATL.au* text)
+    internal static int CStringGetLength(ATL.CSimpleString* text)
     {
         int length = 0;
         if (text->data != 0)
@@ -68,9 +68,9 @@ internal unsafe partial class Module1
         return length;
     }
 
-    internal static sbyte* dmt(ATL.au* text, int minimumLength)
+    internal static sbyte* CStringGetBuffer(ATL.CSimpleString* text, int minimumLength)
     {
-        int length = dmu(text);
+        int length = CStringGetLength(text);
         uint capacity = text->data == 0 ? 0u : *(uint*)((byte*)text->data - 8);
         if (capacity < (uint)minimumLength + 1u)
         {
@@ -88,7 +88,7 @@ internal unsafe partial class Module1
         return (sbyte*)text->data;
     }
 
-    internal static void dmv(ATL.au* text, int newLength)
+    internal static void CStringReleaseBuffer(ATL.CSimpleString* text, int newLength)
     {
         if (newLength >= 0 && text->data != 0)
         {
@@ -96,9 +96,9 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static int dnw(ATL.at* text, sbyte* other)
+    internal static int CStringCompare(ATL.CString* text, sbyte* other)
     {
-        sbyte* mine = dmn((ATL.au*)text);
+        sbyte* mine = CStringGetString((ATL.CSimpleString*)text);
         int i = 0;
         while (mine[i] != 0 && mine[i] == other[i])
         {
@@ -106,8 +106,4 @@ internal unsafe partial class Module1
         }
         return (byte)mine[i] - (byte)other[i];
     }
-
-    internal static sbyte* dmt(dp.ATL.au* text, int minimumLength) => dmt((ATL.au*)text, minimumLength);
-    internal static int dmu(dp.ATL.au* text) => dmu((ATL.au*)text);
-    internal static void dmv(dp.ATL.au* text, int newLength) => dmv((ATL.au*)text, newLength);
 }

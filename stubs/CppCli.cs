@@ -1,5 +1,5 @@
 // Stand-in for the C++/CLI start-up helpers (<CrtImplementationDetails>) the program holds.
-namespace d
+namespace CrtImplementationDetails
 {
     internal unsafe struct LanguageSupport { }
     internal static class Progress
@@ -27,17 +27,6 @@ namespace d
         }
     }
 }
-namespace dp
-{
-    internal static class ATL
-    {
-        // The CString base (CSimpleStringT) as the program's Module1.5.cs names it.
-        internal struct au
-        {
-            internal int data;
-        }
-    }
-}
 
 internal unsafe partial class Module1
 {
@@ -49,28 +38,28 @@ internal unsafe partial class Module1
     internal static int CurrentDomainUninitialized;
     internal static int CurrentDomainInitialized;
     internal static bool CurrentDomainIsDefaultDomain;
-    internal static bool caf;
-    internal static bool cah;
-    internal static d.Progress.State CurrentDomainInitializedPerAppDomain;
-    internal static d.Progress.State CurrentDomainInitializedNative;
-    internal static d.Progress.State CurrentDomainInitializedVtables;
-    internal static d.Progress.State CurrentDomainInitializedPerProcess;
+    internal static bool DefaultDomainInitializedPerProcess;
+    internal static bool DefaultDomainInitializedNative;
+    internal static CrtImplementationDetails.Progress.State CurrentDomainInitializedPerAppDomain;
+    internal static CrtImplementationDetails.Progress.State CurrentDomainInitializedNative;
+    internal static CrtImplementationDetails.Progress.State CurrentDomainInitializedVtables;
+    internal static CrtImplementationDetails.Progress.State CurrentDomainInitializedPerProcess;
     // The closed-file value (-1) of the stream buffer's state.
-    internal static int buv = -1;
+    internal static int FileBufferInitialState = -1;
 
-    internal static bool dke() => CurrentDomainUninitialized != 0;
-    internal static bool dkf() => CurrentDomainInitialized != 0;
-    internal static void dkh()
+    internal static bool DefaultDomainHasPerProcess() => CurrentDomainUninitialized != 0;
+    internal static bool DefaultDomainHasNative() => CurrentDomainInitialized != 0;
+    internal static void DefaultDomainInitialize()
     {
     }
-    internal static void dkz(object sender, System.EventArgs e)
+    internal static void LanguageSupportDomainUnload(object sender, System.EventArgs e)
     {
         LanguageSupportUninitializeAppDomain();
     }
     internal static void _app_exit_callback()
     {
     }
-    internal static void dlg(gc* errorMessage, string failureText)
+    internal static void StringGcrootAssign(StringGcroot* errorMessage, string failureText)
     {
     }
 }

@@ -240,12 +240,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CWinApp::LoadStdProfileSettings: no most-recently-used file list is kept here.</summary>
-    internal static void dmy(CWinApp* app, int maxMruFiles)
+    internal static void CWinAppLoadStdProfileSettings(CWinApp* app, int maxMruFiles)
     {
     }
 
     /// <summary>CWinApp::AddDocTemplate.</summary>
-    internal static void dmz(CWinApp* app, CDocTemplate* template)
+    internal static void CWinAppAddDocTemplate(CWinApp* app, CDocTemplate* template)
     {
         docTemplate = template;
     }
@@ -254,7 +254,7 @@ internal unsafe partial class Module1
     /// CWinApp::OnFileNew through the single-document template: the document, the frame (a Form)
     /// and the view (a Control in it) are made from their runtime classes, then the frame shows.
     /// </summary>
-    internal static void dna(CWinApp* app)
+    internal static void CWinAppOnFileNew(CWinApp* app)
     {
         if (docTemplate == null)
         {
@@ -317,13 +317,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CWinApp::~CWinApp.</summary>
-    internal static void dnb(CWinApp* app)
+    internal static void CWinAppDestruct(CWinApp* app)
     {
         currentApp = null;
     }
 
     /// <summary>CSingleDocTemplate::CSingleDocTemplate: keeps its resource id and the three runtime classes.</summary>
-    internal static CSingleDocTemplate* dnc(CSingleDocTemplate* template, uint resourceId, CRuntimeClass* documentClass, CRuntimeClass* frameClass, CRuntimeClass* viewClass)
+    internal static CSingleDocTemplate* CSingleDocTemplateConstruct(CSingleDocTemplate* template, uint resourceId, CRuntimeClass* documentClass, CRuntimeClass* frameClass, CRuntimeClass* viewClass)
     {
         *(uint*)((byte*)template + 4) = resourceId;
         var classes = (CRuntimeClass**)((byte*)template + 8);
@@ -336,38 +336,38 @@ internal unsafe partial class Module1
     private static CRuntimeClass* documentRuntimeClass, viewRuntimeClass, frameRuntimeClass, dialogRuntimeClass;
 
     /// <summary>CDocument's runtime class.</summary>
-    internal static CRuntimeClass* dnd() => documentRuntimeClass != null ? documentRuntimeClass : documentRuntimeClass = AfxRuntimeClass("CDocument", 64, IntPtr.Zero);
+    internal static CRuntimeClass* CDocumentGetThisClass() => documentRuntimeClass != null ? documentRuntimeClass : documentRuntimeClass = AfxRuntimeClass("CDocument", 64, IntPtr.Zero);
     /// <summary>CView's runtime class.</summary>
-    internal static CRuntimeClass* dnp() => viewRuntimeClass != null ? viewRuntimeClass : viewRuntimeClass = AfxRuntimeClass("CView", 64, IntPtr.Zero);
+    internal static CRuntimeClass* CViewGetThisClass() => viewRuntimeClass != null ? viewRuntimeClass : viewRuntimeClass = AfxRuntimeClass("CView", 64, IntPtr.Zero);
     /// <summary>CFrameWnd's runtime class.</summary>
-    internal static CRuntimeClass* doe() => frameRuntimeClass != null ? frameRuntimeClass : frameRuntimeClass = AfxRuntimeClass("CFrameWnd", 64, IntPtr.Zero);
+    internal static CRuntimeClass* CFrameWndGetThisClass() => frameRuntimeClass != null ? frameRuntimeClass : frameRuntimeClass = AfxRuntimeClass("CFrameWnd", 64, IntPtr.Zero);
     /// <summary>CDialog's runtime class.</summary>
-    internal static CRuntimeClass* dmj() => dialogRuntimeClass != null ? dialogRuntimeClass : dialogRuntimeClass = AfxRuntimeClass("CDialog", 116, IntPtr.Zero);
+    internal static CRuntimeClass* CDialogGetThisClass() => dialogRuntimeClass != null ? dialogRuntimeClass : dialogRuntimeClass = AfxRuntimeClass("CDialog", 116, IntPtr.Zero);
 
     /// <summary>CDocument::OnNewDocument: the document starts unmodified.</summary>
-    internal static int dnf(CDocument* document)
+    internal static int CDocumentOnNewDocument(CDocument* document)
     {
         document->modified = 0;
         return 1;
     }
 
     /// <summary>CWnd::Default: what Windows does by default for these messages is nothing here.</summary>
-    internal static int dnk(CWnd* window)
+    internal static int CWndDefault(CWnd* window)
     {
         return 0;
     }
 
     /// <summary>CView::PreCreateWindow.</summary>
-    internal static int dns(CView* view, tagCREATESTRUCTA* cs) => 1;
+    internal static int CViewPreCreateWindow(CView* view, tagCREATESTRUCTA* cs) => 1;
 
     /// <summary>CView::OnCreate.</summary>
-    internal static int dnt(CView* view, tagCREATESTRUCTA* cs) => 0;
+    internal static int CViewOnCreate(CView* view, tagCREATESTRUCTA* cs) => 0;
 
     /// <summary>CFrameWnd::PreCreateWindow.</summary>
-    internal static int dok(CFrameWnd* frame, tagCREATESTRUCTA* cs) => 1;
+    internal static int CFrameWndPreCreateWindow(CFrameWnd* frame, tagCREATESTRUCTA* cs) => 1;
 
     /// <summary>CFrameWnd::OnSetFocus: focus passes to the frame's view.</summary>
-    internal static void dom(CFrameWnd* frame, CWnd* previous)
+    internal static void CFrameWndOnSetFocus(CFrameWnd* frame, CWnd* previous)
     {
         foreach (Control window in windows.Values)
         {

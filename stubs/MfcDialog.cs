@@ -11,7 +11,7 @@ internal unsafe partial class Module1
     internal const int IDOK = 1, IDCANCEL = 2;
 
     /// <summary>CDialog::CDialog(UINT, CWnd*): keeps the template id and the parent.</summary>
-    internal static int cdn(CDialog* dialog, ushort templateId, CWnd* parent)
+    internal static int CDialogConstruct(CDialog* dialog, ushort templateId, CWnd* parent)
     {
         dialog->templateId = templateId;
         dialog->parent = (int)parent;
@@ -19,7 +19,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CDialog::~CDialog: its window, if still there, goes.</summary>
-    internal static void dmm(CDialog* dialog)
+    internal static void CDialogDestruct(CDialog* dialog)
     {
         AfxWindow(dialog->hWnd)?.Dispose();
         windows.Remove(dialog->hWnd);
@@ -108,7 +108,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>DDX_Text for a CString: the control's text and the field, in the exchange's direction.</summary>
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.at* value)
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value)
     {
         Control control = DialogItem(pDX, id);
         if (pDX->m_bSaveAndValidate != 0)

@@ -47,7 +47,7 @@ internal unsafe struct CDocTemplate { }
 internal unsafe struct CSingleDocTemplate { }
 internal unsafe struct _iobuf { }
 internal unsafe struct _GUID { }
-internal unsafe struct gc { }
+internal unsafe struct StringGcroot { }
 [StructLayout(LayoutKind.Explicit, Size = 64)]
 internal unsafe struct CWnd
 {

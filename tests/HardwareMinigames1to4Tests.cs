@@ -16,11 +16,11 @@ public unsafe class HardwareMinigames1to4Tests
         Module1.ModelSetMinigameType(model, type);
         Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
-        Module1.dgc(model, W, H);
+        Module1.ModelDrawCurrentMinigame(model, W, H);
         var minigame = (byte*)Module1.CurrentMinigame(model);
         Assert.Equal(0, State(minigame));
         Click(W - 250, 52);
-        Module1.dgc(model, W, H);
+        Module1.ModelDrawCurrentMinigame(model, W, H);
         Assert.Equal(1, State(minigame));
         return minigame;
     }
@@ -30,7 +30,7 @@ public unsafe class HardwareMinigames1to4Tests
         var point = new CPoint { x = x, y = y };
         Module1.ControllerOnMouseDown(controller, point);
         Module1.ControllerOnMouseUp(controller, point);
-        Module1.dgc(model, W, H);
+        Module1.ModelDrawCurrentMinigame(model, W, H);
     }
 
     private void Click(CPoint point) => Click(point.x, point.y);
@@ -125,9 +125,9 @@ public unsafe class HardwareMinigames1to4Tests
         var image = (byte*)*(int*)(game + 100 + 4 * icon);
         Module1.ControllerOnMouseDown(controller, new CPoint { x = *(int*)(image + 12), y = *(int*)(image + 16) });
         Module1.ControllerOnMouseMove(controller, new CPoint { x = x, y = y });
-        Module1.dgc(model, W, H);
+        Module1.ModelDrawCurrentMinigame(model, W, H);
         Module1.ControllerOnMouseUp(controller, new CPoint { x = x, y = y });
-        Module1.dgc(model, W, H);
+        Module1.ModelDrawCurrentMinigame(model, W, H);
     }
 
     [Fact]

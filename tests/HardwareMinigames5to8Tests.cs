@@ -18,7 +18,7 @@ public unsafe class HardwareMinigames5to8Tests
         return (byte*)Module1.CurrentMinigame(model);
     }
 
-    private void Draw() => Module1.dgc(model, 1024, 768);
+    private void Draw() => Module1.ModelDrawCurrentMinigame(model, 1024, 768);
 
     private void Click(int x, int y)
     {

@@ -21,7 +21,7 @@ public unsafe class LiesMinigamesTests
         return minigame;
     }
 
-    private void Draw() => Module1.dgc(model, 1024, 768);
+    private void Draw() => Module1.ModelDrawCurrentMinigame(model, 1024, 768);
 
     private void Click(int x, int y)
     {

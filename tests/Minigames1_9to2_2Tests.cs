@@ -14,7 +14,7 @@ public unsafe class Minigames1_9to2_2Tests
         Module1.ModelSetMinigameType(model, type);
         Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         return (byte*)Module1.CurrentMinigame(model);
     }
 
@@ -24,7 +24,7 @@ public unsafe class Minigames1_9to2_2Tests
         Module1.ControllerOnMouseMove(controller, point);
         Module1.ControllerOnMouseDown(controller, point);
         Module1.ControllerOnMouseUp(controller, point);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
     }
 
     private static int Field(byte* minigame, int offset) => *(int*)(minigame + offset);
@@ -146,7 +146,7 @@ public unsafe class Minigames1_9to2_2Tests
         Assert.Equal(3, Field(shutdown, 24));
         for (int frame = 0; frame < 60; frame++)
         {
-            Module1.dgc(model, 1024, 768);
+            Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         }
         Assert.Equal(4, Field(shutdown, 24));
         Assert.Equal(5, Points(shutdown, 80));

@@ -63,7 +63,7 @@ public unsafe class ScreensTests
         Module1.ControllerOnMouseUp(controller, new CPoint { x = 512, y = 245 });
         Module1.ModelDraw(model, 1024, 768);
         Assert.Equal(GameState.GAME_STATE_RESULTS, Module1.ModelGetGameState(model));
-        Assert.Equal(CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN, Module1.GetCategoryType(Module1.dfn(model)));
+        Assert.Equal(CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN, Module1.GetCategoryType(Module1.ModelGetCurrentCategory(model)));
         Show(GameState.GAME_STATE_MAIN_MENU);
         Click(90, 728);
         Assert.Equal(GameState.GAME_STATE_START_MENU, Module1.ModelGetGameState(model));

@@ -13,7 +13,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Module1.ModelSetMinigameType(model, type);
         Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         return (byte*)Module1.CurrentMinigame(model);
     }
 
@@ -23,7 +23,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Module1.ControllerOnMouseMove(controller, point);
         Module1.ControllerOnMouseDown(controller, point);
         Module1.ControllerOnMouseUp(controller, point);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
     }
 
     // A place from a minigame's table of points.
@@ -106,7 +106,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Assert.Equal(1, *(int*)(m + 232));
         Assert.Equal(1, *(int*)(m + 24));
         *(long*)(m + 224) -= 20;
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         Assert.Equal(100, *(int*)(m + 220));
         Assert.Equal(3, *(int*)(m + 24));
         Assert.Equal(0, *(int*)(m + 236));
@@ -123,7 +123,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Click(m, 240 + 8);
         Assert.Equal(2, *(int*)(m + 44));
         *(long*)(m + 616) -= 2;
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         Assert.Equal(3, *(int*)(m + 40));
         Start();
         Assert.Equal(4, *(int*)(m + 40));
@@ -143,7 +143,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Assert.Equal(0, *(int*)(m + 44));
         Assert.Equal(1, *(int*)(m + 40));
         *(long*)(m + 616) -= 30;
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         Assert.Equal(3, *(int*)(m + 40));
         Assert.Equal(1, m[122]);
     }
@@ -180,7 +180,7 @@ public unsafe class ShutdownMinigames3to6Tests
         Assert.Equal(3, *(int*)(m + 24));
         Assert.Equal(0, *(int*)(m + 104));
         Module1.TeardownCurrentMinigame(model);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         Assert.Equal(1, *(int*)(m + 24));
         Assert.Equal(0, *(int*)(m + 100));
         Assert.Equal(2, *(int*)(m + 92));

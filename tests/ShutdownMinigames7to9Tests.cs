@@ -14,7 +14,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Module1.ModelSetMinigameType(model, type);
         Module1.ModelSetGameState(model, GameState.GAME_STATE_MINIGAMES);
         controller = Module1.ConstructController((CController*)Module1.@new(120), model);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         minigame = (byte*)Module1.CurrentMinigame(model);
     }
 
@@ -23,7 +23,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Module1.ControllerOnMouseMove(controller, point);
         Module1.ControllerOnMouseDown(controller, point);
         Module1.ControllerOnMouseUp(controller, point);
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
     }
 
     private void Click(int x, int y) => Click(new CPoint { x = x, y = y });
@@ -120,7 +120,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Click(1024 - 250, 52);
         ClickTile(10);
         *(int*)(minigame + 244) = 1;
-        Module1.dgc(model, 1024, 768);
+        Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         Assert.Equal(4, *(int*)(minigame + 24));
         Assert.Equal(0, Module1.ModelGetPointsLeft(model));
     }
@@ -146,7 +146,7 @@ public unsafe class ShutdownMinigames7to9Tests
         Assert.Equal(3, *(int*)(minigame + 24));
         for (int frame = 0; frame < 200 && *(int*)(minigame + 24) == 3; frame++)
         {
-            Module1.dgc(model, 1024, 768);
+            Module1.ModelDrawCurrentMinigame(model, 1024, 768);
         }
         Assert.Equal(4, *(int*)(minigame + 24));
         Assert.Equal(5, Module1.ModelGetPointsLeft(model));

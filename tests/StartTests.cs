@@ -9,13 +9,13 @@ public unsafe class StartTests
     [Fact]
     public void ScaledImageIsHitOnlyInsideItsScaledRectangle()
     {
-        var image = Module1.cej((CClickableImage*)Module1.@new(32), Module1.Text("points.png"));
+        var image = Module1.ClickableImageConstruct((CClickableImage*)Module1.@new(32), Module1.Text("points.png"));
         Module1.SetImagePosition(image, 400, 300);
         Module1.SetImageScale(image, 2f);
         // 64 by 64 at scale 2 covers 336..464 both ways.
-        Assert.True(Module1.ces(image, new CPoint { x = 460, y = 340 }));
-        Assert.False(Module1.ces(image, new CPoint { x = 470, y = 300 }));
-        Assert.False(Module1.ces(image, new CPoint { x = 400, y = 235 }));
+        Assert.True(Module1.ClickableImageHitTest(image, new CPoint { x = 460, y = 340 }));
+        Assert.False(Module1.ClickableImageHitTest(image, new CPoint { x = 470, y = 300 }));
+        Assert.False(Module1.ClickableImageHitTest(image, new CPoint { x = 400, y = 235 }));
     }
 
     [Fact]
