@@ -15,7 +15,7 @@ internal unsafe partial class Module1
             case GameState.GAME_STATE_START_MENU: TitleControllerOnMouseDown(controller->startMenuController, point); break;
             case GameState.GAME_STATE_CREDITS: break;
             case GameState.GAME_STATE_MAIN_MENU: MainMenuControllerOnMouseDown(controller->mainMenuController, point); break;
-            case GameState.GAME_STATE_RESULTS: SubMenuControllerOnMouseDown(controller->resultsController, point); break;
+            case GameState.GAME_STATE_SUB_MENU: SubMenuControllerOnMouseDown(controller->subMenuController, point); break;
             case GameState.GAME_STATE_MINIGAMES:
                 CCategory* category;
                 category = ModelGetCurrentCategory(controller->model);
@@ -171,7 +171,7 @@ internal unsafe partial class Module1
             case GameState.GAME_STATE_START_MENU: TitleControllerOnMouseUp(controller->startMenuController, point); break;
             case GameState.GAME_STATE_CREDITS: CreditsControllerOnMouseUp(controller->creditsController, point); break;
             case GameState.GAME_STATE_MAIN_MENU: MainMenuControllerOnMouseUp(controller->mainMenuController, point); break;
-            case GameState.GAME_STATE_RESULTS: SubMenuControllerOnMouseUp(controller->resultsController, point); break;
+            case GameState.GAME_STATE_SUB_MENU: SubMenuControllerOnMouseUp(controller->subMenuController, point); break;
             case GameState.GAME_STATE_MINIGAMES:
                 CCategory* category;
                 category = ModelGetCurrentCategory(controller->model);
@@ -999,8 +999,8 @@ internal unsafe partial class Module1
     {
         mainMenu->model = model;
         mainMenu->backgroundImage = null;
-        mainMenu->firstExtraImage = null;
-        mainMenu->secondExtraImage = null;
+        mainMenu->descriptionImage = null;
+        mainMenu->backImage = null;
         // -1 means no button is hovered or pressed.
         mainMenu->hoveredButton = -1;
         mainMenu->pressedButton = -1;
@@ -1012,19 +1012,19 @@ internal unsafe partial class Module1
     }
     internal static void MainMenuRelease(CMainMenu* mainMenu)
     {
-        CClickableImage* fourthButton, firstButton, secondButton, thirdButton, highlight, title, background, secondExtra;
-        CClickableImage* firstExtra;
-        firstExtra = mainMenu->firstExtraImage;
-        if (firstExtra != null)
+        CClickableImage* fourthButton, firstButton, secondButton, thirdButton, highlight, title, background, back;
+        CClickableImage* description;
+        description = mainMenu->descriptionImage;
+        if (description != null)
         {
-            DestroyClickableImage(firstExtra);
-            delete(firstExtra);
+            DestroyClickableImage(description);
+            delete(description);
         }
-        secondExtra = mainMenu->secondExtraImage;
-        if (secondExtra != null)
+        back = mainMenu->backImage;
+        if (back != null)
         {
-            DestroyClickableImage(secondExtra);
-            delete(secondExtra);
+            DestroyClickableImage(back);
+            delete(back);
         }
         background = mainMenu->backgroundImage;
         if (background != null)

@@ -823,7 +823,7 @@ internal partial class Module1 {
     internal static unsafe void ModelSetGameState(CModel* model, GameState state) {
         // SubMenuReset runs only when SubMenu is requested, before the new state is stored, and again even
         // if the state is already SubMenu.
-        if (state == GameState.GAME_STATE_RESULTS) {
+        if (state == GameState.GAME_STATE_SUB_MENU) {
             SubMenuReset(*(int*)((nint)model + 256));
         }
         *(int*)model = (int)state;

@@ -66,6 +66,6 @@ internal unsafe partial class Module1
     {
         TeardownCurrentMinigame(model);
         ModelSetCursor(model, CursorState.Arrow);
-        ModelSetGameState(model, GameState.GAME_STATE_RESULTS);
+        ModelSetGameState(model, GameState.GAME_STATE_SUB_MENU);
     }
 }

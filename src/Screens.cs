@@ -72,7 +72,7 @@ internal unsafe partial class Module1
                 return (MainMenuHit)i;
             }
         }
-        return ClickableImageHitTest(mainMenu->secondExtraImage, point) ? MainMenuHit.NONE : (MainMenuHit)(-1);
+        return ClickableImageHitTest(mainMenu->backImage, point) ? MainMenuHit.NONE : (MainMenuHit)(-1);
     }
 
     /// <summary>
@@ -91,8 +91,8 @@ internal unsafe partial class Module1
                 *(int*)((byte*)mainMenu + 12 + i * 4) = (int)LoadImage("menu_button.png");
             }
             mainMenu->highlightImage = LoadImage("menu_highlight.png");
-            mainMenu->firstExtraImage = LoadImage("menu_description.png");
-            mainMenu->secondExtraImage = LoadImage("back.png");
+            mainMenu->descriptionImage = LoadImage("menu_description.png");
+            mainMenu->backImage = LoadImage("back.png");
         }
         CModel* model = mainMenu->model;
         int category = *(int*)((byte*)model + 4);
@@ -115,17 +115,17 @@ internal unsafe partial class Module1
         }
         if (mainMenu->hoveredButton >= 0)
         {
-            SetImagePosition(mainMenu->firstExtraImage, w / 2, h - 130);
-            DrawImage(mainMenu->firstExtraImage);
+            SetImagePosition(mainMenu->descriptionImage, w / 2, h - 130);
+            DrawImage(mainMenu->descriptionImage);
             ScreenText(model, w / 2, h - 130, CategoryDescriptions[mainMenu->hoveredButton]);
         }
-        SetImagePosition(mainMenu->secondExtraImage, 90, h - 40);
-        DrawImage(mainMenu->secondExtraImage);
+        SetImagePosition(mainMenu->backImage, 90, h - 40);
+        DrawImage(mainMenu->backImage);
         ScreenText(model, 90, h - 40, "Back");
         if (mainMenu->state == MainMenuState.RESTRICTED)
         {
             MainMenuSetState(mainMenu, MainMenuState.NORMAL);
-            ModelSetGameState(model, GameState.GAME_STATE_RESULTS);
+            ModelSetGameState(model, GameState.GAME_STATE_SUB_MENU);
         }
     }
 

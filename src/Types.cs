@@ -20,8 +20,8 @@ namespace JeuDeMaterielAuthentique
         internal CTitleController* startMenuController { get => (CTitleController*)_startMenuController; set => _startMenuController = (int)value; }
         [FieldOffset(8)] private int _mainMenuController;
         internal CMainMenuController* mainMenuController { get => (CMainMenuController*)_mainMenuController; set => _mainMenuController = (int)value; }
-        [FieldOffset(12)] private int _resultsController;
-        internal CSubMenuController* resultsController { get => (CSubMenuController*)_resultsController; set => _resultsController = (int)value; }
+        [FieldOffset(12)] private int _subMenuController;
+        internal CSubMenuController* subMenuController { get => (CSubMenuController*)_subMenuController; set => _subMenuController = (int)value; }
         [FieldOffset(16)] private int _creditsController;
         internal CCreditsController* creditsController { get => (CCreditsController*)_creditsController; set => _creditsController = (int)value; }
         [FieldOffset(20)] private int _crosshairsController;
@@ -151,10 +151,10 @@ namespace JeuDeMaterielAuthentique
         internal CClickableImage* fourthButtonImage { get => (CClickableImage*)_fourthButtonImage; set => _fourthButtonImage = (int)value; }
         [FieldOffset(28)] private int _highlightImage;
         internal CClickableImage* highlightImage { get => (CClickableImage*)_highlightImage; set => _highlightImage = (int)value; }
-        [FieldOffset(32)] private int _firstExtraImage;
-        internal CClickableImage* firstExtraImage { get => (CClickableImage*)_firstExtraImage; set => _firstExtraImage = (int)value; }
-        [FieldOffset(36)] private int _secondExtraImage;
-        internal CClickableImage* secondExtraImage { get => (CClickableImage*)_secondExtraImage; set => _secondExtraImage = (int)value; }
+        [FieldOffset(32)] private int _descriptionImage;
+        internal CClickableImage* descriptionImage { get => (CClickableImage*)_descriptionImage; set => _descriptionImage = (int)value; }
+        [FieldOffset(36)] private int _backImage;
+        internal CClickableImage* backImage { get => (CClickableImage*)_backImage; set => _backImage = (int)value; }
         [FieldOffset(40)] internal int hoveredButton;
         [FieldOffset(44)] internal int pressedButton;
         [FieldOffset(48)] internal MainMenuState state;
@@ -229,7 +229,7 @@ namespace JeuDeMaterielAuthentique
         GAME_STATE_START_MENU = 1,
         GAME_STATE_CREDITS = 2,
         GAME_STATE_MAIN_MENU = 3,
-        GAME_STATE_RESULTS = 4,
+        GAME_STATE_SUB_MENU = 4,
         GAME_STATE_MINIGAMES = 5,
     }
     internal enum CategoryType

@@ -163,7 +163,7 @@ public unsafe class HardwareMinigames5to8Tests
         Folder1_8(minigame, *(int*)(minigame + 76));
         Finish(minigame, 3);
         Click(80, 52);
-        Assert.Equal(GameState.GAME_STATE_RESULTS, Module1.ModelGetGameState(model));
+        Assert.Equal(GameState.GAME_STATE_SUB_MENU, Module1.ModelGetGameState(model));
         Assert.Equal(0, *(int*)(minigame + 24));
     }
 

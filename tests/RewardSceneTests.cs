@@ -17,7 +17,7 @@ public unsafe class RewardSceneTests
         Module1.RewardSceneSetPoints(scene, 3);
         Module1.RewardSceneDraw(scene, 1024, 768);
         Module1.RewardSceneOnMouseUp(scene, new CPoint { x = 612, y = 598 });
-        Assert.Equal(GameState.GAME_STATE_RESULTS, Module1.ModelGetGameState(model));
+        Assert.Equal(GameState.GAME_STATE_SUB_MENU, Module1.ModelGetGameState(model));
         Assert.Equal(1, minigame[12]);
         Assert.Equal(3, Module1.ModelGetPointsLeft(model));
     }

@@ -27,7 +27,7 @@ public unsafe class ScreensTests
     // The sub menu slides to black before it acts on the choice.
     private void DrawWhileInSubMenu()
     {
-        for (int frame = 0; frame < 200 && Module1.ModelGetGameState(model) == GameState.GAME_STATE_RESULTS; frame++)
+        for (int frame = 0; frame < 200 && Module1.ModelGetGameState(model) == GameState.GAME_STATE_SUB_MENU; frame++)
         {
             Module1.ModelDraw(model, 1024, 768);
         }
@@ -62,7 +62,7 @@ public unsafe class ScreensTests
         Assert.Equal(1, *(int*)((byte*)model + 12));
         Module1.ControllerOnMouseUp(controller, new CPoint { x = 512, y = 245 });
         Module1.ModelDraw(model, 1024, 768);
-        Assert.Equal(GameState.GAME_STATE_RESULTS, Module1.ModelGetGameState(model));
+        Assert.Equal(GameState.GAME_STATE_SUB_MENU, Module1.ModelGetGameState(model));
         Assert.Equal(CategoryType.CATEGORY_TYPE_MUST_SHUT_DOWN, Module1.GetCategoryType(Module1.ModelGetCurrentCategory(model)));
         Show(GameState.GAME_STATE_MAIN_MENU);
         Click(90, 728);
@@ -73,13 +73,13 @@ public unsafe class ScreensTests
     public void SubMenuStartsTheChosenMinigameAndBackGoesToMainMenu()
     {
         Module1.ModelSetCategory(model, CategoryType.CATEGORY_TYPE_LIES);
-        Show(GameState.GAME_STATE_RESULTS);
+        Show(GameState.GAME_STATE_SUB_MENU);
         // Five lies spaced evenly: the second at x = 2 * 1024 / 6.
         Click(341, 645);
         DrawWhileInSubMenu();
         Assert.Equal(GameState.GAME_STATE_MINIGAMES, Module1.ModelGetGameState(model));
         Assert.Equal(MinigameType.MINIGAME_TYPE_CAPS_LOCK_OFF, Module1.ModelGetMinigameType(model));
-        Show(GameState.GAME_STATE_RESULTS);
+        Show(GameState.GAME_STATE_SUB_MENU);
         Click(90, 728);
         DrawWhileInSubMenu();
         Assert.Equal(GameState.GAME_STATE_MAIN_MENU, Module1.ModelGetGameState(model));
