@@ -23,7 +23,7 @@ public unsafe class StartTests
     {
         var model = Module1.ModelConstruct((CModel*)Module1.@new(760));
         int frames = 0;
-        while (Module1.ModelGetGameState(model) == (GameState)0 && frames < 1000)
+        while (Module1.ModelGetGameState(model) == GameState.GAME_STATE_SPLASH && frames < 1000)
         {
             Module1.ModelDraw(model, 1024, 768);
             frames++;
