@@ -171,8 +171,8 @@ using System;
                     {
                         while (range != 4294967295u)
                         {
-                            random = (uint)(rand() & 32767) | random << (int)15;
-                            range = range << (int)15 | 32767u;
+                            random = (uint)(rand() & 32767) | random << 15;
+                            range = range << 15 | 32767u;
                             if (range >= count)
                             {
                                 break;

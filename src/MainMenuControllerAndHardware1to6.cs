@@ -211,7 +211,7 @@ internal unsafe partial class Module1
             delete(customButton);
         }
 
-        return (void*)(customButton);
+        return customButton;
     }
 
     /// <summary>
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
             delete(icon);
         }
 
-        return (void*)(icon);
+        return icon;
     }
 
     /// <summary>
@@ -341,7 +341,7 @@ internal unsafe partial class Module1
                 }
                 }
 
-                if (isTargetHit == true)
+                if (isTargetHit)
                 {
                     ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                 }
@@ -476,7 +476,7 @@ internal unsafe partial class Module1
             delete(dropDownMenu);
         }
 
-        return (void*)(dropDownMenu);
+        return dropDownMenu;
     }
 
     /// <summary>
@@ -869,7 +869,7 @@ internal unsafe partial class Module1
                         }
                     }
 
-                    if (isDropDownHit == true)
+                    if (isDropDownHit)
                     {
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
@@ -1168,7 +1168,7 @@ internal unsafe partial class Module1
                         }
                     }
 
-                    if (isDropDownHit == true)
+                    if (isDropDownHit)
                     {
                         ModelSetCursor(*(int*)((byte*)(minigame) + 4), CursorState.Hand);
                         return;
@@ -1279,14 +1279,14 @@ internal unsafe partial class Module1
             delete(shadow);
         }
 
-        // The offset is 100 + 36 - 4 * numIter. numIter = 9 gives +100 and numIter = 1 gives +132,
-        // so the do-while visits nine consecutive fields in rising order and stops once numIter
+        // The offset is 100 + 36 - 4 * remaining. remaining = 9 gives +100 and remaining = 1 gives +132,
+        // so the do-while visits nine consecutive fields in rising order and stops once remaining
         // reaches 0.
-        uint numIter = 9;
+        uint remaining = 9;
 
         do
         {
-            CClickableImage* icon = (CClickableImage*)*(int*)((byte*)(minigame) + 100 + 0x4 * 0x9 - 0x4 * numIter);
+            CClickableImage* icon = (CClickableImage*)*(int*)((byte*)(minigame) + 100 + 0x4 * 0x9 - 0x4 * remaining);
 
             if (icon != null)
             {
@@ -1294,9 +1294,9 @@ internal unsafe partial class Module1
                 delete(icon);
             }
 
-            numIter -= 1;
+            remaining -= 1;
         }
-        while (numIter != 0);
+        while (remaining != 0);
 
         CClickableImage* trash = (CClickableImage*)*(int*)((byte*)(minigame) + 84);
 

@@ -815,13 +815,13 @@ internal partial class Module1
 	/// Every path passes the current value at 624 to SetImageAlpha before drawing the image, so DrawImage always
 	/// sees the value that was just updated.
 	/// </summary>
-	internal static unsafe void Minigame2_6DrawFade(CMinigame2_6* minigame, CClickableImage* image, int framesIn)
+	internal static unsafe void Minigame2_6DrawFade(CMinigame2_6* minigame, CClickableImage* image, int holdFrames)
 	{
 		int heldFrames = *(int*)((byte*)minigame + 628);
 		// The value at 624 steps up by 0.02 per call until it reaches 1 (about 50 calls). It then
-		// holds while the counter at 628 counts calls. Once the counter passes framesIn, the value
+		// holds while the counter at 628 counts calls. Once the counter passes holdFrames, the value
 		// steps down by 0.02 per call. The counter is never reset here.
-		if (heldFrames > framesIn && *(float*)((byte*)minigame + 624) > 0f)
+		if (heldFrames > holdFrames && *(float*)((byte*)minigame + 624) > 0f)
 		{
 			float fadingAlpha = *(float*)((byte*)minigame + 624) - 0.02f;
 			*(float*)((byte*)minigame + 624) = fadingAlpha;
