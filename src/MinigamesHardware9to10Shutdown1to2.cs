@@ -11,7 +11,7 @@ internal unsafe partial class Module1
     private static CPoint PointAt(void* minigame, int offset) => *(CPoint*)((byte*)minigame + offset);
 
     /// <summary>
-    /// The top-row buttons shown as the original program's draws show the row: sound only in play
+    /// The top-row buttons shown as the draws of the other minigames show the row: sound only in play
     /// (state 1), start/next in the states of its mask (bit n for state n; Minigame2_2Draw: 0, 2 and 3), the
     /// others always.
     /// </summary>

@@ -122,7 +122,7 @@ internal unsafe partial class Module1
     // ---- CMinigame2_3, LED shutdown ----
     // +24 state, +32 background, buttons +36 back, +40 sound, +44 help, +48 start, +52 the fifth,
     // +56 reward scene, +60 intro card, +68 front panel, +112..+148 the ten LEDs, +168 their places.
-    // Added here: +248..+257 a byte for each LED (1 lit), +260 clicks, +264 points.
+    // Used only here: +248..+257 a byte for each LED (1 lit), +260 clicks, +264 points.
     // A click flips an LED and its neighbours; the build lights the row by three clicks from all off,
     // so three clicks switch it off. Each click past three costs one of the 5 points; at none left
     // the game is lost.
@@ -282,7 +282,7 @@ internal unsafe partial class Module1
     // +24 state, +28 0 while the update runs (window +80), 1 once the disk is out (window +84),
     // +32 monitor, +36 background, buttons +40 back, +44 sound, +48 help, +52 start, +56 the fifth,
     // +60 reward scene, +64 mark, +68 desk, +72 computer, +76 disk, +88 power button, +92 intro
-    // card, +220 the update's percent. Added here: +224 its start (_time64), +232 wrong clicks,
+    // card, +220 the update's percent. Used only here: +224 its start (_time64), +232 wrong clicks,
     // +236 points. The update runs from the disk, 5 % a second; the power button does nothing while
     // it runs (a wrong click, each costing one of the 5 points). Take the disk out, then switch off.
     // At 100 % the update restarts the computer: lost.
@@ -443,7 +443,7 @@ internal unsafe partial class Module1
     // scene, +104 dialog icon, +108 mark, +112 shutting-down picture, +116 the hint while shown,
     // +120..+122 the marks lost, +184 the restart dialog's 3 buttons, +208 4 spots of the intro
     // card, +240 the turn-off dialog's 4 choices, +272 the 13 keys Esc, F1..F12, +624 the seconds
-    // left. Added here: +100 wrong clicks, +616 the countdown's start (_time64).
+    // left. Used only here: +100 wrong clicks, +616 the countdown's start (_time64).
     // The computer restarts when the count ends: none of the restart dialog's buttons shuts it
     // down; F4 opens the turn-off dialog, whose "Turn off" wins. Each wrong click loses one of the
     // three marks; the third, or the end of the count, loses the game. 3 points a mark kept.
@@ -670,7 +670,7 @@ internal unsafe partial class Module1
     // icon, +44 search window, +52 intro card and message, buttons +56 back, +60 sound, +64 help,
     // +68 start, +72 the fifth, +76 crosshairs, +80 reward scene, +84 the "search for" menu, +92 2
     // while the menu is in use, 3 once the file is found, +156 the 58 files' places, +624/+628 the
-    // message's fade. Added here: +96 the wanted file, +100 wrong choices, +104 points.
+    // message's fade. Used only here: +96 the wanted file, +100 wrong choices, +104 points.
     // Choosing the right name in the menu marks the wanted file with the crosshairs; a click on it
     // wins. A wrong name or file costs one of the 5 points and flashes the message; none left loses.
     private const int FileCount = 58, FilePoints = 5, FileRightName = 2;
